@@ -1,0 +1,15 @@
+namespace Axis.Shared.Common.Logging
+{
+    /// <summary>
+    /// Values rise with severity, so a level compares as "at least" by number.
+    /// </summary>
+    public enum LogSeverityEnum
+    {
+        Verbose = 0,
+        Debug = 1,
+        Information = 2,
+        Warning = 3,
+        Error = 4,
+        Fatal = 5,
+    }
+}

@@ -1,0 +1,16 @@
+using TALLARIO.DataLayer.Interfaces;
+using Axis.Enterprise.DIContainer;
+
+namespace TALLARIO.DataLayer.PartialClasses
+{
+    /// <summary>
+    /// Has only an empty constructor; the shown code gives it no behaviour.
+    /// </summary>
+    public class WaitingPeriod 
+    {
+        public WaitingPeriod()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,39 @@
+namespace TALLARIO.DataLayer.QueryFilters
+{
+    using System;
+    using System.Linq.Expressions;
+    using LinqKit;
+
+    public class AccountTypeAssociationFilters
+    {
+        /// <summary>
+        /// These are public mutable statics, and the predicates below read them when the query is
+        /// translated. Changing them affects every query built afterwards.
+        /// </summary>
+        public static int SalesTaxType = 4;
+        public static int InventoryTaxType = 7;
+
+        public static Expression<Func<AccountTypeAssociation, bool>> IsActive
+        {
+            get { return (entity) => entity.Active; }
+        }
+
+        public static Expression<Func<AccountTypeAssociation, bool>> IsSaleType
+        {
+            get { return (entity) => entity.AccountTypeId == SalesTaxType; }
+        }
+        public static Expression<Func<AccountTypeAssociation, bool>> IsInventoryType
+        {
+            get { return (entity) => entity.AccountTypeId == InventoryTaxType; }
+        }
+        /// <summary>
+        /// LinqKit's Or joins the two expressions into one predicate that Entity Framework can
+        /// translate, instead of calling two compiled delegates.
+        /// </summary>
+        public static Expression<Func<AccountTypeAssociation, bool>> IsSaleOrInventoryType
+        {
+            get { return IsSaleType.Or(IsInventoryType); }
+        }
+
+    }
+}

@@ -1,0 +1,23 @@
+/*
+ * E-mail delivery states with Description labels, implicitly numbered 0 for Pending through 3 for
+ * Resent.
+ */
+using System.ComponentModel;
+
+namespace Axis.Shared.Common.Enums
+{
+    public enum EmailStatusEnum
+    {
+        [Description("Pending")]
+        Pending,
+
+        [Description("Sent")]
+        Sent,
+
+        [Description("Failed")]
+        Failed,
+
+        [Description("Resent")]
+        Resent
+    }
+}

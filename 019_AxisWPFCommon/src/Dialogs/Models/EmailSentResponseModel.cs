@@ -1,0 +1,10 @@
+/*
+ * Carries only the inherited submitted flag back from the sent e-mail dialog.
+ */
+namespace Axis.WPF.Common.Dialogs.Models
+{
+    public class EmailSentResponseModel : BaseDialogResponseModel
+    {
+        
+    }
+}

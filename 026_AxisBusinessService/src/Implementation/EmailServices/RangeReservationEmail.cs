@@ -1,0 +1,72 @@
+using System.ComponentModel.Composition;
+using System.Linq;
+using TALLARIO.DataLayer;
+using Axis.Shared.Common.Enums;
+using AxisBusinessService.Interfaces.EmailServices;
+using AxisBusinessService.Interfaces.RangeServices;
+using AxisBusinessService.Model.CustomerAdminModels;
+using AxisBusinessService.Model.Emails;
+using Microsoft.Practices.ServiceLocation;
+using System;
+
+namespace AxisBusinessService.Implementation.EmailServices
+{
+    /// <summary>
+    /// Exported under key "2"; schedules are allowed for this email.
+    /// </summary>
+    [Export("2", typeof (IEmail))]
+    [Export(typeof (IRangeReservationEmail))]
+    public class RangeReservationEmail : Email<RangeReservationEmailModel, long>, IRangeReservationEmail
+    {
+        [ImportingConstructor]
+        public RangeReservationEmail(IEmailTemplateBusinessService emailTemplateBusinessService) : base(emailTemplateBusinessService)
+        {
+        }
+
+        public override bool AllowSchedules
+        {
+            get { return true; }
+        }
+
+        private IRangeReportBusinessService _rangeReportBusinessService;
+        private IRangeReportBusinessService RangeReportBusinessService
+        {
+            get { return _rangeReportBusinessService ?? (_rangeReportBusinessService = ServiceLocator.Current.GetInstance<IRangeReportBusinessService>()); }
+        }
+
+        protected override ReservedEmailTemplateID ReservedTemplateID
+        {
+            get { return ReservedEmailTemplateID.RangeReservation; }
+        }
+
+        protected override Tuple<string, int> GetEmailAddress(long key)
+        {
+            using (var context = new TALLARIOEntities())
+            {
+                // The key is a lane reservation ID; a missing row yields null, a customer without
+                // a preferred email fails here.
+                var model = context.RangeLaneReservations.FirstOrDefault(mm => mm.RangeLaneReservationID == key);
+                return model == null ? null : new Tuple<string, int>(model.Customer.PreferredEmail.EmailAddr, model.CustomerID);
+            }
+        }
+
+        /// <summary>
+        /// Unlike the membership emails, sends go through this instance rather than one from the
+        /// locator.
+        /// </summary>
+        public void SendRangeReservationEmails()
+        {
+            var data = RangeReportBusinessService.GetRangeReservationsForEmail();
+            foreach (var emailModel in data)
+            {
+                var emailSent = SendEmail(emailModel.RangeReservationID, emailModel.PreferredEmail, emailModel.CustomerID);
+                // Only sent reservations are marked, leaving failures to be picked up again on a
+                // later run.
+                if (emailSent != null)
+                {
+                    RangeReportBusinessService.MarkRangeReservationEmailSet(emailSent.EmailSentID, emailModel.RangeReservationID);
+                }
+            }
+        }
+    }
+}

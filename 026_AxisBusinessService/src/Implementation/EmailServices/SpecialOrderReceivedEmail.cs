@@ -1,0 +1,101 @@
+using System.ComponentModel.Composition;
+using System.Linq;
+using TALLARIO.DataLayer;
+using Axis.Shared.Common.Enums;
+using Axis.Shared.Common.Helpers;
+using AxisBusinessService.Interfaces.EmailServices;
+using AxisBusinessService.Model.Emails;
+using System;
+using System.Reflection;
+
+namespace AxisBusinessService.Implementation.EmailServices
+{
+    /// <summary>
+    /// Exported under key "5" and under ISpecialOrderReceivedEmailModel, the interface other code
+    /// resolves it by.
+    /// </summary>
+    [Export("5", typeof (IEmail))]
+    [Export(typeof (ISpecialOrderReceivedEmailModel))]
+    public class SpecialOrderReceivedEmail : Email<SpecialOrderReceivedEmailModel, long>,
+        ISpecialOrderReceivedEmailModel
+    {
+        [ImportingConstructor]
+        public SpecialOrderReceivedEmail(IEmailTemplateBusinessService emailTemplateBusinessService)
+            : base(emailTemplateBusinessService)
+        {
+        }
+
+        public override bool AllowSchedules
+        {
+            get { return false; }
+        }
+
+        protected override ReservedEmailTemplateID ReservedTemplateID
+        {
+            get { return ReservedEmailTemplateID.SpecialOrderReceived; }
+        }
+
+        protected override Tuple<string, int> GetEmailAddress(long key)
+        {
+            using (var context = new TALLARIOEntities())
+            {
+                // The key is a special order detail ID, not a special order ID; the customer is
+                // reached through its parent order.
+                var model = context.SpecialOrderDetails.FirstOrDefault(x => x.SpecialOrderDetailID == key);
+
+                if (model == null)
+                    return null;
+
+                // Only a missing detail row returns null; a missing customer or preferred email
+                // fails here instead.
+                return new Tuple<string, int>(model.SpecialOrder.Customer.PreferredEmail.EmailAddr,
+                    model.SpecialOrder.CustomerID);
+            }
+        }
+
+        /// <summary>
+        /// Dates and money fields are formatted here; every other property falls through to the
+        /// base formatting.
+        /// </summary>
+        protected override string GetFormattedString<TModelType>(PropertyInfo property, TModelType model)
+        {
+            if (property.Name ==
+                PropertyHelper<SpecialOrderReceivedEmailModel>.GetPropertyName(emailModel => emailModel.DateCreated))
+            {
+                // The "as" check lets a different model type fall through to the base formatting
+                // instead of throwing.
+                var specialOrderModel = model as SpecialOrderReceivedEmailModel;
+                if (specialOrderModel != null)
+                    return string.Format("{0:MM/dd/yyyy}", specialOrderModel.DateCreated);
+            }
+
+            if (property.Name ==
+                PropertyHelper<SpecialOrderReceivedEmailModel>.GetPropertyName(emailModel => emailModel.DateReceived))
+            {
+                var specialOrderModel = model as SpecialOrderReceivedEmailModel;
+                if (specialOrderModel != null)
+                    return string.Format("{0:MM/dd/yyyy}", specialOrderModel.DateReceived);
+            }
+            if (property.Name ==
+                PropertyHelper<SpecialOrderReceivedEmailModel>.GetPropertyName(
+                    emailModel => emailModel.SpecialOrderTotal))
+            {
+                var specialOrderModel = model as SpecialOrderReceivedEmailModel;
+                // "C" uses the current thread culture, so the currency symbol depends on the
+                // server locale.
+                if (specialOrderModel != null)
+                    return string.Format("{0:C}", specialOrderModel.SpecialOrderTotal);
+            }
+
+            if (property.Name ==
+                PropertyHelper<SpecialOrderReceivedEmailModel>.GetPropertyName(
+                    emailModel => emailModel.SpecialOrderAmountDue))
+            {
+                var specialOrderModel = model as SpecialOrderReceivedEmailModel;
+                if (specialOrderModel != null)
+                    return string.Format("{0:C}", specialOrderModel.SpecialOrderAmountDue);
+            }
+            return base.GetFormattedString(property, model);
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace AxisBusinessService.Model.Enums
+{
+    /// <summary>
+    /// All is the zero value, so an unassigned field means every data type.
+    /// </summary>
+    public enum CentralizeDataTypeEnum
+    {
+        All,
+        Products,
+        Customers,
+        Transactions,
+        Receiving,
+        CompanyStore
+    }
+}

@@ -1,0 +1,13 @@
+namespace AxisBusinessService.Model.Enums
+{
+    /// <summary>
+    /// None is the zero default.
+    /// </summary>
+    public enum ReturnedItemPropertyType
+    {
+        None,
+        Firearms,
+        FirearmsWithPurchaseInfo,
+        ProductDescription
+    }
+}

@@ -1,0 +1,11 @@
+using AxisBusinessService.Model.CustomModel;
+using AxisBusinessService.Model.Enums;
+using System.ComponentModel.DataAnnotations;
+using AxisCommonModel.Attributes;
+
+namespace AxisBusinessService.Model.Report
+{
+    public class PurchaseOrderReportModel
+    {
+    }
+}

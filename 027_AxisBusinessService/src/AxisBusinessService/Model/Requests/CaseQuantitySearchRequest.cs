@@ -1,0 +1,19 @@
+namespace AxisBusinessService.Model.Requests
+{
+    public class CaseQuantitySearchRequest
+    {
+        /// <summary>
+        /// SearchBy is fixed at construction. Identifier and ExcludeActive can still change
+        /// afterward.
+        /// </summary>
+        public CaseQuantitySearchRequest(string identifier, CaseQuantitySearchOptions searchOptions)
+        {
+            Identifier = identifier;
+            SearchBy = searchOptions;
+        }
+
+        public CaseQuantitySearchOptions SearchBy { get; private set; }
+        public string Identifier { get; set; }
+        public bool ExcludeActive { get; set; }
+    }
+}

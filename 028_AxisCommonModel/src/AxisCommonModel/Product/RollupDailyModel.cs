@@ -1,0 +1,16 @@
+namespace AxisCommonModel.Product {
+
+    #region Using directives.
+
+    using System;
+
+    #endregion
+
+    public class RollupDailyModel
+    {
+
+        public DateTime BeginDate { get; set; }
+        public int PhysicalQoH { get; set; }
+
+    }
+}

@@ -1,0 +1,11 @@
+namespace AxisCommonModel.Reports
+{
+    public class DeptAmountTuple
+    {
+       public string Dept;
+       public decimal Amount;
+       public int ItemCount;
+
+        public string RegisterName { get; set; }
+    }
+}

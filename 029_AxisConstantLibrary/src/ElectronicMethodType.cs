@@ -1,0 +1,17 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace AxisConstantLibrary
+{
+    /// <summary>
+    /// Values are explicit and not in numeric order, so they are stored by number. MANUAL is 10000
+    /// and GearfireApi is 4001.
+    /// </summary>
+    public enum ElectronicMethodType
+    {
+        FTP = 1000,
+        EMAIL = 2000,
+        MANUAL = 10000,
+        WCF = 3000,
+        GearfireApi = 4001
+    }
+}

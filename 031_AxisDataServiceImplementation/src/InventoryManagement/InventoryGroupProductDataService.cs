@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Composition;
+using System.Data.Entity;
+using System.Linq;
+using FenveNor.Services.Core.Configuration;
+using TALLARIO.DataLayer;
+using AxisBusinessService.Model.InventoryManagement;
+using AxisDataService.Interfaces.InventoryManagement;
+
+namespace AxisDataService.Implementation.InventoryManagement
+{
+    /// <summary>
+    /// NonShared gives each importer its own instance. Each method opens and disposes its own
+    /// context.
+    /// </summary>
+    [Export(typeof(IInventoryGroupProductDataService))]
+    [PartCreationPolicy(CreationPolicy.NonShared)]
+    public class InventoryGroupProductDataService : IInventoryGroupProductDataService
+    {
+        private readonly ICompanyStoreSettings _companyStoreSettings;
+        private readonly IEmployeeSettings _employeeSettings;
+        /// <summary>
+        /// Read on every use, so changes to the settings objects are picked up.
+        /// </summary>
+        private int CompanyId => _companyStoreSettings.CompanyId;
+        private int StoreId => _companyStoreSettings.StoreId;
+        private int EmployeeId => _employeeSettings.EmployeeId;
+        private static string CurrentMachineName => Environment.MachineName;
+
+        [ImportingConstructor]
+        public InventoryGroupProductDataService(ICompanyStoreSettings companyStoreSettings, IEmployeeSettings employeeSettings)
+        {
+            _companyStoreSettings = companyStoreSettings;
+            _employeeSettings = employeeSettings;
+        }
+
+        /// <summary>
+        /// Get all the Ids of the Products in Active Inventory Groups.
+        /// </summary>
+        public List<long> GetActiveStockTakingProductIds()
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                // Lists one ID per group link, so a product in two open groups appears twice.
+                return db.InventoryGroups
+                    .Where(ig => ig.IsStockTakingComplete == false)
+                    .SelectMany(x => x.InventoryGroupProducts.Select(igp => igp.ProductID))
+                    .ToList();
+            }
+        }
+
+        public bool AnyProductCountSubmitted(int groupId)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                // A non-null ProductStockAdjustmentID marks a product whose count has been
+                // submitted, so any such row in the group gives true.
+                return db.InventoryGroupProducts.Any(x => x.InventoryGroupID == groupId && x.ProductStockAdjustmentID != null);
+            }
+        }
+
+        public bool AnyProductCountEntered(long inventoryGroupProductId)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                // A count entered on any terminal creates a row here, so any row gives true even
+                // before the count is submitted.
+                return db.InventoryGroupProductByMachines.Any(i => i.InventoryGroupProductID == inventoryGroupProductId);
+            }
+        }
+
+        /// <summary>
+        /// Return all the products associated with the passed Product Ids, showing the active group they are linked to
+        /// </summary>
+        public List<ProductErrorUIModel> GetProductInformationByIDs(List<long> productIds)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                return db.Products
+                    .Where(p => productIds.Contains(p.ProductID))
+                    .Select(p => new ProductErrorUIModel
+                    {
+                        ProductId = p.ProductID,
+                        ProductUpc = p.ProductUPC,
+                        ProductDescription = p.ProductDescription,
+                        GroupName = p.InventoryGroupProducts.Where(x => x.ProductStockAdjustmentID == null)
+                            .Select(y => y.InventoryGroup)
+                            .Select(x => x.GroupName)
+                            .FirstOrDefault()
+                    })
+                    .ToList();
+            }
+        }
+
+        public int GetProductTotalCount(long productId)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                // Matches on InventoryGroupProductID even though the parameter is named productId.
+                // First throws when no row matches. ToList loads the row before the sum, so the
+                // machine counts are read by lazy loading while the context is still open.
+                return db.InventoryGroupProducts
+                    .Where(igp => igp.InventoryGroupProductID == productId)
+                    .ToList()
+                    .First()
+                    .InventoryGroupProductByMachines.Sum(x => x.Count);
+            }
+        }
+
+        /// <summary>
+        /// Updates the InventoryGroupProduct with the submitted loss gain reason for inventory count
+        /// </summary>
+        public void UpdateLossGainReason(long inventoryGroupProductId, string lossGainReason)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                var product = db.InventoryGroupProducts.FirstOrDefault(x => x.InventoryGroupProductID == inventoryGroupProductId);
+                // An unknown id is ignored and nothing is saved.
+                if (product != null)
+                {
+                    product.StockDiscrepancyReason = lossGainReason;
+                    db.SaveChanges();
+                }
+            }
+        }
+
+        public IList<string> GetActiveProductUPCsByGroupId(int groupId)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                return db.InventoryGroupProducts
+                    .Where(x => x.InventoryGroupID == groupId && x.ProductStockAdjustmentID == null)
+                    .Select(x => x.Product.ProductUPC)
+                    .ToList();
+            }
+        }
+
+        /// <summary>
+        /// Gets all Active Stock Gain Reasons
+        /// </summary>
+        public List<StockDiscrepancyReason> GetAllStockGainReasons()
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                // Reasons are limited to the current company and store from settings and to active
+                // ones, unlike the product queries here, which are not filtered by store.
+                return db.StockDiscrepancyReasons
+                         .Where(x => x.CompanyID == CompanyId && x.StoreID == StoreId && x.Active)
+                         .ToList();
+            }
+        }
+
+        public void DeleteInventoryGroupProduct(long inventoryGroupProductId)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                // Both rows are read before anything is removed, so the group product found here
+                // is not affected by the save of the machine count below.
+                var inventoryProductByMachine = db.InventoryGroupProducts.FirstOrDefault(x => x.InventoryGroupProductID == inventoryGroupProductId);
+                // Only the first machine count row is removed. When several terminals entered
+                // counts for this product, the rest remain and can block removal of the group
+                // product.
+                var countedProduct = db.InventoryGroupProductByMachines.FirstOrDefault(x => x.InventoryGroupProductID == inventoryGroupProductId);
+                // Machine counts are removed and saved first because they reference the group
+                // product. An unknown id matches nothing and changes nothing.
+                if (countedProduct != null)
+                {
+                    db.InventoryGroupProductByMachines.Remove(countedProduct);
+                    db.SaveChanges();
+                }
+                if (inventoryProductByMachine != null)
+                {
+                    db.InventoryGroupProducts.Remove(inventoryProductByMachine);
+                    db.SaveChanges();
+                }
+            }
+        }
+
+        public bool IsProductUPCInActiveProductGroup(string productUpc)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                return db.InventoryGroupProducts
+                         .Include(igp => igp.Product)
+                         .Include(igp => igp.InventoryGroup)
+                         .Any(igp => igp.Product.ProductUPC.Equals(productUpc) 
+                                        && igp.InventoryGroup.IsStockTakingComplete == false);
+            }
+        }
+
+        public bool IsUPCInInventoryGroup(string upc, int inventoryGroupId)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                return db.InventoryGroupProducts
+                         .Include(igp => igp.Product)
+                         .Include(igp => igp.InventoryGroup)
+                         .Any(igp => igp.InventoryGroup.InventoryGroupID == inventoryGroupId 
+                                    && igp.Product.ProductUPC.Equals(upc));
+            }
+        }
+
+        public bool IsProductStillCountable(long inventoryProductId)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                // A row still existing is taken to mean it was not removed from its group and can
+                // still be counted.
+                return db.InventoryGroupProducts.Any(i => i.InventoryGroupProductID == inventoryProductId);
+            }
+        }
+    }
+}
