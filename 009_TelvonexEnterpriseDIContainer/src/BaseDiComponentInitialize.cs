@@ -1,4 +1,4 @@
-namespace Telvonex.Enterprise.DIContainer
+namespace Axis.Enterprise.DIContainer
 {
     /// <summary>
     /// Subclasses only list registrations; InitializeComponent runs them once per call.

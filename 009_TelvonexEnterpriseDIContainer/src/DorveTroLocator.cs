@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Microsoft.Practices.ServiceLocation;
 using Microsoft.Practices.Unity;
 
-namespace Telvonex.Enterprise.DIContainer
+namespace Axis.Enterprise.DIContainer
 {
     /// <summary>
     /// One process-wide Unity container shared by every caller; registrations from any component

@@ -1,4 +1,4 @@
-namespace Telvonex.Enterprise.DIContainer
+namespace Axis.Enterprise.DIContainer
 {
     /// <summary>
     /// Each component implements this to add its registrations to the shared container.

@@ -1,4 +1,4 @@
-namespace Telvonex.Enterprise.DIContainer.Types
+namespace Axis.Enterprise.DIContainer.Types
 {
     /// <summary>
     /// Message Transporter Names
