@@ -23,6 +23,15 @@ namespace FenveNor.Services.Logging
       private static IEnrichmentProvider _enrichmentProvider;
       private static IFileSinkConfigurationProvider _fileSinkConfigurationProvider;
       private static IAzureTableStorageSinkConfigurationProvider _azureTableStorageSinkConfigurationProvider;
+      /// <summary>
+      /// Built once: a logger per call would leave one open file sink behind for every call.
+      /// </summary>
+      private static readonly Lazy<ILogger> DefaultLogger = new Lazy<ILogger>(() =>
+      {
+         var configuration = new LoggerConfiguration().MinimumLevel.Verbose();
+         ConfigureDefaultLogger(configuration);
+         return configuration.CreateLogger();
+      });
 
       internal LogConfigurator()
       {
@@ -56,12 +65,11 @@ namespace FenveNor.Services.Logging
             var fileSinkConfigured = ConfigureFileSink(loggerConfiguration, loggingKey);
             var azureTableStorageSinkConfigured = ConfigureAzureTableStorageSink(loggerConfiguration, loggingKey);
 
-            // The fallback logger is never cached, so a new one is built on every call for an
-            // unconfigured key.
+            // An unconfigured key is not cached, so its settings are asked for again on the next
+            // call; meanwhile it writes through the one shared fallback logger.
             if (!fileSinkConfigured && !azureTableStorageSinkConfigured)
             {
-               ConfigureDefaultLogger(loggerConfiguration);
-               return loggerConfiguration.CreateLogger();
+               return DefaultLogger.Value;
             }
 
             // Enrichers are added only to configured sinks, never to the fallback, so fallback
@@ -107,7 +115,7 @@ namespace FenveNor.Services.Logging
          }
 
          var fileName = Path.Combine(fileSinkConfiguration.LogDirectory, fileSinkConfiguration.FileNameFormat);
-         var fileLoggingLevel = fileSinkConfiguration.LoggingLevel;
+         var fileLoggingLevel = (LogEventLevel)fileSinkConfiguration.LoggingLevel;
          // Used only when the configuration gives no template of its own.
          var outputTemplate = fileSinkConfiguration.MessageTemplate ?? "{Timestamp:yyyy-MM-dd HH:mm:ss zzz} [{Level}] {Message}{NewLine}{Exception}";
 
@@ -145,7 +153,7 @@ namespace FenveNor.Services.Logging
             return false;
          }
 
-         var logEventLevel = sinkConfiguration.LoggingLevel;
+         var logEventLevel = (LogEventLevel)sinkConfiguration.LoggingLevel;
          var azureStorageTableName = sinkConfiguration.StorageTableName;
 
          // propertyColumns must list the same names the enricher adds, or those values will not

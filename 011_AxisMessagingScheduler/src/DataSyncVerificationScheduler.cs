@@ -71,8 +71,8 @@ namespace Axis.MessagingScheduler
 
             // The checks run in order on the shared message. Each one records its own failures, so
             // a failure does not stop the later checks.
-            SetCloudServiceRunningStatus(ServiceNames.CLOUDTRANSFERTASK);
-            SetCloudServiceRunningStatus(ServiceNames.CLOUDRECEIVETASK);
+            SetCloudServiceRunningStatus(ServiceNames.AxisDataSyncToCloud);
+            SetCloudServiceRunningStatus(ServiceNames.AxisDataSyncFromCloud);
 
             CheckInternetConnection();
             SetStoreWebApiDataSyncStatus(companyStore.StoreId);
@@ -99,8 +99,8 @@ namespace Axis.MessagingScheduler
 
                 // Flags are set before the early return so clients see both running and stopped
                 // states.
-                if (serviceName == ServiceNames.CLOUDTRANSFERTASK) _dataSyncVerificationMessage.IsToCloundServiceRunning = isRunning;
-                if (serviceName == ServiceNames.CLOUDRECEIVETASK) _dataSyncVerificationMessage.IsFromCloundServiceRunning = isRunning;
+                if (serviceName == ServiceNames.AxisDataSyncToCloud) _dataSyncVerificationMessage.IsToCloundServiceRunning = isRunning;
+                if (serviceName == ServiceNames.AxisDataSyncFromCloud) _dataSyncVerificationMessage.IsFromCloundServiceRunning = isRunning;
 
                 // A running service produces no e-mail or log entry.
                 if (isRunning) return;

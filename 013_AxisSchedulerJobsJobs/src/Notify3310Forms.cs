@@ -33,14 +33,14 @@ namespace Axis.Scheduler.Jobs.Jobs
 
             // DateTime.Today is read separately for each check, so a run crossing midnight can
             // check two different days.
-            if (formService.CheckForFormsToGenerate(FirearmDocumentType.Type3310, DateTime.Today))
+            if (formService.CheckForFormsToGenerate(FirearmDocumentType.Document33104, DateTime.Today))
             {
                 PublishMessage("New 3310-4 Forms!", "There are new 3310-4 forms to generate.");
             }
 
             // Checked independently of the first form type; both, one or neither message can be
             // sent.
-            if(formService.CheckForFormsToGenerate(FirearmDocumentType.Type3310_12, DateTime.Today))
+            if(formService.CheckForFormsToGenerate(FirearmDocumentType.Document33112, DateTime.Today))
             {
                 PublishMessage("New 3310-12 Forms!", "There are new 3310-12 forms to generate.");
             }

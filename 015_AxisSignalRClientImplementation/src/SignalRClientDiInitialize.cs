@@ -31,7 +31,8 @@ namespace Axis.SignalR.Client.Implementation
 
         protected override void RegisterTypes()
         {
-            DorveTroLocator.RegisterSingletonType<INotificationMessageClient, NotificationMessageClient>();
+            // The client's constructor is private, so the container is handed the one shared Instance.
+            DorveTroLocator.RegisterInstance<INotificationMessageClient>(NotificationMessageClient.Instance);
         }
     }
 }

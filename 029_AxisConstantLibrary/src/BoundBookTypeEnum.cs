@@ -7,6 +7,10 @@ namespace AxisConstantLibrary
         /// </summary>
         NonNFA = 0,
         NFA = 1,
-        Gunsmith = 2
+        Gunsmith = 2,
+        /// <summary>
+        /// Both NFA and non-NFA firearms (a query filter).
+        /// </summary>
+        Both = 3
     }
 }

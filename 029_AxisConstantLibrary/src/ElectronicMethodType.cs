@@ -12,6 +12,14 @@ namespace AxisConstantLibrary
         EMAIL = 2000,
         MANUAL = 10000,
         WCF = 3000,
-        GearfireApi = 4001
+        GearfireApi = 4001,
+        /// <summary>
+        /// ZenlaNex orders placed by e-mail.
+        /// </summary>
+        ZENLANEXEMAIL = 2001,
+        /// <summary>
+        /// Orders placed through an EDI web portal.
+        /// </summary>
+        EDIWEB = 5000
     }
 }

@@ -9,6 +9,14 @@ namespace AxisConstantLibrary
        POAcknowledgement = 2,
        VendorCatalogUpdate = 3,
        SubmitFenveNorTestPO = 4,
-       AdvancedShippingNotice = 5
+       AdvancedShippingNotice = 5,
+       /// <summary>
+       /// Ordering through the vendor's web site (the FenveNor WCF ordering method).
+       /// </summary>
+       AxisWebSite = 6,
+       /// <summary>
+       /// Ordering through a web API client (the Gearfire purchase order API).
+       /// </summary>
+       WebClient = 7
     }
 }

@@ -19,6 +19,16 @@ namespace AxisConstantLibrary
         /// A complete invoice that has been merged into a parent invoice.
         /// </summary>
         IsValidAndDataEntryCompleteMergedIntoParent=7,
-        IsInReceiving=8
+        IsInReceiving=8,
+        /// <summary>
+        /// Set on every newly saved vendor invoice.
+        /// </summary>
+        Booked=9,
+        /// <summary>
+        /// Pending, PartiallyPaid and PartiallyReceived together make the "pending invoices".
+        /// </summary>
+        Pending=10,
+        PartiallyPaid=11,
+        PartiallyReceived=12
     }
 }

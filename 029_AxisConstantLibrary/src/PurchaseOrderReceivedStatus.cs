@@ -11,5 +11,9 @@ namespace AxisConstantLibrary
         Partial = 1,
         InProgess = 2,
         Full = 3,
+        /// <summary>
+        /// Some items are received, without a full or partial close-out recorded.
+        /// </summary>
+        ItemsReceived = 4,
     }
 }

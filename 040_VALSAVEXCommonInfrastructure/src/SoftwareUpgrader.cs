@@ -132,9 +132,9 @@ namespace VALSAVEX.Common.Infrastructure
             message = response.Item2;
             switch (status)
             {
-                case FileException.Unknown:
+                case FileException.None:
                     return LaunchInstaller(CopyToLocal(filePath));
-                case FileException.Missing:
+                case FileException.FileNotFoundException:
                     return AxisMessageBox.Show(message, "Axis Upgrade", AxisMessageBoxOkButtonText.Browse) == AxisMessageBoxResult.Browse && OpenMSILocation();
                 default:
                     AxisMessageBox.Show(message, "Axis Upgrade", AxisMessageBoxOkButtonText.OK, cancelVisible: false);
@@ -147,17 +147,17 @@ namespace VALSAVEX.Common.Infrastructure
         {
             var status = FileUtility.CheckFileExists($"{filePath}");
             var fileStatus = status.Item1;
-            if (fileStatus == FileException.Unknown)
+            if (fileStatus == FileException.None)
                 return (Tuple.Create(fileStatus, ""));
             LogManager.WriteLog(LoggingKey.Debug, LogSeverityEnum.Info, $"Software Upgrader: CheckForPathExists: {fileStatus}");
             LogManager.WriteLog(LoggingKey.Debug, LogSeverityEnum.Info, $"Software Upgrader: Exception in CheckForPathExists: {status.Item2}");
             string message;
             switch (fileStatus)
             {
-                case FileException.Missing:
+                case FileException.FileNotFoundException:
                     message = $"File does not exist in {filePath}. Click Browse to select the file manually.";
                     break;
-                case FileException.Unauthorized:
+                case FileException.UnAuthorizedException:
                     message = $"Can't update due to server access, Please update credentials to allow installer to locate file.";
                     break;
                 default:

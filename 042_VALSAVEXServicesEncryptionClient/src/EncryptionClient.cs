@@ -63,6 +63,11 @@ namespace VALSAVEX.Services.Encryption.Client
 			}
 		}
 
+		public string Decrypt(string data)
+		{
+			return Decrypt(data, null);
+		}
+
 		public string Hash(string data, string providerName)
 		{
 			try

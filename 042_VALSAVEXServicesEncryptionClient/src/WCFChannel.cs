@@ -9,9 +9,9 @@ namespace VALSAVEX.Services.Encryption.Client
 		{
 			this._endpointAddress = endpointAddress;
 		}
-		public WCFChannel(string serviceName)
+		public WCFChannel(string strEndpointConfig)
 		{
-			this._serviceName = serviceName;
+			this._serviceName = strEndpointConfig;
 		}
 
 		private string _serviceName;

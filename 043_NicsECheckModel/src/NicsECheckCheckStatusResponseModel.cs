@@ -23,13 +23,13 @@ namespace NicsECheck.Model
         /// Each flag compares the single ResponseStatus value, so at most one of these flags is
         /// true at a time.
         /// </summary>
-        public bool IsNew => ResponseStatus == NtnStatusType.New;
-        public bool IsResearching => ResponseStatus == NtnStatusType.Researching;
-        public bool IsDelay => ResponseStatus == NtnStatusType.Delay;
-        public bool IsCancel => ResponseStatus == NtnStatusType.Cancel;
-        public bool IsDeny => ResponseStatus == NtnStatusType.Deny;
-        public bool IsProceed => ResponseStatus == NtnStatusType.Proceed;
-        public bool IsOpen => ResponseStatus == NtnStatusType.Open;
+        public bool IsNew => ResponseStatus == NtnStatusType.NEW;
+        public bool IsResearching => ResponseStatus == NtnStatusType.RESEARCHING;
+        public bool IsDelay => ResponseStatus == NtnStatusType.DELAY;
+        public bool IsCancel => ResponseStatus == NtnStatusType.CANCEL;
+        public bool IsDeny => ResponseStatus == NtnStatusType.DENY;
+        public bool IsProceed => ResponseStatus == NtnStatusType.PROCEED;
+        public bool IsOpen => ResponseStatus == NtnStatusType.OPEN;
     }
 
     public class NicsECheckAcknowledgeRetrievalResponseModel

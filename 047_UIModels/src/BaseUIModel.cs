@@ -48,16 +48,14 @@ namespace UIModels
         /// is the label used in the message.
         /// </summary>
         public List<string[]> RequiredProperties;
-        /// <summary>
-        /// Declared here, so it hides the event inherited from BindableBase; OnPropertyChanged
-        /// raises this one only.
-        /// </summary>
-        public event PropertyChangedEventHandler PropertyChanged;
 
+        /// <summary>
+        /// Raises the PropertyChanged event inherited from BindableBase, the same one SetProperty
+        /// raises, so listeners hear every change.
+        /// </summary>
         private void OnPropertyChanged(PropertyChangedEventArgs e)
         {
-            if (PropertyChanged != null)
-                PropertyChanged(this, e);
+            base.OnPropertyChanged(e);
         }
 
         public void OnPropertyChanged<TT>(Expression<Func<TT>> propertyExpression)

@@ -1,7 +1,5 @@
 using AxisBusinessService.Model.DataModels;
 using AxisBusinessService.Model.Enums;
-using AxisCommonModel.ViewModels;
-using AxisConstantLibrary.Constants;
 using AxisConstantLibrary.Enums;
 using System;
 using System.Collections.ObjectModel;

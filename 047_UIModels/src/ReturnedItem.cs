@@ -189,7 +189,7 @@ namespace UIModels
 
         /// <summary>
         /// Returns the error text for a column, or null when the column is valid. The purchase
-        /// order rules apply only to RepairReturn and NewReturn. Other vendor actions pass without
+        /// order rules apply only to RepairAndReturn and ReplaceWithNew. Other vendor actions pass without
         /// a purchase order and accept any non-blank UPC.
         /// </summary>
         public override string this[string columnName]
@@ -202,9 +202,9 @@ namespace UIModels
                         return "UPC may not be blank";
                     else if (SelectedPO != null && SelectedPO.PurchaseOrderID != 0 && !SelectedPOPODs.Contains(UPC.Trim()))
                     {
-                        if (VendorAction == VendorAction.RepairReturn)
+                        if (VendorAction == VendorAction.RepairAndReturn)
                             return "Vendor Action of Repair and Return requires a UPC from the selected Purchase Order.";
-                        else if (VendorAction == VendorAction.NewReturn)
+                        else if (VendorAction == VendorAction.ReplaceWithNew)
                             return "Vendor Action of Replace with New requires a UPC from the selected Purchase Order.";
                     }
                 }
@@ -219,9 +219,9 @@ namespace UIModels
                     // A purchase order ID of 0 counts the same as no selection.
                     if (SelectedPO == null || SelectedPO.PurchaseOrderID == 0)
                     {
-                        if (VendorAction == VendorAction.RepairReturn)
+                        if (VendorAction == VendorAction.RepairAndReturn)
                             return "Vendor Action of Repair and Return requires a selected Purchase Order.";
-                        else if (VendorAction == VendorAction.NewReturn)
+                        else if (VendorAction == VendorAction.ReplaceWithNew)
                             return "Vendor Action of Replace with New requires a selected Purchase Order.";
                     }
                 }

@@ -1,7 +1,6 @@
 using AxisBusinessService.Excel.Model;
 using AxisBusinessService.Model.Product;
 using AxisConstantLibrary;
-using AxisCommonModel.Migration;
 using System;
 using AxisBusinessService.Model;
 using Axis.Shared.Common.Helpers;

@@ -102,7 +102,7 @@ namespace UITranslators
                 PurchaseOrderDate = model.PurchaseOrderDate,
                 VendorId = model.VendorId,
                 POType = model.PurchaseOrderType,
-                ZenlaNexStage = EnumHelper.EnumDescriptionHelper.GetEnumDescription(model.ZenlaNexStage),
+                ZenlaNexStage = Axis.Shared.Common.Helpers.EnumDescriptionHelper.GetEnumDescription(model.ZenlaNexStage),
                 ReceivedStatusDisplay = ReceivedStatus(model),
                 AcquisitionDate = model.AcquisitionDate ?? DateTime.Now,
                 VendorInvoiceId = model.VendorId,
@@ -117,11 +117,11 @@ namespace UITranslators
         }
 
         /// <summary>
-        /// InProgress is shown as "In Progress". Every other status is shown as its enum name.
+        /// InProgess is shown as "In Progress". Every other status is shown as its enum name.
         /// </summary>
         private static string ReceivedStatus(PurchaseOrderModel model)
         {
-            if(model.ReceivedStatus == PurchaseOrderReceivedStatus.InProgress)
+            if(model.ReceivedStatus == PurchaseOrderReceivedStatus.InProgess)
             {
                 return "In Progress";
             }

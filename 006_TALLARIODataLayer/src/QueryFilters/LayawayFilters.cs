@@ -8,8 +8,8 @@ namespace TALLARIO.DataLayer.QueryFilters
 {
     public class LayawayFilters : BaseFilters<Layaway>
     {
-        public static string CompletedStatus = TransactionStatusEnum.Completed.ToString();
-        public static string SuspendedStatus = TransactionStatusEnum.Suspended.ToString();
+        public static string CompletedStatus = TransactionStatusEnum.C.ToString();
+        public static string SuspendedStatus = TransactionStatusEnum.H.ToString();
         public static byte WebSalesOrderType = 2;
 
         /// <summary>

@@ -10,8 +10,8 @@ namespace TALLARIO.DataLayer.QueryFilters
         /// The status strings come from the enum names, so renaming an enum member changes which
         /// rows match.
         /// </summary>
-        public static string CompletedStatus = TransactionStatusEnum.Completed.ToString();
-        public static string SuspendedStatus = TransactionStatusEnum.Suspended.ToString();
+        public static string CompletedStatus = TransactionStatusEnum.C.ToString();
+        public static string SuspendedStatus = TransactionStatusEnum.H.ToString();
 
         /// <summary>
         /// A transaction type of 2 is what IsWebSalesOrder treats as a web sales order.

@@ -7,6 +7,14 @@ namespace Axis.Enterprise.Models.Enums
         /// </summary>
         Suggested = 0,
         Manual,
-        Automatic
+        Automatic,
+        /// <summary>
+        /// Take the suggested minimum and maximum as the current levels.
+        /// </summary>
+        AdjustMinAndMaxLevel,
+        /// <summary>
+        /// Take the suggested levels once, for a product that sold out.
+        /// </summary>
+        SoldOutConformOnce
     };
 }

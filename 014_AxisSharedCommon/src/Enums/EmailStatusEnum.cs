@@ -18,6 +18,16 @@ namespace Axis.Shared.Common.Enums
         Failed,
 
         [Description("Resent")]
-        Resent
+        Resent,
+
+        // Names the e-mail services use for the states above.
+        [Description("Pending")]
+        NotSent = Pending,
+        [Description("Sent")]
+        WasSuccessful = Sent,
+        [Description("Failed")]
+        WasFailed = Failed,
+        [Description("Resent")]
+        ReattemptRequested = Resent
     }
 }

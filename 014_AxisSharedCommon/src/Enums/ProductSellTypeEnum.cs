@@ -20,6 +20,11 @@ namespace Axis.Shared.Common.Enums
         CrossSell = 3,
 
         [Description("Up Sell")]
-        UpSell = 4
+        UpSell = 4,
+        /// <summary>
+        /// The name the product-sell model uses for SuggestedAdd.
+        /// </summary>
+        [Description("Suggested Add")]
+        SuggestedProduct = SuggestedAdd
     }
 }

@@ -4,7 +4,7 @@ namespace Axis.Shared.Common.Enums
 {
     /// <summary>
     /// Backed by short, and the values are stored, so existing numbers must not be reused or
-    /// reordered. A new origin should take the next free number, 15.
+    /// reordered. A new origin should take the next free number, 21.
     /// </summary>
     public enum PurchaseOrderType : short
     {
@@ -97,5 +97,40 @@ namespace Axis.Shared.Common.Enums
         /// </summary>
         [Description("Centralized PO")]
         CentralizedPurchaseOrder = 14,
+        /// <summary>
+        /// Ordinary vendor order built from a recommendation or a special order
+        /// </summary>
+        [Description("Generic")]
+        Generic = 15,
+        /// <summary>
+        /// Order built from the AXIS_TEST recommendation type
+        /// </summary>
+        [Description("Axis Test")]
+        AXIS_TEST = 16,
+        /// <summary>
+        /// Special order
+        /// </summary>
+        [Description("Special Order")]
+        SO = 17,
+        /// <summary>
+        /// Vendor return settled by a credit memo
+        /// </summary>
+        [Description("Credit Memo")]
+        CreditMemo = 18,
+        /// <summary>
+        /// Vendor return that is not to be paid
+        /// </summary>
+        [Description("Do Not Pay")]
+        DoNotPay = 19,
+        /// <summary>
+        /// Vendor return still awaiting the vendor's credit
+        /// </summary>
+        [Description("Awaiting Credit")]
+        AwaitingCredit = 20,
+        /// <summary>
+        /// The return\RTV order: the same as SystemCreatedForReturns
+        /// </summary>
+        [Description("System Created - For Returns")]
+        Return = SystemCreatedForReturns,
     }
 }

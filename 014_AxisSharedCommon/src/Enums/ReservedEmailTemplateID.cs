@@ -22,6 +22,13 @@ namespace Axis.Shared.Common.Enums
         CustomerBirthday,
         SalesOrderProcessed,
         WaitingPeriodPreCompletedEmail,
-        WaitingPeriodPostCompletedEmail
+        WaitingPeriodPostCompletedEmail,
+        NFAExpired,
+
+        // Names the e-mail services use for the templates above.
+        Gunsmith = GunsmithWorkOrderComplete,
+        MembershipDeclined = MembershipPaymentDecline,
+        WaitingPeriodPreCompletion = WaitingPeriodPreCompletedEmail,
+        WaitingPeriodOver = WaitingPeriodPostCompletedEmail
     }
 }

@@ -120,9 +120,8 @@ namespace Axis.Shared.Common.Helpers
 			// translateOrientation.
 			var translatedOrientation = translateOrientation(orientation);
 
-			// The using block ends the worksheet handle before AutoSaveIfSet runs; the change
-			// itself is already held in Workbook.
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			// The change is held in Workbook; AutoSaveIfSet writes it.
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				worksheet.PageSetup.PageOrientation = translatedOrientation;
 			}
@@ -137,7 +136,7 @@ namespace Axis.Shared.Common.Helpers
 		/// <param name="worksheetIndex">An index (starting at 1) which will determine which workseheet to examine</param>
 		public void TrimRows(int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				// FirstRow is row 1. FirstRowUsed is the first row holding content. For example,
 				// content starting at row 4 gives the range Rows(1, 3).
@@ -165,7 +164,7 @@ namespace Axis.Shared.Common.Helpers
 		/// <param name="worksheetIndex">An index (starting at 1) which will determine which workseheet to examine</param>
 		public void DeleteEmptyColumns(int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				// The scan runs from the last used column back to column 1. It deletes every empty
 				// column in that span, gaps between filled columns included.
@@ -198,7 +197,7 @@ namespace Axis.Shared.Common.Helpers
 		/// <param name="worksheetIndex">An index (starting at 1) which will determine which worksheet to examine</param>
 		public void UpdateCell(int column, int row, string newValue, int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				// The parameter order is column, row, but ClosedXML's Cell takes row first, so the
 				// arguments are swapped here.
@@ -219,7 +218,7 @@ namespace Axis.Shared.Common.Helpers
 		/// <param name="worksheetIndex">An index (starting at 1) which will determine which worksheet to examine</param>
 		public void UpdateCell(string column, int row, string newValue, int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				// The column is given as letters, for example "B", and is paired with a 1-based
 				// row number.
@@ -236,7 +235,7 @@ namespace Axis.Shared.Common.Helpers
 		/// <param name="worksheetIndex">An index (starting at 1) which will determine which workseheet to examine</param>
 		public void AutosizeColumns(int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				// Covers columns 1 through the last used column. On an empty sheet LastColumnUsed
 				// yields null, so this line throws.
@@ -288,7 +287,7 @@ namespace Axis.Shared.Common.Helpers
 			else
 			{
 				// Setting DataType on the column applies the translated kind to its cells. For
-				// example, Number becomes XLCellValues.Number.
+				// example, Number becomes XLDataType.Number.
 				colObj.DataType = translateDataType(newDataType);
 			}
 			
@@ -392,7 +391,7 @@ namespace Axis.Shared.Common.Helpers
 
 		public void SetColumnWidth(string columnName, double width, int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				// The column is found by letter name; the width is applied through setColumnWidth.
 				var col = worksheet.Column(columnName);
@@ -404,7 +403,7 @@ namespace Axis.Shared.Common.Helpers
 
 		public void SetColumnWidth(int columnIndex, double width, int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				// Same as the name overload but with a 1-based column number.
 				var col = worksheet.Column(columnIndex);
@@ -422,7 +421,7 @@ namespace Axis.Shared.Common.Helpers
 		/// <param name="worksheetIndex">An index (starting at 1) which will determine which workseheet to examine</param>
 		public void InsertReferenceRow(ICollection<string> rowData, int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				// Inserting above row 1 pushes every existing row down by one, so the old row 1
 				// becomes row 2 and the new blank row takes row 1.
@@ -449,7 +448,7 @@ namespace Axis.Shared.Common.Helpers
 		/// <param name="worksheetIndex">An index (starting at 1) which will determine which workseheet to examine</param>
 		public void SetWordWrap_Column(int columnIndex, bool wordWrapState, int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				var col = worksheet.Column(columnIndex);
 				// setWordWrap accepts IXLRangeBase, so the column, name and row overloads all
@@ -462,7 +461,7 @@ namespace Axis.Shared.Common.Helpers
 
 		public void SetWordWrap_Column(string columnName, bool wordWrapState, int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				var col = worksheet.Column(columnName);
 				// Same as the numeric overload but addressed by column letter.
@@ -480,7 +479,7 @@ namespace Axis.Shared.Common.Helpers
 		/// <param name="worksheetIndex">An index (starting at 1) which will determine which workseheet to examine</param>
 		public void SetWordWrap_Row(int rowIndex, bool wordWrapState, int worksheetIndex = FirstWorksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				var row = worksheet.Row(rowIndex);
 				// Wrap is set on the whole row's style, so it applies to every cell in the row.
@@ -551,7 +550,7 @@ namespace Axis.Shared.Common.Helpers
 		public IXLWorksheet GetWorksheet(int index)
 		{
 			// Every edit reaches a sheet through this method or Workbook.Worksheet directly.
-			// Callers wrap the result in a using block.
+			// The sheet belongs to Workbook, which releases it on Dispose.
 			return Workbook.Worksheet(index);
 		}
 		#endregion
@@ -583,7 +582,7 @@ namespace Axis.Shared.Common.Helpers
 		{
 			// Calls Workbook.Worksheet directly, where the integer overload goes through
 			// GetWorksheet; both select the same sheet.
-			using (var worksheet = Workbook.Worksheet(worksheetIndex))
+			var worksheet = Workbook.Worksheet(worksheetIndex);
 			{
 				return worksheet.Column(columnName);
 			}
@@ -591,7 +590,7 @@ namespace Axis.Shared.Common.Helpers
 
 		ClosedXML.Excel.IXLColumn GetColumn(int columnIndex, int worksheetIndex)
 		{
-			using (var worksheet = GetWorksheet(worksheetIndex))
+			var worksheet = GetWorksheet(worksheetIndex);
 			{
 				return worksheet.Column(columnIndex);
 			}
@@ -614,23 +613,23 @@ namespace Axis.Shared.Common.Helpers
 			}
 		}
 
-		XLCellValues translateDataType(ExcelDataType dataType)
+		XLDataType translateDataType(ExcelDataType dataType)
 		{
-			// Each supported enum value maps to one XLCellValues kind. Currency throws
+			// Each supported enum value maps to one XLDataType kind. Currency throws
 			// NotSupportedException because it must go through number formatting instead, and
 			// unknown values throw ArgumentOutOfRangeException.
 			switch (dataType)
 			{
 				case ExcelDataType.Boolean:
-					return XLCellValues.Boolean;
+					return XLDataType.Boolean;
 				case ExcelDataType.Date:
-					return XLCellValues.DateTime;
+					return XLDataType.DateTime;
 				case ExcelDataType.DateTime:
-					return XLCellValues.TimeSpan;
+					return XLDataType.TimeSpan;
 				case ExcelDataType.Number:
-					return XLCellValues.Number;
+					return XLDataType.Number;
 				case ExcelDataType.Text:
-					return XLCellValues.Text;
+					return XLDataType.Text;
 				case ExcelDataType.Currency:
 					throw new NotSupportedException("'Currency' does not really exist in Excel -- currency fields are just Number fields with formatting.");
 				default:

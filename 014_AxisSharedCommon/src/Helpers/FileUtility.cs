@@ -18,39 +18,39 @@ namespace Axis.Shared.Common.Helpers
                 using (var stream = File.Open(filePath, FileMode.Open,
                     FileAccess.Read, FileShare.Read))
                 {
-                    // The success path returns FileDoesNotExist with an empty message.
-                    return Tuple.Create(FileException.FileDoesNotExist, "");
+                    // The success path returns None with an empty message.
+                    return Tuple.Create(FileException.None, "");
                 }
             }
             catch (FileNotFoundException ex)
             {
-                // A missing file and a missing directory both map to NoFileFound.
-                return Tuple.Create(FileException.NoFileFound, ex.Message);
+                // A missing file and a missing directory both map to FileNotFoundException.
+                return Tuple.Create(FileException.FileNotFoundException, ex.Message);
             }
             catch (DirectoryNotFoundException ex)
             {
-                return Tuple.Create(FileException.NoFileFound, ex.Message);
+                return Tuple.Create(FileException.FileNotFoundException, ex.Message);
             }
             catch(IOException ex)
             {
-                //file is in use
+                //logon failure on the share (0x8007052E)
                 if (ex.HResult == -2147023570)
                 {
-                    // Only this one HResult maps to IOException, and any other IOException gives
-                    // ExceptionOccured.
-                    return Tuple.Create(FileException.IOException, ex.Message);
+                    // Only this one HResult maps to UnAuthorizedException, and any other
+                    // IOException gives General.
+                    return Tuple.Create(FileException.UnAuthorizedException, ex.Message);
                 }
 
-                return Tuple.Create(FileException.ExceptionOccured, ex.Message);
+                return Tuple.Create(FileException.General, ex.Message);
             }
             catch(UnauthorizedAccessException ex)
             {
                 //access denied
-                return Tuple.Create(FileException.IOException, ex.Message);
+                return Tuple.Create(FileException.UnAuthorizedException, ex.Message);
             }
             catch (Exception ex)
             {
-                return Tuple.Create(FileException.ExceptionOccured, ex.Message);
+                return Tuple.Create(FileException.General, ex.Message);
             }
         }
     }

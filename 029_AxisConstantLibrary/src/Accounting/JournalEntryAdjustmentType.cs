@@ -20,6 +20,10 @@ namespace AxisConstantLibrary.Accounting
         [Display(Name = "FIREARM TRANSFER OUT ADJUSTMENT")]
         TypeTransferOut = 9,
         [Display(Name = "FIREARM RECORD ADJUSTMENT")]
-        TypeFirearmRecord = 10
+        TypeFirearmRecord = 10,
+        [Display(Name = "QUANTITY ADJUSTMENT")]
+        Quantity = 11,
+        [Display(Name = "BULK EDIT ADJUSTMENT")]
+        Bulk_Edit = 12
     }
 }

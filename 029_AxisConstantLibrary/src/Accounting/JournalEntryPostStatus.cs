@@ -15,6 +15,13 @@ namespace AxisConstantLibrary.Accounting
         /// Locked comes after Posted.
         /// </summary>
         [Display(Name = "Locked")]
-        Locked = 2
+        Locked = 2,
+        /// <summary>
+        /// Saved locally, not yet posted to the accounting system.
+        /// </summary>
+        [Display(Name = "Saved")]
+        Saved = 3,
+        [Display(Name = "Post Failed")]
+        PostFailed = 4
     }
 }

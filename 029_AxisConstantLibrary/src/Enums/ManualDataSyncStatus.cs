@@ -30,6 +30,11 @@ namespace AxisConstantLibrary.Enums
         [Display(Name = "Download to store failed")]
         SavingDataInStoreFailed = 6,
         [Display(Name = "Starting")]
-        Starting = 7
+        Starting = 7,
+        /// <summary>
+        /// The status a new sync tracking record starts with.
+        /// </summary>
+        [Display(Name = "Ok")]
+        Ok = 8
     }
 }

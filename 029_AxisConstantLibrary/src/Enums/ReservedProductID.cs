@@ -21,6 +21,7 @@ namespace AxisConstantLibrary.Enums
         SpecialOrder,
         Freight,
         DefaultClassType,
-        FirearmDepositReturn
+        FirearmDepositReturn,
+        WeaponReservation
     }
 }

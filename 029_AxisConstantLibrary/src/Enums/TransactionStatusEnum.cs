@@ -16,6 +16,8 @@ namespace AxisConstantLibrary.Enums
         [Description("Suspend")]
         H,
         [Description("Void")]
-        V
+        V,
+        [Description("Started")]
+        Started
     }
 }

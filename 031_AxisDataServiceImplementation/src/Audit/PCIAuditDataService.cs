@@ -45,7 +45,7 @@ namespace AxisDataService.Implementation.Audit
 		{
 			// Manual events reuse the table name column for the event name and the new value
 			// column for the message, leaving the column and record empty and the old value null.
-			return WriteToAuditLog(AuditActionType.Event, eventName, string.Empty, string.Empty, null, auditMessage);
+			return WriteToAuditLog(AuditActionType.ManualAudit, eventName, string.Empty, string.Empty, null, auditMessage);
 		}
 
 		/// <summary>
@@ -106,7 +106,7 @@ namespace AxisDataService.Implementation.Audit
 		/// </summary>
 		public int AuditValueChanged(string tableName, string columnName, string recordId, object oldValue, object newValue)
 		{
-			return WriteToAuditLog(AuditActionType.ValueChanged, tableName, columnName, recordId, oldValue, newValue);
+			return WriteToAuditLog(AuditActionType.Update, tableName, columnName, recordId, oldValue, newValue);
 		}
 
 		/// <summary>

@@ -69,9 +69,9 @@ namespace AxisDataService.Implementation.DataSync
         /// </summary>
         public bool GetStoreSuccessStatus()
         {
-            // Takes the first Stores record whether or not it is active.
+            // Takes the first StoreData record whether or not it is active.
             var multiStoreDataSync = DataAccessService.NoTracking<MultiStoreDataSync>()
-                                             .FirstOrDefault(m => m.DataType == (int)ManualDataSyncType.Stores);
+                                             .FirstOrDefault(m => m.DataType == (int)ManualDataSyncType.StoreData);
 
             if (multiStoreDataSync != null)
             {

@@ -94,9 +94,9 @@ namespace AxisDataService.Implementation.FirearmServices
             var query = DataAccessService.NoTracking<OutboundFirearm>().Where(of =>
                 of.StoreID == storeId
                 && of.Active
-                && ((documentType == FirearmDocumentType.ATF331012 &&
+                && ((documentType == FirearmDocumentType.Document33112 &&
                      of.FirearmInventory.IsForm331012Firearm) ||
-                    (documentType != FirearmDocumentType.ATF331012 && validFirearmTypes.Contains(of.FirearmInventory.TypeOfAction.Trim().ToUpper())))
+                    (documentType != FirearmDocumentType.Document33112 && validFirearmTypes.Contains(of.FirearmInventory.TypeOfAction.Trim().ToUpper())))
                 
                 && _getOutboundTransactionTypes.Contains(of.FirearmTransaction.TransactionType.Trim().ToUpper())
                 && of.FirearmTransaction.CustomerID != null

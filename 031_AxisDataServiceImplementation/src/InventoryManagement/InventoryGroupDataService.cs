@@ -116,10 +116,10 @@ namespace AxisDataService.Implementation.InventoryManagement
         {
             using (var context = new TALLARIOEntities())
             {
-                // A group is Done once it is flagged complete. It is InProgress when any product
-                // has a non-zero workstation count, and ReadyForStocktake otherwise. Single throws
+                // A group is InventoryComplete once it is flagged complete. It is InventoryInProgress when any product
+                // has a non-zero workstation count, and InventoryNotStarted otherwise. Single throws
                 // when the id is unknown.
-                return qGetAllInventoryGroups(context).Where(invGroup => invGroup.InventoryGroupID == groupId).Select(invGroup => new { invGroup, anyProductCounted = invGroup.InventoryGroupProducts.Any(a => a.InventoryGroupProductByMachines.Any() && a.InventoryGroupProductByMachines.Any(x => x.Count != 0)) }).Select(@t => new { Status = @t.invGroup.IsStockTakingComplete ? InventoryGroupStatus.Done : (@t.anyProductCounted ? InventoryGroupStatus.InProgress : InventoryGroupStatus.ReadyForStocktake) }).Single().Status;
+                return qGetAllInventoryGroups(context).Where(invGroup => invGroup.InventoryGroupID == groupId).Select(invGroup => new { invGroup, anyProductCounted = invGroup.InventoryGroupProducts.Any(a => a.InventoryGroupProductByMachines.Any() && a.InventoryGroupProductByMachines.Any(x => x.Count != 0)) }).Select(@t => new { Status = @t.invGroup.IsStockTakingComplete ? InventoryGroupStatus.InventoryComplete : (@t.anyProductCounted ? InventoryGroupStatus.InventoryInProgress : InventoryGroupStatus.InventoryNotStarted) }).Single().Status;
             }
         }
 
@@ -430,7 +430,7 @@ namespace AxisDataService.Implementation.InventoryManagement
                 ProductID = product.ProductID,
                 NewCount = product.InventoryGroupProductByMachines.Sum(x => x.Count),
                 OldCount = product.Product.PhysicalQoH,
-                AdjustmentType = JournalEntryAdjustmentType.Stocktake,
+                AdjustmentType = JournalEntryAdjustmentType.TypePhysicalCount,
                 Cost = product.Product.AverageCost
             });
 

@@ -250,7 +250,7 @@ namespace AxisDataService.Implementation.Product
 
         public bool IsProductInActiveSuspend(long productId)
         {
-			var suspend = TransactionStatusEnum.Suspend.ToString();
+			var suspend = TransactionStatusEnum.H.ToString();
             // The status is compared as text, so the enum name must match exactly what the
             // Transaction table stores in TransactionStatus.
             return DataAccessService.All<TALLARIO.DataLayer.Transaction>().Any(t => t.Active && (t.TransactionStatus == suspend)

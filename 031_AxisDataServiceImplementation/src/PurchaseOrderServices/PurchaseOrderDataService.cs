@@ -308,7 +308,7 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
                     var poModel = x.PurchaseOrder.ConvertToModel();
                     poModel.EmployeeLastName = x.EmployeeName;
                     poModel.Vendor = new VendorModel { VendorName = x.VendorName };
-                    poModel.ReceivedStatus = x.NoQtyReceived ? PurchaseOrderReceivedStatus.NoneReceived : PurchaseOrderReceivedStatus.ItemsReceived;
+                    poModel.ReceivedStatus = x.NoQtyReceived ? PurchaseOrderReceivedStatus.None : PurchaseOrderReceivedStatus.ItemsReceived;
                     poModel.PurchaseOrderDetails = new System.Collections.ObjectModel.ObservableCollection<PurchaseOrderDetailModel>(x.PurchaseOrderDetails.Select(y => y.ConvertToModel())).ToList();
                     // The batch account is shown as System with user ID 0.
                     poModel.UpdateUserID = x.UpdateUserName == "DONOTDELETE BATCH" ? 0 : x.UpdateUserID;

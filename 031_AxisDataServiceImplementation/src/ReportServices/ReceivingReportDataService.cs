@@ -28,13 +28,13 @@ namespace AxisDataService.Implementation.ReportServices
             List<ReceivingHistoryModel> historyData = null;
             switch (receivingHistoryType)
             {
-                case ReceivingHistoryDataType.PurchaseOrder:
+                case ReceivingHistoryDataType.Receiving:
                     historyData = GetPOHistory(startDate, endDate, receivingHistoryType);
                     break;
                 case ReceivingHistoryDataType.Invoice:
                     historyData = GetInvoiceHistory(startDate, endDate, receivingHistoryType);
                     break;
-                case ReceivingHistoryDataType.POAndInvoice:
+                case ReceivingHistoryDataType.All:
                     var poHistory = GetPOHistory(startDate, endDate, receivingHistoryType);
                     var invoiceHistory = GetInvoiceHistory(startDate, endDate, receivingHistoryType);
                     // Union removes duplicates by the model's equality, so it only merges

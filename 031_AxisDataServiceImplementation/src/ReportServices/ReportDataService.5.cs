@@ -21,7 +21,6 @@ using AxisCommonModel.CustomAtrributes;
 using AxisConstantLibrary;
 using AxisDataService.Interfaces.OfflineSql;
 using AxisDataService.Interfaces.ReportServices;
-using AxisExceptionTypes.Exceptions;
 using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.QueryFilters;
 using FenveNor.Services.Core.Exceptions;

@@ -7,7 +7,6 @@ using AxisCommonModel.Reports.ModelData;
 using Axis.Common.Business.Services;
 using AxisConstantLibrary;
 using AxisCommonModel;
-using AxisExceptionTypes.Exceptions;
 using AxisCommonModel.Reports;
 using AxisDataService.Interfaces.ReportServices;
 using System.ComponentModel.Composition;

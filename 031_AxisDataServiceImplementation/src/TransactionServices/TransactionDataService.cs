@@ -10,7 +10,6 @@ using AxisBaseDataService.Implementation;
 using AxisBaseDataService.Interfaces;
 using AxisBusinessService.Model.Report;
 using AxisDataService.Interfaces.TransactionDataServices;
-using AxisExceptionTypes.Core.DataServiceExceptions;
 using Microsoft.Practices.ServiceLocation;
 using System.Collections.ObjectModel;
 using Axis.Shared.Interfaces.Providers;

@@ -77,7 +77,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
 
         /// <summary>
         /// adjustmentType is compared with the enum names as text. An unknown type leaves the price
-        /// as it is. For Percentage, the value is a fraction: 0.10 makes 20.00 into 22.00.
+        /// as it is. For Percent, the value is a fraction: 0.10 makes 20.00 into 22.00.
         /// </summary>
         public static decimal CalculatePricingWithRounding(RoundingOptionModel roundingOptionModel,
                                                                                                 string adjustmentType,
@@ -86,7 +86,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
         {
             decimal price;
 
-            if (adjustmentType == AdjustmentTypeEnum.Percentage.ToString())
+            if (adjustmentType == AdjustmentTypeEnum.Percent.ToString())
             {
                 price = productPrice * (1 + adjustmentValue);
             }
@@ -94,7 +94,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
             {
                 price = productPrice + adjustmentValue;
             }
-            else if (adjustmentType == AdjustmentTypeEnum.Exact.ToString())
+            else if (adjustmentType == AdjustmentTypeEnum.Retail.ToString())
             {
                 price = adjustmentValue;
             }

@@ -12,7 +12,7 @@ namespace UIModels.ManualDataSync
     {
         private DateTime? _dateStarted;
         private DateTime? _dateCompleted;
-        private Enums.ManualDataSyncStatus _syncStatus;
+        private AxisConstantLibrary.Enums.ManualDataSyncStatus _syncStatus;
         private string _syncStatusDisplayName;
         private bool _enableSync;
         private bool _enableDownload;
@@ -71,7 +71,7 @@ namespace UIModels.ManualDataSync
         }
 
         [Display(AutoGenerateField = false)]
-        public Enums.ManualDataSyncStatus SyncStatus
+        public AxisConstantLibrary.Enums.ManualDataSyncStatus SyncStatus
         {
             get { return _syncStatus; }
             set

@@ -1140,13 +1140,13 @@ namespace UIModels.SalesOrder
         /// Transfer-out orders count as manual orders as well.
         /// </summary>
         [Display(AutoGenerateField = false)]
-        public bool IsManualOrder => OrderType == SalesOrderEnums.EnumSalesOrderType.Manual || IsTransferOut;
+        public bool IsManualOrder => OrderType == SalesOrderEnums.EnumSalesOrderType.ManualOrder || IsTransferOut;
 
         [Display(AutoGenerateField = false)]
         public bool IsQuote => OrderType == SalesOrderEnums.EnumSalesOrderType.Quote;
 
         [Display(AutoGenerateField = false)]
-        public bool IsWebOrder => OrderType == SalesOrderEnums.EnumSalesOrderType.Web;
+        public bool IsWebOrder => OrderType == SalesOrderEnums.EnumSalesOrderType.WebOrder;
 
         [Display(AutoGenerateField = false)]
         public bool IsTransferOut => OrderType == SalesOrderEnums.EnumSalesOrderType.TransferOut;

@@ -116,6 +116,31 @@ namespace Axis.Shared.Common.Enums.Payware
         /// [Fail] EngineError 30000, This is a general error in the payment engine, that may or may not be related to the transaction. When this is used, check Axis'
         /// log for more information.
         /// </summary>
-        EngineError = 30000
+        EngineError = 30000,
+
+        /// <summary>
+        /// [Success] Approved for part of the requested amount.
+        /// </summary>
+        PartialApproval = 8,
+
+        /// <summary>
+        /// [Success] The PIN entered on the pad was accepted.
+        /// </summary>
+        ValidPin = 9,
+
+        /// <summary>
+        /// [Success] The transaction went through although the pad's keys were reported invalid.
+        /// </summary>
+        InvalidKeysTransaction = 11,
+
+        /// <summary>
+        /// [Fail] The voucher's amount is nearly used up.
+        /// </summary>
+        VoucherAmountNearlyPaid = 12,
+
+        /// <summary>
+        /// [Fail] The secondary (FDC) host reported an error; the transaction must be reset.
+        /// </summary>
+        FdcErrorResetTransaction = 13
     }
 }

@@ -5,7 +5,7 @@ using AxisBusinessService.Accounting.Interfaces;
 using AxisBaseBusinessService.Implementation;
 using AxisBaseDataService.Interfaces;
 using AxisConstantLibrary;
-using AxisExceptionTypes.Accounting.MissingMappingException;
+using static AxisExceptionTypes.Accounting.MissingMappingException;
 using AxisExceptionTypes;
 using TALLARIO.DataLayer;
 using AxisBusinessService.Accounting.Model;
@@ -99,19 +99,19 @@ namespace AxisBusinessService.Accounting.Implementation
         }
 
         /// <summary>
-        /// Maps COGS, Inventory and Sales to their UnApplied counterparts; any other type is
+        /// Maps CostOfGoodsSold, Inventory and Sales to their Unassigned counterparts; any other type is
         /// returned unchanged.
         /// </summary>
         private static AccountingAccountType GetUnAppliedType(AccountingAccountType type)
         {
             switch (type)
             {
-                case AccountingAccountType.COGS:
-                    return AccountingAccountType.UnAppliedCOGS;
+                case AccountingAccountType.CostOfGoodsSold:
+                    return AccountingAccountType.UnassignedCostOfGoodsSold;
                 case AccountingAccountType.Inventory:
-                    return AccountingAccountType.UnAppliedInventory;
+                    return AccountingAccountType.UnassignedInventory;
                 case AccountingAccountType.Sales:
-                    return AccountingAccountType.UnAppliedSales;
+                    return AccountingAccountType.UnassignedSales;
             }
             return type;
 
@@ -208,14 +208,14 @@ namespace AxisBusinessService.Accounting.Implementation
                 {
                     switch (glItem.AccountType)
                     {
-                            case AccountingAccountType.COGS:
+                            case AccountingAccountType.CostOfGoodsSold:
                             case AccountingAccountType.Inventory:
                             case AccountingAccountType.Sales:
                             {
                                 senderName = GetDepartmentName(departments, localSystemId);
                                 break;
                             }
-                            case AccountingAccountType.Tax:
+                            case AccountingAccountType.SalesTax:
                             {
                                 senderName = GetSalesTax(localSystemId);
                                 break;
@@ -237,17 +237,17 @@ namespace AxisBusinessService.Accounting.Implementation
                 Amount = AccountingHelper.GetAmountFromDebitCreditObject(glItem.DebitCredit),
                 AccountName =
                     glItem != null
-                        ? glItem.AccountType == AccountingAccountType.COGS ||
+                        ? glItem.AccountType == AccountingAccountType.CostOfGoodsSold ||
                           glItem.AccountType == AccountingAccountType.Sales ||
                           glItem.AccountType == AccountingAccountType.Inventory ||
-                          glItem.AccountType == AccountingAccountType.UnAppliedCOGS ||
-                          glItem.AccountType == AccountingAccountType.UnAppliedSales ||
-                          glItem.AccountType == AccountingAccountType.UnAppliedInventory
-                            ? glItem.AccountType == AccountingAccountType.COGS
+                          glItem.AccountType == AccountingAccountType.UnassignedCostOfGoodsSold ||
+                          glItem.AccountType == AccountingAccountType.UnassignedSales ||
+                          glItem.AccountType == AccountingAccountType.UnassignedInventory
+                            ? glItem.AccountType == AccountingAccountType.CostOfGoodsSold
                                 ? "COGS - " + senderName
-                                : glItem.AccountType == AccountingAccountType.UnAppliedCOGS ? "COGS - UNDEFINED" : 
-                                glItem.AccountType == AccountingAccountType.UnAppliedSales ? "Sales - UNDEFINED" :
-                                    glItem.AccountType == AccountingAccountType.UnAppliedInventory ? "Inventory - UNDEFINED" :
+                                : glItem.AccountType == AccountingAccountType.UnassignedCostOfGoodsSold ? "COGS - UNDEFINED" : 
+                                glItem.AccountType == AccountingAccountType.UnassignedSales ? "Sales - UNDEFINED" :
+                                    glItem.AccountType == AccountingAccountType.UnassignedInventory ? "Inventory - UNDEFINED" :
                                     glItem.AccountType + " - " + senderName
                             : senderName
                         : senderName,
@@ -341,14 +341,14 @@ namespace AxisBusinessService.Accounting.Implementation
 
           switch (type) 
           {
-            case AccountingAccountType.COGS:
+            case AccountingAccountType.CostOfGoodsSold:
             case AccountingAccountType.Inventory:
             case AccountingAccountType.Sales:
             {
               name = GetDepartmentName(departments, missingMap.Id);
               break;
             }
-            case AccountingAccountType.Tax:
+            case AccountingAccountType.SalesTax:
             {
               name = GetSalesTax(missingMap.Id);
               break;
@@ -360,7 +360,7 @@ namespace AxisBusinessService.Accounting.Implementation
             }
           }
 
-          // The type passed here may already be the UnApplied form, and in that case no name
+          // The type passed here may already be the Unassigned form, and in that case no name
           // lookup above applies, so the name stays empty.
           var typeName = Enum.GetName(typeof(AccountingAccountType), type);
 
@@ -382,7 +382,7 @@ namespace AxisBusinessService.Accounting.Implementation
         {
             var name = string.Empty;
             var localId = 0;
-            if (type == AccountingAccountType.Tax)
+            if (type == AccountingAccountType.SalesTax)
             {
                 localId = AccountingHelper.GetTaxTypeLocalSystemId(localSystemId);
                 name = GetSalesTax(localId) + " tax missing assigned vendor";

@@ -81,11 +81,11 @@ namespace AxisBusinessService.Accounting.Implementation
             // salesOrderId must have a value or .Value throws.
             return vendorInvoiceId.HasValue
                  ? (AccountingService.AccountingPackage !=
-                     AccountingPackageType.NotSpecified
+                     AccountingPackageType.None
                        ? AccountPayableService.ConstructAccountPayableEntry(vendorInvoiceId.Value, null)
                        : null)
                  : (AccountingService.AccountingPackage !=
-                     AccountingPackageType.NotSpecified
+                     AccountingPackageType.None
                        ? AccountPayableService.ConstructAccountPayableEntry(null, salesOrderId.Value)
                        : null);
         }

@@ -6,7 +6,7 @@ using System.Linq;
 using AxisBusinessService.Accounting.Interfaces;
 using AxisDataService.Interfaces.Accounting;
 using AxisDataService.Interfaces.VendorServices;
-using AxisExceptionTypes.Accounting.MissingMappingException;
+using static AxisExceptionTypes.Accounting.MissingMappingException;
 using Shared = Axis.Shared.Interfaces;
 using AxisConstantLibrary.Accounting;
 using AxisConstantLibrary.Accounting.Interfaces;
@@ -249,7 +249,7 @@ namespace AxisBusinessService.Accounting.Implementation
             }
             else
             {
-                accountPayableEntry.JournalEntryPostStatus = JournalEntryPostStatus.Pending;
+                accountPayableEntry.JournalEntryPostStatus = JournalEntryPostStatus.NotPosted;
             }
         }
 

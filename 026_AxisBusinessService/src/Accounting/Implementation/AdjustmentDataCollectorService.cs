@@ -142,10 +142,10 @@ namespace AxisBusinessService.Accounting.Implementation
                 // other type leaves both sides at their defaults, while Amount is still set.
                 switch (item.PostType)
                 {
-                    case AxisConstantLibrary.Accounting.AccountPostType.CreditEntry:
+                    case AxisConstantLibrary.Accounting.AccountPostType.Credit:
                         item.DebitCredit.Credit = Convert.ToDecimal(row["Amount"].ToString());
                         break;
-                    case AxisConstantLibrary.Accounting.AccountPostType.DebitEntry:
+                    case AxisConstantLibrary.Accounting.AccountPostType.Debit:
                         item.DebitCredit.Debit = Convert.ToDecimal(row["Amount"].ToString());
                         break;
                 }

@@ -18,10 +18,7 @@ using Dortador.Entity.Deployment.Entities;
 using AxisDataService.Interfaces;
 using AxisDataService.Interfaces.TransactionDataServices;
 using AxisExceptionTypes;
-using AxisExceptionTypes.Accounting.MissingMappingException;
-using AxisExceptionTypes.Accounting.QuickBookException;
-using AxisExceptionTypes.Accounting.Relationships;
-using AxisExceptionTypes.CommunicationExceptionTypes;
+using static AxisExceptionTypes.Accounting.MissingMappingException;
 using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.QueryFilters;
 using Axis.Shared.Common.Helpers;
@@ -158,7 +155,7 @@ namespace AxisBusinessService.Accounting.Implementation
 
         private void TryCloseQuickBooksConnection()
         {
-            if (AccountingService.AccountingPackage != AccountingPackageType.NoAccounting)
+            if (AccountingService.AccountingPackage != AccountingPackageType.None)
             {
                 AccountingService.AccountingIntegration.CloseConnection();
             }
@@ -166,7 +163,7 @@ namespace AxisBusinessService.Accounting.Implementation
 
         private void TryOpenQuickBooksConnection()
         {
-            if (AccountingService.AccountingPackage != AccountingPackageType.NoAccounting)
+            if (AccountingService.AccountingPackage != AccountingPackageType.None)
             {
                 AccountingService.AccountingIntegration.OpenConnection();
             }
@@ -182,7 +179,7 @@ namespace AxisBusinessService.Accounting.Implementation
         {
             // Account lists are loaded only when a package is configured. Otherwise they stay as
             // they were, possibly null, and only departments are refreshed.
-            if(this.AccountingService.AccountingPackage != AccountingPackageType.NoAccounting)
+            if(this.AccountingService.AccountingPackage != AccountingPackageType.None)
             {
                 this.InventoryAccounts = this.AccountingService.AccountingIntegration.GetInventoryAccounts().ToList();
                 this.CogsAccounts = this.AccountingService.AccountingIntegration.GetCogsAccounts().ToList();
@@ -228,7 +225,7 @@ namespace AxisBusinessService.Accounting.Implementation
             {
                 case AccountingAccountType.Asset:
                     return AssetAccounts;
-                case AccountingAccountType.Cost:
+                case AccountingAccountType.CostOfGoodsSold:
                 case AccountingAccountType.Shrink:
                     // Shrink lines are looked up in the COGS account list.
                     return CogsAccounts;//CogsAccounts Required and COGS Shrink Account
@@ -239,10 +236,10 @@ namespace AxisBusinessService.Accounting.Implementation
                     return InvoiceAccounts;
                 case AccountingAccountType.Liability:
                     return LiabilityAccounts;
-                case AccountingAccountType.Sale:
+                case AccountingAccountType.Sales:
                 case AccountingAccountType.SalesDiscount:
                     return SalesAccounts;
-                case AccountingAccountType.Tax:
+                case AccountingAccountType.SalesTax:
                     return SalesTaxAccounts;
                 default:
                     // Unlisted account types get no collection. FindAccount then receives null.
@@ -254,11 +251,11 @@ namespace AxisBusinessService.Accounting.Implementation
         {
             switch (accountType)
             {
-                case AccountingAccountType.Cost:
-                case AccountingAccountType.Sale:
+                case AccountingAccountType.CostOfGoodsSold:
+                case AccountingAccountType.Sales:
                 case AccountingAccountType.Inventory:
                     return AccountingHelper.DepartmentPrefix;
-                case AccountingAccountType.Tax:
+                case AccountingAccountType.SalesTax:
                     return AccountingHelper.TaxTypePrefix;
                 case AccountingAccountType.Asset:
                     return AccountingHelper.PaymentTypePrefix;
@@ -343,7 +340,7 @@ namespace AxisBusinessService.Accounting.Implementation
                 {
                     // Tax lines also need a secondary account id. Without one, the line is
                     // reported as missing and no item is added.
-                    if (glItem.AccountType == AccountingAccountType.Tax &&
+                    if (glItem.AccountType == AccountingAccountType.SalesTax &&
                         string.IsNullOrWhiteSpace(accountMapping.SecondaryAccountingSystemId))
                     {
                         AddMissingMapToCollectionForMissingSecondAccount(missingMaps, accountMapping.AccountingAccount, accountMapping.LocalSystemId);
@@ -358,7 +355,7 @@ namespace AxisBusinessService.Accounting.Implementation
             // When an accounting package is active, an unmapped line is skipped here because
             // FindAccountAssociationType has already recorded it as missing. With no accounting
             // package, the line is still added with a null account and mapping.
-            if (accountMapping == null && AccountingService.AccountingPackage != AccountingPackageType.NoAccounting)
+            if (accountMapping == null && AccountingService.AccountingPackage != AccountingPackageType.None)
             {
                 return;
             }
@@ -438,7 +435,7 @@ namespace AxisBusinessService.Accounting.Implementation
             return new TALLARIO.DataLayer.Adjustment
             { 
                 AdjustmentId = Guid.NewGuid(), 
-                PostStatus = (byte)JournalEntryPostStatus.Unposted, 
+                PostStatus = (byte)JournalEntryPostStatus.NotPosted, 
                 PostDate = null, 
                 CreatedDate = DateTime.Now, 
                 CreatedEmployeeId = ApplicationSettingsHelper.GetEmployeeId(), 

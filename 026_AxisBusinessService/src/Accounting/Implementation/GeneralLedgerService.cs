@@ -10,7 +10,7 @@ using AxisConstantLibrary;
 using AxisConstantLibrary.Accounting;
 using AxisConstantLibrary.Accounting.Interfaces;
 using AxisDataService.Interfaces.TransactionDataServices;
-using AxisExceptionTypes.Accounting.MissingMappingException;
+using static AxisExceptionTypes.Accounting.MissingMappingException;
 
 namespace AxisBusinessService.Accounting.Implementation
 {
@@ -236,7 +236,7 @@ namespace AxisBusinessService.Accounting.Implementation
                 case AccountingAccountType.SalesWithTax:
                     return SalesAccounts;
 
-                case AccountingAccountType.Tax:
+                case AccountingAccountType.SalesTax:
                     return SalesTaxAccounts;
                 default:
                     return null;
@@ -256,7 +256,7 @@ namespace AxisBusinessService.Accounting.Implementation
                 case AccountingAccountType.Inventory:
                     return AccountingHelper.DepartmentPrefix;
 
-                case AccountingAccountType.Tax:
+                case AccountingAccountType.SalesTax:
                     return AccountingHelper.TaxTypePrefix;
 
                 case AccountingAccountType.Asset:
@@ -368,7 +368,7 @@ namespace AxisBusinessService.Accounting.Implementation
                 {
                     // A tax line also needs a secondary account; without one it is reported as
                     // missing and no entry line is added.
-                    if (glItem.AccountType == AccountingAccountType.Tax && string.IsNullOrWhiteSpace(associationType.SecondaryAccountingSystemId))
+                    if (glItem.AccountType == AccountingAccountType.SalesTax && string.IsNullOrWhiteSpace(associationType.SecondaryAccountingSystemId))
                     {
                         AddMissingMapToCollectionForMissingSecondAccount(missingMaps, associationType.AccountingAccount, associationType.LocalSystemId);
                         return;

@@ -1,4 +1,4 @@
-using AxisExceptionTypes.Accounting.MissingMappingException;
+using static AxisExceptionTypes.Accounting.MissingMappingException;
 using Prism.Mvvm;
 using System;
 using System.Collections.Generic;

@@ -269,11 +269,11 @@ namespace AxisBusinessService.Implementation.BoundBookServices
         private void UpdateMaxLogNumber(long maxLogNumber, BoundBookTypeEnum boundBookType)
         {
             var keyName = "";
-            if (boundBookType == BoundBookTypeEnum._4473)
+            if (boundBookType == BoundBookTypeEnum.NonNFA)
             {
                 keyName = FirearmHelpers.KeyLastInvNbr;
             }
-            else if (boundBookType == BoundBookTypeEnum.Nfa)
+            else if (boundBookType == BoundBookTypeEnum.NFA)
             {
                 keyName = FirearmHelpers.KeyLastInvNbrNFA;
             }

@@ -598,17 +598,17 @@ namespace AxisBusinessService.Implementation.CentralizeData
                     IList<CentralDetailInfo> dt = null;
                     if (tranDetail.ProductPurchaseID != null && tranDetail.ProductPurchase?.Product != null)
                         dt = GetDetailFromTranDetail(context, tranDetail, tranDetail.ProductPurchase.Product,
-                            eComTransactionTypeEnum.Purchase);
+                            eComTransactionTypeEnum.StorePurchase);
                     else if (tranDetail.ProductReturnID != null && tranDetail.ProductReturn?.Product != null)
                         dt = GetDetailFromTranDetail(context, tranDetail, tranDetail.ProductReturn.Product,
-                            eComTransactionTypeEnum.Return);
+                            eComTransactionTypeEnum.StoreReturn);
                     else if (tranDetail.OutboundFirearmID != null &&
                              tranDetail.OutboundFirearm.FirearmInventory.UPC != null)
                         dt = GetDetailFromTranDetailForFirearm(tranDetail,
-                            tranDetail.OutboundFirearm.FirearmInventory, eComTransactionTypeEnum.Purchase);
+                            tranDetail.OutboundFirearm.FirearmInventory, eComTransactionTypeEnum.StorePurchase);
                     else if (tranDetail.InboundFirearmID != null && tranDetail.InboundFirearm.FirearmInventory.UPC != null)
                         dt = GetDetailFromTranDetailForFirearm(tranDetail,
-                            tranDetail.InboundFirearm.FirearmInventory, eComTransactionTypeEnum.Return);
+                            tranDetail.InboundFirearm.FirearmInventory, eComTransactionTypeEnum.StoreReturn);
                     if (dt != null)
                     {
                         dt.Foreach(x => { x.DetailId = tranDetail.TransactionDetailID; });
@@ -631,7 +631,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
                             if (detail.ProductKitId > 0)
                             {
                                 var kitDetail = GetDetailInfoFromProductKitDetail(context, detail.ProductKitId,
-                                    eComTransactionTypeEnum.Purchase, detail.OrderType, detail.DetailId);
+                                    eComTransactionTypeEnum.StorePurchase, detail.OrderType, detail.DetailId);
                                 if (kitDetail != null)
                                     details.AddRange(kitDetail);
                             }
@@ -728,13 +728,13 @@ namespace AxisBusinessService.Implementation.CentralizeData
                 if (purchaseId > 0)
                 {
                     return GetDetailInfoFromProductKitDetail(context, product.ProductID,
-                        transactionType, orderType: eComOrderTypeEnum.Sale, productKitDetailLocator: purchaseId);
+                        transactionType, orderType: eComOrderTypeEnum.None, productKitDetailLocator: purchaseId);
                 }
                 long returnId = tranDetail.ProductReturnID ?? 0;
                 if (returnId > 0)
                 {
                     return GetDetailInfoFromProductKitDetail(context, product.ProductID,
-                        transactionType, orderType: eComOrderTypeEnum.Sale, productKitDetailLocator: returnId);
+                        transactionType, orderType: eComOrderTypeEnum.None, productKitDetailLocator: returnId);
                 }
             }
             if (!IsUPCQualified(product.ProductUPC) && !product.IsCase) return details;
@@ -746,13 +746,13 @@ namespace AxisBusinessService.Implementation.CentralizeData
             };
             switch (transactionType)
             {
-                case eComTransactionTypeEnum.Purchase:
+                case eComTransactionTypeEnum.StorePurchase:
                     detail.PriceCharged = tranDetail.ProductPurchase?.PriceCharged ?? 0M;
                     detail.Cogs = tranDetail.ProductPurchase?.CostOfGoodsSold ?? 0M;
                     detail.RegularPrice = tranDetail.ProductPurchase?.RegularPrice ?? 0M;
                     detail.ProductPurchaseId = tranDetail.ProductPurchaseID;
                     break;
-                case eComTransactionTypeEnum.Return:
+                case eComTransactionTypeEnum.StoreReturn:
                     detail.PriceCharged = tranDetail.ProductReturn?.ReturnAmount ?? 0M;
                     detail.Cogs = tranDetail.ProductReturn?.CostOfGoodsSold ?? decimal.Zero;
                     detail.RegularPrice = tranDetail.ProductReturn?.TransDetInfoRegularPrice ?? 0M;
@@ -777,18 +777,18 @@ namespace AxisBusinessService.Implementation.CentralizeData
                 ProductId = firearmInventory.ProductID,
                 Qoh = firearmInventory.Product?.PhysicalQoH ?? 0,
                 PriceCharged =
-                    transactionType != eComTransactionTypeEnum.Return
+                    transactionType != eComTransactionTypeEnum.StoreReturn
                         ? tranDetail.OutboundFirearm.Price
                         : tranDetail.InboundFirearm.ReturnAmount ?? decimal.Zero,
                 Cogs =
-                    transactionType != eComTransactionTypeEnum.Return
+                    transactionType != eComTransactionTypeEnum.StoreReturn
                         ? tranDetail.OutboundFirearm.Cost == decimal.Zero
                             ? tranDetail.OutboundFirearm.FirearmInventory?.InboundFirearms?.FirstOrDefault()?.Cost ??
                               decimal.Zero
                             : tranDetail.OutboundFirearm.Cost
                         : tranDetail.InboundFirearm.Cost,
                 RegularPrice =
-                    transactionType == eComTransactionTypeEnum.Return
+                    transactionType == eComTransactionTypeEnum.StoreReturn
                         ? tranDetail.InboundFirearm.TransDetInfoRegularPrice
                         : tranDetail.OutboundFirearm.TransDetInfoRegularPrice,
                 IsFirearm = true,
@@ -934,10 +934,10 @@ namespace AxisBusinessService.Implementation.CentralizeData
                 context.ProductKitDetails.Where(pkd => pkd.Active);
             switch (transactionType)
             {
-                case eComTransactionTypeEnum.Purchase:
+                case eComTransactionTypeEnum.StorePurchase:
                     switch (orderType)
                     {
-                        case eComOrderTypeEnum.Sale:
+                        case eComOrderTypeEnum.None:
                             productKitDetail =
                                 baseProductKitDetail.Where(q => q.ProductPurchaseID == productKitDetailLocator)
                                     .ToList();
@@ -954,7 +954,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
                             break;
                     }
                     break;
-                case eComTransactionTypeEnum.Return:
+                case eComTransactionTypeEnum.StoreReturn:
                     productKitDetail = baseProductKitDetail.Where(q => q.ProductReturnID == productKitDetailLocator)
                         .ToList();
                     break;
@@ -990,7 +990,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
         }
 
         private IList<CentralDetailInfo> GetDetailInfoFromProductKitItem(TALLARIOEntities context, long productKitId,
-            eComTransactionTypeEnum transactionType, eComOrderTypeEnum orderType = eComOrderTypeEnum.Sale)
+            eComTransactionTypeEnum transactionType, eComOrderTypeEnum orderType = eComOrderTypeEnum.None)
         {
             var centralDetailInfo = new List<CentralDetailInfo>();
             var productKitItems = context.ProductKitItems

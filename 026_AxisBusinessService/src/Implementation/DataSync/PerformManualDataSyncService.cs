@@ -87,7 +87,7 @@ namespace AxisBusinessService.Implementation.DataSync
         {
             // Each type maps to one entity class and a batch size; types without an explicit size
             // use the default of 25 records per message.
-            if (_dataType == (int)ManualDataSyncType.CompanyStore)
+            if (_dataType == (int)ManualDataSyncType.StoreData)
             {
                 CreateMessages<CompanyStore>();
             }
@@ -121,19 +121,19 @@ namespace AxisBusinessService.Implementation.DataSync
             {
                 CreateMessages<TALLARIO.DataLayer.ClosedDay>();
             }
-			else if (_dataType == (int)AxisConstantLibrary.ManualDataSyncType.SaleOrder)
+			else if (_dataType == (int)AxisConstantLibrary.ManualDataSyncType.SalesOrder)
             {
                 CreateMessages<TALLARIO.DataLayer.SalesOrder>(1);
             }
-			else if (_dataType == (int)AxisConstantLibrary.ManualDataSyncType.RangeClassType)
+			else if (_dataType == (int)AxisConstantLibrary.ManualDataSyncType.ClassType)
             {
                 CreateMessages<TALLARIO.DataLayer.RangeClassType>(1);
             }
-			else if (_dataType == (int)AxisConstantLibrary.ManualDataSyncType.RangeClassDefinition)
+			else if (_dataType == (int)AxisConstantLibrary.ManualDataSyncType.ClassDefinition)
 			{
 				CreateMessages<TALLARIO.DataLayer.RangeClassDefinition>(1);
 			}
-			else if (_dataType == (int)AxisConstantLibrary.ManualDataSyncType.RangeClassReservation)
+			else if (_dataType == (int)AxisConstantLibrary.ManualDataSyncType.ClassReservation)
 			{
 				CreateMessages<TALLARIO.DataLayer.RangeClassReservation>(5);
 			}

@@ -46,9 +46,9 @@ namespace AxisBusinessService.Implementation.FirearmServices
         {
             using (var context = new TALLARIOEntities())
             {
-                // Form331014 is stored as form number 4. Every other document type is stored as
+                // Document33104 is stored as form number 4. Every other document type is stored as
                 // 12.
-                var formNumber = documentType == FirearmDocumentType.Form331014 ? 4 : 12;
+                var formNumber = documentType == FirearmDocumentType.Document33104 ? 4 : 12;
                 var lastForm = context.Form3310
                     .Where(x => x.CompanyID == _companyStoreSettings.CompanyId && x.StoreID == _companyStoreSettings.StoreId && x.Active && x.FormNumber == formNumber)
                     .OrderByDescending(form => form.UpdateDateTime).FirstOrDefault();
@@ -194,7 +194,7 @@ namespace AxisBusinessService.Implementation.FirearmServices
                     .Where(of => 
                         of.StoreID == _companyStoreSettings.StoreId &&
                         of.Active &&
-                        ((documentType == FirearmDocumentType.Form331012 && of.FirearmInventory.IsForm331012Firearm) || (documentType != FirearmDocumentType.Form331012 && firearmTypes.Contains(of.FirearmInventory.TypeOfAction.Trim().ToUpper()))) &&
+                        ((documentType == FirearmDocumentType.Document33112 && of.FirearmInventory.IsForm331012Firearm) || (documentType != FirearmDocumentType.Document33112 && firearmTypes.Contains(of.FirearmInventory.TypeOfAction.Trim().ToUpper()))) &&
                         _getOutboundTransactionTypes.Contains(of.FirearmTransaction.TransactionType.Trim().ToUpper()) &&
                         of.FirearmTransaction.CustomerID != null &&
                         of.FirearmTransaction.TransferVendorID == null &&

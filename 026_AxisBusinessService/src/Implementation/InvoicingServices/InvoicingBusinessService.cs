@@ -42,11 +42,11 @@ namespace AxisBusinessService.Implementation.InvoicingServices
 
 		        // Receive-by-invoice invoices get a generated order header. Credit memos are only
 		        // flagged. Other types get no extra setup.
-		        if (invoiceType == InvoiceType.ReceiveByInvoice)
+		        if (invoiceType == InvoiceType.IsReceiveByInvoice)
 				{
                     AddReceiveByInvoicePurchaseOrderToInvoice(invoice, vendorId);
 				}
-                else if (invoiceType == InvoiceType.CreditMemo)
+                else if (invoiceType == InvoiceType.IsCreditMemo)
                 {
                     invoice.IsCreditMemo = true;
                 }

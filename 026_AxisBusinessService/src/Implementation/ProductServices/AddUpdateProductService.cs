@@ -173,7 +173,7 @@ namespace AxisBusinessService.Implementation.ProductServices
         /// </summary>
         private void AddProductVariance(decimal adjustmentCost)
         {
-            var adjustmentType = JournalEntryAdjustmentType.Cost;
+            var adjustmentType = JournalEntryAdjustmentType.TypeCost;
             var departmentId = _product.DepartmentID;
 
             if (_isNewProduct)
@@ -185,7 +185,7 @@ namespace AxisBusinessService.Implementation.ProductServices
             // can still queue an adjustment.
             if (_model.QOH != _originalQoh && _model.LastCost != _originalLastCost)
             {
-                adjustmentType = JournalEntryAdjustmentType.Cost;
+                adjustmentType = JournalEntryAdjustmentType.TypeCost;
             }
             else if (_model.QOH != _originalQoh)
             {
@@ -194,7 +194,7 @@ namespace AxisBusinessService.Implementation.ProductServices
             }
             else if (_model.LastCost != _originalLastCost)
             {
-                adjustmentType = JournalEntryAdjustmentType.Cost;
+                adjustmentType = JournalEntryAdjustmentType.TypeCost;
             }
             else
             {

@@ -54,7 +54,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
         {
             // Only a method matching both the web site interface type and the FenveNor WCF method
             // type counts as found.
-            ElectronicMethod electronicMethodQueryResults = this.DataServiceUnitOfWork.ResolveDataService<IVendorDataService>().GetVendorElectronicMethodByInterfaceType(_vendor, InterfaceType.AxisWebSite, ElectronicMethodType.FenveNorWCFOrdering);
+            ElectronicMethod electronicMethodQueryResults = this.DataServiceUnitOfWork.ResolveDataService<IVendorDataService>().GetVendorElectronicMethodByInterfaceType(_vendor, InterfaceType.AxisWebSite, ElectronicMethodType.WCF);
             // On no match _electronicMethod keeps its previous value, so callers test it for null
             // afterwards.
             if (electronicMethodQueryResults != null)
@@ -127,7 +127,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             {
                 InterfaceType = (int) InterfaceType.AxisWebSite,
                 MethodName = "FenvenorPurchaseOrderWCF",
-                MethodType = (int)ElectronicMethodType.FenveNorWCFOrdering,
+                MethodType = (int)ElectronicMethodType.WCF,
                 VendorId = _vendor.VendorID,
                 Test = true,
                 Login = "",
@@ -135,7 +135,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             };
             // The setup handler is resolved by the method type number as a string, so its
             // registration must use that same key.
-            ServiceLocator.Current.GetInstance<ISetupElectronicMethod>(Convert.ToString((int)ElectronicMethodType.FenveNorWCFOrdering))
+            ServiceLocator.Current.GetInstance<ISetupElectronicMethod>(Convert.ToString((int)ElectronicMethodType.WCF))
                           .SetupVendorElectronicMethod(request);
             // Reloads the record just created so _electronicMethod holds the saved row rather than
             // the request.

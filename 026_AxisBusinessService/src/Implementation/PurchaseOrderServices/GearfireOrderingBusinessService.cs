@@ -109,7 +109,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
         private void GetVendorElectronicMethodByInterfaceType()
         {
             var electronicMethod = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>().GetVendorElectronicMethodByInterfaceType(_gearfireVendor, InterfaceType.WebClient,
-                                                                                                                               ElectronicMethodType.GearfirePurchaseOrderApi);
+                                                                                                                               ElectronicMethodType.GearfireApi);
             if (electronicMethod != null)
             {
                 _electronicMethod = electronicMethod.ToApiModel();
@@ -187,7 +187,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
                                    {
                                        InterfaceType = (int)InterfaceType.WebClient,
                                        MethodName = "GearfirePurchaseOrderApi",
-                                       MethodType = (int)ElectronicMethodType.GearfirePurchaseOrderApi,
+                                       MethodType = (int)ElectronicMethodType.GearfireApi,
                                        VendorId = _gearfireVendor.VendorID,
                                        IsTest = true,
                                        IsBypassAllowed = false,
@@ -195,7 +195,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
                                        ClientId = ""
                                    };
 
-            var setupElectronicMethod = ServiceLocator.Current.GetInstance<ISetupElectronicMethod>(Convert.ToString((int)ElectronicMethodType.GearfirePurchaseOrderApi));
+            var setupElectronicMethod = ServiceLocator.Current.GetInstance<ISetupElectronicMethod>(Convert.ToString((int)ElectronicMethodType.GearfireApi));
             setupElectronicMethod.SetupVendorElectronicMethod(newElectronicMethod);
 
             // Re-reads the record just created so _electronicMethod reflects what was stored, not

@@ -295,7 +295,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
                 // Only a partially received order is closed out by marking it fully received.
                 // Every other status, including fully received, goes through the full inactivation
                 // path.
-                if (GetPurchaseOrderReceivedStatus(purchaseOrder) == PurchaseOrderReceivedStatus.PartialyReceived)
+                if (GetPurchaseOrderReceivedStatus(purchaseOrder) == PurchaseOrderReceivedStatus.Partial)
                     DeletePartialPurchaseOrder(purchaseOrder);
                 else
                     DeleteInProgressPurchaseOrder(purchaseOrder);
@@ -328,18 +328,18 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             if (purchaseOrder.IsFullyReceived.HasValue)
             {
                 if (purchaseOrder.IsFullyReceived == true)
-                    return PurchaseOrderReceivedStatus.FullyReceived;
+                    return PurchaseOrderReceivedStatus.Full;
 
-                return PurchaseOrderReceivedStatus.PartialyReceived;
+                return PurchaseOrderReceivedStatus.Partial;
             }
 
             // With no lines at all, All returns true, so an order with no details counts as in
             // progress.
             var isPOInProgress = purchaseOrder.PurchaseOrderDetails.All(pod => pod.QtyReceived == null || pod.QtyReceived == 0);
             if (isPOInProgress)
-                return PurchaseOrderReceivedStatus.InProgress;
+                return PurchaseOrderReceivedStatus.InProgess;
 
-            return PurchaseOrderReceivedStatus.Received;
+            return PurchaseOrderReceivedStatus.ItemsReceived;
         }
 
         private void DeleteInProgressPurchaseOrder(PurchaseOrder purchaseOrder)

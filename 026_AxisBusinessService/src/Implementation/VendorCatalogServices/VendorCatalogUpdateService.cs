@@ -91,7 +91,7 @@ namespace AxisBusinessService.Implementation.VendorCatalogServices
 		private void SetCommunicationSettings()
 		{
 			_electronicMethod = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
-				.GetVendorElectronicMethodByInterfaceType(_vendor, InterfaceType.VendorFtpCatalogDownload);
+				.GetVendorElectronicMethodByInterfaceType(_vendor, InterfaceType.VendorCatalogUpdate);
 			
 		if (_electronicMethod == null) throw new AxisExceptionTypes.DataServiceException("electronic method is not set up for vendor");
             // Throws a DataServiceException when the vendor has no catalog-download electronic

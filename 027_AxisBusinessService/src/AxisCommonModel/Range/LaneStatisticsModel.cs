@@ -1,7 +1,6 @@
 using System;
 using AxisCommonModel.Attributes;
 using AxisCommonModel.Range;
-using Axis.Shared.Common.Extensions;
 using System.ComponentModel.DataAnnotations;
 
 namespace AxisCommonModel.Range

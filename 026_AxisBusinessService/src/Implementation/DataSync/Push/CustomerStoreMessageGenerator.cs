@@ -68,9 +68,9 @@ namespace AxisBusinessService.Implementation.DataSync.Push
                     customerMessage.Timestamp = DateTime.Now.ToUniversalTime();
                     // All three identification slots are always added, in first, second, third
                     // order, even when a slot's number is empty.
-                    customerMessage.Identifications.Add(new IdentificationData { IdentificationNumber = customer.PrimaryIDNumber, IdentificationType = Axis.Enterprise.Models.Enums.CustomerIdentificationType.First, IdentificationSource = customer.PrimaryIDSource, IdentificationExpiration = customer.PrimaryIDExpiration });
-                    customerMessage.Identifications.Add(new IdentificationData { IdentificationNumber = customer.SecondaryIDNumber, IdentificationType = Axis.Enterprise.Models.Enums.CustomerIdentificationType.Second, IdentificationSource = customer.SecondaryIDSource, IdentificationExpiration = customer.SecondaryIDExpiration });
-                    customerMessage.Identifications.Add(new IdentificationData { IdentificationNumber = customer.TertiaryIDNumber, IdentificationType = Axis.Enterprise.Models.Enums.CustomerIdentificationType.Third, IdentificationSource = customer.TertiaryIDSource, IdentificationExpiration = customer.TertiaryIDExpiration });
+                    customerMessage.Identifications.Add(new IdentificationData { IdentificationNumber = customer.PrimaryIDNumber, IdentificationType = Axis.Enterprise.Models.Enums.CustomerIdentificationType.Primary, IdentificationSource = customer.PrimaryIDSource, IdentificationExpiration = customer.PrimaryIDExpiration });
+                    customerMessage.Identifications.Add(new IdentificationData { IdentificationNumber = customer.SecondaryIDNumber, IdentificationType = Axis.Enterprise.Models.Enums.CustomerIdentificationType.Secondary, IdentificationSource = customer.SecondaryIDSource, IdentificationExpiration = customer.SecondaryIDExpiration });
+                    customerMessage.Identifications.Add(new IdentificationData { IdentificationNumber = customer.TertiaryIDNumber, IdentificationType = Axis.Enterprise.Models.Enums.CustomerIdentificationType.Tertiary, IdentificationSource = customer.TertiaryIDSource, IdentificationExpiration = customer.TertiaryIDExpiration });
                     message.CustomerMessageList.Add(customerMessage);
                 }
 

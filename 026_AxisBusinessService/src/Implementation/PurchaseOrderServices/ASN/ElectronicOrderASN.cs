@@ -99,7 +99,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.ASN
         {
             var method = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
                 .GetVendorElectronicMethodByInterfaceType(vendor,
-                    InterfaceType.PurchaseOrder,
+                    InterfaceType.SubmitPO,
                     ElectronicMethodType.WCF);
 
             if (method != null)

@@ -92,7 +92,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.ASN
                     _electronicMethod = DataServiceUnitOfWork
                         .ResolveDataService<IVendorDataService>()
                         .GetVendorElectronicMethodByInterfaceType(_vendor,
-                            InterfaceType.PurchaseOrder,
+                            InterfaceType.SubmitPO,
                             ElectronicMethodType.WCF);
 
                     ElectronicMethodToCredentials();
@@ -101,7 +101,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.ASN
                 }
                 else
                 {
-                    throw new BusinessServiceException("Fenvenor Vendor not found.", ExceptionSeverityLevel.Error);
+                    throw new BusinessServiceException("Fenvenor Vendor not found.", ExceptionSeverityLevel.ERROR);
                 }
 
                 return _ASNs;

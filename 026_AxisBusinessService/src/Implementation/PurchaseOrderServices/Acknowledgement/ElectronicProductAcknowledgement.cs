@@ -38,7 +38,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
                 // A web ordering method with both a customer id and a password takes the web
                 // route; anything else goes through the retrieval handler exported under its
                 // method type number.
-                if (_method.MethodType == (int)ElectronicMethodType.ZenlaNex)
+                if (_method.MethodType == (int)ElectronicMethodType.WCF)
                 {
                     ProcessWCFVendorAcknowledgements(vendor);
                 }
@@ -63,7 +63,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
         private ElectronicMethod GetDefaultElectronicMethod(Vendor vendor)
         {
             return DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
-                                        .GetVendorElectronicMethodByInterfaceType(vendor, InterfaceType.Acknowledgement);
+                                        .GetVendorElectronicMethodByInterfaceType(vendor, InterfaceType.POAcknowledgement);
         }
 
         private void ProcessVendorAcknowledgements(Vendor vendor)
@@ -175,8 +175,8 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
         private ElectronicMethod GetWCFElectronicMethod(Vendor vendor)
         {
             var method = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
-                                                .GetVendorElectronicMethodByInterfaceType(vendor, InterfaceType.PurchaseOrder, 
-                                                                                          ElectronicMethodType.ZenlaNex);
+                                                .GetVendorElectronicMethodByInterfaceType(vendor, InterfaceType.SubmitPO, 
+                                                                                          ElectronicMethodType.WCF);
 
             // For the WCF connection if the username and password are not supplied we don't connect. 
             if (method != null)

@@ -72,7 +72,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
 
             _vendor = vendor;
             _electronicMethod = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
-                                                        .GetVendorElectronicMethodByInterfaceType(_vendor, InterfaceType.Acknowledgement);
+                                                        .GetVendorElectronicMethodByInterfaceType(_vendor, InterfaceType.POAcknowledgement);
             _connectionInfo = ElectronicMethodConnectionParser.ParseFTPCommunicationSettings(_electronicMethod.CommunicationSettings);
             _ftpService = ServiceLocator.GetInstance<IFTPService>();
 

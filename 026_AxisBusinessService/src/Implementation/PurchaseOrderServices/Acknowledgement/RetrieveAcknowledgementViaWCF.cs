@@ -77,8 +77,8 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
                 {
                     _electronicMethod = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
                                             .GetVendorElectronicMethodByInterfaceType(_vendor,
-                                                                                        InterfaceType.PurchaseOrder,
-                                                                                        ElectronicMethodType.ZenlaNex);
+                                                                                        InterfaceType.SubmitPO,
+                                                                                        ElectronicMethodType.WCF);
                     ElectronicMethodToCredentials();
                     GetAcknowledgementsByDate();
                 }

@@ -112,10 +112,10 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
                     // Mark purchase order as placed electronically
                     _purchaseOrder.OtherTrx = DateTime.Now;
                     break;
-                case ElectronicMethodType.ZENLANEX:
+                case ElectronicMethodType.WCF:
 
                     _purchaseOrder.ZenlaNexStage = (short)EnumZenlaNexStage.SUBMITTEDVIAZENLANEX;
-                    // Only ZENLANEX copies the order number as the distributor-side number.
+                    // Only WCF (ZenlaNex) copies the order number as the distributor-side number.
                     // ZENLANEXEMAIL leaves it unchanged.
                     _purchaseOrder.ZenlaNexPurchaseOrderNumber = _purchaseOrder.PurchaseOrderNumber;
                     _purchaseOrder.OtherTrx = DateTime.Now;
@@ -141,7 +141,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
         {
             switch (methodType)
             {
-                case ElectronicMethodType.ZENLANEX:
+                case ElectronicMethodType.WCF:
                     // A failed online submission is stored as the negated submitted stage. Other
                     // methods leave the order unchanged, even though it is still saved.
                     _purchaseOrder.ZenlaNexStage = (short)((short)EnumZenlaNexStage.SUBMITTEDVIAZENLANEX * -1);

@@ -142,7 +142,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
                         // Changes from AdjustGearfirePurchaseOrder are saved before the
                         // post-process marks the order submitted.
                         DataServiceUnitOfWork.Save();
-                        postProcess.ProcessPOAsSubmitted(purchaseOrderId, (ElectronicMethodType)AxisConstantLibrary.ElectronicMethodType.Gearfire);
+                        postProcess.ProcessPOAsSubmitted(purchaseOrderId, (ElectronicMethodType)AxisConstantLibrary.ElectronicMethodType.GearfireApi);
                         break;
                     default:
                         // This path never calls SetElectronicMethod or SetElectronicMethodWCF, so
@@ -239,7 +239,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
             // Looks up any method for the purchase-order interface without a type filter, so it
             // may return the WCF method again.
             _method = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
-                .GetVendorElectronicMethodByInterfaceType(purchaseOrder.Vendor, InterfaceType.PurchaseOrder);
+                .GetVendorElectronicMethodByInterfaceType(purchaseOrder.Vendor, InterfaceType.SubmitPO);
             if (_method == null)
             {
                 throw new InvalidOperationException("Electronic Submission of PO for vendor not supported.");
@@ -256,7 +256,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
             // non-empty.
             _method = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
                 .GetVendorElectronicMethodByInterfaceType(purchaseOrder.Vendor,
-                                                          InterfaceType.PurchaseOrder,
+                                                          InterfaceType.SubmitPO,
                                                           ElectronicMethodType.WCF);
 
             if (_method == null)

@@ -56,7 +56,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
             // The first export method of the vendor is used without filtering by type, so its
             // settings must parse as e-mail settings.
             var electronicMethod = this.DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
-                .GetVendorElectronicMethodByInterfaceType(_purchaseOrder.Vendor, InterfaceType.EXPORT);
+                .GetVendorElectronicMethodByInterfaceType(_purchaseOrder.Vendor, InterfaceType.SubmitPO);
             _emailInfo = ElectronicMethodConnectionParser.ParseEmailSettings(electronicMethod.CommunicationSettings);
         }
 

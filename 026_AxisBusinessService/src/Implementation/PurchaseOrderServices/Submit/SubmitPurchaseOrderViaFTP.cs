@@ -31,7 +31,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
             _electronicMethod =
                 DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
                     .GetVendorElectronicMethodByInterfaceType(purchaseOrder.Vendor,
-                    InterfaceType.EXPORT);
+                    InterfaceType.SubmitPO);
         }
 
         private string GetOutgoingData()

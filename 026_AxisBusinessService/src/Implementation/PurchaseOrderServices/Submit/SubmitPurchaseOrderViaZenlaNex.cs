@@ -31,12 +31,12 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
         private void InitializeData(PurchaseOrder purchaseOrder)
         {
             _purchaseOrder = purchaseOrder;
-            // The vendor needs an export method of type ZENLANEX. Its MethodName picks the
+            // The vendor needs a SubmitPO method of type WCF. Its MethodName picks the
             // converter and its settings supply the credentials.
             _electronicMethod =
                 DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
                     .GetVendorElectronicMethodByInterfaceType(purchaseOrder.Vendor,
-                    InterfaceType.EXPORT, ElectronicMethodType.ZENLANEX);
+                    InterfaceType.SubmitPO, ElectronicMethodType.WCF);
         }
 
         private Order GetOutgoingData()

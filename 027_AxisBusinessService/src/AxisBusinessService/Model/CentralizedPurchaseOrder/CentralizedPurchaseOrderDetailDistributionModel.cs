@@ -1,5 +1,4 @@
 using Axis.Shared.Common.Helpers;
-using Axis.Shared.Common.Helpers.Extensions;
 using Prism.Mvvm;
 using System;
 using System.ComponentModel;

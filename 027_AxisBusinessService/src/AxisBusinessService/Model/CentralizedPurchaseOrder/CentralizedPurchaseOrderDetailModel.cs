@@ -1,5 +1,5 @@
 using AxisBusinessService.Model.DataModels;
-using Axis.Shared.Common.Helpers.Extensions;
+using Axis.Shared.Common.Helpers;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel;

@@ -89,7 +89,7 @@ namespace AxisBusinessService.Model.CustomerNote
         {
             get
             {
-                // Maps General, Warning and Critical to Green, Gold and Red; any other value shows
+                // Maps General, Warning and Prohibit to Green, Gold and Red; any other value shows
                 // Black.
                 switch (NoteType)
                 {
@@ -97,7 +97,7 @@ namespace AxisBusinessService.Model.CustomerNote
                         return "Green";
                     case CustomerNoteTypeEnum.Warning:
                         return "Gold";
-                    case CustomerNoteTypeEnum.Critical:
+                    case CustomerNoteTypeEnum.Prohibit:
                         return "Red";
                     default:
                         return "Black";

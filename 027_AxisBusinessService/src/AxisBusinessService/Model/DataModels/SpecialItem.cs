@@ -7,7 +7,6 @@ using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Runtime.CompilerServices;
-using AxisBusinessService.Model.Resources;
 using Prism.Mvvm;
 
 namespace AxisBusinessService.Model.DataModels

@@ -67,7 +67,7 @@ namespace AxisBusinessService.Model.ProductSell
                         Qty = 1;
                     }
                     // Else sets qty to zero when the new sell type is suggested product
-                    else if (value == ProductSellTypeEnum.SuggestedProduct)
+                    else if (value == ProductSellTypeEnum.SuggestedAdd)
                     {
                         Qty = 0;
                     }
@@ -91,13 +91,13 @@ namespace AxisBusinessService.Model.ProductSell
         {
             get
             {
-                return SellType == ProductSellTypeEnum.SuggestedProduct;
+                return SellType == ProductSellTypeEnum.SuggestedAdd;
             }
             set
             {
                 if (value)
                 {
-                    SellType = ProductSellTypeEnum.SuggestedProduct;
+                    SellType = ProductSellTypeEnum.SuggestedAdd;
                     return;
                 }
                 // Clearing this flag makes the product auto-added, which has no priority.
@@ -135,7 +135,7 @@ namespace AxisBusinessService.Model.ProductSell
                 }
                 else
                 {
-                    SellType = ProductSellTypeEnum.SuggestedProduct;
+                    SellType = ProductSellTypeEnum.SuggestedAdd;
                 }
             }
         }

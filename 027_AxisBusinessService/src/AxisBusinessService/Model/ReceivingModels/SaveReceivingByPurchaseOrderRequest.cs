@@ -9,7 +9,7 @@ namespace AxisBusinessService.Model.ReceivingModels
     /// </summary>
     public class SaveReceivingByPurchaseOrderRequest
     {
-        public PurchaseOrderModel PurchaseOrderModel { get; set; }
+        public DataModels.PurchaseOrderModel PurchaseOrderModel { get; set; }
         public VendorInvoiceModel VendorInvoice { get; set; }
         public Dictionary<long, int> ReceivedInventoryNumbers { get; set; }
 

@@ -1,4 +1,3 @@
-using AxisBusinessService.Model.CustomModel;
 using AxisBusinessService.Model.Enums;
 using System.ComponentModel.DataAnnotations;
 using AxisCommonModel.Attributes;

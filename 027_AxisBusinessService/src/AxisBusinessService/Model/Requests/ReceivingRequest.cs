@@ -9,6 +9,6 @@ namespace AxisBusinessService.Model.Requests
     {
         public bool LinkSpecialOrderByUPC { get; set; }
         public bool LinkSpecialOrderById { get; set; }
-        public PurchaseOrderModel PurchaseOrder { get; set; }
+        public DataModels.PurchaseOrderModel PurchaseOrder { get; set; }
     }
 }

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 
-namespace Telvonex.Common.API.Models.ENics
+namespace Axis.Common.API.Models.ENics
 {
-    public class TelvonexX509Certificate
+    public class AxisX509Certificate
     {
         /// <summary>
         /// Display names label these fields in generated UI.

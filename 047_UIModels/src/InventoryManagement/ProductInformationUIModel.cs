@@ -1,0 +1,11 @@
+using Prism.Mvvm;
+
+namespace TALLARIO.DataLayer.UIModel
+{
+    /// <summary>
+    /// Base of the product screens' models: change notification for bound views.
+    /// </summary>
+    public class ProductInformationUIModel : BindableBase
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Axis.Shared.Interfaces.Enums
+{
+    /// <summary>
+    /// Print orientation of a worksheet page.
+    /// </summary>
+    public enum PageOrientation
+    {
+        Horizontal,
+        Landscape
+    }
+}

@@ -1,0 +1,31 @@
+using Axis.Shared.Common.Helpers;
+using Xunit;
+
+namespace Enterprise.Tests.SharedCommon
+{
+    public class SharedHelpersTests
+    {
+        public class Carrier
+        {
+            public string CarrierCode { get; set; }
+            public int TransitDays { get; set; }
+        }
+
+        [Fact]
+        public void JsonSerializerWritesCamelCaseAndReadsItBack()
+        {
+            var json = JsonSerializer.Serialize(new Carrier { CarrierCode = "FDXG", TransitDays = 3 });
+
+            Assert.Equal("{\"carrierCode\":\"FDXG\",\"transitDays\":3}", json);
+            var carrier = JsonSerializer.Deserialize<Carrier>(json);
+            Assert.Equal("FDXG", carrier.CarrierCode);
+            Assert.Equal(3, carrier.TransitDays);
+        }
+
+        [Fact]
+        public void UpcHelperAppendsTheUpcACheckDigit()
+        {
+            Assert.Equal("036000291452", UpcHelper.FormatUpc(" 03600029145 "));
+        }
+    }
+}
