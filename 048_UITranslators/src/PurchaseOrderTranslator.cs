@@ -105,7 +105,7 @@ namespace UITranslators
                 ZenlaNexStage = Axis.Shared.Common.Helpers.EnumDescriptionHelper.GetEnumDescription(model.ZenlaNexStage),
                 ReceivedStatusDisplay = ReceivedStatus(model),
                 AcquisitionDate = model.AcquisitionDate ?? DateTime.Now,
-                VendorInvoiceId = model.VendorId,
+                VendorInvoiceId = model.VendorInvoiceId,
                 PurchaseOrderDetails = model.PurchaseOrderDetails != null
                     ? new System.Collections.ObjectModel.ObservableCollection<PurchaseOrderDetail>(model.PurchaseOrderDetails.Select(x => x.ToUIModel()))
                     : new System.Collections.ObjectModel.ObservableCollection<PurchaseOrderDetail>(),

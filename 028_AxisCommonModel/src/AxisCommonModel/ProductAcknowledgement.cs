@@ -28,5 +28,9 @@ namespace AxisCommonModel
         /// </summary>
         public int FullfillmentIndicator { get; set; }
         public DateTime PurchaseOrderDate { get; set; }
+        /// <summary>
+        /// The distributor's status of the line, when the acknowledgement gives one.
+        /// </summary>
+        public string ItemStatus { get; set; }
     }
 }

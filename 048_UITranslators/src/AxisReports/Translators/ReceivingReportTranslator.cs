@@ -47,7 +47,7 @@ namespace AxisReports.Translators
             if (pod.Product != null)
             {
                 receivingReceivingItemDetailReportModel.Manufacturer = pod.Product.Manufacturer;
-                receivingReceivingItemDetailReportModel.ManufacturerPartNumber = pod.Product.Manufacturer;
+                receivingReceivingItemDetailReportModel.ManufacturerPartNumber = pod.Product.ManufacturerReference;
                 // Takes the first active vendor link for the order's vendor; with none, the column
                 // gets an empty string rather than null.
                 receivingReceivingItemDetailReportModel.VendorPartNumber = pod.Product.ProductVendors

@@ -83,7 +83,9 @@ namespace AxisBusinessService.Model.GearfireApi {
       FN_PENDING,
       FN_CANCELLED,
       FN_PURCHASED,
-      TRANSACTION_FAILED
+      TRANSACTION_FAILED,
+      APPLIED,
+      COMPLETED
     }
   }
 }

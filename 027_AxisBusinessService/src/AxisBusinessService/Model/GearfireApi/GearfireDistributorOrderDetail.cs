@@ -27,5 +27,13 @@ namespace AxisBusinessService.Model.GearfireApi {
       get;
       set;
     }
+
+    /// <summary>
+    /// The distributor's status of the line, as the check-order reply gives it.
+    /// </summary>
+    public string ItemStatus {
+      get;
+      set;
+    }
   }
 }

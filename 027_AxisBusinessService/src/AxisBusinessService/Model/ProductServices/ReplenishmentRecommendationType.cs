@@ -7,6 +7,8 @@ namespace AxisBusinessService.Model.ProductServices
         /// </summary>
         AutoOrder,
         SuggestedOrder,
-        ManualOrder
+        ManualOrder,
+        Generic,
+        AXIS_TEST
     }
 }

@@ -4,9 +4,9 @@ namespace AxisBusinessService.Model.Requests
     {
         /// <summary>
         /// SearchBy is fixed at construction. Identifier and ExcludeActive can still change
-        /// afterward.
+        /// afterward. Without a search option the identifier is taken as a case UPC.
         /// </summary>
-        public CaseQuantitySearchRequest(string identifier, CaseQuantitySearchOptions searchOptions)
+        public CaseQuantitySearchRequest(string identifier, CaseQuantitySearchOptions searchOptions = CaseQuantitySearchOptions.CaseUpc)
         {
             Identifier = identifier;
             SearchBy = searchOptions;

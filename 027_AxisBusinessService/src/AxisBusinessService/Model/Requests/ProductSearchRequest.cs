@@ -14,7 +14,10 @@ namespace AxisBusinessService.Model.Requests
         public int VendorId { get; set; }
 	    public int? ReservedProductId { get; set; }
 
-        public ProductSearchRequest(string identifier, ProductSearchOptions searchBy)
+        /// <summary>
+        /// Without a search mode the identifier is taken as a UPC.
+        /// </summary>
+        public ProductSearchRequest(string identifier, ProductSearchOptions searchBy = ProductSearchOptions.SearchByUpc)
         {
             Identifier = identifier;
             SearchBy = searchBy;
