@@ -1,3 +1,5 @@
+using OrderImporter;
+
 namespace AldaRio.Model
 {
     using Interfaces;

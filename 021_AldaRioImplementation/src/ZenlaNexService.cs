@@ -9,6 +9,8 @@ using System.Xml.Serialization;
 using Axis.Shared.Common.Helpers;
 using AldaRio.Interfaces;
 using AldaRio.Model;
+using AldaRio.Service.Service;
+using OrderImporter;
 
 namespace AldaRio.Implementation {
     /// <summary>
