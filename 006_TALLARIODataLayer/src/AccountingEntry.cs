@@ -21,11 +21,8 @@ using System.Collections.ObjectModel;
 
 using AxisBaseEntityModel;
 using TALLARIO.DataLayer.Interfaces;
-using TALLARIO.Services.Contracts;
 
 using AxisCommonModel;
-using AxisMessages.Contract.Entities;
-using StoreMessages.Contract.Enumerations;
 using Itenso.TimePeriod;
 
 #endregion
@@ -709,12 +706,14 @@ namespace TALLARIO.DataLayer
         }
 
         /// <summary>
-        /// No members use the values 1 and 2. EntryTypeName has no text for the three HAC types, so
-        /// their headers begin with an empty name.
+        /// The values 1 and 2 are the two amount adjustments. EntryTypeName has no text for them or
+        /// for the three HAC types, so their headers begin with an empty name.
         /// </summary>
         public enum EntryTypeEnum : byte
         {
             NotSet = 0,
+            CreditAmountAdj = 1,
+            DebitAmountAdj = 2,
             SalesEntry = 3,
             InventoryAndCOGSEntry = 4,
             EstimatedLiabilityEntryForPOsReceived = 5,
@@ -831,7 +830,9 @@ namespace TALLARIO.DataLayer
             Due = 7,
             OverDue = 8,
             NotApplicable = 9,
-            VoidedByAxis = 10
+            VoidedByAxis = 10,
+            ReadyToPost = 11,
+            ErrorsInSplitEntries = 12
         }
 
         public PostingStatusEnum PostingStatusType

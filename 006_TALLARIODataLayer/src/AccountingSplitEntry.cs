@@ -335,7 +335,7 @@ namespace TALLARIO.DataLayer
                 // on a credit line stores EntryAmount 50 and moves the line to debit, while
                 // entering -5 on an ordinary entry changes nothing.
                 if (value != null &&
-                    (this.AccountingEntry.EntryType == (int)AccountingEntry.AcEntryTypeEnum.CreditAmountAdj ||
+                    (this.AccountingEntry.EntryType == (int)AccountingEntry.EntryTypeEnum.CreditAmountAdj ||
                     value > 0M))
                 {
                     EntryAmount = value.Value;
@@ -357,7 +357,7 @@ namespace TALLARIO.DataLayer
                 // is accepted, otherwise only positive ones, and accepting a value moves the line
                 // to the credit side.
                 if (value != null &&
-                    (this.AccountingEntry.EntryType == (int)AccountingEntry.AcEntryTypeEnum.DebitAmountAdj ||
+                    (this.AccountingEntry.EntryType == (int)AccountingEntry.EntryTypeEnum.DebitAmountAdj ||
                     value > 0M))
                 {
                     EntryAmount = value.Value;

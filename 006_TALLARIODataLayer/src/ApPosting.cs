@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using AxisConstantLibrary.Accounting;
 using AxisConstantLibrary.Accounting.Interfaces;
 using AxisConstantLibrary.Interfaces;
-using AxisConstantLibrary.SharedConstants;
 
 namespace TALLARIO.DataLayer
 {

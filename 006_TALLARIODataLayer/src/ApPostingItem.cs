@@ -11,7 +11,6 @@ namespace TALLARIO.DataLayer
     using AxisConstantLibrary.Accounting;
     using AxisConstantLibrary.Accounting.Interfaces;
     using AxisConstantLibrary.Interfaces;
-    using AxisConstantLibrary.SharedConstants;
 
     public class ApPostingItem : DataLayerBase, IApPostingItem, IBaseDortadorEntity
     {

@@ -10,11 +10,6 @@
 using System;
 using System.ComponentModel;
 using TALLARIO.DataLayer.Interfaces;
-using AxisBaseEntityModel.Standard;
-using AxisCommonModel.Standard.Serializer;
-using AxisConstantLibrary.Standard;
-using AxisMessages.Contract.Contract.MessagingConverters;
-using AxisMessages.Contract.Contract.MessagingModelContract;
 namespace TALLARIO.DataLayer
 {
     #region -- Bound Book Archive NFA --

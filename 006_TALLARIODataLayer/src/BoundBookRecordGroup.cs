@@ -9,13 +9,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using TALLARIO.DataLayer.Interfaces;
-using AxisBaseEntityModel.Standard;
-using AxisCommonModel.Standard.Serializer;
-using AxisConstantLibrary.Standard;
-using AxisMessages.Contract.Contract.MessagingConverters;
-using AxisMessages.Contract.Contract.MessagingModelContract;
-using Axis.Shared.DataTransport.Contract;
-using PublicConstants = Axis.Shared.Common.Constants.PublicConstants;
 
 namespace TALLARIO.DataLayer
 {

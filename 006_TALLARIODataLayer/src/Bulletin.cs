@@ -6,12 +6,6 @@
  */
 using System;
 using System.ComponentModel;
-using AxisBaseEntityModel.Standard;
-using AxisCommonModel.Standard.Serializer;
-using AxisConstantLibrary.Standard;
-using AxisMessages.Contract.Contract.MessagingConverters;
-using AxisMessages.Contract.Contract.MessagingModelContract;
-using PublicConstants = Axis.Shared.Common.Constants.PublicConstants;
 
 namespace TALLARIO.DataLayer
 {

@@ -10,15 +10,8 @@ using System;
 using System.ComponentModel;
 using System.Text;
 using TALLARIO.DataLayer.Interfaces;
-using AxisBaseEntityModel.Standard;
 using AxisBusinessService.Model.DataModels;
-using AxisCommonModel.Standard.Serializer;
-using AxisConstantLibrary.Standard;
-using AxisMessages.Contract.Contract.MessagingConverters;
-using AxisMessages.Contract.Contract.MessagingModelContract;
-using Axis.Shared.DataTransport.Contract;
 
-using PublicConstants = Axis.Shared.Common.Constants.PublicConstants;
 
 namespace TALLARIO.DataLayer
 {

@@ -3,7 +3,6 @@ namespace TALLARIO.DataLayer
     using System.Data.SqlTypes;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using Axis.Model.Common;
     using TALLARIO.DataLayer.Interfaces;
     
     /// <summary>

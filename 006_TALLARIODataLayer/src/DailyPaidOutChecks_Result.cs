@@ -4,7 +4,6 @@ namespace TALLARIO.DataLayer
     using System.Data.SqlTypes;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
-    using Axis.Model.Common;
     
     /// <summary>
     /// Result row for the daily paid-out checks report.

@@ -1389,7 +1389,7 @@ namespace TALLARIO.DataLayer
         }
         /// <summary>
         /// Holds the buyer signature as base64 text of serialized strokes, written by
-        /// SignatureStrokeCollection when Signature is Buyer. Setting it directly skips that
+        /// SignatureStrokeCollection when Signature is Certification. Setting it directly skips that
         /// encoding, so the text must be base64 of stroke data; otherwise reading the strokes logs
         /// an exception and yields an empty collection.
         /// </summary>
@@ -1543,7 +1543,7 @@ namespace TALLARIO.DataLayer
             }
         }
         /// <summary>
-        /// Stores the strokes for the FFL case of Signature in the same base64 form as
+        /// Stores the strokes for the Sellers case of Signature in the same base64 form as
         /// CertificationSignature. An empty string is the cleared state that the stroke setter
         /// writes.
         /// </summary>
@@ -1588,7 +1588,7 @@ namespace TALLARIO.DataLayer
             }
         }
         /// <summary>
-        /// Stores the strokes for the ReCertify case of Signature in the same base64 form as the
+        /// Stores the strokes for the Recertification case of Signature in the same base64 form as the
         /// other two signature fields.
         /// </summary>
         public string RecertificationSignature
@@ -2190,7 +2190,7 @@ namespace TALLARIO.DataLayer
 
                     switch (Signature)
                     {
-                        case AxisBusinessService.Model.Enums.Signature4473.Buyer:
+                        case AxisBusinessService.Model.Enums.Signature4473.Certification:
                             // A null field gives null, not an empty collection, so callers must
                             // handle both. SignatureBitmapStream treats null and empty the same
                             // way.
@@ -2204,7 +2204,7 @@ namespace TALLARIO.DataLayer
                             b = Convert.FromBase64String(CertificationSignature);
                             break;
 
-                        case AxisBusinessService.Model.Enums.Signature4473.FFL:
+                        case AxisBusinessService.Model.Enums.Signature4473.Sellers:
                             if (SellerSignature == null)
                             {
                                 return null;
@@ -2212,7 +2212,7 @@ namespace TALLARIO.DataLayer
                             b = Convert.FromBase64String(SellerSignature);
                             break;
 
-                        case AxisBusinessService.Model.Enums.Signature4473.ReCertify:
+                        case AxisBusinessService.Model.Enums.Signature4473.Recertification:
                             if (RecertificationSignature == null)
                             {
                                 return null;
@@ -2266,20 +2266,20 @@ namespace TALLARIO.DataLayer
 
                         switch (Signature)
                         {
-                            case AxisBusinessService.Model.Enums.Signature4473.Buyer:
+                            case AxisBusinessService.Model.Enums.Signature4473.Certification:
                                 // InsertLineBreaks splits the base64 text into lines of 76
                                 // characters. The decoder skips that whitespace, so round trips
-                                // still match. For example, with Signature set to FFL, assigning
+                                // still match. For example, with Signature set to Sellers, assigning
                                 // two strokes stores them in SellerSignature, and a later read
                                 // with FFL selected returns a collection of two strokes.
                                 CertificationSignature = Convert.ToBase64String(data, Base64FormattingOptions.InsertLineBreaks);
                                 break;
 
-                            case AxisBusinessService.Model.Enums.Signature4473.FFL:
+                            case AxisBusinessService.Model.Enums.Signature4473.Sellers:
                                 SellerSignature = Convert.ToBase64String(data, Base64FormattingOptions.InsertLineBreaks);
                                 break;
 
-                            case AxisBusinessService.Model.Enums.Signature4473.ReCertify:
+                            case AxisBusinessService.Model.Enums.Signature4473.Recertification:
                                 RecertificationSignature = Convert.ToBase64String(data, Base64FormattingOptions.InsertLineBreaks);
                                 break;
                         }
@@ -2292,15 +2292,15 @@ namespace TALLARIO.DataLayer
                     // null.
                     switch (Signature)
                     {
-                        case AxisBusinessService.Model.Enums.Signature4473.Buyer:
+                        case AxisBusinessService.Model.Enums.Signature4473.Certification:
                             CertificationSignature = string.Empty;
                             break;
 
-                        case AxisBusinessService.Model.Enums.Signature4473.FFL:
+                        case AxisBusinessService.Model.Enums.Signature4473.Sellers:
                             SellerSignature = string.Empty;
                             break;
 
-                        case AxisBusinessService.Model.Enums.Signature4473.ReCertify:
+                        case AxisBusinessService.Model.Enums.Signature4473.Recertification:
                             RecertificationSignature = string.Empty;
                             break;
                     }

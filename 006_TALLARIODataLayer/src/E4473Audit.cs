@@ -7,12 +7,7 @@
  */
 using System;
 using System.ComponentModel;
-using TALLARIO.Constants.AC_BusinessProcess_Constants;
-using TALLARIO.DataLayer.Contract;
-using TALLARIO.DataLayer.Extension;
 using TALLARIO.DataLayer.Interfaces;
-using TALLARIO.DataLayer.Utilities;
-using TALLARIO.DataLayer.Mapper;
 
 namespace TALLARIO.DataLayer
 {

@@ -5,9 +5,6 @@
  */
 using System.Collections.Generic;
 using System.ComponentModel;
-using TALLARIO.DataLayer.Contract;
-using TALLARIO.DataLayer.Utilities;
-using TALLARIO.DataLayer.Mapper;
 
 namespace TALLARIO.DataLayer
 {

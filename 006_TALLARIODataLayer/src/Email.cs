@@ -12,13 +12,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Text;
-using TALLARIO.DataLayer.Contract;
-using TALLARIO.DataLayer.Extension;
 using TALLARIO.DataLayer.Interfaces;
-using TALLARIO.DataLayer.Utilities;
-using TALLARIO.DataLayer.Mapper;
 using System.Text.RegularExpressions;
-using TALLARIO.DataLayer.EntityModel;
 
 namespace TALLARIO.DataLayer
 {

@@ -6,11 +6,7 @@
  */
 using System;
 using System.ComponentModel;
-using TALLARIO.DataLayer.Contract;
-using TALLARIO.DataLayer.Extension;
 using TALLARIO.DataLayer.Interfaces;
-using TALLARIO.DataLayer.Utilities;
-using TALLARIO.DataLayer.Mapper;
 
 namespace TALLARIO.DataLayer
 {

@@ -10,9 +10,6 @@
 using System;
 using System.Collections.Generic;
 using TALLARIO.DataLayer;
-using TranslationDL;
-using AxisMessages.Contract.Data;
-using TALLARIO.DataLayer.Extensions;
 using System.ComponentModel;
 
 namespace TALLARIO.DataLayer

@@ -9,7 +9,6 @@
 using System;
 using System.Collections.Generic;
 using TALLARIO.DataLayer;
-using TranslationDL;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel;
 using System.Data.Entity.Core.Objects;

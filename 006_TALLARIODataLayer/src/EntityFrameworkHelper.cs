@@ -190,18 +190,18 @@ namespace TALLARIO.DataLayer
             if (entityKeyString == null)
                 return null;
             
-            var actionType = AuditActionType.Insert;
+            var actionType = AxisConstantLibrary.AuditActionType.Insert;
 
             switch (state)
             {
                 case EntityState.Added:
-                    actionType = AuditActionType.Insert;
+                    actionType = AxisConstantLibrary.AuditActionType.Insert;
                     break;
                 case EntityState.Modified:
-                    actionType = AuditActionType.Update;
+                    actionType = AxisConstantLibrary.AuditActionType.Update;
                     break;
                 case EntityState.Deleted:
-                    actionType = AuditActionType.Delete;
+                    actionType = AxisConstantLibrary.AuditActionType.Delete;
                     break;
             }
 
@@ -331,7 +331,7 @@ namespace TALLARIO.DataLayer
                 // A single Guid key is filled with a sequential Guid, which replaces any key the
                 // caller set.
                 if (keyMembers.Count == 1 && keyMembers[0].TypeUsage.EdmType.Name.ToUpper() == "GUID")
-                    entity.GetType().GetProperty(keyMembers[0].Name).SetValue(entity, SequentialGuidGenerator.NewSequentialGuid(SequentialGuidType.SequentialAsString), null);
+                    entity.GetType().GetProperty(keyMembers[0].Name).SetValue(entity, SequentialGuidGenerator.NewSequentialGuid(Axis.Shared.Common.Enums.SequentialGuidType.SequentialAsString), null);
 
                 entity.CreatedDate = DateTime.Now;
                 entity.CreatedEmployeeId = EmployeeSettings.EmployeeId;

@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Data.Entity;
 using System.Data.Entity.ModelConfiguration;
-using AxisBaseDataLayer.DataLayers;
 using TALLARIO.DataLayer.Interfaces;
 
 namespace TALLARIO.DataLayer

@@ -15,7 +15,6 @@ namespace TALLARIO.DataLayer
     using System.Linq;
     using System.Text;
 
-    using FenveNor.Services.Core.Utility;
     using TALLARIO.DataLayer.Interfaces;
 
     public class MembershipIncentive : DataLayerBase, IDataErrorInfo, INotifyPropertyChanged, IStandardFields, ICompanyStore

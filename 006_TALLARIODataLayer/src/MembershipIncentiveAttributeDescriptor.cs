@@ -10,7 +10,6 @@ namespace TALLARIO.DataLayer
     using System;
     using System.ComponentModel;
 
-    using FenveNor.Services.Core.Utility;
     using TALLARIO.DataLayer.Interfaces;
 
     public class MembershipIncentiveAttributeDescriptor : DataLayerBase, IStandardFields, ICompanyStore

@@ -9,7 +9,6 @@ namespace TALLARIO.DataLayer
     using System;
     using System.ComponentModel;
 
-    using FenveNor.Services.Core.Utility;
     using TALLARIO.DataLayer.Interfaces;
 
     public class MembershipIncentiveProduct : DataLayerBase, IStandardFields, ICompanyStore

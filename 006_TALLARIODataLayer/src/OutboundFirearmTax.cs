@@ -5,7 +5,6 @@ using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 
 
-using axisDataLayer = Axis.DataLayer;
 
 using TALLARIO.DataLayer.Interfaces;
 

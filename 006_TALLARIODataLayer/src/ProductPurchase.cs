@@ -14,7 +14,6 @@ using System.Linq;
 using System.ComponentModel;
 using System.Data.Entity.Infrastructure;
 using System.Linq.Expressions;
-using Axis.Shared.Objects;
 using TALLARIO.DataLayer.Helpers;
 using TALLARIO.DataLayer.Interfaces;
 

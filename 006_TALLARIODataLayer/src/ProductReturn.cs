@@ -13,7 +13,6 @@ using System.Linq;
 using System.Data.Entity.Infrastructure;
 using System.Linq.Expressions;
 using System.ComponentModel;
-using Axis.Shared.Objects;
 using TALLARIO.DataLayer.Helpers;
 using TALLARIO.DataLayer.Interfaces;
 

@@ -20,7 +20,6 @@ using AxisBusinessService.Model.DataModels;
 using AxisBusinessService.Model.Enums;
 using Axis.Shared.Common.Enums;
 using TALLARIO.DataLayer.Interfaces;
-using Axis.Shared.Common.Enums.AxisBaseEntity;
 using Axis.Shared.Common.Helpers;
 using Extensions = Axis.Shared.Common.Helpers.Extensions;
 

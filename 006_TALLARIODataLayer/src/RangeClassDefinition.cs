@@ -59,7 +59,7 @@ namespace TALLARIO.DataLayer
                     if (string.IsNullOrWhiteSpace(this.ContactPhone))
                         return "The contact phone must be specified";
 
-                    if (!this.ContactPhone.IsValidPhone())
+                    if (!ValidationHelper.IsValidPhone(this.ContactPhone))
                         return "Invalid contact phone specified";
                 }
 
@@ -76,7 +76,7 @@ namespace TALLARIO.DataLayer
                     if(string.IsNullOrEmpty(this.ClassLocZip))
                         return "Zipcode must be specified";
 
-                    if (!this.ClassLocZip.IsValidZip())
+                    if (!ValidationHelper.IsValidZip(this.ClassLocZip))
                         return "Invalid zipcode specified";
                 }
 

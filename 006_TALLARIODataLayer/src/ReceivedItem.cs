@@ -8,7 +8,6 @@
  * link the row to its serial entries and its order line.
  */
 using System.ComponentModel.DataAnnotations;
-using Axis.Shared.Common.Extensions.Linq;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -49,7 +49,7 @@ namespace TALLARIO.DataLayer
         public SalesOrderDetailModel ConvertToModel()
         {
             // IsQuote and IsTransferOut each compare the parent SalesOrder's stored int OrderType
-            // with an OrderType enum member cast to int.
+            // with an EnumSalesOrderType member cast to int.
             return new SalesOrderDetailModel
             {
                 Id = SalesOrderDetailID,
@@ -67,8 +67,8 @@ namespace TALLARIO.DataLayer
                 Manufacturer = Product.ManufacturerAttribute.Name,
                 Department = Product.DepartmentAttribute.Name,
                 Item = Product.ItemNmbr,
-                IsQuote = (SalesOrder.OrderType == (int)OrderType.Quote),
-                IsTransferOut = (SalesOrder.OrderType == (int)OrderType.SharedInventory)              
+                IsQuote = (SalesOrder.OrderType == (int)AxisBusinessService.Model.Enums.SalesOrderEnums.EnumSalesOrderType.Quote),
+                IsTransferOut = (SalesOrder.OrderType == (int)AxisBusinessService.Model.Enums.SalesOrderEnums.EnumSalesOrderType.TransferOut)              
             };
         }
 

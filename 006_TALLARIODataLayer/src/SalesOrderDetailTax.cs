@@ -4,7 +4,6 @@ namespace TALLARIO.DataLayer
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Data.Entity.Spatial;
-    using TALLARIO.DataLayer.Configuration;
 
 
     /// <summary>

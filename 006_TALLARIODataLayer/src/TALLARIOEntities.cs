@@ -1,7 +1,6 @@
 namespace TALLARIO.DataLayer
 {
     using global::DradaRex.Common.AxisMessages.Contract;
-    using global::DradaRex.Store.AxisMessages.Contract;
     using global::DradaRex.Store.StoreMessageTransporter;
     using System;
     using System.Collections;

@@ -15,8 +15,6 @@ using System.Linq.Expressions;
 using System.Data;
 using TALLARIO.DataLayer;
 using Axis.Shared.Common.Logging;
-using Axis.Shared.Common.Interfaces;
-using Axis.Shared.Common.Enumerations;
 using System.Data.Entity;
 using TALLARIO.DataLayer.Interfaces;
 

@@ -211,7 +211,7 @@ namespace TALLARIO.DataLayer
             get
             {
                 // Cannot return layaway/sales order product purchases
-                if (this.Transaction.TransactionType == (byte)Transaction.EnumTransactionType.SalesOrder
+                if (this.Transaction.TransactionType == (byte)AxisConstantLibrary.Enums.TranTypeEnum.SalesOrder
                     && this.Transaction.SalesOrders.Any())
                     return false;
 
@@ -273,7 +273,7 @@ namespace TALLARIO.DataLayer
                         && this.OutboundFirearm.Active && this.IsInLatestBoundBook)
                     {
                         if ((!this.OutboundFirearm.Returned.HasValue || !this.OutboundFirearm.Returned.Value)
-                            && this.OutboundFirearm.FirearmTransaction.TransactionType != Model.FirearmTransaction.TranType.TRADE.ToString())
+                            && this.OutboundFirearm.FirearmTransaction.TransactionType != FirearmTransaction.TranType.TRADE.ToString())
                             return true;
                     }
                     // Inbound firearms are returnable unless their type string is TRADE, RETURN or
@@ -281,9 +281,9 @@ namespace TALLARIO.DataLayer
                     // case-sensitive.
                     if (this.InboundFirearm != null && this.InboundFirearm.Active)
                     {
-                        if (this.InboundFirearm.FirearmTransaction.TransactionType != Model.FirearmTransaction.TranType.TRADE.ToString()
-                            && this.InboundFirearm.FirearmTransaction.TransactionType != Model.FirearmTransaction.TranType.RETURN.ToString()
-                            && this.InboundFirearm.FirearmTransaction.TransactionType != Model.FirearmTransaction.TranType.PURCHASE.ToString())
+                        if (this.InboundFirearm.FirearmTransaction.TransactionType != FirearmTransaction.TranType.TRADE.ToString()
+                            && this.InboundFirearm.FirearmTransaction.TransactionType != FirearmTransaction.TranType.RETURN.ToString()
+                            && this.InboundFirearm.FirearmTransaction.TransactionType != FirearmTransaction.TranType.PURCHASE.ToString())
                             return true;
                     }
                 }
@@ -326,7 +326,7 @@ namespace TALLARIO.DataLayer
         {
             get
             {
-                if (this.Transaction.TransactionType == (byte)Transaction.EnumTransactionType.SalesOrder
+                if (this.Transaction.TransactionType == (byte)AxisConstantLibrary.Enums.TranTypeEnum.SalesOrder
                     && this.Transaction.SalesOrders.Any())
                     return false;
 
@@ -388,7 +388,7 @@ namespace TALLARIO.DataLayer
                         // inactive or have CheckedOut different from CheckedIn. An inventory item
                         // with no range uses passes the last test, because All over an empty set
                         // is true.
-                        if (this.InboundFirearm.FirearmTransaction.TransactionType != Model.FirearmTransaction.TranType.RETURN.ToString()
+                        if (this.InboundFirearm.FirearmTransaction.TransactionType != FirearmTransaction.TranType.RETURN.ToString()
                             && !this.InboundFirearm.FirearmInventory.OutboundFirearms.Any(o => o.Active)
                             && this.InboundFirearm.FirearmInventory.RangeFirearmUses
                             .All(r => r.Active == false || (r.Active == true && r.CheckedOut != r.CheckedIn)))

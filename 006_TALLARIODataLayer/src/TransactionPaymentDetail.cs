@@ -37,6 +37,16 @@ namespace TALLARIO.DataLayer
             Discover = 10
         }
 
+        /// <summary>
+        /// Payment type codes that queries compare PaymentTypeID with. StoreValueCard is the
+        /// gift card code. GiftCertificateRedeem is a code of its own, outside the card codes.
+        /// </summary>
+        public enum EnumPaymentType : byte
+        {
+            StoreValueCard = (byte)PaymentTypeCode.GiftCard,
+            GiftCertificateRedeem = 11
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
         /// <summary>
         /// Every setter calls this, even when the new value equals the old one. Only MaskedCard

@@ -5,8 +5,6 @@ using AxisBaseDataLayer;
 using AxisBaseEntityModel;
 using DradaRex.Common.AxisMessages.Contract;
 using DradaRex.Store.StoreMessages.Contract.Messages;
-using DradaRex.Store.StoreMessages.Contract.Messages.Interface;
-using StoreMessageTransporter.Contracts.Transporter.Interfaces;
 
 namespace TALLARIO.DataLayer.DataSync
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Linq.Expressions;
-using TALLARIO.DataLayer.Models;
 using LinqKit;
 
 namespace TALLARIO.DataLayer.QueryFilters

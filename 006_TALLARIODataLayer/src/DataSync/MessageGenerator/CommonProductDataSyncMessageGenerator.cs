@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using AxisConstantLibrary.Constants;
 using DradaRex.Common.AxisMessages.Contract;
 using DradaRex.Store.StoreMessages.Contract.Messages;
 using Axis.Shared.Common.Helpers;

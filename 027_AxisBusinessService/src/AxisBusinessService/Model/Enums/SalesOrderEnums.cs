@@ -25,7 +25,13 @@ namespace AxisBusinessService.Model.Enums
       TransferOut = 3,
 
       [Description("Web Order - Unpaid")]
-      WebOrderUnpaid = 4
+      WebOrderUnpaid = 4,
+
+      [Description("Gun Order")]
+      Gun = 5,
+
+      [Description("Vendor Order")]
+      Vendor = 6
     }
 
     /// <summary>
@@ -59,7 +65,19 @@ namespace AxisBusinessService.Model.Enums
       Closed = 1,
 
       [Description("Closed - Register")]
-      ClosedRegister = 2
+      ClosedRegister = 2,
+
+      [Description("Quote")]
+      Quote = 3
+    }
+
+    /// <summary>
+    /// Payment types by their PaymentTypeID in the store database; 6 is the house (charge) account.
+    /// </summary>
+    public enum EnumPaymentType : byte
+    {
+      [Description("House Account")]
+      House = 6
     }
 
     /// <summary>

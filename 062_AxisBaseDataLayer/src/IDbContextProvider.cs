@@ -1,0 +1,10 @@
+namespace AxisBaseDataLayer
+{
+    /// <summary>
+    /// Hands out a data context.
+    /// </summary>
+    public interface IDbContextProvider
+    {
+        IDbContext ResolveDBContext();
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using TALLARIO.DataLayer;
+using Xunit;
+
+namespace Enterprise.Tests.DataLayer
+{
+    public class DataLayerEntityTests
+    {
+        [Fact]
+        public void TimeClockEntryCountsHoursWithFractions()
+        {
+            var entry = new EmployeeTimeClock
+            {
+                TimeIn = new DateTime(2024, 3, 1, 8, 0, 0),
+                TimeOut = new DateTime(2024, 3, 1, 9, 30, 0)
+            };
+
+            Assert.Equal(1.5m, entry.HoursWorked);
+        }
+
+        [Fact]
+        public void RangeClassRejectsAMalformedContactPhone()
+        {
+            var rangeClass = new RangeClassDefinition { ContactPhone = "call me" };
+
+            Assert.Equal("Invalid contact phone specified", rangeClass["ContactPhone"]);
+        }
+    }
+}
