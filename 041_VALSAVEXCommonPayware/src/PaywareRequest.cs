@@ -6,6 +6,8 @@ using Axis.Shared.Common.Logging;
 using AxisBusinessService.Interfaces.PaymentTerminalServices;
 using AxisBusinessService.Model.DataModels;
 using VALSAVEX.Common.Payware.RequestObjects;
+using Contract = AxisCommonModel.Payware.RequestObjects.Contract;
+using Customer = AxisCommonModel.Payware.RequestObjects.Customer;
 using VALSAVEX.Common.Payware.ResponseObjects;
 using VALSAVEX.Services.Encryption.Client;
 using Microsoft.Practices.ServiceLocation;

@@ -1,3 +1,5 @@
+using AxisCommonModel.Payware.RequestObjects;
+
 namespace VALSAVEX.Common.Payware.RequestObjects
 {
     /// <summary>
