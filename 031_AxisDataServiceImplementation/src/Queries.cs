@@ -1,4 +1,5 @@
 using System;
+using InvoiceStatus = AxisConstantLibrary.InvoiceStatus;
 using System.Linq;
 using TALLARIO.DataLayer;
 using AxisBaseDataService.Interfaces;

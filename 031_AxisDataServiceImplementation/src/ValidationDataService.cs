@@ -1,4 +1,5 @@
 using System;
+using JournalEntryPostStatus = AxisConstantLibrary.Accounting.JournalEntryPostStatus;
 using System.Linq;
 using System.ComponentModel.Composition;
 using TALLARIO.DataLayer;
@@ -23,7 +24,7 @@ namespace AxisDataService.Implementation
         {
             // Checks every company and store, not only the current one, so a UPC used anywhere
             // counts as existing.
-            return DataAccessService.NoTracking<Product>().Any(x => x.ProductUPC == upc);
+            return DataAccessService.NoTracking<TALLARIO.DataLayer.Product>().Any(x => x.ProductUPC == upc);
         }
 
         /// <summary>
@@ -36,7 +37,7 @@ namespace AxisDataService.Implementation
             // An invoice counts as posted if any of its AP postings has Posted status. An unknown
             // ID returns false.
             return DataAccessService.NoTracking<VendorInvoice>().Where(x => x.VendorInvoiceID == vendorInvoiceId).
-                Any(x => x.ApPostings.Any(y => y.PostStatus == (int)EnumHelper.PostStatus.Posted));
+                Any(x => x.ApPostings.Any(y => y.PostStatus == (int)JournalEntryPostStatus.Posted));
         }
 
         /// <summary>
@@ -50,7 +51,7 @@ namespace AxisDataService.Implementation
             // simply contributes no match.
             return DataAccessService.NoTracking<PurchaseOrderDetail>()
                 .Where(x => x.Active && x.PurchaseOrderID == purchaseOrderId)
-                .Any(x => x.InvoicedItem.VendorInvoice.ApPostings.Any(a => a.PostStatus == (int)EnumHelper.PostStatus.Posted));
+                .Any(x => x.InvoicedItem.VendorInvoice.ApPostings.Any(a => a.PostStatus == (int)JournalEntryPostStatus.Posted));
         }
 
         /// <summary>
@@ -93,7 +94,7 @@ namespace AxisDataService.Implementation
         {
             // Scoped to the current company and store. An unknown UPC yields false through
             // FirstOrDefault; if several products share the UPC, the first one returned decides.
-            bool status = DataAccessService.NoTracking<Product>()
+            bool status = DataAccessService.NoTracking<TALLARIO.DataLayer.Product>()
                 .Where(x => x.ProductUPC == upc && x.CompanyID == CompanyId && x.StoreID == StoreId)
                 .Select(x => x.IsFirearm).FirstOrDefault();
 

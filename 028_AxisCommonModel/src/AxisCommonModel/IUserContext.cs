@@ -37,6 +37,7 @@ namespace AxisCommonModel
         bool IsFirearmReporting { get; }
         bool IsFirearmSetup { get; }
         bool IsFirearm4473 { get; }
+        bool Is4473EStorageIOI { get; }
         bool IsFirearm33104 { get; }
         bool IsFirearm331012 { get; }
         bool IsFirearmBoundBook { get; }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using AxisBusinessService.Accounting.Interfaces;
 using System.ComponentModel.Composition;
 using System.Linq;
 
@@ -9,7 +10,6 @@ using TALLARIO.DataLayer;
 
 using AxisDataService.Interfaces.Accounting;
 
-using AxisBusinessService.Accounting.Interfaces;
 
 using AxisExceptionTypes;
 

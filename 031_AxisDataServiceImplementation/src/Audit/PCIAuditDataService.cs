@@ -5,6 +5,7 @@ using FenveNor.Services.Core.Configuration;
 using TALLARIO.DataLayer;
 
 using AxisConstantLibrary;
+using AuditActionType = AxisConstantLibrary.AuditActionType;
 
 using AxisDataService.Interfaces.Audit;
 

@@ -9,6 +9,7 @@ using AxisDataService.Interfaces.CaseQuantityServices;
 
 namespace AxisDataService.Implementation.CaseQuantityServices
 {
+    using Product = TALLARIO.DataLayer.Product;
     [Export(typeof(ICaseQuantityDataService))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public partial class CaseQuantityDataService : DataServiceBase, ICaseQuantityDataService

@@ -1,11 +1,10 @@
 using System.ComponentModel.Composition;
+using VALSAVEX.Common.Infrastructure.Resources;
 using System.Data.Entity;
 using System.Linq;
 using TALLARIO.DataLayer;
 using AxisBaseDataService.Implementation;
 using AxisDataService.Interfaces.CentralizedPurchaseOrderServices;
-using VALSAVEX.Common.Infrastructure.DataSource;
-using VALSAVEX.Common.Infrastructure.Resources;
 
 namespace AxisDataService.Implementation.CentralizedPurchaseOrderServices
 {

@@ -2,7 +2,6 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using TALLARIO.DataLayer;
 using AxisBaseDataService.Implementation;
-using AxisBusinessService.Interfaces.Common;
 using AxisDataService.Interfaces.Company;
 
 namespace AxisDataService.Implementation.Company

@@ -3,9 +3,7 @@ using System.Linq;
 using System.ComponentModel.Composition;
 using TALLARIO.DataLayer;
 using AxisBaseDataService.Implementation;
-using AxisBusinessService.Interfaces.Common;
 using AxisDataService.Interfaces.CompanyStore;
-using VALSAVEX.Common.Infrastructure.Extensions;
 
 namespace AxisDataService.Implementation.CompanyStore
 {

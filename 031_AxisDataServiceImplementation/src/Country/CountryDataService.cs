@@ -16,7 +16,7 @@ namespace AxisDataService.Implementation.Country
         /// </summary>
         public IQueryable<TALLARIO.DataLayer.Country> GetCountries(bool USAFirst = false)
         {
-            var countryList = base.DataAccessService.All<TALLARIO.DataLayer.Country>().Where(c => c.CompanyID == base.CompanyId && c.StoreID == base.StoreId && c.Active);
+            var countryList = base.DataAccessService.All<TALLARIO.DataLayer.Country>().Where(c => c.CompanyID == CompanyId && c.StoreID == StoreId && c.Active);
             if (USAFirst)
             {
                 // Sorting on the boolean comparisons puts "USA" first, then "UNITED STATES", then

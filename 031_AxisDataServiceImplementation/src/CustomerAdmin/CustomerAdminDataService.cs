@@ -12,7 +12,6 @@ using AxisConstantLibrary;
 using AxisDataService.Interfaces.CustomerAdminService;
 using AxisDataService.Interfaces.RangeServices;
 using AxisDataService.Interfaces.ReportServices;
-using Axis.Shared.Models;
 using LinqKit;
 using Microsoft.Practices.ServiceLocation;
 using System.Data.Entity;

@@ -16,7 +16,6 @@ using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.Helpers;
 using Axis.Shared.Common.Helpers;
 using Axis.Shared.Common.Logging;
-using VALSAVEX.Common.Infrastructure.Resources;
 using UIModels;
 
 namespace AxisDataService.Implementation.EmployeeServices

@@ -1,30 +1,22 @@
 using FenveNor.Services.Core.Configuration;
+using UIRequestProcessorService.Interfaces.DataSync;
+using VALSAVEX.Common.Infrastructure.Resources;
+using AxisBusinessService.Interfaces.KeyValueServices;
 
 using Axis.Shared.Common.Enums;
 using Axis.Shared.Common.Helpers;
 using Axis.Shared.Common.Logging;
 
-using AxisBusinessService.Interfaces.KeyValueServices;
-using AxisBusinessService.MappingProfiles;
 using AxisBusinessService.Model;
 using AxisBusinessService.Model.DataModels;
-using AxisBusinessService.Model.ECheck;
 using AxisBusinessService.Model.Firearms;
-using AxisBusinessService.Model.Printing;
-using AxisBusinessService.Model.Tax;
 
-using AxisConstantLibrary.Attributes;
 
-using AxisDataService.Interfaces.AdoDotNet;
-using AxisDataService.Interfaces.Base;
-using AxisDataService.Interfaces.Firearm;
 using AxisDataService.Interfaces.FirearmServices;
 
 using Microsoft.Practices.ServiceLocation;
 
-using AxisDataService.Interfaces.Helpers;
-using VALSAVEX.Common.Infrastructure;
-using VALSAVEX.Common.Infrastructure.Resources;
+using AxisCommonModel;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -33,18 +25,13 @@ using System.Linq;
 using System.Transactions;
 
 using AxisDataService.Interfaces.DataSync;
-using UIModels.Company;
 using UIModels.Customer;
-using AxisDataService.Implementation.EntityServices;
 using UIModels.Firearms.E4473;
 using System.ComponentModel.Composition;
-using Axis.Shared.Common.Helpers.Communications;
-using UIRequestProcessorService.Interfaces.DataSync;
 using UITranslators.DataSync;
 using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.Helpers;
 using TALLARIO.DataLayer.Interfaces;
-using AxisBusinessService.Model.Payments;
 
 namespace AxisDataService.Implementation.FirearmServices
 {
@@ -59,14 +46,14 @@ namespace AxisDataService.Implementation.FirearmServices
     {
         private readonly ICompanyStoreSettings _companyStoreSettings;
         private readonly IKeyValueBusinessService _keyValueBusinessService;
-        private readonly UserContext _userContext;
+        private readonly IUserContext _userContext;
 
         [ImportingConstructor]
         public E4473DataService(
 
             ICompanyStoreSettings companyStoreSettings,
             IKeyValueBusinessService keyValueBusinessService,
-            UserContext userContext)
+            IUserContext userContext)
 
         {
             _companyStoreSettings = companyStoreSettings;
@@ -235,7 +222,7 @@ namespace AxisDataService.Implementation.FirearmServices
             var eCheckRequests = from e4473 in e4473s
                                  where e4473.DISPOSITION == "DEALER COMPLETED" || e4473.DISPOSITION == "NICS PENDING"
                                  let lastSubmitted = (from echecklog in e4473.NicsECheckLogs
-                                                      where echecklog.RequestType == (int) NICSRequestType.Request && echecklog.Result == (int) ResultStatus.Success
+                                                      where echecklog.RequestType == (int) NicsECheckRequestTypeEnum.Search && echecklog.Result == (int) NicsECheckResultTypeEnum.Success
                                                       orderby echecklog.DateSubmitted descending
                                                       select echecklog).FirstOrDefault()
 

@@ -1,4 +1,6 @@
 using System;
+using VALSAVEX.Common.Infrastructure.Resources;
+using AxisBusinessService.Accounting.Interfaces;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Data.Entity;
@@ -6,16 +8,12 @@ using System.Linq;
 using System.Transactions;
 using TALLARIO.DataLayer;
 using Axis.Shared.Interfaces;
-using AxisBusinessService.Accounting.Interfaces;
 using AxisBusinessService.Model.Accounting;
 using AxisBusinessService.InventoryManagement.Model;
 using AxisCommonModel.Interfaces;
 using AxisConstantLibrary;
-using AxisConstantLibrary.UI.InventoryManagement;
-using AxisDataService.Interfaces.Common;
 using AxisBusinessService.Model.InventoryManagement;
 using AxisDataService.Interfaces.InventoryManagement;
-using VALSAVEX.Common.Infrastructure.Resources;
 using AxisConstantLibrary.Accounting;
 using ProductStockAdjustmentReportModel = AxisBusinessService.Model.InventoryManagement.ProductStockAdjustmentReportModel;
 

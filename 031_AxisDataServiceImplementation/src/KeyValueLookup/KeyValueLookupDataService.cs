@@ -1,4 +1,5 @@
 using System;
+using VALSAVEX.Common.Infrastructure.Resources;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
@@ -7,7 +8,6 @@ using System.Globalization;
 using TALLARIO.DataLayer;
 using AxisBaseDataService.Implementation;
 using AxisDataService.Interfaces.KeyValueLookup;
-using VALSAVEX.Common.Infrastructure.Resources;
 
 namespace AxisDataService.Implementation.KeyValueLookup
 {

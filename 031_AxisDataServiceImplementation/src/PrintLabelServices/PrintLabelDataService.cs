@@ -1,11 +1,12 @@
 using System.ComponentModel.Composition;
 using TALLARIO.DataLayer;
+using TALLARIO.DataLayer.Helpers;
 using AxisBaseDataService.Implementation;
 using AxisDataService.Interfaces.PrintLabelServices;
-using VALSAVEX.Common.Infrastructure.Resources;
 
 namespace AxisDataService.Implementation.PrintLabelServices
 {	
+    using Product = TALLARIO.DataLayer.Product;
     [Export(typeof(IPrintLabelDataService))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class PrintLabelDataService :

@@ -5,7 +5,6 @@ using System.Linq;
 using TALLARIO.DataLayer;
 using AxisBaseDataService.Implementation;
 using AxisDataService.Interfaces.Product;
-using VALSAVEX.Common.Utilities;
 
 namespace AxisDataService.Implementation.Product
 {

@@ -1,18 +1,12 @@
 using System.ComponentModel.Composition;
 using System;
 using System.Linq;
-using VALSAVEX.Common.Business;
-using VALSAVEX.Common.DataService;
-using VALSAVEX.Common.ErrorLogging;
 using System.Collections.Generic;
 using System.Data.Entity;
 using TALLARIO.DataLayer;
 using AxisBaseDataService.Implementation;
 using AxisBusinessService.Model.DataModels;
-using AxisDataService.Implementation.EntityConverters;
 using AxisDataService.Interfaces.Product;
-using VALSAVEX.Common.Utilities;
-using DataHelpers = VALSAVEX.Common.Utilities.DataHelpers;
 using Attribute = TALLARIO.DataLayer.Attribute;
 using AxisBaseDataService.Interfaces;
 using AxisConstantLibrary;

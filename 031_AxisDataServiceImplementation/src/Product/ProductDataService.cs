@@ -135,11 +135,11 @@ namespace AxisDataService.Implementation.Product
             // null.
             switch (request.SearchBy)
             {
-                case ProductSearchOptions.ByUPCCode:
+                case ProductSearchOptions.SearchByUpc:
                     return query.FirstOrDefault(x => x.ProductUPC == request.Identifier);
-                case ProductSearchOptions.ByVendor:
+                case ProductSearchOptions.SearchByVendorNumber:
                     return query.FirstOrDefault(x => x.ManufacturerReference == request.Identifier);
-                case ProductSearchOptions.ByItemNumber:
+                case ProductSearchOptions.SearchByItemNumber:
                     return query.FirstOrDefault(x => x.ItemNmbr == request.Identifier);
                 default:
                     return null;

@@ -5,11 +5,8 @@ using System.Linq;
 using AxisDataService.Interfaces.Product;
 using AxisBaseDataService.Implementation;
 using TALLARIO.DataLayer;
-using Axis.Shared.Models;
 using Axis.Shared.Interfaces;
-using VALSAVEX.Common.Infrastructure;
 using AxisBaseDataService.Interfaces;
-using AxisBusinessService.Model.Device;
 
 namespace AxisDataService.Implementation.Product
 {

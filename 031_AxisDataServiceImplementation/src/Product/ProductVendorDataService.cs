@@ -5,13 +5,10 @@ using System.Linq;
 using System.Transactions;
 using System.Collections.Generic;
 using Axis.Shared.Interfaces;
-using Axis.Shared.Models;
 using TALLARIO.DataLayer;
 using AxisDataService.Interfaces.Product;
-using VALSAVEX.Common.Infrastructure;
 using AxisBaseDataService.Implementation;
 using AxisBusinessService.Model.Vendor;
-using AxisBaseDataService.Implementation.Configuration;
 using AxisBaseDataService.Interfaces;
 
 namespace AxisDataService.Implementation.Product

@@ -9,6 +9,7 @@ using AxisDataService.Interfaces.ProductInventoryServices;
 
 namespace AxisDataService.Implementation.ProductInventoryServices
 {
+    using Product = TALLARIO.DataLayer.Product;
     [Export(typeof(IDepartmentWeightService))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class DepartmentWeightService :

@@ -9,6 +9,7 @@ using System.Data.Entity;
 
 namespace AxisDataService.Implementation.ProductInventoryServices
 {	
+    using Product = TALLARIO.DataLayer.Product;
     [Export(typeof(IOutOfStockDataService))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class OutOfStockDataService :

@@ -9,6 +9,7 @@ using AxisBaseDataService.Implementation;
 
 namespace AxisDataService.Implementation.ProductSalesServices
 {
+    using Product = TALLARIO.DataLayer.Product;
     /// <summary>
     /// NonShared gives each importer its own instance, so CompanyId and StoreId from the base class
     /// are not shared between callers.

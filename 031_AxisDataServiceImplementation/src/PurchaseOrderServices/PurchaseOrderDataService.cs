@@ -1,11 +1,12 @@
 using FenveNor.Services.Core;
+using EnumZenlaNexStage = AxisBusinessService.Model.Enums.EnumZenlaNexStage;
 using TALLARIO.DataLayer;
+using TALLARIO.DataLayer.Helpers;
 using AxisBaseDataService.Implementation;
 using AxisBusinessService.Model.DataModels;
 using AxisBusinessService.Model.Requests;
 using AxisConstantLibrary;
 using AxisDataService.Interfaces.PurchaseOrderServices;
-using VALSAVEX.Common.Infrastructure.Resources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -15,6 +16,7 @@ using Axis.Shared.Common.Helpers;
 
 namespace AxisDataService.Implementation.PurchaseOrderServices
 {
+    using Product = TALLARIO.DataLayer.Product;
     [Export(typeof(IPurchaseOrderDataService))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class PurchaseOrderDataService : DataServiceBase, IPurchaseOrderDataService
@@ -175,7 +177,7 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
                     Price = purchaseOrderDetail.Product.Price,
                 };
 
-                receivedItem.SetCommonFields(false);
+                receivedItem.SetCommonFields();
                 this.DataAccessService.Add(receivedItem);
             }
         }
@@ -239,19 +241,19 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
             {
                 switch (productSearchRequest.SearchBy)
                 {
-                    case ProductSearchOptions.UPC:
+                    case ProductSearchOptions.SearchByUpc:
                         purchaseOrdersByVendor = purchaseOrdersByVendor
                             .Where(x => x.PurchaseOrderDetails.Any(y => y.UPC.Contains(productSearchRequest.Identifier)));
                         break;
-                    case ProductSearchOptions.ItemNmbr:
+                    case ProductSearchOptions.SearchByItemNumber:
                         purchaseOrdersByVendor = purchaseOrdersByVendor
                             .Where(x => x.PurchaseOrderDetails.Any(y => y.Product.ItemNmbr.Contains(productSearchRequest.Identifier)));
                         break;
-                    case ProductSearchOptions.MfgRef:
+                    case ProductSearchOptions.SearchByManufacturingNumber:
                         purchaseOrdersByVendor = purchaseOrdersByVendor
                             .Where(x => x.PurchaseOrderDetails.Any(y => y.Product.ManufacturerReference.Contains(productSearchRequest.Identifier)));
                         break;
-                    case ProductSearchOptions.VendorPartNumber:
+                    case ProductSearchOptions.SearchByVendorNumber:
                         purchaseOrdersByVendor = purchaseOrdersByVendor
                             .Where(x => x.PurchaseOrderDetails.Any(y => y.Product.ProductVendors.Any(z => z.VendorPartNumber.Contains(productSearchRequest.Identifier))));
                         break;
@@ -259,7 +261,7 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
             }
 
             // Unknown means no stage filter; any other stage must match exactly.
-            if (request.ZenlaNexStage != (int) ZenlaNexStage.Unknown)
+            if (request.ZenlaNexStage != (int) EnumZenlaNexStage.Unknown)
             {
                 // Copied to a local so the query captures an int rather than the request object.
                 int zenlaNexStage = request.ZenlaNexStage;
@@ -403,7 +405,7 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
             {
                 // With submitFailed set, only pending orders whose submission stage is Failed
                 // count.
-                query = query.Where(po => po.ZenlaNexStage == (int) ZenlaNexStage.Failed);
+                query = query.Where(po => po.ZenlaNexStage == (int) EnumZenlaNexStage.SubmitFailed);
             }
 
 

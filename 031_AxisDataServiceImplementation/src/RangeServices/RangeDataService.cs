@@ -1,13 +1,14 @@
 using System;
+using VALSAVEX.Common.Infrastructure.Resources;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 using UIModels.Customer;
 using TALLARIO.DataLayer;
+using TALLARIO.DataLayer.Helpers;
 using Axis.Shared.Common.Helpers;
 using AxisBaseDataService.Implementation;
 using AxisDataService.Interfaces.RangeServices;
-using VALSAVEX.Common.Infrastructure.Resources;
 
 namespace AxisDataService.Implementation.RangeServices
 {

@@ -1,18 +1,11 @@
 using System.Collections.Generic;
+using VALSAVEX.Common.Infrastructure.Resources;
 using System.ComponentModel.Composition;
 using System.Linq;
 using TALLARIO.DataLayer;
 using AxisBaseDataService.Implementation;
-using AxisBusinessService.Model.Administration_Utility;
-using AxisBusinessService.Model.Inventory.Purchases;
-using AxisBusinessService.Model.Inventory.Receiving.receivingListing;
 using AxisConstantLibrary;
-using AxisDataService.Interfaces.Inventory.PurchaseOrderServices.Interfaces;
 using AxisDataService.Interfaces.ReceivingServices;
-using VALSAVEX.Common.Infrastructure.Resources;
-using VALSAVEX.Common.Infrastructure.Resources.Validation;
-using UIModels.Inventory.Receiving;
-using UIModels.Inventory.Receiving.ReceiveItemDetails;
 
 namespace AxisDataService.Implementation.ReceivingServices
 {

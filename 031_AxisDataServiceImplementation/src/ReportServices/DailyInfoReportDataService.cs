@@ -4,21 +4,13 @@ using System.ComponentModel.Composition;
 using System.Data.Entity;
 using System.Diagnostics;
 using System.Linq;
-using AxisBaseDataService.Interfaces.ProductServices;
-using AxisBaseDataService.Interfaces.SalesServices;
-using AxisBaseDataService.Interfaces.TransactionService;
 using AxisCommonModel.Reports;
-using AxisDataService.Implementation.SalesServices;
 using TALLARIO.DataLayer;
-using TALLARIO.DataLayer.Model;
 using FenveNor.Services.Core.Configuration;
 using AxisCommonModel;
-using AxisCommonModel.SalesModels.Payment;
-using AxisDataService.Interfaces.ListServices;
 using AxisDataService.Interfaces.ReportServices;
 using Axis.Shared.Common.Logging;
 using AxisBaseDataService.Implementation;
-using AxisDataService.Interfaces.UIOptionService;
 using AxisBaseDataService.Interfaces;
 
 namespace AxisDataService.Implementation.ReportServices

@@ -1,19 +1,14 @@
 namespace AxisDataService.Implementation.ReportServices
 {
     using TALLARIO.DataLayer;    
-    using AxisBusinessService.Model.ReportingSearchModels;
     using AxisDataService.Interfaces.ReportServices;
     using System;
     using System.ComponentModel.Composition;
     using System.Data.Entity;
     using System.Linq;
     using System.Collections.ObjectModel;
-    using AxisConstantLibrary.ConstantLibraries.UIReportNames;
-    using AxisCommonModel.Common.DateModel;
     using Axis.Enterprise.DIContainer;    
     using AxisBusinessService.Model.Report;
-    using AxisConstantLibrary.ConstantLibraries.UIReportViewNames;
-    using DataTransferObject.Reports;
 
   
 

@@ -17,7 +17,6 @@ namespace AxisDataService.Implementation.ReportServices
 
     using AxisExceptionTypes;
 
-    using Axis.Shared.Models;
 
     using TALLARIO.DataLayer;
     using TALLARIO.DataLayer.QueryFilters;
@@ -26,11 +25,11 @@ namespace AxisDataService.Implementation.ReportServices
 
     using AxisBusinessService.Model;
 
-    using UIRequestProcessorService.Interfaces;
 
     using Transaction = TALLARIO.DataLayer.Transaction;
 
     using LinqKit;
+    using LinqKit.Core;
 
     public partial class ReportDataService : BaseReportingDataService, IReportDataService
     {
@@ -39,8 +38,8 @@ namespace AxisDataService.Implementation.ReportServices
             // Inbound return and inbound trade are matched by the enum name as a string, so
             // renaming these enum members changes which rows the outbound, trade and return
             // queries select.
-            var InBoundReturn = FirearmTransaction.TranType.InBoundReturn.ToString();
-            var InBoundTrade = FirearmTransaction.TranType.InBoundTrade.ToString();
+            var InBoundReturn = FirearmTransaction.TranType.RETURN.ToString();
+            var InBoundTrade = FirearmTransaction.TranType.TRADE.ToString();
 
             // A null registerName turns the register test off and covers every machine.
             IQueryable<Transaction> transactionQuery = db.Transactions.AsExpandable()

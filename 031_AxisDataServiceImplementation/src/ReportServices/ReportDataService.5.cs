@@ -7,25 +7,12 @@ using System.Linq;
 using System.Transactions;
 using Axis.Shared.Common.Enums;
 using Axis.Shared.Common.Helpers;
-using Axis.Shared.Interfaces.Repository;
-using Axis.Shared.Models;
-using Axis.Shared.Models.Items;
-using Axis.Shared.Models.Report.Selection;
-using Axis.Shared.Models.Reports;
-using Axis.Shared.Models.Reports.Missing_Items;
-using Axis.Shared.Models.Reports.PointsReports;
-using Axis.Shared.Models.Reports.Salesman;
-using Axis.Shared.Models.Reports.Sales_Tax;
-using Axis.Shared.Models.Validations;
-using AxisCommonModel.CustomAtrributes;
 using AxisConstantLibrary;
-using AxisDataService.Interfaces.OfflineSql;
 using AxisDataService.Interfaces.ReportServices;
 using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.QueryFilters;
-using FenveNor.Services.Core.Exceptions;
 using LinqKit;
-using ExceptionType = Axis.Shared.Aspects.ExceptionType;
+using LinqKit.Core;
 
 namespace AxisDataService.Implementation.ReportServices
 {

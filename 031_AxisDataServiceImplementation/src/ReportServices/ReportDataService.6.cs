@@ -9,15 +9,13 @@ using System.Data.SqlClient;
 using Axis.Shared.Interfaces;
 using AxisCommonModel.Reports;
 using TALLARIO.DataLayer.QueryFilters;
-using Axis.Shared.Models.Setup;
 using LinqKit;
+using LinqKit.Core;
 using Axis.Shared.Interfaces.Enums;
 
 
 namespace AxisDataService.Implementation.ReportServices
 {
-    [Export(typeof(AxisDataService.Interfaces.ReportServices.IReportDataService))]
-    [PartCreationPolicy(CreationPolicy.NonShared)]
     public partial class ReportDataService : BaseReportingDataService, AxisDataService.Interfaces.ReportServices.IReportDataService
     {
         /// <summary>

@@ -7,28 +7,12 @@ using TALLARIO.DataLayer;
 using AxisBaseDataService.Implementation;
 using AxisBaseDataService.Interfaces;
 using AxisBusinessService.Model;
-using AxisCommonModel.Customer.CardTender;
 using AxisCommonModel.Reports;
-using AxisConstantLibrary.DataServiceConstants;
-using AxisConstantLibrary.ExceptionConstants;
 using AxisDataService.Interfaces.ReportServices;
 using AxisExceptionTypes;
-using Axis.Model.Transactions;
 using System.ComponentModel.Composition;
 using AxisBaseDataLayer;
-using UIModels.ReportModels.PackageSalesSummaryReport;
-using UIModels.ReportModels.MovementHistoryReport;
-using DorveTro.Common.Processor;
 using System.Data.Common;
-using Axis.Interfaces.Data.Transactions;
-using DorveTro.Common.Mapping;
-using DorveTro.Common.ContextProvider;
-using DorveTro.Common.Providers;
-using UIModels.ReportModels.ItemizedConfigurationReport;
-using UIModels.ReportModels.SalesByPaymentReport;
-using UIModels.Common;
-using Axis.Conversion.Extensions;
-using UITranslators.Reporting;
 namespace AxisDataService.Implementation.ReportServices
 {
     public partial class ReportDataService : BaseReportingDataService, IReportDataService

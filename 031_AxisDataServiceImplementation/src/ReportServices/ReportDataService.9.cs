@@ -10,7 +10,6 @@ using Axis.Shared.Common.Helpers;
 using Axis.Shared.Common;
 
 using AxisDataService.Interfaces;
-using AxisDataService.Implementation.Reports;
 using AxisDataService.Implementation.ReportServices;
 using AxisDataService.Interfaces.ReportServices;
 
@@ -19,7 +18,6 @@ using AxisBaseDataService.Interfaces;
 
 using TALLARIO.DataLayer;
 
-using IAxisExportReportDataAdaptor = AxisDataService.Interfaces.ReportServices.IAxisExportReportDataAdaptor;
 using AxisCommonModel.Reports;
 using AxisBusinessService.Model.Report;
 
@@ -105,8 +103,8 @@ namespace AxisDataService.Implementation.ReportServices
 
         public IEnumerable<ProductYtdMtdTtmModel> GetProductYtdMtdTtmSummed(DateTime endDate)
         {
-            DateTime ytdStart = endDate.StartOfYear();
-            DateTime mtdStart = endDate.StartOfMonth();
+            DateTime ytdStart = DateUtilities.StartOfYear(endDate);
+            DateTime mtdStart = DateUtilities.StartOfMonth(endDate);
             // TTM starts at midnight one year before endDate, so the whole first day is included.
             DateTime ttmStart = endDate.AddYears(-1).BeginningOfDay();
             DateTime pyStart = ytdStart.AddYears(-1);

@@ -1,4 +1,5 @@
 using System;
+using TaxRateTypeEnum = AxisConstantLibrary.Enums.TaxRateTypeEnum;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Data.Entity;
@@ -127,8 +128,8 @@ namespace AxisDataService.Implementation.ReportServices
                             LayawayCreatedTaxCollected = salesTaxTempVariables.LayawayCreatedTaxCollected,
                             WebOrderSalesTotal = salesTaxTempVariables.TotalWebOrderSales,
                             WebOrderTaxTotal = salesTaxTempVariables.WebOrderTaxCollected,
-                            TaxRate = taxRate.TaxType.TaxRateType == (int) Enumerators.TaxRateType.Percent ? taxRate.TaxRateValue : 0,
-                            TaxAmount = taxRate.TaxType.TaxRateType == (int)Enumerators.TaxRateType.NonPercent ? taxRate.TaxRateValue : 0,
+                            TaxRate = taxRate.TaxType.TaxRateType == (int) TaxRateTypeEnum.Percent ? taxRate.TaxRateValue : 0,
+                            TaxAmount = taxRate.TaxType.TaxRateType == (int) TaxRateTypeEnum.Dollar ? taxRate.TaxRateValue : 0,
                             RateType = taxRate.TaxType.TaxRateType,
                             IsLayawayInfoDisplayed = salesTaxTempVariables.LayawayDisplayInfo
                         };
@@ -200,8 +201,8 @@ namespace AxisDataService.Implementation.ReportServices
                                         LayawayCreatedExempt = salesTaxTempVariables.LayawayCreatedExempt,
                                         LayawayCreatedTaxCollected = salesTaxTempVariables.LayawayCreatedTaxCollected,
                                         IsLayawayInfoDisplayed = salesTaxTempVariables.LayawayDisplayInfo,
-                                        TaxRate = taxRate.TaxType.TaxRateType == (int) Enumerators.TaxRateType.Percent ? taxRate.TaxRateValue : 0,
-                                        TaxAmount = taxRate.TaxType.TaxRateType == (int) Enumerators.TaxRateType.NonPercent ? taxRate.TaxRateValue : 0,
+                                        TaxRate = taxRate.TaxType.TaxRateType == (int) TaxRateTypeEnum.Percent ? taxRate.TaxRateValue : 0,
+                                        TaxAmount = taxRate.TaxType.TaxRateType == (int) TaxRateTypeEnum.Dollar ? taxRate.TaxRateValue : 0,
                                         RateType = taxRate.TaxType.TaxRateType,
                                         TaxAmt = 0,
                                         TaxableSales = 0,

@@ -8,6 +8,7 @@ using AxisDataService.Interfaces.ReportServices;
 
 namespace AxisDataService.Implementation.ReportServices
 {
+    using Product = TALLARIO.DataLayer.Product;
     /// <summary>
     /// NonShared gives each importer its own instance.
     /// </summary>

@@ -1,4 +1,5 @@
 using TALLARIO.DataLayer;
+using PurchaseOrderType = Axis.Shared.Common.Enums.PurchaseOrderType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
@@ -42,7 +43,7 @@ namespace AxisDataService.Implementation.ReturnedItemServices
             // Returns active vendor returns on a Returns-type PO where no active PO detail has an
             // active invoiced item.
             return DataAccessService.NoTracking<VendorReturn>()
-                .Where(x=> x.VendorID == vendorId && x.Active && x.ReturnsSystemPo.POType == (int)PurchaseOrderTypes.Returns)
+                .Where(x=> x.VendorID == vendorId && x.Active && x.ReturnsSystemPo.POType == (int)PurchaseOrderType.Return)
                 .Where(n=> !n.ReturnsSystemPo.PurchaseOrderDetails.Any(pod=> pod.Active && pod.InvoicedItem.Active))
                 .ToList();
         }

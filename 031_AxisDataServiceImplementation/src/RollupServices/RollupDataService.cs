@@ -15,6 +15,8 @@ using System.Collections.Generic;
 
 namespace AxisDataService.Implementation.RollupServices
 {
+    using KeyValueStore = TALLARIO.DataLayer.KeyValueStore;
+    using Product = TALLARIO.DataLayer.Product;
     /// <summary>
     /// MEF hands out a new instance on each import, so no state is shared between callers.
     /// </summary>

@@ -1,14 +1,13 @@
 using System;
+using VALSAVEX.Common.Infrastructure.Resources;
 using System.ComponentModel.Composition;
 using System.Data.Entity;
 using System.Linq;
-using Axis.Shared.Models;
 using AxisBaseDataService.Implementation;
 using AxisDataService.Interfaces.SalesOrderServices;
 using AxisBusinessService.Model.SalesOrderModel;
 using TALLARIO.DataLayer;
 using AxisBusinessService.Model;
-using VALSAVEX.Common.Infrastructure.Resources;
 using Axis.Shared.Common.Helpers;
 
 namespace AxisDataService.Implementation.SalesOrderServices

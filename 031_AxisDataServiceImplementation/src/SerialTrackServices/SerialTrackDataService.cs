@@ -1,4 +1,5 @@
 using System;
+using VALSAVEX.Common.Infrastructure.Resources;
 using System.ComponentModel.Composition;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,7 +9,6 @@ using AxisBaseDataService.Implementation;
 using AxisBaseDataService.Interfaces;
 using TALLARIO.DataLayer;
 using AxisBusinessService.Model.DataModels;
-using VALSAVEX.Common.Infrastructure.Resources;
 
 
 namespace AxisDataService.Implementation.SerialTrackServices

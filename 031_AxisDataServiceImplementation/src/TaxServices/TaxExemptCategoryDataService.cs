@@ -1,6 +1,7 @@
 namespace AxisDataService.Implementation.TaxServices
 {
     using System.Collections.ObjectModel;
+    using VALSAVEX.Common.Infrastructure.Resources;
     using System.ComponentModel.Composition;
     using System.Linq;
 
@@ -12,7 +13,6 @@ namespace AxisDataService.Implementation.TaxServices
     using AxisDataService.Interfaces.TaxServices;
 
     using Axis.Shared.Common.Helpers;
-    using VALSAVEX.Common.Infrastructure.Resources;
 
     /// <summary>
     /// Tax exempt service implementation

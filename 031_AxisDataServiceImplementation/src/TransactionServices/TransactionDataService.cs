@@ -12,8 +12,6 @@ using AxisBusinessService.Model.Report;
 using AxisDataService.Interfaces.TransactionDataServices;
 using Microsoft.Practices.ServiceLocation;
 using System.Collections.ObjectModel;
-using Axis.Shared.Interfaces.Providers;
-using Axis.Shared.Models;
 
 namespace AxisDataService.Implementation.TransactionServices
 {

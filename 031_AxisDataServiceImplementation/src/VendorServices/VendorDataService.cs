@@ -9,6 +9,7 @@ using AxisBaseDataService.Implementation;
 
 namespace AxisDataService.Implementation.VendorServices
 {
+    using Product = TALLARIO.DataLayer.Product;
     /// <summary>
     /// Each import gets its own instance, so CompanyId and StoreId come from the importing
     /// service's scope rather than from a shared one.

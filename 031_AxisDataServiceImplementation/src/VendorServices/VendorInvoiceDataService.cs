@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using InvoiceStatus = AxisConstantLibrary.InvoiceStatus;
+using VALSAVEX.Common.Infrastructure.Resources;
 using System.ComponentModel.Composition;
 using System.Linq;
 using Axis.Shared.Common.Helpers;
@@ -6,7 +8,6 @@ using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.Helpers;
 using AxisDataService.Interfaces.VendorServices;
 using AxisBaseDataService.Implementation;
-using VALSAVEX.Common.Infrastructure.Resources;
 using System.Data.Entity;
 using AxisBusinessService.Model.DataModels;
 

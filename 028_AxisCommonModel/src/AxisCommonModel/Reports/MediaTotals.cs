@@ -8,6 +8,16 @@ namespace AxisCommonModel.Reports
         public string RegisterName { get; set; }
 
         public int PaymentTypeUserDefinedID { get; set; }
+
+        /// <summary>
+        /// Payment type ID of the grouped payments.
+        /// </summary>
+        public int PaymentType { get; set; }
+
+        /// <summary>
+        /// User-defined payment type ID of the grouped payments; null when none.
+        /// </summary>
+        public int? UserDefinedID { get; set; }
         public string PmntType { get; set; }
 
         public int Count { get; set; }

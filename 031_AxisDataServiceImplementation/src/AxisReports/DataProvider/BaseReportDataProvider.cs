@@ -1,8 +1,8 @@
 using System;
+using AxisReports.RequestProcessorService.Interfaces;
 using System.Linq;
 using Microsoft.Practices.ServiceLocation;
 using AxisReports.Interfaces;
-using AxisReports.RequestProcessorService.Interfaces;
 
 namespace AxisReports.DataProvider
 {

@@ -1,11 +1,11 @@
 using System.ComponentModel.Composition;
+using AxisReports.RequestProcessorService.Interfaces;
 using System.Linq;
-using VALSAVEX.Common.Infrastructure;
+using AxisCommonModel;
 using Microsoft.Practices.ServiceLocation;
 using AxisReports.Interfaces;
 using AxisReports.Model.GeneralParameters;
 using AxisReports.Model.Receiving;
-using AxisReports.RequestProcessorService.Interfaces;
 
 namespace AxisReports.DataProvider.Receiving
 {
@@ -24,7 +24,7 @@ namespace AxisReports.DataProvider.Receiving
 		public InvoiceReportDataProvider()
 		{
 			var userContext = Microsoft.Practices.ServiceLocation.ServiceLocator
-				.Current.GetInstance<UserContext>();
+				.Current.GetInstance<IUserContext>();
 			this.IsProductCostVisible = userContext.IsProductCost;
 		}
 
@@ -59,7 +59,7 @@ namespace AxisReports.DataProvider.Receiving
 		public PurchaseOrderReportDataProvider()
 		{
 			var userContext = Microsoft.Practices.ServiceLocation.ServiceLocator
-				.Current.GetInstance<UserContext>();
+				.Current.GetInstance<IUserContext>();
 			// Employee ID, last name and the product-cost flag come from the user context at
 			// construction, before any parameters arrive.
 			this.UserId = userContext.EmployeeID;

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace AxisBusinessService.Interfaces.KeyValueServices
+{
+    /// <summary>
+    /// Business service over the key/value lookup table.
+    /// </summary>
+    public interface IKeyValueBusinessService
+    {
+        /// <summary>
+        /// Gets the values stored under a key for the current store; an unknown key gives an empty list.
+        /// </summary>
+        IList<string> GetKeyValueLookupList(string keyName);
+    }
+}

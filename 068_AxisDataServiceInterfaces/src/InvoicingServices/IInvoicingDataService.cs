@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+
+using AxisBaseDataService.Interfaces;
+using AxisCommonModel.Views;
+using TALLARIO.DataLayer;
+
+namespace AxisDataService.Interfaces.InvoicingServices
+{
+    /// <summary>
+    /// Data service contract of InvoicingDataService: invoice items, child invoices, delete.
+    /// </summary>
+    public interface IInvoicingDataService : IDataService, IDataServiceInitialize
+    {
+        IList<long> GetAllPurchaseOrdersByVendorInvoiceId(long vendorInvoiceId);
+
+        /// <summary>
+        /// Fetches list of itemproducttype with invoice data for a given VendorInvoiceId.
+        /// </summary>
+        /// <param name="vendorInvoiceId"></param>
+        /// <returns></returns>
+        List<InvoiceItemProductInfoView> GetInvoicedItemsByVendorInvoiceId(long vendorInvoiceId);
+
+        void DeleteInvoicedItemsByID(long invoicedItemId);
+
+        List<InvoicedItem> GetInvoicedItemsByVendorInvoiceId(long vendorInvoiceId, long productId);
+
+        List<VendorInvoice> GetChildInvoices(long vendorInvoiceId);
+
+        InvoiceItemProductInfoView GetInvoicedItemByItemId(long itemId);
+    }
+}
