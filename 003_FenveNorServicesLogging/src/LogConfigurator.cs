@@ -23,15 +23,6 @@ namespace FenveNor.Services.Logging
       private static IEnrichmentProvider _enrichmentProvider;
       private static IFileSinkConfigurationProvider _fileSinkConfigurationProvider;
       private static IAzureTableStorageSinkConfigurationProvider _azureTableStorageSinkConfigurationProvider;
-      /// <summary>
-      /// Built once: a logger per call would leave one open file sink behind for every call.
-      /// </summary>
-      private static readonly Lazy<ILogger> DefaultLogger = new Lazy<ILogger>(() =>
-      {
-         var configuration = new LoggerConfiguration().MinimumLevel.Verbose();
-         ConfigureDefaultLogger(configuration);
-         return configuration.CreateLogger();
-      });
 
       internal LogConfigurator()
       {
@@ -65,11 +56,12 @@ namespace FenveNor.Services.Logging
             var fileSinkConfigured = ConfigureFileSink(loggerConfiguration, loggingKey);
             var azureTableStorageSinkConfigured = ConfigureAzureTableStorageSink(loggerConfiguration, loggingKey);
 
-            // An unconfigured key is not cached, so its settings are asked for again on the next
-            // call; meanwhile it writes through the one shared fallback logger.
+            // The fallback logger is never cached, so a new one is built on every call for an
+            // unconfigured key.
             if (!fileSinkConfigured && !azureTableStorageSinkConfigured)
             {
-               return DefaultLogger.Value;
+               ConfigureDefaultLogger(loggerConfiguration);
+               return loggerConfiguration.CreateLogger();
             }
 
             // Enrichers are added only to configured sinks, never to the fallback, so fallback
