@@ -213,6 +213,32 @@ namespace AxisDataService.Implementation.RollupServices
         }
 
         /// <summary>
+        /// COGS per product on active completed transactions of this store, with both bounds
+        /// inclusive: purchases add their COGSAmount and returns take theirs off.
+        /// </summary>
+        private IQueryable<InventoryTurnsModel> GetProductCogsTotals(TALLARIOEntities context, DateTime startDate, DateTime endDate)
+        {
+            var details = context.TransactionDetails.Where(td => td.Active
+                                                                 && td.Transaction.Active
+                                                                 && td.Transaction.TransactionStatus == "C"
+                                                                 && td.Transaction.CompanyID == CompanyId
+                                                                 && td.Transaction.StoreID == StoreId
+                                                                 && td.Transaction.TransTimeStamp >= startDate
+                                                                 && td.Transaction.TransTimeStamp <= endDate);
+
+            return details.Where(td => td.ProductPurchase != null && td.ProductPurchase.Active)
+                .Select(td => new { td.ProductPurchase.ProductID, Cogs = td.ProductPurchase.COGSAmount })
+                .Concat(details.Where(td => td.ProductReturn != null && td.ProductReturn.Active)
+                    .Select(td => new { td.ProductReturn.ProductID, Cogs = -td.ProductReturn.COGSAmount }))
+                .GroupBy(line => line.ProductID)
+                .Select(product => new InventoryTurnsModel
+                {
+                    ProductId = product.Key,
+                    Cogs = product.Sum(line => line.Cogs)
+                });
+        }
+
+        /// <summary>
         /// Selects this store's rows whose Begin/End span starts before, lies within, or reaches
         /// past the requested range, compared by date only. It groups them by product UPC, with the
         /// newest BeginDate first inside each group.

@@ -108,5 +108,27 @@ namespace AxisDataService.Interfaces.ReportServices
         IEnumerable<SalesTaxReportUIModel> GetSalesTaxReportData(DateTime startDate, DateTime endDate, string registerName = null);
 
         IEnumerable<ItemsPerSaleReportUIModel> GetItemsPerSaleReportData(DateTime startDate, DateTime endDate);
+
+        /// <summary>
+        /// One row per active completed transaction of the given customers in [startDate, endDate),
+        /// newest first.
+        /// </summary>
+        IEnumerable<BasicTransactionTotalsModel> GetBasicTransactionTotalsByCustomer(TALLARIOEntities db, DateTime startDate, DateTime endDate, IEnumerable<int> customerIDs);
+
+        /// <summary>
+        /// COGS and average value on hand per product over the range.
+        /// </summary>
+        IEnumerable<InventoryTurnsReportUIModel> GetInventoryTurnsReportData(DateTime startDate, DateTime endDate);
+    }
+
+    /// <summary>
+    /// A customer's transaction with its sales total, as GetBasicTransactionTotalsByCustomer returns it.
+    /// </summary>
+    public class BasicTransactionTotalsModel
+    {
+        public long TransactionID { get; set; }
+        public int CustomerID { get; set; }
+        public DateTime TransactionDate { get; set; }
+        public decimal TotalSales { get; set; }
     }
 }
