@@ -179,7 +179,8 @@ namespace Axis.MessagingScheduler
         {
             try
             {
-                var hostEntry = Dns.GetHostEntry("www.google.com");
+                // The host looked up is the appSetting "InternetCheckHost" where one is given.
+                var hostEntry = Dns.GetHostEntry(System.Configuration.ConfigurationManager.AppSettings["InternetCheckHost"] ?? "www.google.com");
                 // On failure this flag is never assigned and keeps its default value.
                 _dataSyncVerificationMessage.IsInternetAvailable = hostEntry != null;
             }

@@ -4,7 +4,7 @@
  * container setup.
  */
 using Axis.Enterprise.DIContainer;
-using AxisBusinessService.Implementation;
+using System;
 using AxisWrapper.Implementation;
 using AxisWrapper.Interface;
 using Axis.SignalR.Client.Implementation;
@@ -46,7 +46,10 @@ namespace Axis.MessagingScheduler
             // Resolving IServiceController from the locator then yields a
             // ServiceControllerWrapper.
             DorveTroLocator.RegisterType<IServiceController, ServiceControllerWrapper>();
-            AxisBusinessServiceDiInitialize.Instance.InitializeComponent();
+            // The business-service layer's initializer is found by name, so this assembly need not
+            // reference that layer; the host ships it.
+            ((IDiComponentInitialization)Type.GetType("AxisBusinessService.Implementation.AxisBusinessServiceDiInitialize, AxisBusinessService.Implementation", true)
+                .GetProperty("Instance").GetValue(null)).InitializeComponent();
         }
     }
 }

@@ -8,6 +8,7 @@ using AxisBusinessService.Interfaces.ProductServices;
 using AxisBusinessService.Model.Requests;
 using AxisCommonModel;
 using AxisDataConversion.Implementation.Common;
+using OrderImporter;
 using AxisDataConversion.Interfaces.OrderASNConversion;
 using AxisDataService.Interfaces.Product;
 
@@ -150,7 +151,7 @@ namespace AxisDataConversion.Implementation.OrderASNConversion
         {
             string upc = "";
             IProductVendorDataService productVendorService = DataServiceUnitOfWork.ResolveDataService<IProductVendorDataService>();
-            ProductVendor productVendorCrossRef = productVendorService.GetProductVendorCrossReference(vendorPartNumber, _vendor.VendorID);
+            ProductVendor productVendorCrossRef = productVendorService.GetProductVendorCrossReference(vendorPartNumber, _vendor.VendorID, false);
             if (productVendorCrossRef != null)
             {
                 IProductDataService productService = DataServiceUnitOfWork.ResolveDataService<IProductDataService>();

@@ -134,7 +134,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
         {
             string upc = "";
             IProductVendorDataService productVendorService = DataServiceUnitOfWork.ResolveDataService<IProductVendorDataService>();
-            ProductVendor productVendorCrossRef = productVendorService.GetProductVendorCrossReference(vendorPartNumber,_vendor.VendorID);
+            ProductVendor productVendorCrossRef = productVendorService.GetProductVendorCrossReference(vendorPartNumber, _vendor.VendorID, false);
             if (productVendorCrossRef != null)
             {
                 IProductDataService productService = DataServiceUnitOfWork.ResolveDataService<IProductDataService>();

@@ -13,6 +13,7 @@ using AxisBusinessService.Model.Requests;
 using AxisCommonModel;
 using AxisCommonModel.Product;
 using AxisDataConversion.Implementation.Common;
+using OrderImporter;
 using AxisDataConversion.Interfaces.OrderAcknowledgementConversion;
 using AxisDataService.Interfaces.Product;
 
@@ -119,15 +120,15 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
             }
             if (string.IsNullOrEmpty(upc))
             {
-                ProductModel productModel = AddProductByVendorCatalog(ackDetail.acsItemID.Trim());
+                Product addedProduct = AddProductByVendorCatalog(ackDetail.acsItemID.Trim());
                 // A failed catalog add gives an empty UPC, which CanAcknowledgeItem rejects.
-                upc = productModel?.UPC ?? string.Empty;
+                upc = addedProduct?.ProductUPC ?? string.Empty;
             }
 
             return upc.Trim();
         }
 
-        private ProductModel AddProductByVendorCatalog(string vendorPartNumber)
+        private Product AddProductByVendorCatalog(string vendorPartNumber)
         {
             return ServiceLocator.GetInstance<IProductVendorService>().AutoAddProductFromVendorCatalog(_fenvenorVendor.VendorID, vendorPartNumber);
         }
@@ -136,7 +137,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
         {
             string upc = "";
             IProductVendorDataService productVendorService = DataServiceUnitOfWork.ResolveDataService<IProductVendorDataService>();
-            ProductVendor productVendorCrossRef = productVendorService.GetProductVendorCrossReference(vendorPartNumber, _fenvenorVendor.VendorID);
+            ProductVendor productVendorCrossRef = productVendorService.GetProductVendorCrossReference(vendorPartNumber, _fenvenorVendor.VendorID, false);
             if (productVendorCrossRef != null)
             {
                 IProductDataService productService = DataServiceUnitOfWork.ResolveDataService<IProductDataService>();

@@ -90,13 +90,15 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
         {
             // Searches the vendor cross-reference with ExcludeActive set, and auto-adds the item
             // from the catalog if the search finds nothing.
-            return _productBusinessService.GetProductByProductVendor(new ProductSearchRequest(orderDetailGearfireProductId.ToString(), ProductSearchOptions.Vendor, vendorId) { ExcludeActive = true })
+            return _productBusinessService.GetProductByProductVendor(new ProductSearchRequest(orderDetailGearfireProductId.ToString(), ProductSearchOptions.SearchByVendorNumber, vendorId) { ExcludeActive = true })
                         ?? AddProductByVendorCatalog(orderDetailGearfireProductId.ToString(), vendorId);
         }
 
         private ProductModel AddProductByVendorCatalog(string vendorPartNumber, int vendorId)
         {
-            return ServiceLocator.GetInstance<IProductVendorService>().AutoAddProductFromVendorCatalog(vendorId, vendorPartNumber);
+            // The vendor service returns the new product entity; only its id and UPC are read here.
+            var product = ServiceLocator.GetInstance<IProductVendorService>().AutoAddProductFromVendorCatalog(vendorId, vendorPartNumber);
+            return product == null ? null : new ProductModel { ProductId = product.ProductID, UPC = product.ProductUPC };
         }
     }
 }

@@ -6,7 +6,7 @@ namespace AxisDataConversion.Implementation.PurchaseOrderConversion
     using AxisBusinessService.Model;
     using AxisCommonModel;
     using AxisDataConversion.Implementation.Common;
-    using AxisDataConversion.Implementation.Formatters;
+    using OrderImporter;
     using AxisDataConversion.Interfaces.PurchaseOrderConversion;
     using AxisDataService.Interfaces.Product;
     using Axis.Shared.Common.Helpers;

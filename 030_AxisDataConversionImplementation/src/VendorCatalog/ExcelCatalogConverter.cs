@@ -87,7 +87,7 @@ namespace AxisDataConversion.Implementation.VendorCatalog
                     // is never reached from there.
                     catalogItem.VendorPartNumber = cell.Value != null ? cell.Value.ToString() : string.Empty;
                     break;
-                case ExcelVendorCatalogColumn.ManufacturerPartNumber:
+                case ExcelVendorCatalogColumn.ManufacturerReference:
                     catalogItem.ManufacturerPartNumber = cell.Value != null ? cell.Value.ToString() : string.Empty;
                     break;
                 case ExcelVendorCatalogColumn.UPC:
@@ -99,7 +99,7 @@ namespace AxisDataConversion.Implementation.VendorCatalog
                 case ExcelVendorCatalogColumn.LongDescription:
                     catalogItem.LongDescription = cell.Value != null ? cell.Value.ToString() : string.Empty;
                     break;
-                case ExcelVendorCatalogColumn.UOM:
+                case ExcelVendorCatalogColumn.UnitofMeasure:
                     catalogItem.UnitOfMeasure = cell.Value != null ? cell.Value.ToString() : string.Empty;
                     break;
                 case ExcelVendorCatalogColumn.CatalogPage:
@@ -108,13 +108,13 @@ namespace AxisDataConversion.Implementation.VendorCatalog
                 case ExcelVendorCatalogColumn.Class:
                     catalogItem.Item_class = cell.Value != null ? cell.Value.ToString() : string.Empty;
                     break;
-                case ExcelVendorCatalogColumn.ManufacturerName:
+                case ExcelVendorCatalogColumn.Mfg:
                     catalogItem.ManufacturerName = cell.Value != null ? cell.Value.ToString() : string.Empty;
                     break;
                 case ExcelVendorCatalogColumn.Cost:
                     catalogItem.Cost = cell.Value != null ? cell.Value.ToString() : string.Empty;
                     break;
-                case ExcelVendorCatalogColumn.SuggestedRetailPrice:
+                case ExcelVendorCatalogColumn.RetailPrice:
                     catalogItem.SuggestedRetailPrice = cell.Value != null ? cell.Value.ToString() : string.Empty;
                     break;
                 case ExcelVendorCatalogColumn.PackageQuantity:

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.ZenlaNex;
+using OrderImporter;
+
+namespace AxisBusinessService.Interfaces.ZenlaNex
+{
+    /// <summary>
+    /// Business service over the acknowledgements received through the vendor web service.
+    /// </summary>
+    public interface IAcknowledgementBusinessService
+    {
+        /// <summary>
+        /// Gets the stored acknowledgements matching the request.
+        /// </summary>
+        IEnumerable<AcknowledgementModel> GetAcknowledgements(AcknowledgementRequestModel request);
+
+        /// <summary>
+        /// Adds or updates the stored acknowledgement for the header.
+        /// </summary>
+        void AddUpdateAcknowledgement(AckHeader model);
+    }
+}
