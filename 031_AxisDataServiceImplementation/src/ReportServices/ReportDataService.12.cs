@@ -6,6 +6,8 @@ using AxisDataService.Interfaces.ReportServices;
 using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.QueryFilters;
 using UIModels.Reports;
+using LinqKit;
+using LinqKit.Core;
 
 namespace AxisDataService.Implementation.ReportServices
 {
@@ -17,14 +19,14 @@ namespace AxisDataService.Implementation.ReportServices
         /// </summary>
         private IQueryable<TransactionDetail> GetRegisterTransactionDetails(TALLARIOEntities db, DateTime startDate, DateTime endDate, string registerName)
         {
-            return db.TransactionDetails.Where(td => td.Active
-                                                     && td.Transaction.Active
-                                                     && td.Transaction.TransactionStatus == "C"
-                                                     && td.Transaction.CompanyID == CompanyId
-                                                     && td.Transaction.StoreID == StoreId
-                                                     && td.Transaction.TransTimeStamp >= startDate
-                                                     && td.Transaction.TransTimeStamp < endDate
-                                                     && (registerName == null || td.Transaction.UpdateMachineName == registerName));
+            return db.Transactions.AsExpandable()
+                .Where(TransactionFilters.IsComplete
+                    .And(TransactionFilters.TimeStampBetween(startDate, endDate))
+                    .And(transaction => transaction.CompanyID == CompanyId
+                                        && transaction.StoreID == StoreId
+                                        && (registerName == null || transaction.UpdateMachineName == registerName)))
+                .SelectMany(transaction => transaction.TransactionDetails)
+                .Where(TransactionDetailFilters.IsActive);
         }
 
         /// <summary>
