@@ -1,5 +1,6 @@
 using FenveNor.Services.Core;
 using EnumZenlaNexStage = AxisBusinessService.Model.Enums.EnumZenlaNexStage;
+using PurchaseOrderType = Axis.Shared.Common.Enums.PurchaseOrderType;
 using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.Helpers;
 using AxisBaseDataService.Implementation;
@@ -42,14 +43,14 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
             var companyID = ApplicationSettingsHelper.GetCompanyId();
             var storeID = ApplicationSettingsHelper.GetStoreId();
 
-            //The PoType of a PO can be Standard or Direct
+            //The PoType of a PO can be Standard (UserCreated) or Direct (Generic)
             var result = this.DataAccessService
                 .All<PurchaseOrder>()
                 .Include(i => i.PurchaseOrderDetails)
                 .Include(i => i.PurchaseOrderDetails.Select(pod => pod.InvoicedItem)) // Include related InvoicedItems
                 .Where(n => n.CompanyID == companyID
                     && n.StoreID == storeID
-                    && (n.POType == (int)TransactionTypes.StandardPurchaseOrder || n.POType == (int)TransactionTypes.DirectOrder)
+                    && (n.POType == (int)PurchaseOrderType.UserCreated || n.POType == (int)PurchaseOrderType.Generic)
                     && n.Active
                     && n.Emailed == null
                     && n.Faxed == null
@@ -399,7 +400,7 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
                            po.Emailed == null &&
                            po.Faxed == null &&
                            po.OtherTrx == null &&
-                           (po.POType == (int)TransactionTypes.StandardPurchaseOrder || po.POType == (int)TransactionTypes.DirectOrder));
+                           (po.POType == (int)PurchaseOrderType.UserCreated || po.POType == (int)PurchaseOrderType.Generic));
 
             if (submitFailed)
             {

@@ -848,7 +848,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
                 newPo.AcknowledgmentDate = DateTime.Now;
                 newPo.ZenlaNexPurchaseOrderNumber = primaryPurchaseOrder.PurchaseOrderNumber;
                 newPo.PurchaseOrderNumber = GetUniquePoNumber(newPoNumber, ack.VendorID);
-                newPo.POType = (int)POTypeEnum.Acknowledged;
+                newPo.POType = (int)Axis.Shared.Common.Enums.PurchaseOrderType.SystemCreatedByAcknowledgement;
                 newPo.ZenlaNexStage = (int)ZenlaNexStageEnum.AcknowledgmentProcessed;
                 HelperFunctions.SetCommonFields(newPo);
 

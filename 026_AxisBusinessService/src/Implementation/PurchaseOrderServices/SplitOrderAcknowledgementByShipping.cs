@@ -103,7 +103,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             purchaseOrder.AcknowledgmentDate = DateTime.Now;
             purchaseOrder.ZenlaNexPurchaseOrderNumber = _acknowledgement.PONumber;
             purchaseOrder.PurchaseOrderNumber = poNumber;
-            purchaseOrder.POType = (short)EnumPurchaseOrderType.FENVENOR;
+            purchaseOrder.POType = (short)Axis.Shared.Common.Enums.PurchaseOrderType.SystemCreatedByAcknowledgement;
             purchaseOrder.ZenlaNexStage = (short)AxisConstantLibrary.ZenlaNexStage.ACKNOWLEDGEMENT;
             HelperFunctions.SetCommonFields(purchaseOrder);
             // Only clones are added here. The newly created path comes from CreatePurchaseOrder,
@@ -155,7 +155,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             var request = new CreatePurchaseOrderRequest()
             {
                 VendorID = _acknowledgement.VendorID,
-                PurchaseOrderType = (short)EnumPurchaseOrderType.FENVENOR,
+                PurchaseOrderType = (short)Axis.Shared.Common.Enums.PurchaseOrderType.SystemCreatedByAcknowledgement,
                 PurchaseOrderNumber = poNumber,
             };
 

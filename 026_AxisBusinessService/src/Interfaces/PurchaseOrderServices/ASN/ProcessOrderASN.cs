@@ -129,7 +129,7 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices.ASN
             retVal.VendorOrderNo = _asn.VendorOrderNumber;
             retVal.ShipDate = _asn.ShipDateTime;
             retVal.ASNDate = System.DateTime.Now;
-            retVal.POType = (short)POType.AdvanceShipmentNotice;
+            retVal.POType = (short)Axis.Shared.Common.Enums.PurchaseOrderType.SystemCreatedByASN;
             retVal.ZenlaNexStage = (short)ZenlaNexStage.AdvanceShipmentNoticeReceived;
             retVal.ShipVia = _asn.ShipVia;
             return retVal;
@@ -160,7 +160,7 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices.ASN
                 OtherTrx = System.DateTime.Now,
                 VendorOrderNo = _asn.VendorOrderNumber,
                 ASNDate = System.DateTime.Now,
-                POType = (short)POType.AdvanceShipmentNotice,
+                POType = (short)Axis.Shared.Common.Enums.PurchaseOrderType.SystemCreatedByASN,
                 ZenlaNexStage = (short)ZenlaNexStage.AdvanceShipmentNoticeReceived,
                 ShipVia = _asn.ShipVia,
                 ZenlaNexPurchaseOrderNumber = _asn.ZenlaNexPONumber
