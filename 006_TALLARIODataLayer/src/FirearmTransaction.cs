@@ -636,7 +636,15 @@ namespace TALLARIO.DataLayer
             /// <summary>
             /// Every member name here is ten characters or fewer.
             /// </summary>
-            PURCHASE, SALE, TRADE, RETURN, CONSIGN, CONSRTN, OCONSIGN, OCONSRTN, RTN2DLR, THEFT, XFERIN, XFEROUT, XFERRTN, LRELEASE, ISTRX, ISTRXRCV, PERSTRX, PRSTFOUT,VOIDTRADE,SMITHIN,SMITHOUT, FFLXFER, MANUAL, NONE
+            PURCHASE, SALE, TRADE, RETURN, CONSIGN, CONSRTN, OCONSIGN, OCONSRTN, RTN2DLR, THEFT, XFERIN, XFEROUT, XFERRTN, LRELEASE, ISTRX, ISTRXRCV, PERSTRX, PRSTFOUT,VOIDTRADE,SMITHIN,SMITHOUT, FFLXFER, MANUAL, NONE,
+            /// <summary>
+            /// Acquisition and disposition of an imported bound book record; RC and RD for the gunsmith book.
+            /// </summary>
+            A, D, RC, RD,
+            /// <summary>
+            /// A firearm leaving with a completed sales order: OUTT for a transfer out, OUT otherwise.
+            /// </summary>
+            OUT, OUTT
         }
     }
 }

@@ -76,6 +76,11 @@ namespace AxisBaseDataService.Implementation
             Context.Entry(entity).State = EntityState.Modified;
         }
 
+        public void Update<T>(T entity, params Expression<Func<T, object>>[] properties) where T : class
+        {
+            BulkUpdate(new List<T> { entity }, properties);
+        }
+
         public void Delete<T>(T entity) where T : class
         {
             var set = Context.Set<T>();

@@ -15,5 +15,25 @@ namespace Axis.Shared.Interfaces
         /// Clears the terminal for the next transaction.
         /// </summary>
         void Clear();
+
+        /// <summary>
+        /// Charges the recurring-billing contract of the customer instead of a card.
+        /// </summary>
+        void SetRecurring(string customerId, string contractId);
+
+        void SetAmount(string amount);
+
+        void SetInvoiceNumber(string invoiceNumber);
+
+        /// <summary>
+        /// Runs the transaction set up; the outcome is read from IsApproved and ResultCode.
+        /// </summary>
+        bool RunTransaction();
+
+        bool IsApproved();
+
+        string ResultCode { get; }
+
+        string AuthCode { get; }
     }
 }

@@ -37,6 +37,12 @@ namespace AxisBaseDataService.Interfaces
 
         void Update<T>(T entity) where T : class;
 
+        /// <summary>
+        /// Writes the given properties (and the standard update fields) of the entity to its row at
+        /// once, bypassing the change tracker.
+        /// </summary>
+        void Update<T>(T entity, params Expression<Func<T, object>>[] properties) where T : class;
+
         void Delete<T>(T entity) where T : class;
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace Axis.Shared.Common.Helpers
         /// <summary>
         /// The last millisecond of the Saturday of the week holding date.
         /// </summary>
-        public static DateTime EndDayOfWeek(DateTime date)
+        public static DateTime EndDayOfWeek(this DateTime date)
         {
             return FirstDayOfWeek(date).AddDays(7).AddMilliseconds(-1);
         }
@@ -99,7 +99,7 @@ namespace Axis.Shared.Common.Helpers
         /// <summary>
         /// The start of the week weeks weeks before the week holding date.
         /// </summary>
-        public static DateTime WeekStartDatePreviousByXWeeks(DateTime date, int weeks)
+        public static DateTime WeekStartDatePreviousByXWeeks(this DateTime date, int weeks)
         {
             return FirstDayOfWeek(date).AddDays(-7 * weeks);
         }
@@ -116,6 +116,17 @@ namespace Axis.Shared.Common.Helpers
                 ranges.Add(Tuple.Create(weekStart, EndDayOfWeek(weekStart)));
             }
             return ranges;
+        }
+
+        /// <summary>
+        /// The start of each week from the week holding startDate up to endDate.
+        /// </summary>
+        public static IEnumerable<DateTime> GenerateWeekStartDates(this DateTime startDate, DateTime endDate)
+        {
+            for (var weekStart = FirstDayOfWeek(startDate); weekStart <= endDate; weekStart = weekStart.AddDays(7))
+            {
+                yield return weekStart;
+            }
         }
 
         #endregion

@@ -94,6 +94,8 @@ namespace AxisBusinessService.Implementation
                 AxisBaseBusinessService.Interfaces.IAccessToken,
                 Multistore.MultistoreWebapiAuthentication>("AccessTokenMultiStoreWebApi");
 
+            AxisBusinessService.InventoryManagement.Implementation.InventoryManagementBusinessServiceDiInitialize.Instance.InitializeComponent();
+
             // Runs last, so the data-service registrations are added after this layer's own
             // registrations.
             AxisDataService.Implementation.AxisDataServiceDiInitialize.Instance.InitializeComponent();

@@ -53,7 +53,7 @@ namespace AxisBusinessService.Implementation
         /// selects the test endpoint. The null check never fires, because the parser above either
         /// returns an object or throws.
         /// </summary>
-        public static IZenlaNexCredentials ParseEvdaNexCredentials(String connectionString)
+        public static IZenlaNexCredentials ParseAucOrderCredentials(String connectionString)
         {
             var wcfConn = ParseWCFCommunicationSettings(connectionString);
             return wcfConn == null ? null : new ZenlaNexCredentials()

@@ -291,6 +291,34 @@ namespace AxisDataService.Implementation.CustomerAdmin
 			}
 		}
 
+		/// <summary>
+		/// The active customers of the store born on the date's month and day, whatever the year,
+		/// with their preferred e-mail; customers without an e-mail are left out.
+		/// </summary>
+		public IEnumerable<AxisBusinessService.Model.Emails.CustomerBirthdayEmailModel> GetCustomersByBirthday(DateTime date)
+		{
+			using (var svc = new TALLARIOEntities())
+			{
+				var companyName = svc.Companies.Where(c => c.CompanyID == CompanyId).Select(c => c.CompanyName).FirstOrDefault();
+				return svc.Customers
+					.Include(c => c.CustomerXEmails.Select(cx => cx.Email))
+					.Where(c => c.Active && c.CompanyID == CompanyId && c.StoreID == StoreId && c.DateOfBirth.HasValue
+								&& c.DateOfBirth.Value.Month == date.Month && c.DateOfBirth.Value.Day == date.Day)
+					.ToList()
+					.Where(c => c.PreferredEmail != null)
+					.Select(c => new AxisBusinessService.Model.Emails.CustomerBirthdayEmailModel
+					{
+						CompanyName = companyName,
+						CustomerFirstName = c.FirstName,
+						CustomerLastName = c.LastName,
+						CustomerBirthDay = c.DateOfBirth.Value,
+						CustomerID = c.CustomerID,
+						PreferredEmail = c.PreferredEmail.EmailAddr
+					})
+					.ToList();
+			}
+		}
+
 		public void UpdateLastStatementDates(List<int> customerIDs)
 		{
 			using (var svc = new TALLARIOEntities())

@@ -71,6 +71,15 @@ namespace AxisDataService.Implementation.InvoicingServices
 
         #region copied from API
 
+        /// <summary>
+        /// The vendor invoice with its invoiced items as a model; null when no invoice has the id.
+        /// </summary>
+        public AxisBusinessService.Model.DataModels.VendorInvoiceModel GetVendorInvoiceById(long vendorInvoiceId)
+        {
+            var vendorInvoice = DataAccessService.All<VendorInvoice>().FirstOrDefault(vi => vi.VendorInvoiceID == vendorInvoiceId);
+            return vendorInvoice == null ? null : vendorInvoice.ConvertToModel();
+        }
+
         public List<VendorInvoice> GetChildInvoices(long vendorInvoiceId)
         {
             // Only direct children are returned, active or not.

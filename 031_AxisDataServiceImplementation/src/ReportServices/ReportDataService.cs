@@ -14,6 +14,60 @@ namespace AxisDataService.Implementation.ReportServices
 {
     public partial class ReportDataService : BaseReportingDataService, IReportDataService
     {
+        /// <summary>
+        /// One row per active waiting period detail of the store, split by whether its end has
+        /// passed; the customer is the buyer of the firearm's sale.
+        /// </summary>
+        public System.Collections.ObjectModel.ObservableCollection<WaitingPeriodReportUIModel> GetWaitingPeriodReportData(bool isExpired)
+        {
+            using (var context = new TALLARIOEntities())
+            {
+                var now = DateTime.Now;
+                var details = context.WaitingPeriodDetails
+                    .Include(d => d.WaitingPeriod)
+                    .Include(d => d.OutboundFirearm.FirearmInventory)
+                    .Include(d => d.OutboundFirearm.FirearmTransaction.Customer)
+                    .Where(d => d.Active && d.WaitingPeriod.CompanyID == CompanyId && d.WaitingPeriod.StoreID == StoreId
+                                && (isExpired ? d.EndDate < now : d.EndDate >= now))
+                    .OrderBy(d => d.EndDate)
+                    .ToList();
+
+                return new System.Collections.ObjectModel.ObservableCollection<WaitingPeriodReportUIModel>(details.Select(d =>
+                {
+                    var customer = d.OutboundFirearm.FirearmTransaction?.Customer;
+                    var address = customer?.PreferredAddress;
+                    var firearm = d.OutboundFirearm.FirearmInventory;
+                    return new WaitingPeriodReportUIModel
+                    {
+                        Id = d.WaitingPeriodDetailID,
+                        WaitingPeriodDetailID = d.WaitingPeriodDetailID,
+                        WaitingPeriodID = d.WaitingPeriodID,
+                        CompanyID = d.WaitingPeriod.CompanyID,
+                        StoreID = d.WaitingPeriod.StoreID,
+                        CustomerID = customer?.CustomerID ?? 0,
+                        LastName = customer?.LastName,
+                        FirstName = customer?.FirstName,
+                        Phone = customer?.PreferredPhone?.PhoneNumber,
+                        Email = customer?.PreferredEmail?.EmailAddr,
+                        Address = address?.Address1,
+                        City = address?.AddressCity,
+                        State = address?.AddressState,
+                        Zip = address?.AddressZip,
+                        Country = address?.AddressCountry,
+                        SerialNumber = firearm?.SerialNumber,
+                        LogNumber = firearm?.BoundBookNumber,
+                        FirearmDescription = firearm == null ? null : (firearm.Manufacturer + " " + firearm.Model).Trim(),
+                        PeriodType = d.WaitingPeriod.FirearmType,
+                        PeriodDuration = d.WaitingPeriod.Duration ?? 0,
+                        DayOfSale = d.DayOfSale,
+                        EndDate = d.EndDate,
+                        WaitingPeriodPreCompletedEmailSentID = d.EmailSentPreCompletedID,
+                        WaitingPeriodPostCompletedEmailSentID = d.EmailSentPostCompletedID
+                    };
+                }));
+            }
+        }
+
         public IEnumerable<SalesItemReportUIModel> GetSalesItemReportData(DateTime startDate, DateTime endDate)
         {
             using (var context = new TALLARIOEntities())

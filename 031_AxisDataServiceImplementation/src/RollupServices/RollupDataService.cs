@@ -275,6 +275,50 @@ namespace AxisDataService.Implementation.RollupServices
         }
 
         /// <summary>
+        /// One row per product of the store audited in the range (both ends included): its physical
+        /// quantity and average cost are the new values of the range's last audit of each column,
+        /// or the product's current values where a column was not audited.
+        /// </summary>
+        public IEnumerable<RollupProductDaily> GetProductsAuditedForDateRange(DateTime startDate, DateTime endDate)
+        {
+            using (var context = new TALLARIOEntities())
+            {
+                var audits = context.Audits
+                    .Where(a => a.Active && a.TableName == "Product" && a.CompanyID == CompanyId && a.StoreID == StoreId
+                                && a.UpdateDateTime >= startDate && a.UpdateDateTime <= endDate)
+                    .OrderBy(a => a.UpdateDateTime).ThenBy(a => a.AuditID)
+                    .ToList();
+                var productIds = audits.Select(a => a.RecordID).Distinct().ToList();
+
+                return context.Products.Where(p => productIds.Contains(p.ProductID)).ToList()
+                    .Select(p => new RollupProductDaily
+                    {
+                        StoreID = StoreId,
+                        ProductID = p.ProductID,
+                        LastCost = p.LastCost,
+                        PhysicalQoH = LastAuditedValue(audits, p.ProductID, "PhysicalQoH", p.PhysicalQoH),
+                        AvgCost = LastAuditedValue(audits, p.ProductID, "AverageCost", p.AverageCost),
+                        BeginDate = startDate,
+                        EndDate = endDate
+                    })
+                    .ToList();
+            }
+        }
+
+        private static T LastAuditedValue<T>(IEnumerable<TALLARIO.DataLayer.Audit> audits, long productId, string columnName, T currentValue)
+        {
+            var audit = audits.LastOrDefault(a => a.RecordID == productId && a.ColumnName == columnName && a.NewValue != null);
+            try
+            {
+                return audit == null ? currentValue : (T)Convert.ChangeType(audit.NewValue, typeof(T));
+            }
+            catch (FormatException)
+            {
+                return currentValue;
+            }
+        }
+
+        /// <summary>
         /// One row covers a span of days while a product's cost and quantity stay unchanged. A
         /// change closes the previous span on the day before the new BeginDate and opens a new row.
         /// If nothing changed, the latest row's EndDate is stretched to the incoming EndDate.

@@ -1,4 +1,5 @@
 using AxisCommonModel;
+using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.CompanyStoreServices
 {
@@ -16,5 +17,20 @@ namespace AxisBusinessService.Interfaces.CompanyStoreServices
         /// Gets the store flagged as installed.
         /// </summary>
         CompanyStoreModel GetCompanyStore();
+
+        /// <summary>
+        /// Loads the installed store's company and store ids into the application settings.
+        /// </summary>
+        void SetCompanyStoreAppSettings();
+
+        /// <summary>
+        /// Gets the company of the current store.
+        /// </summary>
+        Company GetCompany();
+
+        /// <summary>
+        /// Gets the current store's address on one line.
+        /// </summary>
+        string GetCompanyStoreAddress();
     }
 }

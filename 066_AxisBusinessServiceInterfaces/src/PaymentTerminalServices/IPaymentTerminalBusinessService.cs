@@ -1,11 +1,12 @@
 namespace AxisBusinessService.Interfaces.PaymentTerminalServices
 {
+    using AxisBaseBusinessService.Interfaces;
     using AxisBusinessService.Model.DataModels;
 
     /// <summary>
     /// Configuration of the payment terminal (PaymentTerminal table) and the device type per machine.
     /// </summary>
-    public interface IPaymentTerminalBusinessService
+    public interface IPaymentTerminalBusinessService : IBusinessService
     {
         /// <summary>
         /// Gets payment terminal configuration; null when none is stored.

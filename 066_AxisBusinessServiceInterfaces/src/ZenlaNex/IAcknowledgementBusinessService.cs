@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using AxisBusinessService.Model.ZenlaNex;
 using OrderImporter;
+using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.ZenlaNex
 {
@@ -18,5 +19,11 @@ namespace AxisBusinessService.Interfaces.ZenlaNex
         /// Adds or updates the stored acknowledgement for the header.
         /// </summary>
         void AddUpdateAcknowledgement(AckHeader model);
+
+        /// <summary>
+        /// Stores an acknowledgement for a purchase order merged into the order with the given
+        /// number.
+        /// </summary>
+        void AddAcknowledgementFromMerge(PurchaseOrder purchaseOrder, string mergedPurchaseOrderNumber);
     }
 }

@@ -76,6 +76,11 @@ namespace AxisDataService.Interfaces.CustomerAdminService
         void UpdateLastStatementDates(List<int> customerIDs);
 
         /// <summary>
+        /// The store's active customers born on the date's month and day who have an e-mail.
+        /// </summary>
+        IEnumerable<AxisBusinessService.Model.Emails.CustomerBirthdayEmailModel> GetCustomersByBirthday(DateTime date);
+
+        /// <summary>
         /// Returns party-control models for a customer. When rangePartyId is given, the lookup is
         /// by party and not by customer. A party detail counts only if it was updated after
         /// midnight today, both it and its party are active, and, in the customer lookup, the

@@ -24,6 +24,11 @@ namespace AxisDataService.Interfaces.InvoicingServices
 
         List<InvoicedItem> GetInvoicedItemsByVendorInvoiceId(long vendorInvoiceId, long productId);
 
+        /// <summary>
+        /// The vendor invoice with its invoiced items, or null.
+        /// </summary>
+        AxisBusinessService.Model.DataModels.VendorInvoiceModel GetVendorInvoiceById(long vendorInvoiceId);
+
         List<VendorInvoice> GetChildInvoices(long vendorInvoiceId);
 
         InvoiceItemProductInfoView GetInvoicedItemByItemId(long itemId);

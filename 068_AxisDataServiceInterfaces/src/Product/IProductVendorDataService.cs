@@ -16,9 +16,9 @@ namespace AxisDataService.Interfaces.Product
         /// Inactive links match only when includeInactive is true; the first match is returned, or
         /// null when none exists.
         /// </summary>
-        ProductVendor GetProductVendorCrossReference(long productId, int vendorId, bool includeInactive);
+        ProductVendor GetProductVendorCrossReference(long productId, int vendorId, bool includeInactive = false);
 
-        ProductVendor GetProductVendorCrossReference(string vendorPartNumber, int vendorId, bool includeInactive);
+        ProductVendor GetProductVendorCrossReference(string vendorPartNumber, int vendorId, bool includeInactive = false);
 
         IQueryable<ProductVendor> GetProductVendorCrossReferenceList(int productId, bool includeInactive);
 

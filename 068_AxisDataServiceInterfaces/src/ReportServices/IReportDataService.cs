@@ -48,6 +48,12 @@ namespace AxisDataService.Interfaces.ReportServices
         Dictionary<string, string> GetRegisterNamesUsedForTimePeriod(DateTime startDate, DateTime endDate);
 
         /// <summary>
+        /// The store's active NFA waiting periods of firearms sold: those that have ended
+        /// (isExpired) or those still running, with the customer and the firearm.
+        /// </summary>
+        ObservableCollection<WaitingPeriodReportUIModel> GetWaitingPeriodReportData(bool isExpired);
+
+        /// <summary>
         /// A null registerName covers every register; otherwise only transactions whose
         /// UpdateMachineName matches are included. The range includes startDate and excludes
         /// endDate, as the other methods here do.

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using AxisBaseDataService.Interfaces;
+using AxisBusinessService.Model.DataModels;
 
 namespace AxisDataService.Interfaces.ReturnedItemServices
 {
@@ -7,5 +9,8 @@ namespace AxisDataService.Interfaces.ReturnedItemServices
     /// </summary>
     public interface IReturnedItemDataService : IDataService, IDataServiceInitialize
     {
+        List<ReturnedItemModel> GetReturnedItemsByVendorReturnId(long vendorReturnId);
+
+        List<ReturnedItemModel> GetReturnedItemsWithFirearmsByVendorReturnId(long vendorReturnId);
     }
 }

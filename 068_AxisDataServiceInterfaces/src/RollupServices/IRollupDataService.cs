@@ -80,6 +80,12 @@ namespace AxisDataService.Interfaces.RollupServices
         DateTime GetFirstProductAuditDate();
 
         /// <summary>
+        /// One daily rollup row per product of the store with a Product audit in the range, with
+        /// the physical quantity and average cost its last audits in the range left it with.
+        /// </summary>
+        IEnumerable<RollupProductDaily> GetProductsAuditedForDateRange(DateTime startDate, DateTime endDate);
+
+        /// <summary>
         /// One row covers a span of days while a product's cost and quantity stay unchanged. A
         /// change closes the previous span on the day before the new BeginDate and opens a new row.
         /// If nothing changed, the latest row's EndDate is stretched to the incoming EndDate.

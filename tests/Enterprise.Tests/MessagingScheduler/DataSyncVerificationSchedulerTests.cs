@@ -29,6 +29,9 @@ namespace Enterprise.Tests.MessagingScheduler
         {
             public CompanyStoreModel GetCompanyStoreDetails() => new CompanyStoreModel { StoreId = 4, CompanyName = "Acme", StoreName = "North", IsApiEnabled = true };
             public CompanyStoreModel GetCompanyStore() => new CompanyStoreModel { StoreId = 4, IsApiEnabled = true };
+            public void SetCompanyStoreAppSettings() => throw new NotSupportedException();
+            public TALLARIO.DataLayer.Company GetCompany() => throw new NotSupportedException();
+            public string GetCompanyStoreAddress() => throw new NotSupportedException();
         }
 
         /// <summary>Keeps no send time, so no mail is held back by the throttle.</summary>

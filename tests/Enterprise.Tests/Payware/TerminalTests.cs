@@ -39,6 +39,14 @@ namespace Enterprise.Tests.Payware
             {
                 return 0;
             }
+
+            public void SetSharedDataContext(AxisBaseDataService.Interfaces.IDataServiceUnitOfWork dataServiceUnitOfWork)
+            {
+            }
+
+            public void SetSaveChangeFlag(bool flag)
+            {
+            }
         }
 
         private class OneServiceLocator : ServiceLocatorImplBase

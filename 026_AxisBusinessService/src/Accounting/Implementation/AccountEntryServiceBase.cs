@@ -11,6 +11,7 @@ using TALLARIO.DataLayer;
 using AxisBusinessService.Accounting.Model;
 using AxisConstantLibrary.Accounting.Interfaces;
 using Dortador.Entity.Deployment.Entities;
+using Department = Dortador.Entity.Deployment.Entities.Department;
 
 namespace AxisBusinessService.Accounting.Implementation
 {   

@@ -8,8 +8,7 @@ using System.Transactions;
 using AxisBaseBusinessService.Implementation;
 using AxisBusinessService.Accounting.Interfaces;
 using AxisBusinessService.Accounting.Model;
-using AxisBusinessService.Accounting.Model.AccountPayable;
-using AxisBusinessService.Accounting.Model.ModelBuilder;
+using AccountPayableEntry = AxisBusinessService.Accounting.Model.AccountPayable.AccountPayableEntry;
 using AxisBusinessService.Interfaces;
 using AxisBusinessService.Interfaces.InvoicingServices;
 using AxisBusinessService.Model;
@@ -19,7 +18,6 @@ using AxisDataService.Interfaces;
 using AxisDataService.Interfaces.Accounting;
 using AxisExceptionTypes;
 using TALLARIO.DataLayer;
-using TALLARIO.DataLayer.Repositories.Interfaces;
 
 namespace AxisBusinessService.Accounting.Implementation
 {

@@ -15,7 +15,6 @@ using AxisDataService.Interfaces.Accounting;
 using AxisExceptionTypes;
 using AxisExceptionTypes.Accounting;
 using TALLARIO.DataLayer;
-using TALLARIO.DataLayer.Repositories.Interfaces;
 
 namespace AxisBusinessService.Accounting.Implementation
 {

@@ -15,6 +15,7 @@ using AxisConstantLibrary;
 using AxisBusinessService.Accounting.Model;
 using Axis.WebAPIClient.Interfaces;
 using Dortador.Entity.Deployment.Entities;
+using Department = Dortador.Entity.Deployment.Entities.Department;
 
 namespace AxisBusinessService.Accounting.Implementation
 {

@@ -5,10 +5,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;
-using AxisBaseBusinessService.Implementation.PosService;
 using AxisBusinessService.Accounting.Interfaces;
 using AxisBusinessService.Accounting.Model;
-using AxisBusinessService.Implementation.RetailHubService;
 using AxisBusinessService.Model;
 using AxisBusinessService.Model.Accounting;
 using AxisConstantLibrary;
@@ -24,6 +22,7 @@ using TALLARIO.DataLayer.QueryFilters;
 using Axis.Shared.Common.Helpers;
 using Axis.Shared.Common.Logging;
 using LinqKit;
+using LinqKit.Core;
 
 namespace AxisBusinessService.Accounting.Implementation
 {
@@ -617,10 +616,10 @@ namespace AxisBusinessService.Accounting.Implementation
 
                 // Create balancing acct adjustment item.
                 var adjustmentItemTotal = adjustment.AdjustmentItem
-                                                    .Where(x => x.PostType == (Byte)JournalEntryPostType.Debit)
+                                                    .Where(x => x.PostType == (Byte)AccountPostType.Debit)
                                                     .Sum(x => x.Amount);
                 var currentItemTotal = adjustment.AdjustmentItem
-                                                 .Where(x => x.PostType == (Byte)JournalEntryPostType.Credit)
+                                                 .Where(x => x.PostType == (Byte)AccountPostType.Credit)
                                                  .Sum(x => x.Amount);
                 // Credit total minus debit total. CreateAdjustmentItem turns a positive value into
                 // a debit and a negative one into a credit, so this item is always on the side

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 using Dortador.Entity.Deployment.Entities;
+using Department = Dortador.Entity.Deployment.Entities.Department;
 using TALLARIO.DataLayer;
 using AxisBusinessService.Accounting.Interfaces;
 using AxisBusinessService.Accounting.Model;

@@ -22,8 +22,8 @@ namespace AxisBusinessService.Excel.Model
             // Only an exact "Y" maps to true; "y", "Yes" or blank all give false.
             Mapper.CreateMap<string, bool>().ConvertUsing(ConvertToBoolean);
 
-            // Maps a PhysicalCount object into an InventoryGroupProductUIModel object
-            Mapper.CreateMap<PhysicalCount, UIModels.InventoryManagement.InventoryGroupProductUIModel>()
+            // Maps a PhysicalCount object into an InventoryGroupProductModel object
+            Mapper.CreateMap<PhysicalCount, AxisBusinessService.InventoryManagement.Model.InventoryGroupProductModel>()
                   .ForMember(x => x.ValueOnHand, opt => opt.Ignore());
 
             // Maps a PhysicalCount object into an InventoryCountModel object

@@ -26,7 +26,7 @@ namespace AxisBusinessService.Implementation.BoundBookServices
     {
         public void ImportItems(IList<BoundBookItemModel> items, BoundBookTypeEnum boundBookType)
         {
-            using (this.ServiceDataAccessHandle())
+            using (this.ServiceDataAccessHandle)
             {
                 // Change detection and validation are off while many entities are added, and are
                 // turned back on before SaveChanges so the save runs with both enabled.

@@ -205,11 +205,11 @@ namespace AxisBusinessService.Implementation.CentralizeData
                 ProcessCompany();
                 ProcessStore();
             }
-            if (type == CentralizeDataTypeEnum.All || type == CentralizeDataTypeEnum.Customer)
+            if (type == CentralizeDataTypeEnum.All || type == CentralizeDataTypeEnum.Customers)
                 ProcessCustomers();
-            if (type == CentralizeDataTypeEnum.All || type == CentralizeDataTypeEnum.Product)
+            if (type == CentralizeDataTypeEnum.All || type == CentralizeDataTypeEnum.Products)
                 ProcessProducts();
-            if (type == CentralizeDataTypeEnum.All || type == CentralizeDataTypeEnum.Transaction)
+            if (type == CentralizeDataTypeEnum.All || type == CentralizeDataTypeEnum.Transactions)
             {
                 ProcessTransactions();
                 ProcessVoidedTransactions();
@@ -1032,7 +1032,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
         private void GetCaseUnitProduct(CentralDetailInfo dt)
         {
             var caseQuantity = _caseQuantityBusinessService.GetCaseQuantity(new CaseQuantitySearchRequest(dt.Upc,
-                CaseQuantitySearchOptions.ByUpc));
+                CaseQuantitySearchOptions.CaseUpc));
             if (caseQuantity == null) return;
             var caseProduct = _productBusinessService.GetProduct(new ProductSearchRequest(caseQuantity.UnitUpc));
             if (caseProduct == null) return;

@@ -36,7 +36,7 @@ namespace AxisBusinessService.Implementation.Common
                 // Skip(1) ignores the newest login, which is the session now in progress, and
                 // takes the one before it; with zero or one recorded login the cutoff is
                 // DateTime.MinValue, so every active bulletin counts as new.
-                DateTime lastUserLoginTime = context.LoginTracking.Where(x => x.EmployeeID == employee && x.LoggedInTime != null && x.ApplicationType == (int)Enums.ApplicationTypeEnum.AxisPOS).OrderByDescending(x => x.LoggedInTime).Skip(1).FirstOrDefault()?.LoggedInTime ?? DateTime.MinValue;
+                DateTime lastUserLoginTime = context.LoginTracking.Where(x => x.EmployeeID == employee && x.LoggedInTime != null && x.ApplicationType == (int)AxisConstantLibrary.Enums.ApplicationEnum.Register).OrderByDescending(x => x.LoggedInTime).Skip(1).FirstOrDefault()?.LoggedInTime ?? DateTime.MinValue;
                 // A bulletin is new only if it is active now and was updated at or after the
                 // previous login.
                 return context.Bulletins.Any(x => x.StartDate <= DateTime.Now && x.EndDate >= DateTime.Now && x.LastUpdated >= lastUserLoginTime);

@@ -14,7 +14,6 @@ using System.Transactions;
 using AutoMapper;
 using UITranslators.DataSync;
 using System.Windows;
-using Axis.Shared.Models.ExternalLogging;
 using UIModels;
 
 

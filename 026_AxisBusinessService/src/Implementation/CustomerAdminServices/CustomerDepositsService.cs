@@ -6,7 +6,6 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
     using System.ComponentModel.Composition;
     using AxisBusinessService.Interfaces.CustomerAdminServices;
     using AxisBusinessService.Model.CustomerAdminModels;
-    using AxisDataService.Implementation.CustomerAdminDataService;
     using AxisDataService.Interfaces.CustomerAdminService;
 
     #endregion

@@ -1,7 +1,6 @@
 using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.Helpers;
 using AxisBusinessService.Interfaces.CustomerAdminServices;
-using AxisBusinessService.Model.CustomerApp;
 using AxisDataService.Interfaces.MembershipServices;
 using VALSAVEX.Common.Infrastructure.Resources;
 using System;
@@ -14,7 +13,6 @@ using FenveNor.Services.Core.Configuration;
 using AxisBusinessService.Model.Customer;
 using AxisBusinessService.Model.Membership;
 using Axis.Shared.Common.Helpers;
-using TALLARIO.DataLayer.Model;
 using System.Transactions;
 using Microsoft.Practices.ServiceLocation;
 using UIRequestProcessorService.Interfaces.DataSync;
@@ -73,7 +71,7 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
             membershipMember.Active = true;
             // Family members are looked up by the given id, so reactivating a family member's own
             // record reactivates only that record.
-            List<MembershipMember> familyMemberMemberships = _dataService.GetFamilyMemberships(context, membershipMemberId);
+            List<MembershipMember> familyMemberMemberships = _dataService.GetFamilyMemberships(context, membershipMemberId).ToList();
             foreach (MembershipMember membership in familyMemberMemberships)
             {
                 membership.Active = true;

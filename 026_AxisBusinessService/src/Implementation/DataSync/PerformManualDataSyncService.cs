@@ -61,6 +61,31 @@ namespace AxisBusinessService.Implementation.DataSync
             _messages = new List<AxisStoreManualSyncOutboundMessage>();
         }
 
+        /// <summary>
+        /// Builds the messages of the type, saves the tracking record of the run, then sends the
+        /// messages to the store server in order.
+        /// </summary>
+        public void PerformManualDataSync(ManualDataSyncType dataType, bool isDownloadOnly, IList<string> identifierList = null)
+        {
+            _dataType = (int)dataType;
+            _isDownloadOnly = isDownloadOnly;
+            _identifierList = identifierList;
+            _syncTrackingId = Guid.NewGuid();
+            _messages.Clear();
+
+            using (ServiceDataAccessHandle)
+            {
+                CreateMessagesByType();
+                AddDataSyncTrackingRecords();
+                SaveChanges();
+            }
+
+            foreach (var message in _messages)
+            {
+                MessageTransporter.SendMessage(message);
+            }
+        }
+
         #region private methods
         /// <summary>
         /// A lazy instantiation of message transporter for manual data sync

@@ -2,7 +2,6 @@ using TALLARIO.DataLayer;
 using AxisBusinessService.Interfaces;
 using AxisBusinessService.Interfaces.EmailServices;
 using AxisBusinessService.Model.Emails;
-using AxisBusinessService.Model.GunsmithAdminModels;
 using System;
 using System.ComponentModel.Composition;
 using System.Linq;

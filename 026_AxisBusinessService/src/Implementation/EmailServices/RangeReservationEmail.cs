@@ -39,6 +39,14 @@ namespace AxisBusinessService.Implementation.EmailServices
             get { return ReservedEmailTemplateID.RangeReservation; }
         }
 
+        /// <summary>
+        /// Only reservations currently in the reminder list resolve; others give a null model.
+        /// </summary>
+        protected override RangeReservationEmailModel GetData(long key)
+        {
+            return RangeReportBusinessService.GetRangeReservationsForEmail().FirstOrDefault(x => x.RangeReservationID == key);
+        }
+
         protected override Tuple<string, int> GetEmailAddress(long key)
         {
             using (var context = new TALLARIOEntities())

@@ -35,6 +35,41 @@ namespace AxisBusinessService.Implementation.EmailServices
             get { return ReservedEmailTemplateID.SpecialOrderReceived; }
         }
 
+        /// <summary>
+        /// The received special order detail with its order: the total is the active details'
+        /// prices and taxes, the amount due that total less the payments not returned.
+        /// </summary>
+        protected override SpecialOrderReceivedEmailModel GetData(long key)
+        {
+            using (var context = new TALLARIOEntities())
+            {
+                var detail = context.SpecialOrderDetails.FirstOrDefault(x => x.SpecialOrderDetailID == key);
+                if (detail == null)
+                    return null;
+
+                var order = detail.SpecialOrder;
+                var activeDetails = order.SpecialOrderDetails.Where(d => d.Active && d.Voided != true).ToList();
+                var total = activeDetails.Sum(d => d.RegularPrice + d.SpecialOrderDetailTaxes.Sum(t => t.TaxAmount));
+                var paid = order.SpecialOrderPayments.Where(p => p.Active && p.IsReturned != true).Sum(p => p.PaymentAmount);
+
+                return new SpecialOrderReceivedEmailModel
+                {
+                    CompanyName = context.Companies.Where(c => c.CompanyID == order.CompanyID).Select(c => c.CompanyName).FirstOrDefault(),
+                    CustomerFirstName = order.Customer.FirstName,
+                    CustomerLastName = order.Customer.LastName,
+                    DateCreated = order.SpecialOrderDate,
+                    DateReceived = detail.Received ? detail.UpdateDateTime : (DateTime?)null,
+                    Employee = order.Employee != null ? order.Employee.FirstName + " " + order.Employee.LastName : string.Empty,
+                    ItemDescription = detail.Description,
+                    SpecialOrderNotes = order.Notes,
+                    SpecialOrderNumber = order.SpecialOrderID,
+                    SpecialOrderTotal = total,
+                    SpecialOrderAmountDue = total - paid,
+                    CustomerID = order.CustomerID
+                };
+            }
+        }
+
         protected override Tuple<string, int> GetEmailAddress(long key)
         {
             using (var context = new TALLARIOEntities())

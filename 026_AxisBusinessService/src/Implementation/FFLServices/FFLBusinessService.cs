@@ -8,6 +8,7 @@ using System.ComponentModel.Composition;
 namespace AxisBusinessService.Implementation.FFLServices
 {
     [Export(typeof(IFFLBusinessService))]
+    [PartCreationPolicy(CreationPolicy.NonShared)]
     public class FFLBusinessService : BusinessServiceBase, IFFLBusinessService
     {
         /// <summary>

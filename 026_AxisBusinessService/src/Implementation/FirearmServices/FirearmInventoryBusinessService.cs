@@ -11,10 +11,12 @@ using AxisBusinessService.Interfaces.FirearmServices;
 using AxisBusinessService.Model.DataModels;
 using AxisConstantLibrary;
 using AxisDataService.Interfaces.FirearmServices;
-using TALLARIO.BusinessLayer.Extensions;
 using TALLARIO.DataLayer;
 using UIModels;
 using UITranslators;
+using FirearmInventory = TALLARIO.DataLayer.FirearmInventory;
+using ReceivedSerialItem = TALLARIO.DataLayer.ReceivedSerialItem;
+using SerialTrack = TALLARIO.DataLayer.SerialTrack;
 
 namespace AxisBusinessService.Implementation.FirearmServices
 {

@@ -9,7 +9,6 @@ using AxisBusinessService.Interfaces.FFLServices;
 using AxisBusinessService.Model.DataModels;
 using AxisConstantLibrary;
 using AxisDataService.Interfaces.FirearmServices;
-using TALLARIO.BusinessLayer.Extensions;
 using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Implementation.FirearmServices

@@ -93,7 +93,7 @@ namespace AxisBusinessService.Implementation.FirearmServices
                         consignmentToUpdate.PaymentTransactionID = transactionID;
                         // Marking the consignment Paid is what stops the same consignment from
                         // being paid twice.
-                        consignmentToUpdate.PaidStatus = (int)Axis.Shared.Common.Enums.PaidStatus.Paid;
+                        consignmentToUpdate.PaidStatus = (int)AxisCommonModel.Enums.ConsignmentPaidStatusEnum.Paid;
                         consignmentToUpdate.PaidDate = consignment.PaidDate;
                         consignmentToUpdate.PaidCheckNumber = consignment.PaidCheckNumber;
                         consignmentToUpdate.UpdateCommonFields();
@@ -161,7 +161,7 @@ namespace AxisBusinessService.Implementation.FirearmServices
                         var consignmentDepositID = ConsignmentToTransaction(consignmentToUpdate, context, paymentAmount, depositDescription);
 
                         consignmentToUpdate.DepositID = consignmentDepositID;
-                        consignmentToUpdate.PaidStatus = (int)AxisConstantLibrary.Enums.PaidStatus.InActiveSales;
+                        consignmentToUpdate.PaidStatus = (int)AxisCommonModel.Enums.ConsignmentPaidStatusEnum.Register;
                         consignmentToUpdate.PaidDate = consignment.PaidDate;
 
                         // The deposit was already saved inside ConsignmentToTransaction. This

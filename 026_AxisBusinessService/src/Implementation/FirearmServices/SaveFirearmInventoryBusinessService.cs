@@ -3,7 +3,6 @@ using AxisBusinessService.Interfaces.FirearmServices;
 using AxisBusinessService.Model.DataModels;
 using System;
 using System.ComponentModel.Composition;
-using Dortador.Common.EntityFramework.Helpers;
 using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.Helpers;
 using TALLARIO.DataLayer.Interfaces;

@@ -6,7 +6,6 @@ using AxisBusinessService.Interfaces.IdentificationTypeServices;
 using TALLARIO.DataLayer;
 using System.Linq.Expressions;
 using Axis.Enterprise.Models;
-using AxisCommonModel.Interfaces.IdentificationTypeServices;
 
 namespace AxisBusinessService.Implementation.IdentificationTypeServices
 {

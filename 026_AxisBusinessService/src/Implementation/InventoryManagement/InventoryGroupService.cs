@@ -102,7 +102,7 @@ namespace AxisBusinessService.Implementation.InventoryManagement
                 // in an active group fails second. Nothing is written until both pass.
                 if (IsGroupAlreadyCreated())
                 {
-                    _response.FailureReason = CreateInventoryGroupResponse.CreateInventoryGroupFailReason.GroupNameAlreadyPresent;
+                    _response.FailureReason = CreateInventoryGroupResponse.CreateInventoryGroupFailReason.GroupNameAlreadyExists;
                     return _response;
                 }
 
@@ -203,7 +203,7 @@ namespace AxisBusinessService.Implementation.InventoryManagement
 
             if (existinProductIds.Any())
             {
-                _response.FailureReason = CreateInventoryGroupResponse.CreateInventoryGroupFailReason.ProdutsAlreadyActiveInOtherGroup;
+                _response.FailureReason = CreateInventoryGroupResponse.CreateInventoryGroupFailReason.ProductAlreadyExistsInActiveProduct;
                 _response.ProductsActiveInDifferentGroup = _groupProductDataService.GetProductInformationByIDs(existinProductIds);
                 return true;
             } 

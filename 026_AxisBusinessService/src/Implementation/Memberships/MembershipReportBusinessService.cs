@@ -143,6 +143,7 @@ namespace AxisBusinessService.Implementation.Memberships
                     ExpiredMemberships = membership.MembershipMembers.Count(x => x.PrimaryMemberID == null && x.Expiration <= now),
                     SuspendedMemberships = membership.MembershipMembers.Count(x => x.PrimaryMemberID == null && x.Active && x.StartDate <= now && x.Expiration >= now && x.SuspensionStartDate != null && x.SuspensionStartDate <= now && (x.SuspensionEndDate >= now || x.SuspensionEndDate == null)),
                     StartOfDateRangeMembershipCount = membership.MembershipMembers.Count(x => x.PrimaryMemberID == null && x.StartDate <= startDate && x.Expiration >= startDate && (x.SuspensionStartDate == null || x.SuspensionStartDate >= startDate || x.SuspensionEndDate <= startDate || (x.SuspensionStartDate >= startDate && x.SuspensionStartDate == x.StartDate) || (x.SuspensionStartDate < startDate && x.SuspensionEndDate < startDate)) && x.Active),
+                    EndOfDateRangeMembershipCount = membership.MembershipMembers.Count(x => x.PrimaryMemberID == null && x.StartDate <= endDate && x.Expiration >= endDate && (x.SuspensionStartDate == null || x.SuspensionStartDate >= endDate || x.SuspensionEndDate <= endDate || (x.SuspensionStartDate >= endDate && x.SuspensionStartDate == x.StartDate) || (x.SuspensionStartDate < endDate && x.SuspensionEndDate < endDate)) && x.Active),
                     BillingCycle = membership.BillingCycle ?? 0
                 }).AsEnumerable().GroupBy(membership => membership.MembershipID).Select(group => new MembershipSummaryModel()
                 {
@@ -154,7 +155,7 @@ namespace AxisBusinessService.Implementation.Memberships
                     ExpiredMemberships = group.First().ExpiredMemberships,
                     SuspendedMemberships = group.First().SuspendedMemberships,
                     StartOfDateRangeMembershipCount = group.First().StartOfDateRangeMembershipCount,
-                    EndOfDateRangeMembershipCount = group.First().StartOfDateRangeMembershipCount,
+                    EndOfDateRangeMembershipCount = group.First().EndOfDateRangeMembershipCount,
                     BillingCycle = group.First().BillingCycle
                 })
                 .ToList();

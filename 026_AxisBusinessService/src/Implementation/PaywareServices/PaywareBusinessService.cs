@@ -109,16 +109,16 @@ namespace AxisBusinessService.Implementation.PaywareServices
             // CONTRACT.
             switch (_commandType)
             {
-                case PaywareAddOnCommandType.AddCustomerContract:
+                case PaywareAddOnCommandType.NewCustomerContract:
                     record.CUSTOMER = CreateCustomer(model);
                     record.CONTRACT = CreateContract(model);
                     break;
                 case PaywareAddOnCommandType.AddContract:
-                case PaywareAddOnCommandType.ChangeContract:
+                case PaywareAddOnCommandType.UpdateContract:
                     record.CONTRACT = CreateContract(model);
                     break;
                 case PaywareAddOnCommandType.AddCustomer:
-                case PaywareAddOnCommandType.ChangeCustomer:
+                case PaywareAddOnCommandType.UpdateCustomer:
                     record.CUSTOMER = CreateCustomer(model);
                     break;
             }
@@ -158,7 +158,7 @@ namespace AxisBusinessService.Implementation.PaywareServices
             // For AddCustomerContract the customer travels in the same record, so the contract
             // omits the customer ID; the other contract commands name an existing customer by this
             // ID.
-            if (_commandType != PaywareAddOnCommandType.AddCustomerContract)
+            if (_commandType != PaywareAddOnCommandType.NewCustomerContract)
             {
                 contract.Merchant_Customer_ID = model.MerchantCustomerId;
             }

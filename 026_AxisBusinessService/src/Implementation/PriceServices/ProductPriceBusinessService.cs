@@ -6,6 +6,7 @@ namespace AxisBusinessService.Implementation.PriceServices
     using AxisBaseBusinessService.Implementation;
     using AxisBusinessService.Interfaces.PriceServices;
     using LinqKit;
+    using LinqKit.Core;
     using Axis.Shared.Common.Helpers;
     using System;
     using System.ComponentModel.Composition;

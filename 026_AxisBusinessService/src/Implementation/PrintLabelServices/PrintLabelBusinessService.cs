@@ -1,5 +1,4 @@
 using System.ComponentModel.Composition;
-using Axis.Enterprise.Common.DIContainer.Attribute;
 using AxisBaseBusinessService.Implementation;
 using AxisBaseBusinessService.Interfaces;
 using AxisBusinessService.Interfaces.PrintLabelServices;

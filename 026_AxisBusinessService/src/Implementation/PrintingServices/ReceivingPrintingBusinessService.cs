@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 using TALLARIO.DataLayer;
-using Axis.Enterprise.Common.DIContainer.Attribute;
 using AxisBaseBusinessService.Implementation;
 using AxisBaseBusinessService.Interfaces;
 using AxisBusinessService.Implementation.Helpers;
@@ -13,7 +12,7 @@ using AxisBusinessService.Model.ReceivingModels;
 using AxisCommonModel.Views;
 using AxisDataService.Interfaces.InvoicingServices;
 using AxisDataService.Interfaces.PurchaseOrderServices;
-using InvoicedItem = AxisCommonModel.Product.InvoicedItem;
+using InvoicedItem = AxisCommonModel.Views.InvoiceItemProductInfoView;
 
 namespace AxisBusinessService.Implementation.PrintingServices
 {

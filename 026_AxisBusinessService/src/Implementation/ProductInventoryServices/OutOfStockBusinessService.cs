@@ -62,7 +62,7 @@ namespace AxisBusinessService.Implementation.ProductInventoryServices
                     foreach (var outOfStockEntity in outOfStockEntities)
                     {
                         outOfStockEntity.RestockDate = DateTime.Now;
-                        HelperFunctions.UpdateCommonFields(outOfStockEntities);
+                        HelperFunctions.UpdateCommonFields(outOfStockEntity);
                     }
 
                     SaveChanges();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 using TALLARIO.DataLayer;
-using Axis.Enterprise.Common.DIContainer.Attribute;
 using Axis.Shared.Common.Helpers;
 using AxisBaseBusinessService.Implementation;
 using AxisBaseBusinessService.Interfaces;
@@ -195,7 +194,7 @@ namespace AxisBusinessService.Implementation.ProductInventoryServices
             {
                 // For a case product, sales of its unit UPC are converted to cases and added to
                 // the case's own sales.
-                var caseQunatityModel = _caseQuantiyBusinessService.GetCaseQuantity(new CaseQuantitySearchRequest(product.UPC, CaseQuantitySearchOptions.Upc));
+                var caseQunatityModel = _caseQuantiyBusinessService.GetCaseQuantity(new CaseQuantitySearchRequest(product.UPC, CaseQuantitySearchOptions.CaseUpc));
 
                 if (caseQunatityModel != null)
                 {

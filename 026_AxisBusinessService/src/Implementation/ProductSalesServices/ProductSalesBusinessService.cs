@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Linq;
 using System.Threading.Tasks;
-using Axis.Shared.Common.Constant;
 using Axis.Shared.Common.Helpers;
 using TALLARIO.DataLayer;
 

@@ -6,7 +6,6 @@ using TALLARIO.DataLayer;
 using TALLARIO.DataLayer.Helpers;
 using AxisBusinessService.Interfaces.InventoryManagement;
 using AxisBusinessService.Interfaces.ProductServices;
-using AxisBusinessService.Interfaces.Shared;
 using AxisDataService.Interfaces.Product;
 using AxisBaseBusinessService.Implementation;
 using AxisBusinessService.Accounting.Interfaces;
@@ -17,6 +16,7 @@ using VALSAVEX.Common.Infrastructure.Resources;
 using UIModels.DataSync;
 using UIRequestProcessorService.Interfaces.DataSync;
 using UITranslators.DataSync;
+using ProductAttribute = AxisBusinessService.Model.DataModels.ProductAttribute;
 
 namespace AxisBusinessService.Implementation.ProductServices
 {
@@ -44,13 +44,13 @@ namespace AxisBusinessService.Implementation.ProductServices
 
         private IAddUpdateProductSerialUPCService _addUpdateProductSerialUpcService;
         /// <summary>
-        /// Resolved with autoSaveChanges false, so serial-UPC changes are left to the save calls in
+        /// Resolved with canSaveChanges false, so serial-UPC changes are left to the save calls in
         /// this import.
         /// </summary>
-        private IAddUpdateProductSerialUPCService AddUpdateProductSerialUpcService => _addUpdateProductSerialUpcService ?? (_addUpdateProductSerialUpcService = ResolveBusinessService<IAddUpdateProductSerialUPCService>(autoSaveChanges: false));
+        private IAddUpdateProductSerialUPCService AddUpdateProductSerialUpcService => _addUpdateProductSerialUpcService ?? (_addUpdateProductSerialUpcService = ResolveBusinessService<IAddUpdateProductSerialUPCService>(canSaveChanges: false));
 
         private IAddUpdateProductAttributeService _addUpdateProductAttributeService;
-        private IAddUpdateProductAttributeService AddUpdateProductAttributeService => _addUpdateProductAttributeService ?? (_addUpdateProductAttributeService = ResolveBusinessService<IAddUpdateProductAttributeService>(autoSaveChanges: true));
+        private IAddUpdateProductAttributeService AddUpdateProductAttributeService => _addUpdateProductAttributeService ?? (_addUpdateProductAttributeService = ResolveBusinessService<IAddUpdateProductAttributeService>(canSaveChanges: true));
         #endregion
 
         #region Methods
@@ -129,7 +129,7 @@ namespace AxisBusinessService.Implementation.ProductServices
                 _product.ProductAttributeDescriptors.Select(x => new ProductAttribute
                 {
                     AttributeName = x.Attribute.AttributeName,
-                    DescriptorValue = x.Descriptor.DescriptorValue
+                    AttributeValue = x.Descriptor.DescriptorValue
                 }).ToList());
         }
 
@@ -145,7 +145,7 @@ namespace AxisBusinessService.Implementation.ProductServices
 
             // Inactive products are returned as well, so a reimported UPC updates the old row
             // instead of making a duplicate.
-            _product = ProductDataService.GetProductByUPC(_model.UPC, returnInActive: true);
+            _product = ProductDataService.GetProductByUPC(_model.UPC, ignoreActiveFlag: true);
 
             if (_product != null)
             {

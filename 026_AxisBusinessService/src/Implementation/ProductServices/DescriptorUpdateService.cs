@@ -25,6 +25,7 @@ namespace AxisBusinessService.Implementation.ProductServices
         {
             _companyID = ApplicationSettingsHelper.GetCompanyId();
             _storeID = ApplicationSettingsHelper.GetStoreId();
+            _updateUserID = ApplicationSettingsHelper.GetEmployeeId();
 
             using (ServiceDataAccessHandle)
             {

@@ -4,7 +4,6 @@ using System.Linq;
 using TALLARIO.DataLayer;
 using FenveNor.Services.Core.Configuration;
 using AxisBusinessService.Accounting.Interfaces;
-using AxisBusinessService.Model.Scheduler;
 using Microsoft.Practices.ServiceLocation;
 using SysInfra = VALSAVEX.Common.Infrastructure;
 

@@ -250,7 +250,7 @@ namespace AxisBusinessService.Implementation.ProductServices
 
         public bool IsSerializedNonFirearmProduct(string upc)
         {
-            var model = GetProduct(new ProductSearchRequest(upc, ProductSearchOptions.UPCOnly));
+            var model = GetProduct(new ProductSearchRequest(upc, ProductSearchOptions.SearchByUpc));
             return model != null && !model.IsFirearm && model.IsSerialized;
         }
 

@@ -15,7 +15,6 @@ using AxisBusinessService.Model.Common;
 using AxisBusinessService.Model.DataModels;
 using AxisBusinessService.Model.PurchaseOrderModel;
 using AxisDataService.Interfaces.PurchaseOrderServices;
-using AxisDataService.Interfaces.StoreServices;
 
 namespace AxisBusinessService.Implementation.PurchaseOrderServices
 {

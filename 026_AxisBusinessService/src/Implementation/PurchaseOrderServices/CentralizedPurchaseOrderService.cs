@@ -7,23 +7,15 @@ using System.Linq.Expressions;
 using Axis.Enterprise.DIContainer;
 using AxisBaseBusinessService.Implementation;
 using AxisBusinessService.Interfaces.ProductServices;
-using AxisBusinessService.Model.PurchaseOrder;
 using TALLARIO.DataLayer;
 using VALSAVEX.Common.Infrastructure.Resources;
 using AxisBusinessService.Interfaces;
-using AxisBusinessService.Interfaces.PosMessagingProcessor;
 using AxisBusinessService.Interfaces.PurchaseOrderServices;
 using AxisBusinessService.InventoryManagement.Interfaces;
 using AxisBusinessService.Model;
 using AxisBusinessService.Model.CentralizedPurchaseOrder;
-using AxisBusinessService.Model.Core;
-using AxisBusinessService.Model.PosMessagingProcessor;
-using AxisBusinessService.Model.ProductService;
 using AxisBusinessService.Model.Requests;
 using AxisDataService.Interfaces.CentralizedPurchaseOrderServices;
-using AxisDataService.Interfaces.CompanyStoreServices;
-using AxisDataService.Interfaces.ProductServices;
-using Axis.Shared.Model;
 
 namespace AxisBusinessService.Implementation.PurchaseOrderServices
 {

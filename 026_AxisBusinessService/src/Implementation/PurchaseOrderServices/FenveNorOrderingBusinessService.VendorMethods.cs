@@ -135,7 +135,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             };
             // The setup handler is resolved by the method type number as a string, so its
             // registration must use that same key.
-            ServiceLocator.Current.GetInstance<ISetupElectronicMethod>(Convert.ToString((int)ElectronicMethodType.WCF))
+            ServiceLocator.GetInstance<ISetupElectronicMethod>(Convert.ToString((int)ElectronicMethodType.WCF))
                           .SetupVendorElectronicMethod(request);
             // Reloads the record just created so _electronicMethod holds the saved row rather than
             // the request.

@@ -1,4 +1,5 @@
 using System.ComponentModel.Composition;
+using System.Linq;
 using AxisBusinessService.Interfaces.PurchaseOrderServices;
 using AxisBusinessService.Implementation.Translators;
 using AxisBusinessService.Model.Common;
@@ -25,6 +26,21 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
     {
         private TALLARIO.DataLayer.Vendor _vendor;
         private ElectronicMethodModel _electronicMethod;
+
+        /// <summary>
+        /// The constructor MEF uses: the service works for the store's FenveNor vendor, the active
+        /// vendor whose name starts with "fenvenor" (as the submit and ASN steps recognise it).
+        /// </summary>
+        public FenveNorOrderingBusinessService()
+        {
+            var vendor = DataServiceUnitOfWork.DataAccessService.All<TALLARIO.DataLayer.Vendor>()
+                .FirstOrDefault(v => v.Active && v.StoreID == StoreId && v.CompanyID == CompanyId && v.VendorName.ToLower().StartsWith("fenvenor"));
+            if (vendor != null)
+            {
+                _vendor = vendor;
+                _electronicMethod = GetFenveNorOrderingElectronicMethod();
+            }
+        }
 
         /// <summary>
         /// Creates a new instance of FenveNorOrderingBusinessService

@@ -37,6 +37,10 @@ using RestSharp;
 using RestSharp.Authenticators;
 using UIModels;
 using UIRequestProcessorService.Interfaces;
+using PurchaseOrder = TALLARIO.DataLayer.PurchaseOrder;
+using PurchaseOrderDetail = TALLARIO.DataLayer.PurchaseOrderDetail;
+using ReceivedItem = UIModels.ReceivedItem;
+using Vendor = TALLARIO.DataLayer.Vendor;
 
 namespace AxisBusinessService.Implementation.PurchaseOrderServices
 {
@@ -195,7 +199,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
                                        ClientId = ""
                                    };
 
-            var setupElectronicMethod = ServiceLocator.Current.GetInstance<ISetupElectronicMethod>(Convert.ToString((int)ElectronicMethodType.GearfireApi));
+            var setupElectronicMethod = ServiceLocator.GetInstance<ISetupElectronicMethod>(Convert.ToString((int)ElectronicMethodType.GearfireApi));
             setupElectronicMethod.SetupVendorElectronicMethod(newElectronicMethod);
 
             // Re-reads the record just created so _electronicMethod reflects what was stored, not
@@ -494,7 +498,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
 
             return new GearfireSubmitOrderParseResponse
             {
-                SubmitStatus = GearfireSubmitStatusEnum.SubmitStatus.OK,
+                SubmitStatus = GearfireSubmitStatusEnum.SubmitStatus.Success,
                 OrderId = response.data.order_id,
                 OrderNumber = response.data.order_number,
                 Products = response.data.products,
@@ -520,7 +524,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             return new GearfireSubmitOrderParseResponse
             {
                 Message = sb.ToString(),
-                SubmitStatus = GearfireSubmitStatusEnum.SubmitStatus.ERROR,
+                SubmitStatus = GearfireSubmitStatusEnum.SubmitStatus.Error,
             };
         }
 
@@ -849,7 +853,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
                 newPo.ZenlaNexPurchaseOrderNumber = primaryPurchaseOrder.PurchaseOrderNumber;
                 newPo.PurchaseOrderNumber = GetUniquePoNumber(newPoNumber, ack.VendorID);
                 newPo.POType = (int)Axis.Shared.Common.Enums.PurchaseOrderType.SystemCreatedByAcknowledgement;
-                newPo.ZenlaNexStage = (int)ZenlaNexStageEnum.AcknowledgmentProcessed;
+                newPo.ZenlaNexStage = (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.AcknowledgementProcessed;
                 HelperFunctions.SetCommonFields(newPo);
 
                 DataServiceUnitOfWork.DataAccessService.Add(newPo);
@@ -869,7 +873,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             var versionCounter = 0;
             // Appends -1, -2 and so on until the number is unused for that vendor, e.g.
             // "PO100-UPS" taken gives "PO100-UPS-1".
-            while (_purchaseOrderDataService.IsPONumberDuplicateForVendor(globalPoNumber, ackVendorId))
+            while (_purchaseOrderDataService.IsPONumberDuplicateForVendor(globalPoNumber, ackVendorId, 0))
             {
                 versionCounter++;
                 globalPoNumber = $"{poNumber}-{versionCounter}";

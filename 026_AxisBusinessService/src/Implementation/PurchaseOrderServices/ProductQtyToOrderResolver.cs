@@ -3,7 +3,6 @@ using AxisBusinessService.Interfaces.PurchaseOrderServices;
 using AxisCommonModel.Product;
 using AxisDataService.Interfaces.Product;
 using AxisDataService.Interfaces.PurchaseOrderServices;
-using AxisDataService.Interfaces.Vendor;
 using AxisExceptionTypes;
 using VALSAVEX.Common.Infrastructure.Resources;
 using Prism.Logging;

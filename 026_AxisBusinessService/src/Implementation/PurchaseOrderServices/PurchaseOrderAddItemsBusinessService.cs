@@ -116,7 +116,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             }
             else
             {
-                ProductSearchRequest request = new ProductSearchRequest(info.UPC, ProductSearchOptions.UPC);
+                ProductSearchRequest request = new ProductSearchRequest(info.UPC, ProductSearchOptions.SearchByUpc);
                 product = ResolveBusinessService<IProductBusinessService>().GetProduct(request);
             }
             PurchaseOrderDetail purchaseOrderDetail = new PurchaseOrderDetail();

@@ -19,14 +19,16 @@ using AxisDataService.Interfaces.CompanyStore;
 using AxisDataService.Interfaces.PurchaseOrderServices;
 using Axis.Shared.Common.Helpers;
 using VALSAVEX.Common.Infrastructure.Resources;
+using UIRequestProcessorService.Interfaces;
 
 #endregion
 
 namespace AxisBusinessService.Implementation.PurchaseOrderServices
 {
     [Export(typeof(IPurchaseOrderBusinessService))]
+    [Export(typeof(IPurchaseOrderRequestProcessorService))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
-    public class PurchaseOrderBusinessService : BusinessServiceBase, IPurchaseOrderBusinessService
+    public class PurchaseOrderBusinessService : BusinessServiceBase, IPurchaseOrderBusinessService, IPurchaseOrderRequestProcessorService
     {
         #region Class Variables
 

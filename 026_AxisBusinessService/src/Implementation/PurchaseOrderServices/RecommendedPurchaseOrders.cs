@@ -13,8 +13,9 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
         public ICollection<PurchaseOrder> AutoOrders
         {
             // Builds a fresh filtered list on each read, so adding to it does not change
-            // PurchaseOrders.
-            get { return _purchaseOrders.Where(po => po.POType == (short)PurchaseOrderType.AXIS_TEST).ToList(); }
+            // PurchaseOrders. The orders made from recommendations are Generic, or AXIS_TEST for
+            // test recommendations.
+            get { return _purchaseOrders.Where(po => po.POType == (short)PurchaseOrderType.Generic || po.POType == (short)PurchaseOrderType.AXIS_TEST).ToList(); }
         }
 
         public ICollection<PurchaseOrder> PurchaseOrders

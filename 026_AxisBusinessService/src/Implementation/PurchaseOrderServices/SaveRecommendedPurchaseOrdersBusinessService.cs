@@ -6,7 +6,6 @@ using AxisBaseBusinessService.Implementation;
 using AxisBusinessService.Interfaces.PurchaseOrderServices;
 using AxisBusinessService.Interfaces.PurchaseOrderServices.Submit;
 using AxisCommonModel;
-using AxisDataService.Interfaces.Inventory;
 using AxisDataService.Interfaces.PurchaseOrderServices;
 using AxisExceptionTypes;
 using AxisBusinessService.Model.PurchaseOrderModel;

@@ -76,7 +76,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             if (_primaryPO != null)
             {
                 DataServiceUnitOfWork.ResolveDataService<IPurchaseOrderDataService>()
-                    .DeletePO(_primaryPO.PurchaseOrderID, deleteLinkedDetails: true);
+                    .DeletePO(_primaryPO.PurchaseOrderID, removeReceivedItems: true);
             }
         }
 
@@ -104,7 +104,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             purchaseOrder.ZenlaNexPurchaseOrderNumber = _acknowledgement.PONumber;
             purchaseOrder.PurchaseOrderNumber = poNumber;
             purchaseOrder.POType = (short)Axis.Shared.Common.Enums.PurchaseOrderType.SystemCreatedByAcknowledgement;
-            purchaseOrder.ZenlaNexStage = (short)AxisConstantLibrary.ZenlaNexStage.ACKNOWLEDGEMENT;
+            purchaseOrder.ZenlaNexStage = (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.AcknowledgementProcessed;
             HelperFunctions.SetCommonFields(purchaseOrder);
             // Only clones are added here. The newly created path comes from CreatePurchaseOrder,
             // which is fetched through this unit of work when it is found there.

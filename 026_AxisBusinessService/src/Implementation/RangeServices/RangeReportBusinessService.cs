@@ -1,11 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 using System.Data.Entity;
 using System.Linq;
 using FenveNor.Services.Core.Configuration;
 using TALLARIO.DataLayer;
+using Axis.Shared.Common.Enums;
+using AxisBusinessService.Interfaces.EmailServices;
 using AxisBusinessService.Interfaces.RangeServices;
+using AxisBusinessService.Model.Emails;
+using Microsoft.Practices.ServiceLocation;
 using Axis.Shared.Common.Helpers;
 using AxisCommonModel.Range;
 using VALSAVEX.Common.Infrastructure.Resources;
@@ -275,6 +280,41 @@ namespace AxisBusinessService.Implementation.RangeServices
                 rb.Active &&
                 rb.RangeBayID != rangeBay.RangeBayID &&
                 rb.BayName.Trim().Equals(rangeBay.BayName.Trim(), StringComparison.CurrentCultureIgnoreCase));
+        }
+
+        /// <summary>
+        /// The active lane reservations of the store not reminded yet whose time is within one of
+        /// the reservation template's send times from now.
+        /// </summary>
+        public IEnumerable<RangeReservationEmailModel> GetRangeReservationsForEmail()
+        {
+            using (var context = new TALLARIOEntities())
+            {
+                var timeSpans = ServiceLocator.Current.GetInstance<IEmailTemplateBusinessService>()
+                    .GetTimeSpans(context, ReservedEmailTemplateID.RangeReservation).ToList();
+                var companyId = _companyStoreSettings.CompanyId;
+                var storeId = _companyStoreSettings.StoreId;
+                var now = DateTime.Now;
+                var companyName = context.Companies.Where(c => c.CompanyID == companyId).Select(c => c.CompanyName).FirstOrDefault();
+
+                return context.RangeLaneReservations
+                    .Include(r => r.Customer.CustomerXEmails.Select(x => x.Email))
+                    .Where(r => r.Active && r.EmailSentID == null && r.CompanyID == companyId && r.StoreID == storeId
+                                && r.RSVDTStamp >= now)
+                    .ToList()
+                    .Where(r => timeSpans.Any(ts => (r.RSVDTStamp - now).TotalMinutes <= ts.TotalMinutes))
+                    .Select(r => new RangeReservationEmailModel
+                    {
+                        RangeReservationID = r.RangeLaneReservationID,
+                        CustomerID = r.CustomerID,
+                        CompanyName = companyName,
+                        CustomerFirstName = r.Customer.FirstName,
+                        CustomerLastName = r.Customer.LastName,
+                        RangeReservationDateTime = r.RSVDTStamp,
+                        PreferredEmail = r.Customer.PreferredEmail?.EmailAddr
+                    })
+                    .ToList();
+            }
         }
 
         public void MarkRangeReservationEmailSet(int? sentEmailId, long rangeReservationId)

@@ -1,4 +1,3 @@
-using TALLARIO.DataLayer.EntitiesExtended;
 using Axis.WPF.Common.Dialogs.Models;
 using AxisBusinessService.Model.Receiving;
 using UIModels.Receiving;

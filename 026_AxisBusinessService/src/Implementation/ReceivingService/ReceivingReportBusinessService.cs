@@ -11,7 +11,6 @@ using LinqKit;
 using System;
 using FenveNor.Services.Logging;
 using AxisBusinessService.Model.Product;
-using AxisDataService.Interfaces.ReceivingService;
 using AxisConstantLibrary.Qualifiers;
 
 namespace AxisBusinessService.Implementation.ReceivingService

@@ -24,7 +24,6 @@ namespace AxisBusinessService.Implementation.ReceivingService
     using System.Data.Entity;
     using AxisCommonModel.Product;
     using AxisBusinessService.Model.PurchaseOrderModel;
-    using Axis.Shared.Interfaces.Products;
 
     [Export(typeof(ISubmitReceivingBusinessService))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
@@ -59,7 +58,7 @@ namespace AxisBusinessService.Implementation.ReceivingService
             _purchaseOrderDetailDataService = ResolveDataService<IPurchaseOrderDetailDataService>();
             _specialOrderBusinessService = ResolveBusinessService<ISpecialOrderBusinessService>();
             _vendorBusinessService = ResolveBusinessService<IVendorBusinessService>();
-            _employeeService = ServiceLocator.Current.GetInstance<IEmployeeSettings>();
+            _employeeService = ServiceLocator.GetInstance<IEmployeeSettings>();
             _currentServerDate = DateTime.Now;
             _employeeId = _employeeService.EmployeeId;
 
@@ -131,7 +130,7 @@ namespace AxisBusinessService.Implementation.ReceivingService
         {
             // Special order purchase orders produce a Pending invoice. All other types produce an
             // Unapproved one.
-            _submitRequest.VendorInvoice.InvoiceStatus = _purchaseOrderRequest.PurchaseOrderType == PurchaseOrderType.SO ? (byte)InvoiceStatusEnum.Pending : (byte)InvoiceStatusEnum.Unapproved;
+            _submitRequest.VendorInvoice.InvoiceStatus = _purchaseOrderRequest.PurchaseOrderType == PurchaseOrderType.SO ? (byte)AxisConstantLibrary.InvoiceStatus.Pending : (byte)AxisConstantLibrary.InvoiceStatus.IsIncomplete;
             _submitRequest.VendorInvoice.InvoiceDate = _purchaseOrderRequest.PurchaseOrderDate;
             _submitRequest.VendorInvoice.InvoiceTerms = _purchaseOrderRequest.Terms;
             _submitRequest.VendorInvoice.StandardTermId = _purchaseOrderRequest.StandardTermId;

@@ -8,6 +8,7 @@ using AxisDataService.Interfaces.ReportServices;
 using Axis.Shared.Common.Helpers;
 using UIModels.Reports;
 using LinqKit;
+using LinqKit.Core;
 
 namespace AxisBusinessService.Implementation.ReportServices
 {

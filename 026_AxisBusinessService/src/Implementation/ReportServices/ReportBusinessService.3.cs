@@ -1,5 +1,3 @@
-using FenveNor.Services.Logging.Helper;
-
 using AutoMapper;
 
 using AxisBaseBusinessService.Implementation;
@@ -16,6 +14,7 @@ using System.Linq;
 using TALLARIO.DataLayer;
 using Axis.Shared.Common.Helpers;
 using LinqKit;
+using LinqKit.Core;
 using UIModels;
 using UIModels.Reports;
 using Axis.SignalR.Messages;

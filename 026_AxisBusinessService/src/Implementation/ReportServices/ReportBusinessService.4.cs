@@ -7,13 +7,9 @@ using AxisBusinessService.Interfaces.ReportServices;
 using Axis.Enterprise.DIContainer;
 using System.Security.Cryptography;
 using System.Collections.Concurrent;
-using AxisBusinessService.Interfaces.Configuration;
 using AxisBusinessService.Excel.Common;
 using System.Windows;
-using AxisDataService.Interfaces.ConfigurationServices;
-using AxisDataService.Interfaces.InventoryServices;
 using AxisBusinessService.Model.Report;
-using AxisCommonModel.Common;
 
 namespace AxisBusinessService.Implementation.ReportServices
 {
@@ -29,12 +25,6 @@ namespace AxisBusinessService.Implementation.ReportServices
 
 
         }
-
-        /// <summary>
-        /// Get-only, so it can be set only by a constructor; every report call depends on it being
-        /// set.
-        /// </summary>
-        public IReportDataService ReportDataService { get; }
 
         /// <summary>
         /// Keys and values come unchanged from the data service.

@@ -10,15 +10,12 @@ using AxisBusinessService.Interfaces.ReportServices;
 using AxisCommonModel.Vendor;
 using AxisConstantLibrary.Qualifiers;
 using AxisDataService.Interfaces.ReportServices;
-using Axis.Utilities.Lookups;
 using AxisConstantLibrary;
 using UIModels.Reports;
 using Axis.Shared.Common;
 
 namespace AxisBusinessService.Implementation.ReportServices
 {
-    [Export(typeof(IReportBusinessService))]
-    [PartCreationPolicy(CreationPolicy.NonShared)]
     public partial class ReportBusinessService : BusinessServiceBase, IReportBusinessService
     {
         /// <summary>

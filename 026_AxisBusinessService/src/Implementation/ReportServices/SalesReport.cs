@@ -6,8 +6,6 @@ using AxisBusinessService.Interfaces.ReportServices;
 using AxisBusinessService.Model.Product;
 using AxisCommonModel.Product;
 using AxisConstantLibrary.Qualifiers;
-using AxisDataService.Interfaces.ProductServices;
-using AxisDataService.Interfaces.ProductTranslator;
 using AxisDataService.Interfaces.RollupServices;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
-using Axis.Utilities.Lookups;
 using AxisBusinessService.Model.Report;
 
 namespace AxisBusinessService.Implementation.ReportServices

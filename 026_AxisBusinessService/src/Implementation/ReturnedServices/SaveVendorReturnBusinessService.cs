@@ -104,7 +104,7 @@ namespace AxisBusinessService.Implementation.ReturnedServices
                 // Is it a new PO then create a new one
                 if (vendorReturn.ReturnsSystemPo == null)
                 {
-                    var purchaseOrderModel = new PurchaseOrderModel.CreatePurchaseOrderRequest();
+                    var purchaseOrderModel = new AxisBusinessService.Model.PurchaseOrderModel.CreatePurchaseOrderRequest();
                     purchaseOrderModel.VendorID = vendorReturn.VendorID;
                     purchaseOrderModel.PurchaseOrderNumber = GetPurchaseOrderNumber(vendorReturn);
                     purchaseOrderModel.PurchaseOrderType = (short)purchaseOrderType;

@@ -2,8 +2,6 @@ using AutoMapper;
 using Axis.Shared.Interfaces;
 using AxisBusinessService.Interfaces.ReturnedServices;
 using AxisBusinessService.Model.DataModels;
-using AxisDataConversion.Interfaces.PurchaseOrder;
-using AxisDataService.Interfaces.PurchaseOrder;
 using AxisDataService.Interfaces.ReturnedItemServices;
 using System;
 using System.Collections.Generic;

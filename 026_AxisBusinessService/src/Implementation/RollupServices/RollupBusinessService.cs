@@ -154,7 +154,7 @@ namespace AxisBusinessService.Implementation.RollupServices
 
         public void ExecuteStoreMonthlyRollup()
         {
-            var companyInfo = ServiceLocator.Current.GetInstance<ICompanyStoreBusinessService>().GetCompanyStore();
+            var companyInfo = ServiceLocator.GetInstance<ICompanyStoreBusinessService>().GetCompanyStore();
             var firstRollupStoreDailyDate = GetFirstRollupStoreMonthlyDate();
 
             var startDate = firstRollupStoreDailyDate.HasValue
@@ -208,7 +208,7 @@ namespace AxisBusinessService.Implementation.RollupServices
 
         public void ExecuteProductDailyRollup()
         {
-            var companyInfo = ServiceLocator.Current.GetInstance<ICompanyStoreBusinessService>().GetCompanyStore();
+            var companyInfo = ServiceLocator.GetInstance<ICompanyStoreBusinessService>().GetCompanyStore();
 
             var isFirstTimeRun = !RollupDataService.HasAnyDailyProductRollups();
             var firstProductAuditDate = RollupDataService.GetFirstProductAuditDate();

@@ -16,7 +16,7 @@ using AxisBusinessService.Model;
 using AxisBusinessService.Model.CustomerAdminModels;
 using AxisBusinessService.Model.DataModels;
 using AxisBusinessService.Model.Enums;
-using AxisBusinessService.Model.Enums.SalesOrderEnums;
+using static AxisBusinessService.Model.Enums.SalesOrderEnums;
 using AxisBusinessService.Model.Requests;
 using AxisBusinessService.Model.SalesOrderModel;
 using TALLARIO.DataLayer;
@@ -339,7 +339,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
         private void SetCustomerIdInformation()
         {
             if (_request.OrderType == EnumSalesOrderType.WebOrder
-                || _request.OrderType == EnumSalesOrderType.BackOrder)
+                || _request.OrderType == EnumSalesOrderType.WebOrderUnpaid)
             {
                 if (!_request.BillToCustomerID.HasValue)
                 {
@@ -582,13 +582,13 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                 }
                 if (salesOrderModel.CompletedDateTime.HasValue
                     && (salesOrderModel.PaymentTypeID.HasValue
-                    || salesOrderModel.OrderType == EnumSalesOrderType.RequestForTransfer))
+                    || salesOrderModel.OrderType == EnumSalesOrderType.TransferOut))
                 {
                     // wait until payment/completion to update the firearm date sold...
                     AdjustSerialTrackDateOut(salesOrder, salesOrderModel.CompletedDateTime);
                 }
                 if (salesOrder.OrderType != (byte) EnumSalesOrderType.WebOrder
-                    && salesOrder.OrderType != (byte) EnumSalesOrderType.BackOrder
+                    && salesOrder.OrderType != (byte) EnumSalesOrderType.WebOrderUnpaid
                     && (salesOrder.BillToCustomerID ?? 0) != (salesOrderModel.BillToCustomerID ?? 0))
                 {
                     AdjustDiscounts(salesOrder.SalesOrderID, salesOrderModel.BillToCustomerID ?? 0);
@@ -643,8 +643,8 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                 salesOrder.PaymentTypeID = salesOrderModel.PaymentTypeID;
                 salesOrder.Prepaid = salesOrderModel.Prepaid;
                 salesOrder.UpdateCommonFields();
-                var isCompleted = salesOrder.OrderStatus == (byte)SalesOrderStatus.Completed && salesOrder.Active;
-                if (isCompleted && (salesOrder.PaymentTypeID.HasValue || salesOrder.OrderType == (int)EnumSalesOrderType.RequestForTransfer))
+                var isCompleted = salesOrder.OrderStatus == (byte)EnumSalesOrderStatus.Closed && salesOrder.Active;
+                if (isCompleted && (salesOrder.PaymentTypeID.HasValue || salesOrder.OrderType == (int)EnumSalesOrderType.TransferOut))
                 {
                     salesOrder.Transaction = SalesOrderToTransaction(salesOrder);
                     var backSalesOrder = CreateBackSalesOrder(salesOrder);
@@ -656,7 +656,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
 
                 SaveChanges();
 
-                if (isCompleted && (salesOrder.PaymentTypeID.HasValue || salesOrder.OrderType == (int)EnumSalesOrderType.RequestForTransfer))
+                if (isCompleted && (salesOrder.PaymentTypeID.HasValue || salesOrder.OrderType == (int)EnumSalesOrderType.TransferOut))
                 {
                     UpdateQtyCommitted(salesOrder);
 
@@ -666,7 +666,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                     {
                         sod.Product.UpdateLastSoldDate(context);
                     }
-                    var template = (context != null) ? context.EmailTemplates.FirstOrDefault(x => x.ReservedEmailTemplateID == (int)ReservedEmailTemplateType.SalesOrderProcessed) : null;
+                    var template = (context != null) ? context.EmailTemplates.FirstOrDefault(x => x.ReservedEmailTemplateID == (int)Axis.Shared.Common.Enums.ReservedEmailTemplateID.SalesOrderProcessed) : null;
                     if (template != null && template.Active)
                     {
                         var sent = ServiceLocator.GetInstance<ISalesOrderProcessedEmail>().SendEmail(salesOrder.SalesOrderID);
@@ -719,7 +719,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
 
             var trx = default(Transaction);
 
-            if (salesOrder.OrderType != (int)EnumSalesOrderType.RequestForTransfer)
+            if (salesOrder.OrderType != (int)EnumSalesOrderType.TransferOut)
             {
                 trx = new Transaction
                 {
@@ -733,7 +733,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                     TransactionStatus = "C",
                     Taxable = isTaxable,
                     TaxExemptCategoryID = isTaxable ? (int?)null : (billTo != null ? (billTo.TaxExemptCategoryID ?? 0) : 0),
-                    TransactionType = salesOrder.OrderType == (int)EnumSalesOrderType.ClerkOrder // clerk/cash order as transaction type for sales & cash audit reporting
+                    TransactionType = salesOrder.OrderType == (int)EnumSalesOrderType.ManualOrder // clerk/cash order as transaction type for sales & cash audit reporting
                         ? (byte) 1
                         : (byte) 2,
                     Active = true
@@ -765,7 +765,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                             FirearmHelpers.UpdateConsignment(outboundFirearm, outboundFirearm.FirearmTransaction, context);
                             context.SaveChanges();
 
-                            if (salesOrder.OrderType != (int)EnumSalesOrderType.RequestForTransfer)
+                            if (salesOrder.OrderType != (int)EnumSalesOrderType.TransferOut)
                             {
                                 var transactionDetail = new TransactionDetail
                                 {
@@ -779,7 +779,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                             }
                         }
                     }
-                    else if (salesOrder.OrderType != (int)EnumSalesOrderType.RequestForTransfer)
+                    else if (salesOrder.OrderType != (int)EnumSalesOrderType.TransferOut)
                     {
                         if (salesOrderDetail.QtyShipped > 0) // since no transfers, if its positive it's a sale
                         {
@@ -907,7 +907,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                     var freightProduct = ResolveBusinessService<IProductBusinessService>(true).GetFreightProduct();
                     if (freightProduct != null)
                     {
-                        if (salesOrder.OrderType != (int)EnumSalesOrderType.RequestForTransfer)
+                        if (salesOrder.OrderType != (int)EnumSalesOrderType.TransferOut)
                         {
                             if (salesOrder.ShippingCost > 0)
                             {
@@ -953,7 +953,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
 
             // process the payment information...
             if (totalPayments != 0
-                && salesOrder.OrderType != (int)EnumSalesOrderType.RequestForTransfer) // no payments for transfers
+                && salesOrder.OrderType != (int)EnumSalesOrderType.TransferOut) // no payments for transfers
             {
                 var transactionPaymentDetail = new TransactionPaymentDetail
                 {
@@ -1003,9 +1003,9 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
             var firearmTransaction = new FirearmTransaction()
             {
                 TransactionDate = salesOrder.CompletedDateTime ?? DateTime.Now,
-                TransactionType = (salesOrder.OrderType == (int)EnumSalesOrderType.RequestForTransfer) ? FirearmTransaction.TranType.OUTT.ToString() : FirearmTransaction.TranType.OUT.ToString(),
+                TransactionType = (salesOrder.OrderType == (int)EnumSalesOrderType.TransferOut) ? FirearmTransaction.TranType.OUTT.ToString() : FirearmTransaction.TranType.OUT.ToString(),
                 EmployeeID = salesOrder.EmployeeID.Value,
-                TransactionStatus = (salesOrder.OrderType != (int)EnumSalesOrderType.RequestForTransfer) ? "S" : "",
+                TransactionStatus = (salesOrder.OrderType != (int)EnumSalesOrderType.TransferOut) ? "S" : "",
                 CustomerID = salesOrder.ShipToCustomerID ?? salesOrder.CustomerID,
                 TransferVendorID = salesOrder.ShipToTransferAgentID,
                 Transaction = trx
@@ -1494,7 +1494,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                         salesOrderDetail.Active = true;
                     }
                     salesOrderDetail.QtyOrdered++;
-                    if (salesOrder.OrderType == (int)EnumSalesOrderType.ClerkOrder
+                    if (salesOrder.OrderType == (int)EnumSalesOrderType.ManualOrder
                         && !product.IsFirearm
                         && !product.IsSerialNonFireArm)
                     {
@@ -1525,7 +1525,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                         RegularPrice = product.Price,
                         COGSAmount = ServiceLocator.GetInstance<IProductBusinessService>().CalculateCostOfGoodsSold(product, 1),
                         QtyOrdered = 1,
-                        QtyShipped = (salesOrder.OrderType == (int)EnumSalesOrderType.ClerkOrder
+                        QtyShipped = (salesOrder.OrderType == (int)EnumSalesOrderType.ManualOrder
                                       && !product.IsFirearm
                                       && !product.IsSerialNonFireArm)
                             ? 1
@@ -1620,7 +1620,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
             var discountInfo = new DiscountInfo {NewPrice = sod.PriceCharged, DiscountReason = sod.DiscountReason};
 
             if (so.OrderType == (int)EnumSalesOrderType.WebOrder
-                || so.OrderType == (int)EnumSalesOrderType.BackOrder)
+                || so.OrderType == (int)EnumSalesOrderType.WebOrderUnpaid)
             {
                 discountInfo.NewPrice = newPriceCharged;
                 discountInfo.DiscountReason = (sod.RegularPrice == sod.PriceCharged) ? string.Empty : "Web Order";
@@ -1709,7 +1709,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
 
             var enumSalesOrderType = salesOrder.OrderType.EnumParse<EnumSalesOrderType>();
             if (enumSalesOrderType == EnumSalesOrderType.WebOrder
-                || enumSalesOrderType == EnumSalesOrderType.BackOrder)// these do not apply to the tax calcs...let Magento do it..
+                || enumSalesOrderType == EnumSalesOrderType.WebOrderUnpaid)// these do not apply to the tax calcs...let Magento do it..
                 return;
 
             var enumSalesOrderTaxType = salesOrder.TaxType.EnumParse<EnumSalesOrderTaxType>();
@@ -1726,10 +1726,10 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                     IList<TaxRate> productTaxRates = null;
                     switch (enumSalesOrderTaxType)
                     {
-                        case EnumSalesOrderTaxType.StandardTax:
+                        case EnumSalesOrderTaxType.Default:
                             productTaxRates = productKitDetail.Product.ProductTaxRates;
                             break;
-                        case EnumSalesOrderTaxType.ManualTax:
+                        case EnumSalesOrderTaxType.AdditionalTaxType:
                             productTaxRates = salesOrder.SalesOrderTaxRates;
                             break;
                     }
@@ -1776,14 +1776,14 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
 
                 switch (enumSalesOrderTaxType)
                 {
-                    case EnumSalesOrderTaxType.StandardTax:
+                    case EnumSalesOrderTaxType.Default:
                         // have to use upsert firearm dialog for firearms...
                         productTaxRates = !product.IsFirearm ? product.ProductTaxRates
                             : (product.ProductTaxRates.Any()
                                 ? product.ProductTaxRates
                                 : ResolveBusinessService<IFirearmTaxBusinessService>(true).GetFirearmTaxRates());
                         break;
-                    case EnumSalesOrderTaxType.ManualTax:
+                    case EnumSalesOrderTaxType.AdditionalTaxType:
                         productTaxRates = salesOrder.SalesOrderTaxRates;
                         break;
                 }
@@ -1929,10 +1929,10 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
         {
             var lockResult = new SalesOrderLockResult { NeedToRefresh = false, CanLock = true};
             var so = DataServiceUnitOfWork.DataAccessService.All<SalesOrder>()
-                .FirstOrDefault(x => x.SalesOrderID == request.SalesOrderId && x.Active && x.OrderStatus == (byte)SalesOrderStatus.Open);
+                .FirstOrDefault(x => x.SalesOrderID == request.SalesOrderId && x.Active && x.OrderStatus == (byte)EnumSalesOrderStatus.Open);
             if (so == null)
             {
-                lockResult.LockedStatus = SalesOrderLockedStatus.Completed;
+                lockResult.LockedStatus = SalesOrderLockedStatus.Unavailable;
                 lockResult.NeedToRefresh = true;
                 lockResult.CanLock = false;
                 return lockResult;
@@ -1940,21 +1940,21 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                 
             if (string.IsNullOrEmpty(so.LockKey))
             {
-                lockResult.LockedStatus = SalesOrderLockedStatus.NotLocked;
+                lockResult.LockedStatus = SalesOrderLockedStatus.Available;
                 lockResult.NeedToRefresh = !initialLock;
             }
             else if (so.LockKey == request.LockKey)
             {
-                lockResult.LockedStatus = SalesOrderLockedStatus.AlreadyLocked;
+                lockResult.LockedStatus = SalesOrderLockedStatus.LockedByYou;
             }
             else if (so.LockTime == null || IsLockTimeExpired(so.LockTime ?? DateTime.Now, request.LockThreshold))
             {
-                lockResult.LockedStatus = SalesOrderLockedStatus.Expired;
+                lockResult.LockedStatus = SalesOrderLockedStatus.LockedExpired;
                 lockResult.NeedToRefresh = !initialLock;
             }
             else
             {
-                lockResult.LockedStatus = SalesOrderLockedStatus.Locked;
+                lockResult.LockedStatus = SalesOrderLockedStatus.LockedByAnother;
                 lockResult.CanLock = false;
                 lockResult.NeedToRefresh = true;
                 lockResult.LockedBy = so.LockedBy;

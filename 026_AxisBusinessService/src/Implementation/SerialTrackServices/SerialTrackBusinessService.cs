@@ -4,7 +4,7 @@ using System.ComponentModel.Composition;
 using System.Linq;
 using AxisBaseBusinessService.Implementation;
 using AxisBaseBusinessService.Interfaces;
-using AxisBusinessService.Interfaces.SerialTrackSerivces;
+using AxisBusinessService.Interfaces.SerialTrackServices;
 using AxisBusinessService.Model.DataModels;
 using AxisDataService.Interfaces.SerialTrackServices;
 using TALLARIO.DataLayer;

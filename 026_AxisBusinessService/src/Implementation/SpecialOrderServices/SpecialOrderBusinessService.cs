@@ -6,7 +6,6 @@ namespace AxisBusinessService.Implementation.SpecialOrderServices
     using System.Data.Entity;
     using System.Linq;
 
-    using Dortador.Common.Data.EntityFramework;
 
     using TALLARIO.DataLayer;
 
@@ -14,13 +13,11 @@ namespace AxisBusinessService.Implementation.SpecialOrderServices
     using AxisBaseDataService.Interfaces;
 
     using AxisBusinessService.Interfaces.EmailServices;
-    using AxisBusinessService.Interfaces.FirearmInventoryServices;
     using AxisBusinessService.Interfaces.ProductServices;
     using AxisBusinessService.Interfaces.SpecialOrderServices;
     using AxisBusinessService.Model.CustomerAdminModels;
     using AxisBusinessService.Model.DataModels;
 
-    using AxisDataService.Interfaces.FirearmInventories;
     using AxisDataService.Interfaces.SpecialOrder;
 
     using VALSAVEX.Common.Infrastructure.Dialogs;

@@ -11,6 +11,7 @@ using TALLARIO.DataLayer.Helpers;
 using TALLARIO.DataLayer.QueryFilters;
 using Axis.Shared.Common.Helpers;
 using LinqKit;
+using LinqKit.Core;
 
 namespace AxisBusinessService.Implementation.TaxServices
 {

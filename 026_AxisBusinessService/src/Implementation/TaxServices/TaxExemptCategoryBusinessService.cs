@@ -1,4 +1,3 @@
-using Axis.Shared.Exceptions;
 using AxisBusinessService.Interfaces.TaxServices;
 using AxisDataService.Interfaces.TaxServices;
 using System;

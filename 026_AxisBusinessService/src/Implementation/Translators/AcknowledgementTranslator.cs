@@ -1,7 +1,7 @@
 using Axis.Shared.Common.Helpers;
 using TALLARIO.DataLayer;
 using AxisBusinessService.Model.ZenlaNex;
-using AxisMessages.Model;
+using OrderImporter;
 
 namespace AxisBusinessService.Implementation.Translators
 {

@@ -5,6 +5,9 @@ using VALSAVEX.Common.Infrastructure.Resources;
 
 namespace AxisBusinessService.Implementation.Translators
 {
+	// AxisBusinessService.Implementation.CustomerNote is a namespace, so the entity is named here.
+	using CustomerNote = TALLARIO.DataLayer.CustomerNote;
+
 	public static class CustomerNoteTranslator
 	{
 

@@ -1,5 +1,4 @@
 using TALLARIO.DataLayer;
-using TALLARIO.DataLayer.Interfaces.StoreRelated;
 using AxisBusinessService.Model.DataModels;
 
 namespace AxisBusinessService.Implementation.Translators

@@ -1399,7 +1399,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                 // can never be locked again.
                 if (wo == null)
                 {
-                    result.LockedStatus = LockedStatus.WoNoLongerExists;
+                    result.LockedStatus = LockedStatus.Unavailable;
                     result.NeedToRefresh = true;
                     result.CanLock = false;
                     return result;
@@ -1410,7 +1410,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                 // by another user so this user is allowed to lock.
                 if (string.IsNullOrEmpty(wo.LockKey))
                 {
-                    result.LockedStatus = LockedStatus.NotCurrentlyLocked;
+                    result.LockedStatus = LockedStatus.Available;
                     // On the first lock the form has just loaded fresh data. Any later lock taken
                     // over an unlocked order means the screen may be stale and must reload.
                     result.NeedToRefresh = !initialLock;
@@ -1422,7 +1422,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                     // If the user who  locked the screen did so under the same lockkey as they are using for the
                     // form then this request has come from a form which can refresh the lock. The lock time
                     // is refreshed, saved and returned to the calling form.
-                    result.LockedStatus = LockedStatus.CheckedOutSame;
+                    result.LockedStatus = LockedStatus.LockedByYou;
                 }
                 else
                 {
@@ -1432,7 +1432,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                     // If it was we have to restrict the ability to use the work order.
                     if (wo.LockTime.HasValue && !IsLockTimeExpired(wo.LockTime.Value, request.LockThreshold))
                     {
-                        result.LockedStatus = LockedStatus.CheckedOutOther;
+                        result.LockedStatus = LockedStatus.LockedByAnother;
                         result.CanLock = false;
                         result.NeedToRefresh = true;
                         result.LockedBy = wo.LockedBy;
@@ -1444,7 +1444,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                         // depending on whether this form called this method after "the initial lock", we need 
                         // to tell it that the screen needs to be refreshed from the database in order to 
                         // update the user so they have the latest user status on the screen.
-                        result.LockedStatus = LockedStatus.PreviousLockTimeExpired;
+                        result.LockedStatus = LockedStatus.LockedExpired;
                         // An expired lock from another key is taken over. As with an unlocked
                         // order, the caller is asked to refresh unless this is the initial lock.
                         result.NeedToRefresh = !initialLock;

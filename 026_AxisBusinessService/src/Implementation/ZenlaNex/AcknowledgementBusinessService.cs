@@ -8,8 +8,7 @@ using AxisBusinessService.Implementation.Translators;
 using AxisBusinessService.Interfaces.ZenlaNex;
 using AxisBusinessService.Model.ZenlaNex;
 using AxisDataService.Interfaces.ZenlaNex;
-using AxisFTPServices.Contract.Model.xml.WCFAcknowledgement;
-using AxisFTPServices.Contract.Model.xml.WCFAcknowledgement.Items;
+using OrderImporter;
 
 using System.ComponentModel.Composition;
 

@@ -2,16 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Axis.Shared.Interfaces.WebAPIClient;
 using Axis.WebAPIClient;
 using Axis.WebAPIClient.Interfaces.Models;
 
 using AxisBaseBusinessService.Implementation;
 using AxisBaseBusinessService.Interfaces;
 
+using AxisBusinessService.InventoryManagement.Interfaces;
 using AxisBusinessService.InventoryManagement.Model;
 using AxisBusinessService.Interfaces.KeyValueServices;
-using AxisBusinessService.Interfaces.UserServices;
 
 using AxisConstantLibrary;
 

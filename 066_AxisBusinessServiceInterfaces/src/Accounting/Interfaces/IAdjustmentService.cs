@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using AxisBusinessService.Model.Accounting;
 using TALLARIO.DataLayer;
@@ -13,5 +14,20 @@ namespace AxisBusinessService.Accounting.Interfaces
         /// Records the accounting adjustment for the given product count changes within the given context.
         /// </summary>
         void UpdateAccountingAdjustment(TALLARIOEntities context, IEnumerable<ProductAdjustment> productAdjustments, string notes = null);
+
+        /// <summary>
+        /// Records the inventory value moved when products change department.
+        /// </summary>
+        void BulkChangeDepartments(TALLARIOEntities context, Dictionary<Product, int> changes, int newDepartmentId);
+
+        /// <summary>
+        /// Records the accounting adjustment of physical counts or gift card loads.
+        /// </summary>
+        void SaveAccountingAdjustmentForProduct(List<ProductAdjustment> adjustments, bool isGiftCardLoad = false);
+
+        /// <summary>
+        /// Builds the journal entry of one adjustment.
+        /// </summary>
+        IAdjustmentEntry ConstructAdjustmentEntry(Guid entryId);
     }
 }

@@ -1,12 +1,9 @@
 using AxisBaseBusinessService.Interfaces;
-using AxisBaseBusinessService.Interfaces.Attributes;
 using AxisBusinessService.Excel.Interface;
 using AxisBusinessService.Excel.Model;
 using AxisBusinessService.Excel.Model.Parameters;
 using AxisBusinessService.Interfaces.ProductServices;
-using AxisDataService.Interfaces.BusinessPartner;
 using AxisDataService.Interfaces.Product;
-using AxisDataService.Interfaces.PurchaseOrder;
 using System.ComponentModel.Composition;
 
 namespace AxisBusinessService.Excel.Implementation.Validators

@@ -1,12 +1,9 @@
 using AxisBaseBusinessService.Interfaces;
-using AxisBaseBusinessService.Interfaces.Attributes;
 using AxisBusinessService.Excel.Interface;
 using AxisBusinessService.Excel.Model;
 using AxisBusinessService.Interfaces;
 using AxisBusinessService.Interfaces.ProductServices;
-using AxisDataService.Interfaces.BusinessPartner;
 using AxisDataService.Interfaces.Product;
-using AxisDataService.Interfaces.PurchaseOrder;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 

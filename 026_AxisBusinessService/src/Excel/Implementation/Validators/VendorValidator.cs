@@ -3,7 +3,6 @@ using AxisBusinessService.Excel.Implementation.Validators;
 using AxisBusinessService.Excel.Interface;
 using AxisBusinessService.Excel.Model;
 using AxisDataService.Interfaces.VendorServices;
-using AxisBaseBusinessService.Interfaces.Attributes;
 using AxisBaseBusinessService.Interfaces;
 using System;
 using System.Collections.Generic;

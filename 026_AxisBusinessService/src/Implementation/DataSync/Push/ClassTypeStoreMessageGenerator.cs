@@ -66,7 +66,7 @@ namespace AxisBusinessService.Implementation.DataSync.Push
             Mapper.CreateMap<TALLARIO.DataLayer.RangeClassType, ClassTypeMessage>()
                 .ForMember(dest => dest.ClassTypeID, opt => opt.MapFrom(src => src.DataSyncKey))
                 .ForMember(dest => dest.ClassTypeName, opt => opt.MapFrom(src => src.ClassType))
-                .ForMember(dest => dest.Product, opt => opt.MapFrom(src => src));
+                .ForMember(dest => dest.Product, opt => opt.MapFrom(src => src.Product));
         }
 
         /// <summary>

@@ -51,11 +51,6 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.ASN
             var asns = ServiceLocator.GetInstance<IRetrieveASNElectronically>(_method.MethodType.ToString())
                 .RetrieveVendorOrderASNs(vendor);
 
-            // The converter is chosen by method name, while the retriever is chosen by method
-            // type.
-            var converter = ServiceLocator.GetInstance<IOrderASNConverterWCF>(_method.MethodName);
-            var processASN = ServiceLocator.GetInstance<IProcessOrderASN>();
-
             foreach (var elec  in asns)
             {
                 try
@@ -69,6 +64,12 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.ASN
                         {
                             if (!String.IsNullOrWhiteSpace(asn.ASNHeader.PONumber))
                             {
+                                // The converter is chosen by method name, while the retriever is
+                                // chosen by method type. The converter and the ASN processing
+                                // dispose their unit of work after one call, so each ASN gets its
+                                // own.
+                                var converter = ServiceLocator.GetInstance<IOrderASNConverterWCF>(_method.MethodName);
+                                var processASN = ServiceLocator.GetInstance<IProcessOrderASN>();
                                 var axisOrderASN = converter.ConvertToInternalFormat(asn, vendor);
                                 processASN.ProcessASN(axisOrderASN, vendor);
                             }

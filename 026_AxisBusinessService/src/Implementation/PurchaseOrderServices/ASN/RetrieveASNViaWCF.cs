@@ -9,6 +9,7 @@ using Axis.Shared.Common.Helpers;
 using Axis.Shared.Common.Logging;
 using AldaRio.Interfaces;
 using AldaRio.Model;
+using OrderImporter;
 using AxisBaseBusinessService.Implementation;
 using AxisBusinessService.Interfaces.PurchaseOrderServices;
 using AxisBusinessService.Interfaces.PurchaseOrderServices.ASN;
@@ -158,8 +159,8 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.ASN
             IPurchaseOrderDataService PODataService =
                 DataServiceUnitOfWork.ResolveDataService<IPurchaseOrderDataService>();
             var requestCriteria
-                = new PurchaseOrderByVendorRequest((long)_vendor.VendorID, (short)ItemStatus.Acknowledged);
-            var purchaseOrderModel = PODataService.GetOpenPurchaseOrdersByVendor(requestCriteria);
+                = new PurchaseOrderByVendorRequest((long)_vendor.VendorID, (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.AcknowledgementProcessed);
+            var purchaseOrderModel = PODataService.GetOpenPurchaseOrdersByVendor(requestCriteria, null);
 
             return purchaseOrderModel;
         }

@@ -1,4 +1,3 @@
-using AxisBusinessService.Interfaces.PurchaseOrderServices.Unallocate;
 using Axis.Shared.Common;
 using System;
 using System.Collections.Generic;
@@ -14,6 +13,7 @@ using AxisBaseBusinessService.Implementation;
 using AxisBusinessService.Model;
 using AxisCommonModel;
 using AxisDataConversion.Interfaces.OrderAcknowledgementConversion;
+using OrderImporter;
 using AxisConstantLibrary;
 
 namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgement
@@ -73,14 +73,16 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
             var acknowledgments = acknowledgementHandler.RetrieveVendorOrderAcknowledgements(vendor);
 
             // Updates the PO with the acknowledgement information supplied by the vendor. Reschedules the ship date of the inventory associated with that PO. 
-            var converter = ServiceLocator.GetInstance<IOrderAcknowledgementConverter>(_method.MethodName);
-            var processAcknowledgementService = ServiceLocator.GetInstance<IProcessOrderAcknowledgement>();
             foreach (var ackResponse in acknowledgments)
             {
                 // Each acknowledgement is processed on its own, so one failure is logged and the
                 // rest still run.
                 try
                 {
+                    // The converter and the processing service dispose their unit of work after
+                    // one call, so each acknowledgement gets its own.
+                    var converter = ServiceLocator.GetInstance<IOrderAcknowledgementConverter>(_method.MethodName);
+                    var processAcknowledgementService = ServiceLocator.GetInstance<IProcessOrderAcknowledgement>();
                     OrderAcknowledgement acknowledgement = converter.ConvertToInternalFormat(ackResponse.AcknowledgementData, vendor);
                     processAcknowledgementService.ProcessAcknowledgement(acknowledgement);
                     var ackResponseService = acknowledgementHandler as IFTPAcknowledgementCleanUp;
@@ -107,8 +109,6 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
                 ServiceLocator.GetInstance<IRetrieveAcknowledgementElectronically>(_method.MethodType.ToString())
                                .RetrieveVendorOrderAcknowledgements(vendor);
 
-            var converter = ServiceLocator.GetInstance<IOrderAcknowledgementConverterWCF>(_method.MethodName);
-            var processAcknowledgementService = ServiceLocator.GetInstance<IProcessOrderAcknowledgement>();
             // The retrieval here returns batched responses; each response may carry many
             // acknowledgements or an error message instead.
             foreach (var acknowledgement in acknowledgements)
@@ -133,6 +133,10 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
 
                             // A null result means no matching order was found, so the
                             // acknowledgement is neither applied nor cleared from the web service.
+                            // The converter and the processing service dispose their unit of
+                            // work after one call, so each acknowledgement gets its own.
+                            var converter = ServiceLocator.GetInstance<IOrderAcknowledgementConverterWCF>(_method.MethodName);
+                            var processAcknowledgementService = ServiceLocator.GetInstance<IProcessOrderAcknowledgement>();
                             OrderAcknowledgement axisAck = converter.ConvertToInternalFormat(ack, vendor);
 
                             // If we couldn't find the order we don't want to acknowledge (removes from zenlanex as well).

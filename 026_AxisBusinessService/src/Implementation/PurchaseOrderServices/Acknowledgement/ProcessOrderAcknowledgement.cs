@@ -1,6 +1,7 @@
 using System.Linq;
 using TALLARIO.DataLayer;
 using Axis.Shared.Common.Helpers;
+using AxisBusinessService.Interfaces.PurchaseOrderServices;
 using AxisBusinessService.Interfaces.PurchaseOrderServices.Acknowledgement;
 using AxisBusinessService.Interfaces.SpecialOrderServices;
 using AxisCommonModel;
@@ -13,6 +14,8 @@ using AxisBaseDataService.Interfaces;
 using AxisDataService.Interfaces.SpecialOrder;
 using AxisDataService.Interfaces.PurchaseOrderServices;
 using System.Collections.Generic;
+using PurchaseOrder = TALLARIO.DataLayer.PurchaseOrder;
+using PurchaseOrderDetail = TALLARIO.DataLayer.PurchaseOrderDetail;
 
 namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgement
 {

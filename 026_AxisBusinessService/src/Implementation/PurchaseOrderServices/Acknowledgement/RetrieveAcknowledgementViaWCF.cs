@@ -109,7 +109,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
 
         private IList<PurchaseOrderModel> GetSubmittedPOs()
         {
-            var request = new PurchaseOrderByVendorRequest(_vendor.VendorID, (short)OrderStatusType.Published);
+            var request = new PurchaseOrderByVendorRequest(_vendor.VendorID, (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.POSubmitted);
             return DataServiceUnitOfWork.ResolveDataService<IPurchaseOrderDataService>()
                                         .GetOpenPurchaseOrdersByVendor(request, null);
         }

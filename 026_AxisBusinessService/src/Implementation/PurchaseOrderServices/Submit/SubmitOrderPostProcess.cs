@@ -105,16 +105,17 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
         {
             switch (methodType)
             {
-                // FTP and EDIWEB record only OtherTrx, EMAIL records only Emailed, and both
-                // online-ordering methods also set ZenlaNexStage. Any other method throws, so each
-                // new method needs its own case here.
+                // FTP, EDIWEB and the Gearfire API record only OtherTrx, EMAIL records only
+                // Emailed, and both online-ordering methods also set ZenlaNexStage. Any other
+                // method throws, so each new method needs its own case here.
                 case ElectronicMethodType.FTP:
+                case ElectronicMethodType.GearfireApi:
                     // Mark purchase order as placed electronically
                     _purchaseOrder.OtherTrx = DateTime.Now;
                     break;
                 case ElectronicMethodType.WCF:
 
-                    _purchaseOrder.ZenlaNexStage = (short)EnumZenlaNexStage.SUBMITTEDVIAZENLANEX;
+                    _purchaseOrder.ZenlaNexStage = (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.POSubmitted;
                     // Only WCF (ZenlaNex) copies the order number as the distributor-side number.
                     // ZENLANEXEMAIL leaves it unchanged.
                     _purchaseOrder.ZenlaNexPurchaseOrderNumber = _purchaseOrder.PurchaseOrderNumber;
@@ -122,7 +123,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
                     break;
                 case ElectronicMethodType.ZENLANEXEMAIL:
 
-                    _purchaseOrder.ZenlaNexStage = (short)EnumZenlaNexStage.SUBMITTEDVIAZENLANEX;
+                    _purchaseOrder.ZenlaNexStage = (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.POSubmitted;
                     _purchaseOrder.OtherTrx = DateTime.Now;
                     break;
                 case ElectronicMethodType.EDIWEB:
@@ -144,7 +145,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
                 case ElectronicMethodType.WCF:
                     // A failed online submission is stored as the negated submitted stage. Other
                     // methods leave the order unchanged, even though it is still saved.
-                    _purchaseOrder.ZenlaNexStage = (short)((short)EnumZenlaNexStage.SUBMITTEDVIAZENLANEX * -1);
+                    _purchaseOrder.ZenlaNexStage = (short)((short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.POSubmitted * -1);
                     break;
             }
         }

@@ -123,7 +123,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
         }
 
         /// <summary>
-        /// Every failure, including the Failed status, leaves as an InvalidOperationException
+        /// Every failure, including the Error status, leaves as an InvalidOperationException
         /// carrying only the original message.
         /// </summary>
         private void SubmitGearfireOrder(long purchaseOrderId, PurchaseOrder purchaseOrder)
@@ -135,9 +135,9 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
                 var submitResponse = submitPO.SubmitPurchaseOrder(purchaseOrder);
                 switch (submitResponse.SubmitStatus)
                 {
-                    case GearfireSubmitStatusEnum.SubmitStatus.Failed:
+                    case GearfireSubmitStatusEnum.SubmitStatus.Error:
                         throw new Exception(submitResponse.Message);
-                    case GearfireSubmitStatusEnum.SubmitStatus.Succeeded:
+                    case GearfireSubmitStatusEnum.SubmitStatus.Success:
                         AdjustGearfirePurchaseOrder(submitResponse, purchaseOrder);
                         // Changes from AdjustGearfirePurchaseOrder are saved before the
                         // post-process marks the order submitted.
@@ -145,9 +145,8 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
                         postProcess.ProcessPOAsSubmitted(purchaseOrderId, (ElectronicMethodType)AxisConstantLibrary.ElectronicMethodType.GearfireApi);
                         break;
                     default:
-                        // This path never calls SetElectronicMethod or SetElectronicMethodWCF, so
-                        // _method is still null here for a new instance.
-                        postProcess.ProcessPOAsNotSubmitted(purchaseOrderId, (ElectronicMethodType)_method.MethodType);
+                        // This path never sets _method: the order went through the Gearfire API.
+                        postProcess.ProcessPOAsNotSubmitted(purchaseOrderId, ElectronicMethodType.GearfireApi);
                         throw new ArgumentOutOfRangeException();
                 }
             }

@@ -2,6 +2,7 @@ using System.ComponentModel.Composition;
 using TALLARIO.DataLayer;
 using AldaRio.Interfaces;
 using AldaRio.Model;
+using OrderImporter;
 using AxisBaseBusinessService.Implementation;
 using AxisBusinessService.Interfaces.PurchaseOrderServices.Submit;
 using AxisConstantLibrary;

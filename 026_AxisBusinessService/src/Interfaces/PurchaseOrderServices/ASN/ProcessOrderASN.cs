@@ -20,11 +20,9 @@ using AxisConstantLibrary;
 using AxisDataService.Interfaces.CompanyStore;
 using AxisDataService.Interfaces.PurchaseOrderServices;
 using AxisDataService.Interfaces.SpecialOrder;
-using AxisDataService.Interfaces.ZipCode;
 
 using AxisExceptionTypes;
 
-using AxisMessages.Model;
 
 using VALSAVEX.Common.Infrastructure.Resources;
 
@@ -130,7 +128,7 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices.ASN
             retVal.ShipDate = _asn.ShipDateTime;
             retVal.ASNDate = System.DateTime.Now;
             retVal.POType = (short)Axis.Shared.Common.Enums.PurchaseOrderType.SystemCreatedByASN;
-            retVal.ZenlaNexStage = (short)ZenlaNexStage.AdvanceShipmentNoticeReceived;
+            retVal.ZenlaNexStage = (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.ASNProcessed;
             retVal.ShipVia = _asn.ShipVia;
             return retVal;
         }
@@ -161,7 +159,7 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices.ASN
                 VendorOrderNo = _asn.VendorOrderNumber,
                 ASNDate = System.DateTime.Now,
                 POType = (short)Axis.Shared.Common.Enums.PurchaseOrderType.SystemCreatedByASN,
-                ZenlaNexStage = (short)ZenlaNexStage.AdvanceShipmentNoticeReceived,
+                ZenlaNexStage = (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.ASNProcessed,
                 ShipVia = _asn.ShipVia,
                 ZenlaNexPurchaseOrderNumber = _asn.ZenlaNexPONumber
             };

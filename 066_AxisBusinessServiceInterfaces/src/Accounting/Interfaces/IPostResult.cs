@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Accounting.Interfaces
+{
+    /// <summary>
+    /// The outcome of posting one day's general ledger entry.
+    /// </summary>
+    public interface IPostResult
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.CustomerAdminServices
+{
+    /// <summary>
+    /// The deposits customers left.
+    /// </summary>
+    public interface ICustomerDepositsService
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using AxisBaseBusinessService.Interfaces;
+using AxisConstantLibrary;
+
+namespace AxisBusinessService.Interfaces.DataSync
+{
+    /// <summary>
+    /// Reads the manual data sync settings and history.
+    /// </summary>
+    public interface IRetrieveManualDataSyncInformation : IBusinessService
+    {
+        /// <summary>
+        /// The configured number of records per message of a type; 0 or less when none is set.
+        /// </summary>
+        int GetRecordsPerMessageOverride(ManualDataSyncType manualDataSyncType);
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.EmailServices
+{
+    /// <summary>
+    /// An e-mail filled from a template; each is exported under the number of its reserved template.
+    /// </summary>
+    public interface IEmail
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.FirearmServices
+{
+    /// <summary>
+    /// Which firearm regulations apply to the store.
+    /// </summary>
+    public interface IFirearmRegulationBusinessService
+    {
+    }
+}

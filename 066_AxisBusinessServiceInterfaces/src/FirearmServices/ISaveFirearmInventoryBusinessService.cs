@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.FirearmServices
+{
+    /// <summary>
+    /// Changes to a firearm's inventory record.
+    /// </summary>
+    public interface ISaveFirearmInventoryBusinessService
+    {
+    }
+}

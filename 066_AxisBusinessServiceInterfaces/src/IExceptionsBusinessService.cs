@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces
+{
+    /// <summary>
+    /// The exceptions the program logged.
+    /// </summary>
+    public interface IExceptionsBusinessService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces
+{
+    /// <summary>
+    /// Checks that values the user enters are not already taken.
+    /// </summary>
+    public interface IValidationBusinessService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.InventoryManagement
+{
+    /// <summary>
+    /// Maintenance of products in bulk.
+    /// </summary>
+    public interface IProductMaintenanceBusinessService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.PriceServices
+{
+    /// <summary>
+    /// The products' prices per price type.
+    /// </summary>
+    public interface IProductPriceBusinessService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.ProductInventoryServices
+{
+    /// <summary>
+    /// Suggests product minimums and maximums from weighted weekly sales.
+    /// </summary>
+    public interface IProductSuggestedMinMax
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.ProductSalesServices
+{
+    /// <summary>
+    /// Weekly product sales metrics.
+    /// </summary>
+    public interface IProductSalesBusinessService
+    {
+    }
+}

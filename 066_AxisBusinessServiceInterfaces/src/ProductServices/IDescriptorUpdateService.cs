@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.ProductServices
+{
+    /// <summary>
+    /// Adds the attribute descriptors a vendor catalog brings.
+    /// </summary>
+    public interface IDescriptorUpdateService
+    {
+    }
+}

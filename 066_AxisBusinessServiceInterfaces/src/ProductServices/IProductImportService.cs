@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.ProductServices
+{
+    /// <summary>
+    /// Imports products from a product file.
+    /// </summary>
+    public interface IProductImportService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.ProductServices
+{
+    /// <summary>
+    /// Removes an attribute value from a product.
+    /// </summary>
+    public interface IRemoveProductAttributeService
+    {
+    }
+}

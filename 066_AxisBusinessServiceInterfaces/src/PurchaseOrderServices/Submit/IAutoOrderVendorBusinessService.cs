@@ -1,0 +1,15 @@
+using AxisBusinessService.Model.PurchaseOrderModel;
+
+namespace AxisBusinessService.Interfaces.PurchaseOrderServices.Submit
+{
+    /// <summary>
+    /// The vendor the auto-order process orders from (a key/value setting).
+    /// </summary>
+    public interface IAutoOrderVendorBusinessService
+    {
+        /// <summary>
+        /// The auto-order vendor; the default is stored when none is set.
+        /// </summary>
+        AutoOrderVendorKeyEnum GetAutoOrderVendor();
+    }
+}

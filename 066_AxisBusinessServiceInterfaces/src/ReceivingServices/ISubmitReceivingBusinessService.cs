@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.ReceivingServices
+{
+    /// <summary>
+    /// Saves a receiving: invoice, received items, prices and back orders.
+    /// </summary>
+    public interface ISubmitReceivingBusinessService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.ReportServices
+{
+    /// <summary>
+    /// The vendor reorder report.
+    /// </summary>
+    public interface IVendorReorderReportBusinessService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.ReturnedServices
+{
+    /// <summary>
+    /// Saves vendor returns with their lines and return orders.
+    /// </summary>
+    public interface ISaveVendorReturnBusinessService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.ReturnedServices
+{
+    /// <summary>
+    /// Vendor returns.
+    /// </summary>
+    public interface IVendorReturnBusinessService
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.Setup;
+
+namespace AxisBusinessService.Interfaces.SchedulerServices
+{
+    /// <summary>
+    /// The scheduled services (ScheduledServices table) the scheduler runs.
+    /// </summary>
+    public interface ISchedulerBusinessService
+    {
+        /// <summary>
+        /// The schedule of the job, or null when there is none.
+        /// </summary>
+        ScheduledServiceModel GetCronSchedule(string jobKey);
+
+        IEnumerable<ScheduledServiceModel> GetScheduledServices();
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using AxisBaseBusinessService.Interfaces;
+using TALLARIO.DataLayer;
+
+namespace AxisBusinessService.Interfaces.TaxServices
+{
+    /// <summary>
+    /// The tax rates that apply to firearms.
+    /// </summary>
+    public interface IFirearmTaxBusinessService : IBusinessService
+    {
+        /// <summary>
+        /// The active firearm tax rates in effect.
+        /// </summary>
+        IList<TaxRate> GetFirearmTaxRates();
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.TaxServices
+{
+    /// <summary>
+    /// The tax exempt categories.
+    /// </summary>
+    public interface ITaxExemptCategoryBusinessService
+    {
+    }
+}

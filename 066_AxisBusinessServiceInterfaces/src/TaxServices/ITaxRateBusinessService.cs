@@ -1,0 +1,16 @@
+using AxisBaseBusinessService.Interfaces;
+using TALLARIO.DataLayer;
+
+namespace AxisBusinessService.Interfaces.TaxServices
+{
+    /// <summary>
+    /// Business service over tax rates.
+    /// </summary>
+    public interface ITaxRateBusinessService : IBusinessService
+    {
+        /// <summary>
+        /// The tax rate applied to web sales.
+        /// </summary>
+        TaxRate GetWebTaxRate();
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.VendorCatalogServices
+{
+    /// <summary>
+    /// Vendor catalog lookups.
+    /// </summary>
+    public interface IVendorCatalogService
+    {
+    }
+}

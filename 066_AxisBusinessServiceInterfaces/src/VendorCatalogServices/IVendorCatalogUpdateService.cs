@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.VendorCatalogServices
+{
+    /// <summary>
+    /// Loads a vendor's catalog from its FTP site.
+    /// </summary>
+    public interface IVendorCatalogUpdateService
+    {
+    }
+}

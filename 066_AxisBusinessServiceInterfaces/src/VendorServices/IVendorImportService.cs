@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.VendorServices
+{
+    /// <summary>
+    /// Imports vendors from a vendor file.
+    /// </summary>
+    public interface IVendorImportService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace AxisBusinessService.Interfaces.WorkOrderServices
+{
+    /// <summary>
+    /// Gunsmith work orders.
+    /// </summary>
+    public interface IWorkOrderBusinessService
+    {
+    }
+}
