@@ -1,6 +1,6 @@
 /*
  * Thin Json.NET wrappers that all share one static settings object, so every call reads and writes
- * camelCase property names.
+ * camelCase property names; dictionary keys are kept as they are.
  */
 using System;
 using Newtonsoft.Json;
@@ -10,7 +10,7 @@ namespace Axis.Shared.Common.Helpers
 {
     public static class JsonSerializer
     {
-        private static JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings {ContractResolver = new CamelCasePropertyNamesContractResolver()};
+        private static JsonSerializerSettings jsonSerializerSettings = new JsonSerializerSettings {ContractResolver = new DefaultContractResolver {NamingStrategy = new CamelCaseNamingStrategy()}};
 
         public static T Deserialize<T>(string jsonString)
         {

@@ -98,7 +98,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
             productAcknowledgement.Type = externalAck.Substring(62, 2).Trim();
             productAcknowledgement.Cost = ExtractCost(externalAck, 64, 9);
             productAcknowledgement.ItemDescription = externalAck.Substring(73, 25).Trim();
-            productAcknowledgement.ShipFrom = ZenlaNexPONumberHelper.ConvertWarehouse(externalAck);
+            productAcknowledgement.ShipFrom = ZenlaNexPONumberHelper.ConvertWarehouse(externalAck.Substring(113, 1));
             // A blank indicator column throws, because int.Parse fails on an empty string.
             productAcknowledgement.FullfillmentIndicator = int.Parse(externalAck.Substring(114, 1).Trim());
             productAcknowledgement.UnitOfMeasure = externalAck.Substring(115, 3).Trim();
