@@ -63,7 +63,7 @@ namespace VALSAVEX.Services.Encryption.Client
 				}
 				else
 				{
-					var binding = new WSHttpBinding { Security = new WSHttpSecurity { Mode = SecurityMode.None } };
+					var binding = new WSHttpBinding(SecurityMode.None);
 					this._factory = new ChannelFactory<TServiceContract>(binding, this._endpointAddress);
 				}
 

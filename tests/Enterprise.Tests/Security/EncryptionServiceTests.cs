@@ -1,0 +1,104 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.ServiceModel.Configuration;
+using System.Xml.Linq;
+using TALLARIO.DataLayer;
+using VALSAVEX.Services.Encryption.Client;
+using VALSAVEX.Services.Security.Host;
+using Xunit;
+
+namespace Enterprise.Tests.Security
+{
+    /// <summary>
+    /// 042's client and 006's connection string against the encryption service stand-in, served at the
+    /// address of App.config's client endpoints with a key made for each test.
+    /// </summary>
+    public class EncryptionServiceTests : IDisposable
+    {
+        private readonly string _keyFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".key");
+        private readonly SecurityServiceHost _host;
+
+        public EncryptionServiceTests()
+        {
+            _host = new SecurityServiceHost(EndpointAddress("EncryptionService"), EndpointAddress("SecurityService"), _keyFile);
+            _host.Start();
+        }
+
+        public void Dispose()
+        {
+            _host.Dispose();
+            File.Delete(_keyFile);
+        }
+
+        private static Uri EndpointAddress(string name)
+        {
+            var client = (ClientSection)ConfigurationManager.GetSection("system.serviceModel/client");
+            return client.Endpoints.Cast<ChannelEndpointElement>().Single(e => e.Name == name).Address;
+        }
+
+        [Fact]
+        public void EncryptedTextDecryptsWithTheDefaultProvider()
+        {
+            var client = new EncryptionClient();
+
+            var encrypted = client.Encrypt("4111111111111111", null);
+
+            Assert.NotEqual("4111111111111111", encrypted);
+            Assert.Equal("4111111111111111", client.Decrypt(encrypted));
+        }
+
+        [Fact]
+        public void CheckAndEncryptTakesBase64AsEncryptedAndCheckAndDecryptPlainTextAsPlain()
+        {
+            var client = new EncryptionClient();
+
+            var encrypted = client.CheckAndEncrypt("merchant key");
+
+            Assert.Equal(encrypted, client.CheckAndEncrypt(encrypted));
+            Assert.Equal("merchant key", client.CheckAndDecrypt(encrypted));
+            Assert.Equal("merchant key", client.CheckAndDecrypt("merchant key"));
+        }
+
+        [Fact]
+        public void DataLayerDecryptsTheConnectionStringTheServiceEncrypted()
+        {
+            const string plain = "data source=127.0.0.1;initial catalog=TALLARIO;integrated security=True";
+            var encrypted = new EncryptionClient().Encrypt(plain, null);
+
+            // The data layer reads its connection string from the config file of its application
+            // domain, so it runs in a domain whose config file also holds the encrypted entry.
+            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+            config.Root.Element("connectionStrings").Add(new XElement("add",
+                new XAttribute("name", "TALLARIOEntities"), new XAttribute("connectionString", encrypted)));
+            var configFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
+            config.Save(configFile);
+            var domain = AppDomain.CreateDomain("DataLayer", null, new AppDomainSetup
+            {
+                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
+                ConfigurationFile = configFile
+            });
+            try
+            {
+                var dataLayer = (DataLayerConnection)domain.CreateInstanceAndUnwrap(
+                    typeof(DataLayerConnection).Assembly.FullName, typeof(DataLayerConnection).FullName);
+                Assert.Equal(plain, dataLayer.GetConnectionString());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(configFile);
+            }
+        }
+
+        /// <summary>Calls the data layer inside the domain it is created in.</summary>
+        public class DataLayerConnection : MarshalByRefObject
+        {
+            public string GetConnectionString()
+            {
+                return TALLARIOEntities.GetConnectionString();
+            }
+        }
+    }
+}
