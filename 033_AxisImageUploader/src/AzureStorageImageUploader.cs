@@ -8,6 +8,7 @@ using System.IO;
 using System.Security.AccessControl;
 using System.Collections.Generic;
 using System;
+using System.Configuration;
 
 namespace AxisImageUploader
 {
@@ -26,9 +27,13 @@ namespace AxisImageUploader
         /// </summary>
         public async Task UploadFiles(string accountName, string accountKey, string containerName, string path, List<string> files)
         {
-            // Create storage account to our azure storage
+            // Create storage account to our azure storage; the setting BlobStorageEndpoint, where
+            // given, replaces the account's cloud blob address.
             StorageCredentials creds = new StorageCredentials(accountName, accountKey);
-            CloudStorageAccount account = new CloudStorageAccount(creds, useHttps: true);
+            string blobEndpoint = ConfigurationManager.AppSettings["BlobStorageEndpoint"];
+            CloudStorageAccount account = string.IsNullOrEmpty(blobEndpoint)
+                ? new CloudStorageAccount(creds, useHttps: true)
+                : new CloudStorageAccount(creds, new Uri(blobEndpoint), null, null, null);
 
             // Here we're asking for an instance/handle towards "blob" storage in azure.
             CloudBlobClient client = account.CreateCloudBlobClient();
