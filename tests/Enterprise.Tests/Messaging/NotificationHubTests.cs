@@ -37,6 +37,15 @@ namespace Enterprise.Tests.Messaging
                     m => Record("desktop " + ((DesktopNotificationMessage)m).Title));
             }
 
+            /// <summary>
+            /// A local handler for the updates that joins no group at the hub: it hears one only if the
+            /// hub pushes it outside the update's group.
+            /// </summary>
+            public void OverhearSchedulerUpdates()
+            {
+                SubscriptionTracking.Subscribe<SchedulerUpdateMessage>(m => Record("overheard " + ((SchedulerUpdateMessage)m).JobName));
+            }
+
             public void SendSchedulerUpdate(string jobName)
             {
                 NotificationMessageClient.Instance.SendMessage(new SchedulerUpdateMessage { JobName = jobName });
@@ -95,6 +104,7 @@ namespace Enterprise.Tests.Messaging
                     var sender = peer("Sender");
                     subscriber.SubscribeToSchedulerUpdates();
                     sender.SubscribeToDesktopNotifications();
+                    sender.OverhearSchedulerUpdates();
                     // The client does not wait for the hub to add it to the group: wait for the count.
                     Assert.True(WaitFor(() => sender.SubscriberCount(typeof(SchedulerUpdateMessage)) == 1));
 
@@ -102,6 +112,7 @@ namespace Enterprise.Tests.Messaging
 
                     Assert.True(WaitFor(() => subscriber.Received.Length > 0));
                     Assert.Equal(new[] { "update Daily Store Rollup" }, subscriber.Received);
+                    Thread.Sleep(500);
                     Assert.Empty(sender.Received);
                 }
                 finally
