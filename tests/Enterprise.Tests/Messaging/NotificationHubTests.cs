@@ -85,40 +85,60 @@ namespace Enterprise.Tests.Messaging
             return true;
         }
 
+        /// <summary>
+        /// The hub, in a domain of its own as a server is: the OWIN assemblies it loads hold types that
+        /// Mono cannot load, which breaks WCF's search of the loaded assemblies for a contract.
+        /// </summary>
+        public class HubHost : MarshalByRefObject
+        {
+            private IDisposable _server;
+
+            public void Start(string url)
+            {
+                _server = new NotificationHubServer(url);
+            }
+
+            public void Stop()
+            {
+                _server.Dispose();
+            }
+        }
+
         [Fact]
         public void NotificationReachesTheSubscriberOfItsTypeAndNotAnotherType()
         {
             var domains = new List<AppDomain>();
-            Func<string, NotificationPeer> peer = name =>
+            Func<string, object> create = name =>
             {
                 var domain = AppDomain.CreateDomain(name, null, AppDomain.CurrentDomain.SetupInformation);
                 domains.Add(domain);
-                return (NotificationPeer)domain.CreateInstanceAndUnwrap(typeof(NotificationPeer).Assembly.FullName, typeof(NotificationPeer).FullName);
+                var type = name == "Hub" ? typeof(HubHost) : typeof(NotificationPeer);
+                return domain.CreateInstanceAndUnwrap(type.Assembly.FullName, type.FullName);
             };
 
-            using (new NotificationHubServer(ConfigurationManager.AppSettings["MessagingServiceUrl"]))
+            try
             {
-                try
-                {
-                    var subscriber = peer("Subscriber");
-                    var sender = peer("Sender");
-                    subscriber.SubscribeToSchedulerUpdates();
-                    sender.SubscribeToDesktopNotifications();
-                    sender.OverhearSchedulerUpdates();
-                    // The client does not wait for the hub to add it to the group: wait for the count.
-                    Assert.True(WaitFor(() => sender.SubscriberCount(typeof(SchedulerUpdateMessage)) == 1));
+                var hub = (HubHost)create("Hub");
+                hub.Start(ConfigurationManager.AppSettings["MessagingServiceUrl"]);
+                var subscriber = (NotificationPeer)create("Subscriber");
+                var sender = (NotificationPeer)create("Sender");
+                subscriber.SubscribeToSchedulerUpdates();
+                sender.SubscribeToDesktopNotifications();
+                sender.OverhearSchedulerUpdates();
+                // The client does not wait for the hub to add it to the group: wait for the count.
+                Assert.True(WaitFor(() => sender.SubscriberCount(typeof(SchedulerUpdateMessage)) == 1));
 
-                    sender.SendSchedulerUpdate("Daily Store Rollup");
+                sender.SendSchedulerUpdate("Daily Store Rollup");
 
-                    Assert.True(WaitFor(() => subscriber.Received.Length > 0));
-                    Assert.Equal(new[] { "update Daily Store Rollup" }, subscriber.Received);
-                    Thread.Sleep(500);
-                    Assert.Empty(sender.Received);
-                }
-                finally
-                {
-                    domains.ForEach(AppDomain.Unload);
-                }
+                Assert.True(WaitFor(() => subscriber.Received.Length > 0));
+                Assert.Equal(new[] { "update Daily Store Rollup" }, subscriber.Received);
+                Thread.Sleep(500);
+                Assert.Empty(sender.Received);
+                hub.Stop();
+            }
+            finally
+            {
+                domains.ForEach(AppDomain.Unload);
             }
         }
     }
