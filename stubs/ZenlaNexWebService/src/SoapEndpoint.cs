@@ -15,6 +15,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml;
+using System.Xml.Linq;
 using System.Xml.Serialization;
 
 namespace StandIns.Soap
@@ -151,18 +152,38 @@ namespace StandIns.Soap
             byte[] reply;
             try
             {
+                XElement body;
                 using (var reader = XmlReader.Create(context.Request.InputStream, new XmlReaderSettings { IgnoreWhitespace = true }))
                 {
                     reader.ReadToFollowing("Body", SoapNamespace);
                     reader.Read();
-                    Operation operation;
-                    if (!_operations.TryGetValue(new XmlQualifiedName(reader.LocalName, reader.NamespaceURI), out operation))
-                    {
-                        throw new FaultException("No operation reads the element " + reader.NamespaceURI + ":" + reader.LocalName);
-                    }
-                    var values = Invoke(operation, (object[])operation.Request.Deserialize(reader));
-                    reply = Envelope(writer => operation.Reply.Serialize(writer, values));
+                    body = (XElement)XNode.ReadFrom(reader);
                 }
+                var key = _operations.Keys.FirstOrDefault(k => k.Name == body.Name.LocalName);
+                if (key == null)
+                {
+                    throw new FaultException("No operation reads the element " + body.Name);
+                }
+                // Mono's proxy writes an unwrapped body's element without its namespace (its children keep theirs) and
+                // reads the reply's the same way: the reply takes the form the request came in.
+                var unqualified = body.Name.NamespaceName.Length == 0;
+                body.Name = XName.Get(key.Name, key.Namespace);
+                var operation = _operations[key];
+                var values = Invoke(operation, (object[])operation.Request.Deserialize(body.CreateReader()));
+                var text = new StringWriter();
+                using (var writer = XmlWriter.Create(text))
+                {
+                    writer.WriteStartElement("Body");
+                    operation.Reply.Serialize(writer, values);
+                    writer.WriteEndElement();
+                }
+                var replyBody = XElement.Parse(text.ToString());
+                foreach (var element in replyBody.Elements().Where(e => unqualified))
+                {
+                    element.Attributes().Where(a => a.Name == "xmlns").Remove();
+                    element.Name = element.Name.LocalName;
+                }
+                reply = Envelope(writer => replyBody.Elements().ToList().ForEach(e => e.WriteTo(writer)));
                 context.Response.StatusCode = 200;
             }
             catch (Exception exception)
