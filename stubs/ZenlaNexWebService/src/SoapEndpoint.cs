@@ -3,7 +3,7 @@
 // of the clients' own service contracts. Each request's body is read, and each reply written, with XmlSerializer
 // mappings built from the contract's own message contracts and parameters, the way the clients' generated proxies
 // (XmlSerializerFormat, document/literal) write and read them; an exception thrown by the service becomes a SOAP fault
-// whose faultstring is its message. Operations are told apart by the body's first element, not by SOAPAction.
+// whose faultstring is its message. Operations are told apart by the name of the body's first element, not by SOAPAction.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -143,7 +143,15 @@ namespace StandIns.Soap
                 {
                     return;
                 }
-                Serve(context);
+                try
+                {
+                    Serve(context);
+                }
+                catch (Exception)
+                {
+                    // The caller went away before its reply was written.
+                    context.Response.Abort();
+                }
             }
         }
 
@@ -178,10 +186,13 @@ namespace StandIns.Soap
                     writer.WriteEndElement();
                 }
                 var replyBody = XElement.Parse(text.ToString());
-                foreach (var element in replyBody.Elements().Where(e => unqualified))
+                if (unqualified)
                 {
-                    element.Attributes().Where(a => a.Name == "xmlns").Remove();
-                    element.Name = element.Name.LocalName;
+                    foreach (var element in replyBody.Elements())
+                    {
+                        element.Attributes().Where(a => a.Name == "xmlns").Remove();
+                        element.Name = element.Name.LocalName;
+                    }
                 }
                 reply = Envelope(writer => replyBody.Elements().ToList().ForEach(e => e.WriteTo(writer)));
                 context.Response.StatusCode = 200;
