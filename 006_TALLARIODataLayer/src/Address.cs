@@ -42,6 +42,12 @@ namespace TALLARIO.DataLayer
         /// to one database, cannot.
         /// </summary>
         private Guid _DataSyncKey;
+        private ICollection<CompanyStoreXAddress> _CompanyStoreXAddresses;
+        private ICollection<CompanyXAddress> _CompanyXAddresses;
+        private ICollection<ContactXAddress> _ContactXAddresses;
+        private ICollection<CustomerXAddress> _CustomerXAddresses;
+        private ICollection<EmployeeXAddress> _EmployeeXAddresses;
+        private ICollection<VendorXAddress> _VendorXAddresses;
 
         #endregion
 
@@ -146,6 +152,78 @@ namespace TALLARIO.DataLayer
         {
             get { return _DataSyncKey; }
             set { _DataSyncKey = value; OnPropertyChanged(new PropertyChangedEventArgs("DataSyncKey")); }
+        }
+        public virtual ICollection<CompanyStoreXAddress> CompanyStoreXAddresses
+        {
+            get
+            {
+                if (_CompanyStoreXAddresses == null)
+                {
+                    _CompanyStoreXAddresses = new HashSet<CompanyStoreXAddress>();
+                }
+                return _CompanyStoreXAddresses;
+            }
+            set { _CompanyStoreXAddresses = value; OnPropertyChanged(new PropertyChangedEventArgs("CompanyStoreXAddresses")); }
+        }
+        public virtual ICollection<CompanyXAddress> CompanyXAddresses
+        {
+            get
+            {
+                if (_CompanyXAddresses == null)
+                {
+                    _CompanyXAddresses = new HashSet<CompanyXAddress>();
+                }
+                return _CompanyXAddresses;
+            }
+            set { _CompanyXAddresses = value; OnPropertyChanged(new PropertyChangedEventArgs("CompanyXAddresses")); }
+        }
+        public virtual ICollection<ContactXAddress> ContactXAddresses
+        {
+            get
+            {
+                if (_ContactXAddresses == null)
+                {
+                    _ContactXAddresses = new HashSet<ContactXAddress>();
+                }
+                return _ContactXAddresses;
+            }
+            set { _ContactXAddresses = value; OnPropertyChanged(new PropertyChangedEventArgs("ContactXAddresses")); }
+        }
+        public virtual ICollection<CustomerXAddress> CustomerXAddresses
+        {
+            get
+            {
+                if (_CustomerXAddresses == null)
+                {
+                    _CustomerXAddresses = new HashSet<CustomerXAddress>();
+                }
+                return _CustomerXAddresses;
+            }
+            set { _CustomerXAddresses = value; OnPropertyChanged(new PropertyChangedEventArgs("CustomerXAddresses")); }
+        }
+        public virtual ICollection<EmployeeXAddress> EmployeeXAddresses
+        {
+            get
+            {
+                if (_EmployeeXAddresses == null)
+                {
+                    _EmployeeXAddresses = new HashSet<EmployeeXAddress>();
+                }
+                return _EmployeeXAddresses;
+            }
+            set { _EmployeeXAddresses = value; OnPropertyChanged(new PropertyChangedEventArgs("EmployeeXAddresses")); }
+        }
+        public virtual ICollection<VendorXAddress> VendorXAddresses
+        {
+            get
+            {
+                if (_VendorXAddresses == null)
+                {
+                    _VendorXAddresses = new HashSet<VendorXAddress>();
+                }
+                return _VendorXAddresses;
+            }
+            set { _VendorXAddresses = value; OnPropertyChanged(new PropertyChangedEventArgs("VendorXAddresses")); }
         }
 
         #endregion

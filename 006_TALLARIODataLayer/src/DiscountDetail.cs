@@ -28,6 +28,15 @@ namespace TALLARIO.DataLayer
         private DateTime _UpdateDateTime;
         private string _UpdateMachineName = string.Empty;
         private bool _Active;
+        private Membership _Membership;
+        private MembershipIncentive _MembershipIncentive;
+        private ICollection<LayawayDetail> _LayawayDetails;
+        private ICollection<OutboundFirearm> _OutboundFirearms;
+        private ICollection<ProductKitDetail> _ProductKitDetails;
+        private ICollection<ProductPurchase> _ProductPurchases;
+        private ICollection<SalesOrderDetail> _SalesOrderDetails;
+        private ICollection<SpecialOrderDetail> _SpecialOrderDetails;
+        private ICollection<WorkOrderDetail> _WorkOrderDetails;
 
         #endregion
 
@@ -97,6 +106,100 @@ namespace TALLARIO.DataLayer
         {
             get { return _Active; }
             set { _Active = value; OnPropertyChanged(new PropertyChangedEventArgs("Active")); }
+        }
+        public virtual Membership Membership
+        {
+            get { return _Membership; }
+            set { _Membership = value; OnPropertyChanged(new PropertyChangedEventArgs("Membership")); }
+        }
+        public virtual MembershipIncentive MembershipIncentive
+        {
+            get { return _MembershipIncentive; }
+            set { _MembershipIncentive = value; OnPropertyChanged(new PropertyChangedEventArgs("MembershipIncentive")); }
+        }
+        public virtual ICollection<LayawayDetail> LayawayDetails
+        {
+            get
+            {
+                if (_LayawayDetails == null)
+                {
+                    _LayawayDetails = new HashSet<LayawayDetail>();
+                }
+                return _LayawayDetails;
+            }
+            set { _LayawayDetails = value; OnPropertyChanged(new PropertyChangedEventArgs("LayawayDetails")); }
+        }
+        public virtual ICollection<OutboundFirearm> OutboundFirearms
+        {
+            get
+            {
+                if (_OutboundFirearms == null)
+                {
+                    _OutboundFirearms = new HashSet<OutboundFirearm>();
+                }
+                return _OutboundFirearms;
+            }
+            set { _OutboundFirearms = value; OnPropertyChanged(new PropertyChangedEventArgs("OutboundFirearms")); }
+        }
+        public virtual ICollection<ProductKitDetail> ProductKitDetails
+        {
+            get
+            {
+                if (_ProductKitDetails == null)
+                {
+                    _ProductKitDetails = new HashSet<ProductKitDetail>();
+                }
+                return _ProductKitDetails;
+            }
+            set { _ProductKitDetails = value; OnPropertyChanged(new PropertyChangedEventArgs("ProductKitDetails")); }
+        }
+        public virtual ICollection<ProductPurchase> ProductPurchases
+        {
+            get
+            {
+                if (_ProductPurchases == null)
+                {
+                    _ProductPurchases = new HashSet<ProductPurchase>();
+                }
+                return _ProductPurchases;
+            }
+            set { _ProductPurchases = value; OnPropertyChanged(new PropertyChangedEventArgs("ProductPurchases")); }
+        }
+        public virtual ICollection<SalesOrderDetail> SalesOrderDetails
+        {
+            get
+            {
+                if (_SalesOrderDetails == null)
+                {
+                    _SalesOrderDetails = new HashSet<SalesOrderDetail>();
+                }
+                return _SalesOrderDetails;
+            }
+            set { _SalesOrderDetails = value; OnPropertyChanged(new PropertyChangedEventArgs("SalesOrderDetails")); }
+        }
+        public virtual ICollection<SpecialOrderDetail> SpecialOrderDetails
+        {
+            get
+            {
+                if (_SpecialOrderDetails == null)
+                {
+                    _SpecialOrderDetails = new HashSet<SpecialOrderDetail>();
+                }
+                return _SpecialOrderDetails;
+            }
+            set { _SpecialOrderDetails = value; OnPropertyChanged(new PropertyChangedEventArgs("SpecialOrderDetails")); }
+        }
+        public virtual ICollection<WorkOrderDetail> WorkOrderDetails
+        {
+            get
+            {
+                if (_WorkOrderDetails == null)
+                {
+                    _WorkOrderDetails = new HashSet<WorkOrderDetail>();
+                }
+                return _WorkOrderDetails;
+            }
+            set { _WorkOrderDetails = value; OnPropertyChanged(new PropertyChangedEventArgs("WorkOrderDetails")); }
         }
 
         #endregion

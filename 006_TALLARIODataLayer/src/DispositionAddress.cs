@@ -52,6 +52,9 @@ namespace TALLARIO.DataLayer
         private DateTime _UpdateDateTime;
         private string _UpdateMachineName = string.Empty;
         private bool _Active;
+        private ICollection<Consignment> _Consignments;
+        private ICollection<GunsmithFirearmInventory> _GunsmithFirearmInventories;
+        private ICollection<OutboundFirearm> _OutboundFirearms;
 
         #endregion
 
@@ -226,6 +229,42 @@ namespace TALLARIO.DataLayer
         {
             get { return _Active; }
             set { _Active = value; OnPropertyChanged(new PropertyChangedEventArgs("Active")); }
+        }
+        public virtual ICollection<Consignment> Consignments
+        {
+            get
+            {
+                if (_Consignments == null)
+                {
+                    _Consignments = new HashSet<Consignment>();
+                }
+                return _Consignments;
+            }
+            set { _Consignments = value; OnPropertyChanged(new PropertyChangedEventArgs("Consignments")); }
+        }
+        public virtual ICollection<GunsmithFirearmInventory> GunsmithFirearmInventories
+        {
+            get
+            {
+                if (_GunsmithFirearmInventories == null)
+                {
+                    _GunsmithFirearmInventories = new HashSet<GunsmithFirearmInventory>();
+                }
+                return _GunsmithFirearmInventories;
+            }
+            set { _GunsmithFirearmInventories = value; OnPropertyChanged(new PropertyChangedEventArgs("GunsmithFirearmInventories")); }
+        }
+        public virtual ICollection<OutboundFirearm> OutboundFirearms
+        {
+            get
+            {
+                if (_OutboundFirearms == null)
+                {
+                    _OutboundFirearms = new HashSet<OutboundFirearm>();
+                }
+                return _OutboundFirearms;
+            }
+            set { _OutboundFirearms = value; OnPropertyChanged(new PropertyChangedEventArgs("OutboundFirearms")); }
         }
 
         #endregion

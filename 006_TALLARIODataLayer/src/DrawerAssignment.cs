@@ -18,6 +18,8 @@ namespace TALLARIO.DataLayer
         private int _PhysicalMachineMappingID;
         private Employee _Employee;
         private PhysicalMachineMapping _PhysicalMachineMapping;
+        private ICollection<CashDrop> _CashDrops;
+        private ICollection<Transaction> _Transactions;
 
         #endregion
 
@@ -62,6 +64,30 @@ namespace TALLARIO.DataLayer
         {
             get { return _PhysicalMachineMapping; }
             set { _PhysicalMachineMapping = value; OnPropertyChanged(new PropertyChangedEventArgs("PhysicalMachineMapping")); }
+        }
+        public virtual ICollection<CashDrop> CashDrops
+        {
+            get
+            {
+                if (_CashDrops == null)
+                {
+                    _CashDrops = new HashSet<CashDrop>();
+                }
+                return _CashDrops;
+            }
+            set { _CashDrops = value; OnPropertyChanged(new PropertyChangedEventArgs("CashDrops")); }
+        }
+        public virtual ICollection<Transaction> Transactions
+        {
+            get
+            {
+                if (_Transactions == null)
+                {
+                    _Transactions = new HashSet<Transaction>();
+                }
+                return _Transactions;
+            }
+            set { _Transactions = value; OnPropertyChanged(new PropertyChangedEventArgs("Transactions")); }
         }
 
         #endregion

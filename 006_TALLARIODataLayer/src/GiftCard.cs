@@ -25,6 +25,7 @@ namespace TALLARIO.DataLayer
         private string _UpdateMachineName = string.Empty;
         private bool _Active;
         private ICollection<GiftCardTransaction> _GiftCardTransactions;
+        private ICollection<ExternalGiftCard> _ExternalGiftCards;
 
         #endregion
 
@@ -101,6 +102,18 @@ namespace TALLARIO.DataLayer
                 return _GiftCardTransactions;
             }
             set { _GiftCardTransactions = value; OnPropertyChanged(new PropertyChangedEventArgs("GiftCardTransactions")); }
+        }
+        public virtual ICollection<ExternalGiftCard> ExternalGiftCards
+        {
+            get
+            {
+                if (_ExternalGiftCards == null)
+                {
+                    _ExternalGiftCards = new HashSet<ExternalGiftCard>();
+                }
+                return _ExternalGiftCards;
+            }
+            set { _ExternalGiftCards = value; OnPropertyChanged(new PropertyChangedEventArgs("ExternalGiftCards")); }
         }
 
         #endregion

@@ -123,6 +123,26 @@ namespace TALLARIO.DataLayer
         private ICollection<SerialUPC> _SerialUPCs;
         private ICollection<SpecialOrderDetail> _SpecialOrderDetails;
         private ICollection<WorkOrderDetail> _WorkOrderDetails;
+        private Nullable<int> _VendorID;
+        private AccountingCategory _AccountingCategory;
+        private Vendor _Vendor;
+        private ICollection<AliasProduct> _AliasProducts;
+        private ICollection<CentralizedPurchaseOrderDetail> _CentralizedPurchaseOrderDetails;
+        private ICollection<DailySales> _DailySales;
+        private ICollection<ExternalProduct> _ExternalProducts;
+        private ICollection<ImageCategoryProduct> _ImageCategoryProducts;
+        private ICollection<InventoryCount> _InventoryCounts;
+        private ICollection<MembershipIncentiveProduct> _MembershipIncentiveProducts;
+        private ICollection<ProductKitItem> _ProductKitItems1;
+        private ICollection<ProductLocation> _ProductLocations;
+        private ICollection<ProductSell> _ProductSells;
+        private ICollection<ProductSell> _ProductSells1;
+        private ICollection<QuantityItem> _QuantityItems;
+        private ICollection<RangeOverage> _RangeOverages;
+        private ICollection<RentalInventoryItem> _RentalInventoryItems;
+        private ICollection<RollupProductDaily> _RollupProductDailies;
+        private ICollection<SaleItem> _SaleItems;
+        private ICollection<WeeklySales> _WeeklySales;
 
         #endregion
 
@@ -751,6 +771,240 @@ namespace TALLARIO.DataLayer
                 return _WorkOrderDetails;
             }
             set { _WorkOrderDetails = value; OnPropertyChanged(new PropertyChangedEventArgs("WorkOrderDetails")); }
+        }
+        /// <summary>
+        /// Key of the Vendor navigation; null when no vendor is named.
+        /// </summary>
+        public Nullable<int> VendorID
+        {
+            get { return _VendorID; }
+            set { _VendorID = value; OnPropertyChanged(new PropertyChangedEventArgs("VendorID")); }
+        }
+        /// <summary>
+        /// The accounting category named by AccountingCategoryID; Products on AccountingCategory is the other side.
+        /// </summary>
+        public virtual AccountingCategory AccountingCategory
+        {
+            get { return _AccountingCategory; }
+            set { _AccountingCategory = value; OnPropertyChanged(new PropertyChangedEventArgs("AccountingCategory")); }
+        }
+        /// <summary>
+        /// The vendor named by VendorID; Products on Vendor is the other side.
+        /// </summary>
+        public virtual Vendor Vendor
+        {
+            get { return _Vendor; }
+            set { _Vendor = value; OnPropertyChanged(new PropertyChangedEventArgs("Vendor")); }
+        }
+        public virtual ICollection<AliasProduct> AliasProducts
+        {
+            get
+            {
+                if (_AliasProducts == null)
+                {
+                    _AliasProducts = new HashSet<AliasProduct>();
+                }
+                return _AliasProducts;
+            }
+            set { _AliasProducts = value; OnPropertyChanged(new PropertyChangedEventArgs("AliasProducts")); }
+        }
+        public virtual ICollection<CentralizedPurchaseOrderDetail> CentralizedPurchaseOrderDetails
+        {
+            get
+            {
+                if (_CentralizedPurchaseOrderDetails == null)
+                {
+                    _CentralizedPurchaseOrderDetails = new HashSet<CentralizedPurchaseOrderDetail>();
+                }
+                return _CentralizedPurchaseOrderDetails;
+            }
+            set { _CentralizedPurchaseOrderDetails = value; OnPropertyChanged(new PropertyChangedEventArgs("CentralizedPurchaseOrderDetails")); }
+        }
+        public virtual ICollection<DailySales> DailySales
+        {
+            get
+            {
+                if (_DailySales == null)
+                {
+                    _DailySales = new HashSet<DailySales>();
+                }
+                return _DailySales;
+            }
+            set { _DailySales = value; OnPropertyChanged(new PropertyChangedEventArgs("DailySales")); }
+        }
+        public virtual ICollection<ExternalProduct> ExternalProducts
+        {
+            get
+            {
+                if (_ExternalProducts == null)
+                {
+                    _ExternalProducts = new HashSet<ExternalProduct>();
+                }
+                return _ExternalProducts;
+            }
+            set { _ExternalProducts = value; OnPropertyChanged(new PropertyChangedEventArgs("ExternalProducts")); }
+        }
+        public virtual ICollection<ImageCategoryProduct> ImageCategoryProducts
+        {
+            get
+            {
+                if (_ImageCategoryProducts == null)
+                {
+                    _ImageCategoryProducts = new HashSet<ImageCategoryProduct>();
+                }
+                return _ImageCategoryProducts;
+            }
+            set { _ImageCategoryProducts = value; OnPropertyChanged(new PropertyChangedEventArgs("ImageCategoryProducts")); }
+        }
+        public virtual ICollection<InventoryCount> InventoryCounts
+        {
+            get
+            {
+                if (_InventoryCounts == null)
+                {
+                    _InventoryCounts = new HashSet<InventoryCount>();
+                }
+                return _InventoryCounts;
+            }
+            set { _InventoryCounts = value; OnPropertyChanged(new PropertyChangedEventArgs("InventoryCounts")); }
+        }
+        public virtual ICollection<MembershipIncentiveProduct> MembershipIncentiveProducts
+        {
+            get
+            {
+                if (_MembershipIncentiveProducts == null)
+                {
+                    _MembershipIncentiveProducts = new HashSet<MembershipIncentiveProduct>();
+                }
+                return _MembershipIncentiveProducts;
+            }
+            set { _MembershipIncentiveProducts = value; OnPropertyChanged(new PropertyChangedEventArgs("MembershipIncentiveProducts")); }
+        }
+        /// <summary>
+        /// Kit rows that hold this product as a component; ProductKitItems holds the rows of this product as a kit.
+        /// </summary>
+        public virtual ICollection<ProductKitItem> ProductKitItems1
+        {
+            get
+            {
+                if (_ProductKitItems1 == null)
+                {
+                    _ProductKitItems1 = new HashSet<ProductKitItem>();
+                }
+                return _ProductKitItems1;
+            }
+            set { _ProductKitItems1 = value; OnPropertyChanged(new PropertyChangedEventArgs("ProductKitItems1")); }
+        }
+        public virtual ICollection<ProductLocation> ProductLocations
+        {
+            get
+            {
+                if (_ProductLocations == null)
+                {
+                    _ProductLocations = new HashSet<ProductLocation>();
+                }
+                return _ProductLocations;
+            }
+            set { _ProductLocations = value; OnPropertyChanged(new PropertyChangedEventArgs("ProductLocations")); }
+        }
+        public virtual ICollection<ProductSell> ProductSells
+        {
+            get
+            {
+                if (_ProductSells == null)
+                {
+                    _ProductSells = new HashSet<ProductSell>();
+                }
+                return _ProductSells;
+            }
+            set { _ProductSells = value; OnPropertyChanged(new PropertyChangedEventArgs("ProductSells")); }
+        }
+        /// <summary>
+        /// Sell rows whose SellProductID names this product; ProductSells holds those whose ProductID does.
+        /// </summary>
+        public virtual ICollection<ProductSell> ProductSells1
+        {
+            get
+            {
+                if (_ProductSells1 == null)
+                {
+                    _ProductSells1 = new HashSet<ProductSell>();
+                }
+                return _ProductSells1;
+            }
+            set { _ProductSells1 = value; OnPropertyChanged(new PropertyChangedEventArgs("ProductSells1")); }
+        }
+        public virtual ICollection<QuantityItem> QuantityItems
+        {
+            get
+            {
+                if (_QuantityItems == null)
+                {
+                    _QuantityItems = new HashSet<QuantityItem>();
+                }
+                return _QuantityItems;
+            }
+            set { _QuantityItems = value; OnPropertyChanged(new PropertyChangedEventArgs("QuantityItems")); }
+        }
+        public virtual ICollection<RangeOverage> RangeOverages
+        {
+            get
+            {
+                if (_RangeOverages == null)
+                {
+                    _RangeOverages = new HashSet<RangeOverage>();
+                }
+                return _RangeOverages;
+            }
+            set { _RangeOverages = value; OnPropertyChanged(new PropertyChangedEventArgs("RangeOverages")); }
+        }
+        public virtual ICollection<RentalInventoryItem> RentalInventoryItems
+        {
+            get
+            {
+                if (_RentalInventoryItems == null)
+                {
+                    _RentalInventoryItems = new HashSet<RentalInventoryItem>();
+                }
+                return _RentalInventoryItems;
+            }
+            set { _RentalInventoryItems = value; OnPropertyChanged(new PropertyChangedEventArgs("RentalInventoryItems")); }
+        }
+        public virtual ICollection<RollupProductDaily> RollupProductDailies
+        {
+            get
+            {
+                if (_RollupProductDailies == null)
+                {
+                    _RollupProductDailies = new HashSet<RollupProductDaily>();
+                }
+                return _RollupProductDailies;
+            }
+            set { _RollupProductDailies = value; OnPropertyChanged(new PropertyChangedEventArgs("RollupProductDailies")); }
+        }
+        public virtual ICollection<SaleItem> SaleItems
+        {
+            get
+            {
+                if (_SaleItems == null)
+                {
+                    _SaleItems = new HashSet<SaleItem>();
+                }
+                return _SaleItems;
+            }
+            set { _SaleItems = value; OnPropertyChanged(new PropertyChangedEventArgs("SaleItems")); }
+        }
+        public virtual ICollection<WeeklySales> WeeklySales
+        {
+            get
+            {
+                if (_WeeklySales == null)
+                {
+                    _WeeklySales = new HashSet<WeeklySales>();
+                }
+                return _WeeklySales;
+            }
+            set { _WeeklySales = value; OnPropertyChanged(new PropertyChangedEventArgs("WeeklySales")); }
         }
         #endregion
 

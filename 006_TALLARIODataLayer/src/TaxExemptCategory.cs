@@ -22,6 +22,8 @@ namespace TALLARIO.DataLayer
         private DateTime _UpdateDateTime;
         private string _UpdateMachineName = string.Empty;
         private bool _Active;
+        private ICollection<Customer> _Customers;
+        private ICollection<Transaction> _Transactions;
 
         #endregion
 
@@ -81,6 +83,30 @@ namespace TALLARIO.DataLayer
         {
             get { return _Active; }
             set { _Active = value; OnPropertyChanged(new PropertyChangedEventArgs("Active")); }
+        }
+        public virtual ICollection<Customer> Customers
+        {
+            get
+            {
+                if (_Customers == null)
+                {
+                    _Customers = new HashSet<Customer>();
+                }
+                return _Customers;
+            }
+            set { _Customers = value; OnPropertyChanged(new PropertyChangedEventArgs("Customers")); }
+        }
+        public virtual ICollection<Transaction> Transactions
+        {
+            get
+            {
+                if (_Transactions == null)
+                {
+                    _Transactions = new HashSet<Transaction>();
+                }
+                return _Transactions;
+            }
+            set { _Transactions = value; OnPropertyChanged(new PropertyChangedEventArgs("Transactions")); }
         }
 
         #endregion

@@ -36,6 +36,10 @@ namespace TALLARIO.DataLayer
         private ICollection<SalesOrderDetailTax> _SalesOrderDetailTaxes;
         private ICollection<SpecialOrderDetailTax> _SpecialOrderDetailTaxes;
         private ICollection<WorkOrderDetailTax> _WorkOrderDetailTaxes;
+        private ICollection<InboundFirearmTax> _InboundFirearmTaxes;
+        private ICollection<OutboundFirearmTax> _OutboundFirearmTaxes;
+        private ICollection<ProductKitDetailTax> _ProductKitDetailTaxes;
+        private ICollection<ProductReturnTax> _ProductReturnTaxes;
 
         #endregion
 
@@ -180,6 +184,54 @@ namespace TALLARIO.DataLayer
                 return _WorkOrderDetailTaxes;
             }
             set { _WorkOrderDetailTaxes = value; OnPropertyChanged(new PropertyChangedEventArgs("WorkOrderDetailTaxes")); }
+        }
+        public virtual ICollection<InboundFirearmTax> InboundFirearmTaxes
+        {
+            get
+            {
+                if (_InboundFirearmTaxes == null)
+                {
+                    _InboundFirearmTaxes = new HashSet<InboundFirearmTax>();
+                }
+                return _InboundFirearmTaxes;
+            }
+            set { _InboundFirearmTaxes = value; OnPropertyChanged(new PropertyChangedEventArgs("InboundFirearmTaxes")); }
+        }
+        public virtual ICollection<OutboundFirearmTax> OutboundFirearmTaxes
+        {
+            get
+            {
+                if (_OutboundFirearmTaxes == null)
+                {
+                    _OutboundFirearmTaxes = new HashSet<OutboundFirearmTax>();
+                }
+                return _OutboundFirearmTaxes;
+            }
+            set { _OutboundFirearmTaxes = value; OnPropertyChanged(new PropertyChangedEventArgs("OutboundFirearmTaxes")); }
+        }
+        public virtual ICollection<ProductKitDetailTax> ProductKitDetailTaxes
+        {
+            get
+            {
+                if (_ProductKitDetailTaxes == null)
+                {
+                    _ProductKitDetailTaxes = new HashSet<ProductKitDetailTax>();
+                }
+                return _ProductKitDetailTaxes;
+            }
+            set { _ProductKitDetailTaxes = value; OnPropertyChanged(new PropertyChangedEventArgs("ProductKitDetailTaxes")); }
+        }
+        public virtual ICollection<ProductReturnTax> ProductReturnTaxes
+        {
+            get
+            {
+                if (_ProductReturnTaxes == null)
+                {
+                    _ProductReturnTaxes = new HashSet<ProductReturnTax>();
+                }
+                return _ProductReturnTaxes;
+            }
+            set { _ProductReturnTaxes = value; OnPropertyChanged(new PropertyChangedEventArgs("ProductReturnTaxes")); }
         }
 
         #endregion

@@ -33,6 +33,8 @@ namespace TALLARIO.DataLayer
         private bool _Active;
         private ICollection<TaxRate> _TaxRates;
         private ICollection<FirearmTax> _FirearmTaxes;
+        private ICollection<ProductTax> _ProductTaxes;
+        private ICollection<SalesOrderTaxType> _SalesOrderTaxTypes;
 
         #endregion
 
@@ -141,6 +143,30 @@ namespace TALLARIO.DataLayer
                 return _FirearmTaxes;
             }
             set { _FirearmTaxes = value; OnPropertyChanged(new PropertyChangedEventArgs("FirearmTaxes")); }
+        }
+        public virtual ICollection<ProductTax> ProductTaxes
+        {
+            get
+            {
+                if (_ProductTaxes == null)
+                {
+                    _ProductTaxes = new HashSet<ProductTax>();
+                }
+                return _ProductTaxes;
+            }
+            set { _ProductTaxes = value; OnPropertyChanged(new PropertyChangedEventArgs("ProductTaxes")); }
+        }
+        public virtual ICollection<SalesOrderTaxType> SalesOrderTaxTypes
+        {
+            get
+            {
+                if (_SalesOrderTaxTypes == null)
+                {
+                    _SalesOrderTaxTypes = new HashSet<SalesOrderTaxType>();
+                }
+                return _SalesOrderTaxTypes;
+            }
+            set { _SalesOrderTaxTypes = value; OnPropertyChanged(new PropertyChangedEventArgs("SalesOrderTaxTypes")); }
         }
 
         #endregion

@@ -62,6 +62,7 @@ namespace TALLARIO.DataLayer
         private GunsmithFirearmInventory _GunsmithFirearmInventory1;
         private ICollection<WorkOrderDetail> _WorkOrderDetails;
         private ICollection<WorkOrderPayment> _WorkOrderPayments;
+        private ICollection<ExternalWorkOrder> _ExternalWorkOrders;
 
         #endregion
 
@@ -260,6 +261,18 @@ namespace TALLARIO.DataLayer
                 return _WorkOrderPayments;
             }
             set { _WorkOrderPayments = value; OnPropertyChanged(new PropertyChangedEventArgs("WorkOrderPayments")); }
+        }
+        public virtual ICollection<ExternalWorkOrder> ExternalWorkOrders
+        {
+            get
+            {
+                if (_ExternalWorkOrders == null)
+                {
+                    _ExternalWorkOrders = new HashSet<ExternalWorkOrder>();
+                }
+                return _ExternalWorkOrders;
+            }
+            set { _ExternalWorkOrders = value; OnPropertyChanged(new PropertyChangedEventArgs("ExternalWorkOrders")); }
         }
 
         #endregion
