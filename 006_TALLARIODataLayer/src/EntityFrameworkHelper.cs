@@ -68,7 +68,9 @@ namespace TALLARIO.DataLayer
 
         /// <summary>
         /// DetectChanges runs first so that entities edited without proxies show up as Modified
-        /// before the stamping pass. A null context is ignored.
+        /// before the stamping pass, and again after it: the save that follows detects no changes,
+        /// so a stamp on a modified entity is written only once it is detected. A null context is
+        /// ignored.
         /// </summary>
         public static void PreSaveOperations(DbContext context)
         {
@@ -78,6 +80,8 @@ namespace TALLARIO.DataLayer
             context.ChangeTracker.DetectChanges();
 
             DefaultUpdateAndCreatedProperties(context);
+
+            context.ChangeTracker.DetectChanges();
         }
 
         /// <summary>
