@@ -68,9 +68,11 @@ namespace Enterprise.Tests.Security
             var encrypted = new EncryptionClient().Encrypt(plain, null);
 
             // The data layer reads its connection string from the config file of its application
-            // domain, so it runs in a domain whose config file also holds the encrypted entry.
+            // domain, so it runs in a domain whose config file holds the encrypted entry in its place.
             var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            config.Root.Element("connectionStrings").Add(new XElement("add",
+            var connectionStrings = config.Root.Element("connectionStrings");
+            connectionStrings.Elements("add").Where(e => (string)e.Attribute("name") == "TALLARIOEntities").Remove();
+            connectionStrings.Add(new XElement("add",
                 new XAttribute("name", "TALLARIOEntities"), new XAttribute("connectionString", encrypted)));
             var configFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
             config.Save(configFile);
