@@ -12,6 +12,10 @@ namespace AxisConstantLibrary
         [Display(Name = "Receiving")]
         Receiving,
         [Display(Name = "Invoice")]
-        Invoice
+        Invoice,
+        [Display(Name = "Receive History")]
+        ReceiveHistory,
+        [Display(Name = "Return History")]
+        ReturnHistory
     }
 }

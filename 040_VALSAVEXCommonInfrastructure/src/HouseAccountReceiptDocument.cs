@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using TALLARIO.DataLayer;
 using Dortador.Common.Deployer.Database;
 using Axis.Shared.Common.Helpers;
-using Axis.Shared.Common.Services;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
@@ -501,13 +500,14 @@ namespace VALSAVEX.Common.Infrastructure
             var itemAccountPayments =
             from accountPayment in itemAccountPayment
             where accountPayment.Active
+            let paymentLine = (TALLARIO.DataLayer.Interfaces.ITransactionDetailInformation)accountPayment
             select new List<string>
                     {
-                        accountPayment.TransDetInfoProductUPC,           // product UPC 
-                        accountPayment.TransDetInfoDescription,           // product description
-                        accountPayment.TransDetInfoPriceCharged.ToString("C"),          // price 
-                        accountPayment.TransDetInfoQuantity.ToString(),                // quantity
-                        accountPayment.TransDetInfoExtension.ToString("C") // total price
+                        paymentLine.TransDetInfoProductUPC,           // product UPC 
+                        paymentLine.TransDetInfoDescription,           // product description
+                        paymentLine.TransDetInfoPriceCharged.ToString("C"),          // price 
+                        paymentLine.TransDetInfoQuantity.ToString(),                // quantity
+                        paymentLine.TransDetInfoExtension.ToString("C") // total price
                     };
             foreach (List<string> itemAccountPaymentPayment in itemAccountPayments)
             {

@@ -91,7 +91,7 @@ namespace VALSAVEX.Common.Infrastructure
                 Arguments = string.Format("/qb+ /i \"{0}\" /lvx* AxisInstallerLog.log", filePath)
             };
             LogManager.WriteLog(LoggingKey.Debug, LogSeverityEnum.Info, "Software Upgrader: Arguments: " + startInfo.Arguments);
-            Process.Start(startInfo);
+            System.Diagnostics.Process.Start(startInfo);
             return true;
         }
 

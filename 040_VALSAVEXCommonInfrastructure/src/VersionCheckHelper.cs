@@ -115,9 +115,9 @@ namespace VALSAVEX.Common.Infrastructure
 
         private static bool CheckIfNewClickOnceVersionAvailable()
         {
-            // Starts true, so a deployment that is not network deployed, or a failed check, is
-            // treated as "update available".
-            bool isAvailable = true;
+            // A failed check of a ClickOnce (network) deployment is treated as "update available";
+            // an installation that is not network deployed has no ClickOnce update.
+            bool isAvailable = System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed;
 
             if (System.Deployment.Application.ApplicationDeployment.IsNetworkDeployed)
             {

@@ -35,7 +35,7 @@ namespace Norrador.Wpf.UI.Controls.Dashboards
 
         public static readonly DependencyProperty IsCurrencyProperty =
             DependencyProperty.Register("IsCurrency", typeof(bool), typeof(AxisGauge),
-                new UIPropertyMetadata(null));
+                new UIPropertyMetadata(false));
 
         public bool IsCurrency
         {

@@ -10,8 +10,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Axis.WPF.Common.Utilities.Logging;
-using Axis.WPF.Common.Utilities.Utilities;
 using AxisBusinessService.Interfaces.Common;
 using Microsoft.Practices.ServiceLocation;
 using TALLARIO.DataLayer;
@@ -53,7 +51,7 @@ namespace Axis.WPF.Common.Dialogs
 
             var sysInfo = new ProcessStartInfo(bulletin.URL);
 
-            Process.Start(sysInfo);
+            System.Diagnostics.Process.Start(sysInfo);
         }
     }
 }

@@ -1,7 +1,7 @@
 /*
  * Hosts the certificate grid as a MEF-exported dialog view backed by a view model. Show and
- * ShowDialog store the request on the view model, and ShowDialog also has the view model load its
- * data before opening. The view model raises Close to shut the window, and OnClosed forwards its
+ * ShowDialog store the request on the view model and have the view model load its data before
+ * opening. The view model raises Close to shut the window, and OnClosed forwards its
  * response to any callback registered by Show.
  */
 using Axis.WPF.Common.Dialogs.Models;
@@ -49,6 +49,7 @@ namespace Axis.WPF.Common.Dialogs
         public void Show(FindCertificateRequest request, Action<FindCertificateResponse> onClose)
         {
             ViewModel.Request = request;
+            DialogViewModel.GetData();
             OnClose += onClose;
             base.Show();
         }

@@ -85,7 +85,7 @@ namespace Axis.WPF.Common.Dialogs
                               RelativeSource =
                                   new RelativeSource(
                                       RelativeSourceMode.FindAncestor,
-                                      typeof (ProductSearchDialog), 1),
+                                      typeof (ProductSearchAdjustmentDialog), 1),
                               Converter = new BooleanToVisibilityConverter()
                           };
             checkBox.SetBinding(VisibilityProperty, binding);

@@ -95,7 +95,7 @@ namespace Axis.WPF.Common.Dialogs
                     return;
 
                 var binding = new Binding("ViewModel.CanCheckAll");
-                binding.RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor, typeof(ProductSearchDialog), 1);
+                binding.RelativeSource = new RelativeSource(RelativeSourceMode.FindAncestor, typeof(ProductSearchMinMaxDialog), 1);
                 binding.Converter = new BooleanToVisibilityConverter();
                 checkBox.SetBinding(VisibilityProperty, binding);
 

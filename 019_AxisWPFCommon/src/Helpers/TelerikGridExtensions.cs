@@ -24,11 +24,11 @@ using Axis.Shared.Common.Helpers;
 using Axis.WPF.Common.Aggregates;
 using Axis.WPF.Common.Controls.Grids;
 using Axis.WPF.Common.Interfaces.Aggregates;
-using Norrador.Wpf.UI.Controls.Grids.Behaviors;
 using Telerik.Windows;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 
 namespace Axis.WPF.Common.Helpers

@@ -9,10 +9,12 @@ namespace NetFwTypeLib
 
     /// <summary>
     /// ComImport, Guid and TypeIdentifier mark this as an embedded COM interface type that the
-    /// runtime matches to the real one by its GUID.
+    /// runtime matches to the real one by its GUID. Only some of its members are declared, so
+    /// calls go through IDispatch by DispId rather than by position in the interface.
     /// </summary>
     [ComImport]
     [Guid("98325047-C671-4174-8D81-DEFCD3F03186")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeIdentifier]
     public interface INetFwPolicy2
     {

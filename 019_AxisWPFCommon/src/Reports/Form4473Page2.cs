@@ -15,7 +15,6 @@ using System.Drawing;
 using System.Linq;
 using System.Web;
 using AxisBusinessService.Model.Firearms;
-using TALLARIO.DataLayer.Data.Models.Admin;
 using Telerik.Reporting;
 
 namespace Axis.WPF.Common.Reports

@@ -16,7 +16,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using AxisBusinessService.Model.Firearms;
-using Form4473Model = AxisBusinessService.Model.Report.Form4473Model;
+using Form4473Model = Axis.WPF.Common.Reports.Form4473Model;
 
 namespace Axis.WPF.Common.Reports
 {
@@ -791,7 +791,7 @@ namespace Axis.WPF.Common.Reports
             // 
             this.MfgImporter2.Anchoring = Telerik.Reporting.AnchoringStyles.Left;
             this.MfgImporter2.CanGrow = false;
-            formattingRule2.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter2", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
+            formattingRule2.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter2.Length", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
             formattingRule2.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(5D);
             this.MfgImporter2.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
             formattingRule2});
@@ -851,7 +851,7 @@ namespace Axis.WPF.Common.Reports
             // 
             this.MfgImporter3.Anchoring = Telerik.Reporting.AnchoringStyles.Left;
             this.MfgImporter3.CanGrow = false;
-            formattingRule3.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter3", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
+            formattingRule3.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter3.Length", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
             formattingRule3.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(5D);
             this.MfgImporter3.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
             formattingRule3});
@@ -911,7 +911,7 @@ namespace Axis.WPF.Common.Reports
             // 
             this.MfgImporter4.Anchoring = Telerik.Reporting.AnchoringStyles.Left;
             this.MfgImporter4.CanGrow = false;
-            formattingRule4.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter4", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
+            formattingRule4.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter4.Length", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
             formattingRule4.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(5D);
             this.MfgImporter4.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
             formattingRule4});
@@ -1512,7 +1512,7 @@ namespace Axis.WPF.Common.Reports
             // 
             this.MfgImporter2Correction.Anchoring = Telerik.Reporting.AnchoringStyles.Left;
             this.MfgImporter2Correction.CanGrow = false;
-            formattingRule6.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter2", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
+            formattingRule6.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter2.Length", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
             formattingRule6.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(5D);
             this.MfgImporter2Correction.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
             formattingRule6});
@@ -1561,7 +1561,7 @@ namespace Axis.WPF.Common.Reports
             // 
             this.MfgImporter3Correction.Anchoring = Telerik.Reporting.AnchoringStyles.Left;
             this.MfgImporter3Correction.CanGrow = false;
-            formattingRule7.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter3", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
+            formattingRule7.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter3.Length", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
             formattingRule7.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(5D);
             this.MfgImporter3Correction.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
             formattingRule7});
@@ -1610,7 +1610,7 @@ namespace Axis.WPF.Common.Reports
             // 
             this.MfgImporter4Correction.Anchoring = Telerik.Reporting.AnchoringStyles.Left;
             this.MfgImporter4Correction.CanGrow = false;
-            formattingRule8.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter4", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
+            formattingRule8.Filters.Add(new Telerik.Reporting.Filter("=Fields.MfgImporter4.Length", Telerik.Reporting.FilterOperator.GreaterThan, "75"));
             formattingRule8.Style.Font.Size = Telerik.Reporting.Drawing.Unit.Point(5D);
             this.MfgImporter4Correction.ConditionalFormatting.AddRange(new Telerik.Reporting.Drawing.FormattingRule[] {
             formattingRule8});

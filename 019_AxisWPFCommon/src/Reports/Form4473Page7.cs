@@ -10,7 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AxisBusinessService.Model.Firearms;
-using Form4473Model = AxisBusinessService.Model.ATF.Form4473Model;
+using Form4473Model = Axis.WPF.Common.Reports.Form4473Model;
 namespace Axis.WPF.Common.Reports
 {
     /// <summary>

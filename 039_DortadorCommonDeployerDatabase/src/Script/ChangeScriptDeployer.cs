@@ -66,6 +66,7 @@ namespace Dortador.Common.Deployer.Database.Script
         public const string DoneUpgradingFromVersionXToVersionY = "Done upgrading version {0} to version {1}";
         public const string UpgradeTime = "It took {0} milliseconds to upgrade to version {1}";
         public const string ErrorUpgrading = "There was an error upgrading to version {0}";
+        public const string NoUpdateScripts = "No database update scripts are embedded, so none were run";
         /// <summary>
         /// Runs in the same transaction as the script it records, so the stored version moves only
         /// when that script commits.
@@ -81,6 +82,11 @@ namespace Dortador.Common.Deployer.Database.Script
         /// database.
         /// </summary>
         private WaitHandle _waitingForDB;
+        /// <summary>
+        /// Set, together with _waitingForDB, when the sentinel's check fails; DeployScripts throws
+        /// it once the wait ends.
+        /// </summary>
+        private Exception _sentinelError;
         private UpdateSentinel _updateSentinel;
         /// <summary>
         /// Filled by IsDeploymentNeeded and re-read after each script, so the log lines and the
@@ -114,7 +120,10 @@ namespace Dortador.Common.Deployer.Database.Script
                 exception =>
                 {
                     LogManager.WriteException(exception, "There was an error verifying the database's state for database update");
-                    throw new DbUpdateException("There was an error verifying the database's state for database update", exception);
+                    // Raised on the timer thread, where a throw would be lost and leave the wait
+                    // below blocked; the exception is handed to the waiting thread instead.
+                    _sentinelError = new DbUpdateException("There was an error verifying the database's state for database update", exception);
+                    ((ManualResetEvent)_waitingForDB).Set();
                 };
             // Only starts the timer and returns at once; the actual wait happens on _waitingForDB
             // inside DeployScripts.
@@ -149,8 +158,9 @@ namespace Dortador.Common.Deployer.Database.Script
             var maxVersion = _updateScriptDictionary.Max(kvp => kvp.Key);
 
             _splashScreen.SetStatus("Verifying that the database is in an updatable state");
-            // Blocks without a timeout until the sentinel sees no ##Locker.
+            // Blocks until the sentinel sees no ##Locker, or its check fails or runs out of tries.
             _waitingForDB.WaitOne();
+            if (_sentinelError != null) throw _sentinelError;
 
             using (SqlConnection connection = new SqlConnection(_connectionString))
             {
@@ -261,6 +271,11 @@ namespace Dortador.Common.Deployer.Database.Script
             var updateScripts = Utilities.DatabaseUpdateScripts;
             _updateScriptDictionary = new Dictionary<Version, string>();
             updateScripts.ForEach(s => _updateScriptDictionary.Add(new Version(s.Replace(UpdateScriptPath, string.Empty)), s));
+            if (_updateScriptDictionary.Count == 0)
+            {
+                LogManager.WriteLog(LogSeverityEnum.Information, NoUpdateScripts);
+                return false;
+            }
             var maxVersion = _updateScriptDictionary.Max(kvp => kvp.Key);
             _currrentDbVersion = GetCurrentDatabaseVersion(_connectionString);
             return (maxVersion > _currrentDbVersion);

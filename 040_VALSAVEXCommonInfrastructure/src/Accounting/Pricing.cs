@@ -49,7 +49,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
             var price = Math.Round(CalculateGrossMarginPrice(grossMarginCategory, productCost), 2);
             // If rounding is on but no digit target is set, there is nothing to round to, so the
             // plain margin price is returned.
-            if (roundingOptionModel.RoundingOption == RoundingOptionTypes.None || (roundingOptionModel.RoundingOption != RoundingOptionTypes.None && !roundingOptionModel.DimeRoundTo.HasValue && !roundingOptionModel.DollorRoundTo.HasValue && !roundingOptionModel.PennyRoundTo.HasValue))
+            if (roundingOptionModel.RoundingOption == RoundingOptionTypes.NoRounding || (roundingOptionModel.RoundingOption != RoundingOptionTypes.NoRounding && !roundingOptionModel.DimeRoundTo.HasValue && !roundingOptionModel.DollorRoundTo.HasValue && !roundingOptionModel.PennyRoundTo.HasValue))
             {
                 return price;
             }
@@ -104,7 +104,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
             }
             price = Math.Round(price, 2);
 
-            if (roundingOptionModel.RoundingOption == RoundingOptionTypes.None || (roundingOptionModel.RoundingOption != RoundingOptionTypes.None && 
+            if (roundingOptionModel.RoundingOption == RoundingOptionTypes.NoRounding || (roundingOptionModel.RoundingOption != RoundingOptionTypes.NoRounding && 
                     !roundingOptionModel.DimeRoundTo.HasValue && !roundingOptionModel.DollorRoundTo.HasValue && !roundingOptionModel.PennyRoundTo.HasValue))
             {
                 // Negative results, for example from a large negative dollar adjustment, are
@@ -348,7 +348,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
                 }
             }
 
-            var mostDollarDiscountIncentive = membershipIncentiveProducts.Where(x => x.IncentiveType == (int)IncentiveTypeType.DollarOnly).OrderByDescending(x => x.DollarDiscount).FirstOrDefault();
+            var mostDollarDiscountIncentive = membershipIncentiveProducts.Where(x => x.IncentiveType == (int)MembershipIncentiveTypeEnum.DollarOff).OrderByDescending(x => x.DollarDiscount).FirstOrDefault();
 
             if (mostDollarDiscountIncentive != null)
             {
@@ -367,7 +367,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
             // For the above-average-cost types, the smallest markup is taken because it gives the
             // lowest price. Each found type overwrites MembershipIncentiveType, so the last one
             // found wins.
-            var mostDollarDiscountAboveAverageCostIncentive = membershipIncentiveProducts.Where(x => x.IncentiveType == (int)IncentiveTypeType.DollarAboveAvgCost).OrderBy(x => x.DollarDiscount).FirstOrDefault();
+            var mostDollarDiscountAboveAverageCostIncentive = membershipIncentiveProducts.Where(x => x.IncentiveType == (int)MembershipIncentiveTypeEnum.DollarOverAverage).OrderBy(x => x.DollarDiscount).FirstOrDefault();
             if (mostDollarDiscountAboveAverageCostIncentive != null)
             {
                 discountInfo.DollarAboveMembershipId = mostDollarDiscountAboveAverageCostIncentive.MembershipID;
@@ -382,7 +382,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
                 discountInfo.DollarAboveDescription = "";
             }
 
-            var mostPercentDiscountIncentive = membershipIncentiveProducts.Where(x => x.IncentiveType == (int)IncentiveTypeType.PercentOnly).OrderByDescending(x => x.PercentageDiscount).FirstOrDefault();
+            var mostPercentDiscountIncentive = membershipIncentiveProducts.Where(x => x.IncentiveType == (int)MembershipIncentiveTypeEnum.PercentOff).OrderByDescending(x => x.PercentageDiscount).FirstOrDefault();
             if (mostPercentDiscountIncentive != null)
             {
                 discountInfo.PercentMembershipId = mostPercentDiscountIncentive.MembershipID;
@@ -397,7 +397,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
                 discountInfo.PercentDescription = "";
             }
 
-            var mostPercentDiscountAboveAverageCostIncentive = membershipIncentiveProducts.Where(x => x.IncentiveType == (int)IncentiveTypeType.PercentAboveAvgCost).OrderBy(x => x.PercentageDiscount).FirstOrDefault();
+            var mostPercentDiscountAboveAverageCostIncentive = membershipIncentiveProducts.Where(x => x.IncentiveType == (int)MembershipIncentiveTypeEnum.PercentOverAverage).OrderBy(x => x.PercentageDiscount).FirstOrDefault();
             if (mostPercentDiscountAboveAverageCostIncentive != null)
             {
                 discountInfo.PercentAboveMembershipId = mostPercentDiscountAboveAverageCostIncentive.MembershipID;

@@ -154,7 +154,7 @@ namespace VALSAVEX.Common.Infrastructure.Deployment
                 if (!File.Exists(destFileName))
                 {
                     // Copy document from resource to file system if not exists
-                    var bytes = Resources.TemplateFirearmReceipt;
+                    var bytes = Properties.Resources.TemplateFirearmReceipt;
                     File.WriteAllBytes(destFileName, bytes);
                 }
             }
@@ -294,9 +294,9 @@ namespace VALSAVEX.Common.Infrastructure.Deployment
             //If we're ok, lets execute our context driven methods.
             using (var context = new TALLARIOEntities())
             {
-                // Cleanup runs only when the deployer reports New; other statuses skip both lists,
+                // Cleanup runs only when the deployer reports NewVersionDeployed; other statuses skip both lists,
                 // although a context is still opened.
-                if (deploymentStatus == DacDeployStatus.New)
+                if (deploymentStatus == DacDeployStatus.NewVersionDeployed)
                 {
                     // Context methods run in list order, so attribute merging happens before the
                     // per-product duplicate cleanup it can produce.

@@ -244,7 +244,7 @@ namespace VALSAVEX.Common.Infrastructure.Excel
         private CellBorders DottedBottomBorder()
         {
             var borderStyle = CellBorderStyle.Dotted;
-            var borderColor = ThemableColor.FromArgb(0,0,0,0);
+            var borderColor = ThemableColor.FromArgb(255,0,0,0);
             var border = new CellBorder(borderStyle, borderColor);
             var borders = new CellBorders
             {
@@ -257,7 +257,7 @@ namespace VALSAVEX.Common.Infrastructure.Excel
         private CellBorders MediumBottomBorder()
         {
             var borderStyle = CellBorderStyle.Medium;
-            var borderColor = ThemableColor.FromArgb(0, 0, 0, 0);
+            var borderColor = ThemableColor.FromArgb(255, 0, 0, 0);
             var border = new CellBorder(borderStyle, borderColor);
             var borders = new CellBorders
             {

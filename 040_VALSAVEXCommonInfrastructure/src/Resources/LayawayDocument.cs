@@ -219,7 +219,7 @@ namespace VALSAVEX.Common.Infrastructure.Resources
             }
 
             ProcessHelper processHelper = ServiceLocator.Current.GetInstance<ProcessHelper>();
-            Process p = processHelper.OpenDocument(outputFilepath, "Print");
+            System.Diagnostics.Process p = processHelper.OpenDocument(outputFilepath, "Print");
 
             if (p != null)
                 p.WaitForExit();

@@ -19,7 +19,6 @@ using TALLARIO.DataLayer.Helpers;
 using AxisBusinessService.Interfaces.ProductServices;
 using Axis.Shared.Common.Helpers;
 using Axis.Shared.Common.Logging;
-using VALSAVEX.Common.Infrastructure.Interfaces.Asset;
 using VALSAVEX.Common.Infrastructure.Interfaces.Firearms;
 using VALSAVEX.Common.Infrastructure.Interfaces.Receiving;
 using VALSAVEX.Common.Infrastructure.Resources;

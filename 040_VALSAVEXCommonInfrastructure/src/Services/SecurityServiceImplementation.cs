@@ -8,7 +8,6 @@ using AutoMapper;
 using VALSAVEX.Common.Infrastructure.Entities;
 using VALSAVEX.Services.Encryption.Client;
 using VALSAVEX.Services.Security.Contracts;
-using WCFServiceCommon;
 
 namespace VALSAVEX.Common.Infrastructure.Services
 {

@@ -30,7 +30,7 @@ namespace VALSAVEX.Common.Infrastructure.ViewModels
 			try
 			{
 				//It's better to use Microsoft excel, but user can change it as they need though
-				var exportExcelObj = new Process
+				var exportExcelObj = new System.Diagnostics.Process
 					{
 						StartInfo = { FileName = excelFileName }
 					};

@@ -6,7 +6,7 @@ using System.Linq;
 using AxisBusinessService.Interfaces.KPIServices;
 using Axis.Shared.Common.Enums;
 using VALSAVEX.Common.Infrastructure.Dialogs;
-using VALSAVEX.Common.Infrastructure.Helpers;
+using AxisCommonModel.Enums;
 using VALSAVEX.Common.Infrastructure.MVVMSupport;
 using VALSAVEX.Common.Infrastructure.Services;
 using Prism.Mvvm;

@@ -19,7 +19,6 @@ namespace Axis.WPF.Common.Dialogs.ViewModels
     using VALSAVEX.Common.Infrastructure.MVVMSupport;
     using Prism.Mvvm;
     using Shared.Common.Helpers;
-    using Shared.Common.Interfaces;
     using System.ComponentModel.Composition;
     using System.IO;
     using System.Diagnostics;

@@ -18,7 +18,6 @@ using Axis.Shared.Common.Helpers;
 using Axis.WPF.Common.Dialogs.Models;
 using Axis.WPF.Common.Interfaces.Views;
 using AxisBusinessService.Interfaces.PurchaseOrderServices;
-using AxisBusinessService.Model.PurchaseOrder;
 using VALSAVEX.Common.Infrastructure.MVVMSupport;
 using Prism.Mvvm;
 

@@ -44,5 +44,13 @@ namespace AxisCommonModel.Enums
             var displayAttribute = field.GetCustomAttribute<DisplayAttribute>();
             return displayAttribute == null ? value.ToString() : displayAttribute.Name;
         }
+
+        /// <summary>
+        /// The attribute of the given type on the enum value's member, or null when it has none.
+        /// </summary>
+        public static TAttribute GetAttribute<TAttribute>(this Enum value) where TAttribute : Attribute
+        {
+            return value.GetType().GetRuntimeField(value.ToString())?.GetCustomAttribute<TAttribute>();
+        }
     }
 }

@@ -7,7 +7,7 @@
  * only through these signatures, so a change to any member has to be made in every implementing
  * class.
  */
-using ACDataStructures;
+using static VALSAVEX.Common.Infrastructure.Interfaces.Accounting.ACDataStructures;
 using TALLARIO.DataLayer;
 using VALSAVEX.Common.Infrastructure.Models;
 using VALSAVEX.Modules.Accounting.Models;

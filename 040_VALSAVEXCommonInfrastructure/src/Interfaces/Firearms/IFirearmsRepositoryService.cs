@@ -5,7 +5,7 @@
  * and validation lists for bound-book import. Transaction saves return a long, and record lookups
  * return IFirearmInfoModel or IGunsmithFirearmInfoModel.
  */
-using ACDataStructures;
+using static VALSAVEX.Common.Infrastructure.Interfaces.Accounting.ACDataStructures;
 using TALLARIO.DataLayer;
 using VALSAVEX.Common.Infrastructure.Models;
 using System;
