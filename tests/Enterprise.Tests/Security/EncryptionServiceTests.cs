@@ -41,51 +41,65 @@ namespace Enterprise.Tests.Security
         [Fact]
         public void EncryptedTextDecryptsWithTheDefaultProvider()
         {
-            var client = new EncryptionClient();
+            InClientDomain(null, client =>
+            {
+                var encrypted = client.Encrypt("4111111111111111");
 
-            var encrypted = client.Encrypt("4111111111111111", null);
-
-            Assert.NotEqual("4111111111111111", encrypted);
-            Assert.Equal("4111111111111111", client.Decrypt(encrypted));
+                Assert.NotEqual("4111111111111111", encrypted);
+                Assert.Equal("4111111111111111", client.Decrypt(encrypted));
+            });
         }
 
         [Fact]
         public void CheckAndEncryptTakesBase64AsEncryptedAndCheckAndDecryptPlainTextAsPlain()
         {
-            var client = new EncryptionClient();
+            InClientDomain(null, client =>
+            {
+                var encrypted = client.CheckAndEncrypt("merchant key");
 
-            var encrypted = client.CheckAndEncrypt("merchant key");
-
-            Assert.Equal(encrypted, client.CheckAndEncrypt(encrypted));
-            Assert.Equal("merchant key", client.CheckAndDecrypt(encrypted));
-            Assert.Equal("merchant key", client.CheckAndDecrypt("merchant key"));
+                Assert.Equal(encrypted, client.CheckAndEncrypt(encrypted));
+                Assert.Equal("merchant key", client.CheckAndDecrypt(encrypted));
+                Assert.Equal("merchant key", client.CheckAndDecrypt("merchant key"));
+            });
         }
 
         [Fact]
         public void DataLayerDecryptsTheConnectionStringTheServiceEncrypted()
         {
             const string plain = "data source=127.0.0.1;initial catalog=TALLARIO;integrated security=True";
-            var encrypted = new EncryptionClient().Encrypt(plain, null);
+            var encrypted = "";
+            InClientDomain(null, client => encrypted = client.Encrypt(plain));
 
             // The data layer reads its connection string from the config file of its application
             // domain, so it runs in a domain whose config file holds the encrypted entry in its place.
+            InClientDomain(encrypted, client => Assert.Equal(plain, client.GetConnectionString()));
+        }
+
+        /// <summary>
+        /// Runs the client calls in an application domain of their own, with the tests' config file:
+        /// Mono's WCF finds a contract named in config by loading every type of every assembly of the
+        /// domain, and the test domain also holds the WPF libraries other tests load.
+        /// </summary>
+        private static void InClientDomain(string connectionString, Action<ClientCalls> calls)
+        {
             var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            var connectionStrings = config.Root.Element("connectionStrings");
-            connectionStrings.Elements("add").Where(e => (string)e.Attribute("name") == "TALLARIOEntities").Remove();
-            connectionStrings.Add(new XElement("add",
-                new XAttribute("name", "TALLARIOEntities"), new XAttribute("connectionString", encrypted)));
+            if (connectionString != null)
+            {
+                var connectionStrings = config.Root.Element("connectionStrings");
+                connectionStrings.Elements("add").Where(e => (string)e.Attribute("name") == "TALLARIOEntities").Remove();
+                connectionStrings.Add(new XElement("add",
+                    new XAttribute("name", "TALLARIOEntities"), new XAttribute("connectionString", connectionString)));
+            }
             var configFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
             config.Save(configFile);
-            var domain = AppDomain.CreateDomain("DataLayer", null, new AppDomainSetup
+            var domain = AppDomain.CreateDomain("EncryptionClient", null, new AppDomainSetup
             {
                 ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
                 ConfigurationFile = configFile
             });
             try
             {
-                var dataLayer = (DataLayerConnection)domain.CreateInstanceAndUnwrap(
-                    typeof(DataLayerConnection).Assembly.FullName, typeof(DataLayerConnection).FullName);
-                Assert.Equal(plain, dataLayer.GetConnectionString());
+                calls((ClientCalls)domain.CreateInstanceAndUnwrap(typeof(ClientCalls).Assembly.FullName, typeof(ClientCalls).FullName));
             }
             finally
             {
@@ -94,13 +108,18 @@ namespace Enterprise.Tests.Security
             }
         }
 
-        /// <summary>Calls the data layer inside the domain it is created in.</summary>
-        public class DataLayerConnection : MarshalByRefObject
+        /// <summary>042's client and 006's connection string, called inside the domain it is created in.</summary>
+        public class ClientCalls : MarshalByRefObject
         {
-            public string GetConnectionString()
-            {
-                return TALLARIOEntities.GetConnectionString();
-            }
+            public string Encrypt(string plain) => new EncryptionClient().Encrypt(plain, null);
+
+            public string Decrypt(string encrypted) => new EncryptionClient().Decrypt(encrypted);
+
+            public string CheckAndEncrypt(string text) => new EncryptionClient().CheckAndEncrypt(text);
+
+            public string CheckAndDecrypt(string text) => new EncryptionClient().CheckAndDecrypt(text);
+
+            public string GetConnectionString() => TALLARIOEntities.GetConnectionString();
         }
     }
 }

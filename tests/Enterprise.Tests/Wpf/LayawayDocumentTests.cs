@@ -7,34 +7,45 @@ using Axis.Shared.Common.Helpers;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using Microsoft.Practices.ServiceLocation;
+using Enterprise.Tests.DataLayer;
 using Prism.Mef;
+using System.Data.Entity.Infrastructure;
+using TALLARIO.DataLayer;
 using VALSAVEX.Common.Infrastructure.Resources;
 using Xunit;
 
 namespace Enterprise.Tests.Wpf
 {
+    /// <summary>
+    /// The layaway document of the installed store, whose base path the test points at a temporary
+    /// folder in the store database.
+    /// </summary>
+    [Collection(StoreDatabaseCollection.Name)]
     public class LayawayDocumentTests : IDisposable
     {
         private readonly string _basePath = Path.Combine(Path.GetTempPath(), "LayawayDocumentTests_" + Guid.NewGuid().ToString("N"));
+        private readonly StoreDatabase _store;
 
-        /// <summary>
-        /// The store's base path is read from the database; here it is a temporary folder.
-        /// </summary>
-        private class TemporaryFolderLayawayDocument : LayawayDocument
+        public LayawayDocumentTests(StoreDatabase store)
         {
-            private readonly string _basePath;
-
-            public TemporaryFolderLayawayDocument(string basePath)
-            {
-                _basePath = basePath;
-            }
-
-            public override string BasePath => _basePath;
+            _store = store;
+            Directory.CreateDirectory(_basePath);
+            SetInstalledStoreBasePath(_basePath);
         }
 
         public void Dispose()
         {
+            SetInstalledStoreBasePath(string.Empty);
             Directory.Delete(_basePath, true);
+        }
+
+        private void SetInstalledStoreBasePath(string basePath)
+        {
+            using (var db = new TALLARIOEntities())
+            {
+                db.CompanyStores.Find(_store.InstalledStore.CompanyStoreID).BasePath = basePath;
+                ((IObjectContextAdapter)db).ObjectContext.SaveChanges();
+            }
         }
 
         private static Paragraph Line(string text)
@@ -45,7 +56,8 @@ namespace Enterprise.Tests.Wpf
         [Fact]
         public void Template_placeholders_and_the_item_table_are_filled_in()
         {
-            var document = new TemporaryFolderLayawayDocument(_basePath);
+            var document = new LayawayDocument();
+            Assert.Equal(_basePath, document.BasePath);
             Directory.CreateDirectory(document.FileFolder);
             using (var template = WordprocessingDocument.Create(document.FilepathTemplate, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
             {
