@@ -636,7 +636,7 @@ namespace TALLARIO.DataLayer
             /// <summary>
             /// Every member name here is ten characters or fewer.
             /// </summary>
-            PURCHASE, SALE, TRADE, RETURN, CONSIGN, CONSRTN, OCONSIGN, OCONSRTN, RTN2DLR, THEFT, XFERIN, XFEROUT, XFERRTN, LRELEASE, ISTRX, ISTRXRCV, PERSTRX, PRSTFOUT,VOIDTRADE,SMITHIN,SMITHOUT, FFLXFER, MANUAL, NONE,
+            PURCHASE, SALE, TRADE, RETURN, CONSIGN, CONSRTN, OCONSIGN, OCONSRTN, RTN2DLR, THEFT, XFERIN, XFEROUT, XFERRTN, LRELEASE, ISTRX, ISTRXRCV, PERSTRX, PRSTFOUT,VOIDTRADE,SMITHIN,SMITHOUT, FFLXFER, MANUAL, NONE, SALOUT, SPVREQ, GSINTAKE,
             /// <summary>
             /// Acquisition and disposition of an imported bound book record; RC and RD for the gunsmith book.
             /// </summary>
