@@ -4,7 +4,7 @@
  * container setup.
  */
 using Axis.Enterprise.DIContainer;
-using System;
+using AxisBusinessService.Implementation;
 using AxisWrapper.Implementation;
 using AxisWrapper.Interface;
 using Axis.SignalR.Client.Implementation;
@@ -46,10 +46,7 @@ namespace Axis.MessagingScheduler
             // Resolving IServiceController from the locator then yields a
             // ServiceControllerWrapper.
             DorveTroLocator.RegisterType<IServiceController, ServiceControllerWrapper>();
-            // The business-service layer's initializer is found by name, so this assembly need not
-            // reference that layer; the host ships it.
-            ((IDiComponentInitialization)Type.GetType("AxisBusinessService.Implementation.AxisBusinessServiceDiInitialize, AxisBusinessService.Implementation", true)
-                .GetProperty("Instance").GetValue(null)).InitializeComponent();
+            AxisBusinessServiceDiInitialize.Instance.InitializeComponent();
         }
     }
 }

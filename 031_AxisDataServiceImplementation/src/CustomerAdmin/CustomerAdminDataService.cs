@@ -334,6 +334,120 @@ namespace AxisDataService.Implementation.CustomerAdmin
 			}
 		}
 
+		/// <summary>
+		/// One statement per active house account of the listed customers in this store: the
+		/// customer and store blocks, the account's current balance, its charges on active
+		/// transactions and its active payments not marked returned, both dated within [startDate,
+		/// endDate], each with the payment type names of its transaction. A negative charge is a
+		/// return.
+		/// </summary>
+		public IEnumerable<UIModels.HouseAccountStatementUIModel> GetHouseAccountStatements(DateTime startDate, DateTime endDate, List<int> customerIDs)
+		{
+			using (var svc = new TALLARIOEntities())
+			{
+				var store = svc.CompanyStores
+					.Include(s => s.Company)
+					.Include("CompanyStoreXAddresses.Address")
+					.Include("CompanyStoreXPhones.Phone")
+					.FirstOrDefault(s => s.CompanyID == CompanyId && s.CompanyStoreID == StoreId);
+				var storeAddress = store?.PreferredAddress;
+
+				var accounts = svc.Accounts
+					.Include("Customer.CustomerXAddresses.Address")
+					.Include("Customer.CustomerXPhones.Phone")
+					.Include("Customer.CustomerXEmails.Email")
+					.Where(a => customerIDs.Contains(a.CustomerID) && a.CompanyID == CompanyId && a.StoreID == StoreId && a.Active)
+					.ToList();
+				var accountIDs = accounts.Select(a => a.AccountID).ToList();
+
+				var charges = svc.AccountCharges
+					.Where(c => accountIDs.Contains(c.AccountID) && c.Active && c.Transaction.Active
+								&& c.Transaction.TransTimeStamp >= startDate && c.Transaction.TransTimeStamp <= endDate)
+					.Select(c => new
+					{
+						c.AccountID,
+						c.TransactionID,
+						Total = c.ChargeAmount,
+						Date = c.Transaction.TransTimeStamp,
+						PmtTypes = c.Transaction.TransactionPaymentDetails.Where(p => p.Active && p.PaymentTypeUserDefinedID == null).Select(p => p.PaymentType.PmntType),
+						UsrDfPmtTypes = c.Transaction.TransactionPaymentDetails.Where(p => p.Active && p.PaymentTypeUserDefinedID != null).Select(p => p.PaymentTypeUserDefined.PmntType)
+					})
+					.ToList();
+
+				var payments = svc.AccountPayments
+					.Where(p => accountIDs.Contains(p.AccountID) && p.Active && p.IsReturned == null
+								&& p.PaymentDate >= startDate && p.PaymentDate <= endDate)
+					.Select(p => new
+					{
+						p.AccountID,
+						TransactionID = p.TransactionDetails.Where(d => d.Active).Select(d => d.TransactionID).FirstOrDefault(),
+						Total = p.PaymentAmount,
+						Date = p.PaymentDate,
+						PmtTypes = p.TransactionDetails.Where(d => d.Active).SelectMany(d => d.Transaction.TransactionPaymentDetails)
+							.Where(tpd => tpd.Active && tpd.PaymentTypeUserDefinedID == null).Select(tpd => tpd.PaymentType.PmntType),
+						UsrDfPmtTypes = p.TransactionDetails.Where(d => d.Active).SelectMany(d => d.Transaction.TransactionPaymentDetails)
+							.Where(tpd => tpd.Active && tpd.PaymentTypeUserDefinedID != null).Select(tpd => tpd.PaymentTypeUserDefined.PmntType)
+					})
+					.ToList();
+
+				return accounts.Select(account =>
+				{
+					var customer = account.Customer;
+					var address = customer.PreferredAddress;
+					return new UIModels.HouseAccountStatementUIModel
+					{
+						CustomerID = account.CustomerID,
+						LastName = customer.LastName,
+						FirstName = customer.FirstName,
+						MiddleName = customer.MiddleName,
+						Suffix = customer.Suffix,
+						CustomerCompanyName = customer.CompanyName,
+						PreferredEmail = customer.PreferredEmail?.EmailAddr,
+						PreferredPhone = customer.PreferredPhone?.PhoneNumber,
+						PreferredAddress1 = address?.Address1,
+						PreferredAddress2 = address?.Address2,
+						PreferredCity = address?.AddressCity,
+						PreferredZip = address?.AddressZip,
+						PreferredState = address?.AddressState,
+						PreferredCounty = address?.AddressCounty,
+						CurrentBalance = account.CurrentBalance ?? 0,
+						CompanyName = store?.Company?.CompanyName,
+						StoreName = store?.StoreName,
+						StoreAddress1 = storeAddress?.Address1,
+						StoreAddress2 = storeAddress?.Address2,
+						StoreCity = storeAddress?.AddressCity,
+						StoreState = storeAddress?.AddressState,
+						StoreZip = storeAddress?.AddressZip,
+						StorePreferredPhone = store?.PreferredPhone?.PhoneNumber,
+						StartDate = startDate,
+						EndDate = endDate,
+						HouseAccountTransactionDetails = charges.Where(c => c.AccountID == account.AccountID)
+							.Select(c => new UIModels.HouseAccountDetailModel
+							{
+								TransactionID = c.TransactionID,
+								TransactionType = c.Total < 0 ? "RETURN" : "NEW_SALE",
+								TransactionTotal = c.Total,
+								TransactionDate = c.Date,
+								PmtTypes = c.PmtTypes.ToList(),
+								UsrDfPmtTypes = c.UsrDfPmtTypes.ToList()
+							})
+							.ToList(),
+						HouseAccountPaymentDetails = payments.Where(p => p.AccountID == account.AccountID)
+							.Select(p => new UIModels.HouseAccountDetailModel
+							{
+								TransactionID = p.TransactionID,
+								TransactionType = "PAYMENT",
+								TransactionTotal = p.Total,
+								TransactionDate = p.Date,
+								PmtTypes = p.PmtTypes.ToList(),
+								UsrDfPmtTypes = p.UsrDfPmtTypes.ToList()
+							})
+							.ToList()
+					};
+				}).ToList();
+			}
+		}
+
 		#region RangeParty CRUD
 
 		/// <summary>

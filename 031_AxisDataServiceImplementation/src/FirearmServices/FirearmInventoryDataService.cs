@@ -395,6 +395,79 @@ namespace AxisDataService.Implementation.FirearmServices
             }
         }
 
+        /// <summary>
+        /// The firearms in stock (status "I") on the current FFL's bound book, NFA types only when
+        /// includeNFA, and firearms on the store's active range rentals only when includeRental.
+        /// Cost and retail price come from the firearm's latest active inbound record.
+        /// </summary>
+        public IEnumerable<UIModels.InventoryWithCostUIModel> GetFirearmInventoryWithCost(bool includeNFA, bool includeRental)
+        {
+            using (var context = new TALLARIOEntities())
+            {
+                var rentalInventoryNumbers = context.RangeFirearms
+                    .Where(r => r.CompanyID == CompanyId && r.StoreID == StoreId && r.Active)
+                    .Select(r => r.InventoryNumber);
+
+                return GetFirearmInventoryQuery(context, includeNFA ? BoundBookTypeEnum.Both : BoundBookTypeEnum.NonNFA)
+                    .Where(fi => fi.Status == "I")
+                    .Select(fi => new
+                    {
+                        firearm = fi,
+                        inbound = fi.InboundFirearms.Where(i => i.Active).OrderByDescending(i => i.InboundFirearmID).FirstOrDefault(),
+                        isRental = rentalInventoryNumbers.Contains(fi.InventoryNumber)
+                    })
+                    .Where(x => includeRental || !x.isRental)
+                    .OrderBy(x => x.firearm.InvNbr)
+                    .Select(x => new UIModels.InventoryWithCostUIModel
+                    {
+                        StoreID = x.firearm.StoreID,
+                        InventoryNumber = x.firearm.InventoryNumber,
+                        InvNbr = x.firearm.InvNbr,
+                        NewUsed = x.firearm.NewUsed,
+                        UPC = x.firearm.UPC,
+                        ItemNmbr = x.firearm.Product.ItemNmbr,
+                        Cost = (decimal?)x.inbound.Cost ?? 0,
+                        MarketValue = (decimal?)x.inbound.MarketValue ?? 0,
+                        Manufacturer = x.firearm.Manufacturer,
+                        ManufacturerReference = x.firearm.ManufacturerNbr,
+                        Importer = x.firearm.Importer,
+                        Model = x.firearm.Model,
+                        SerialNumber = x.firearm.SerialNumber,
+                        BarrelLength = x.firearm.BarrelLength,
+                        GaugeCaliber = x.firearm.GaugeCaliber,
+                        TypeOfActionTemp = x.firearm.TypeOfAction,
+                        IsRental = x.isRental,
+                        Description = x.firearm.Description,
+                        Condition = x.firearm.Condition
+                    })
+                    .ToList();
+            }
+        }
+
+        /// <summary>
+        /// The firearms of the active serial items received on the received item, each with the
+        /// cost and retail price (as SalesPrice) of its latest active inbound record.
+        /// </summary>
+        public List<FirearmInventoryModel> GetInboundReceivedFirearmByReceivedItemId(long receivedItemId)
+        {
+            return DataAccessService.NoTracking<ReceivedSerialItem>()
+                .Where(rsi => rsi.ReceivedItemID == receivedItemId && rsi.Active && rsi.FirearmInventory != null)
+                .Select(rsi => new
+                {
+                    firearm = rsi.FirearmInventory,
+                    inbound = rsi.FirearmInventory.InboundFirearms.Where(i => i.Active).OrderByDescending(i => i.InboundFirearmID).FirstOrDefault()
+                })
+                .ToList()
+                .Select(x =>
+                {
+                    var model = x.firearm.ConvertToModel();
+                    model.Cost = x.inbound?.Cost;
+                    model.SalesPrice = x.inbound?.MarketValue;
+                    return model;
+                })
+                .ToList();
+        }
+
         private List<string> GetFirearmTypes(TALLARIOEntities context, BoundBookTypeEnum boundBookType)
         {
             // Both returns every active type; NFA and Standard filter on the NFA indicator.

@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel.Composition;
 using System.Data.Entity;
 using System.Linq;
 using FenveNor.Services.Core.Configuration;
 using TALLARIO.DataLayer;
+using AxisBusinessService.InventoryManagement.Model;
 using AxisBusinessService.Model.InventoryManagement;
 using AxisDataService.Interfaces.InventoryManagement;
 
@@ -198,6 +200,92 @@ namespace AxisDataService.Implementation.InventoryManagement
                          .Include(igp => igp.InventoryGroup)
                          .Any(igp => igp.InventoryGroup.InventoryGroupID == inventoryGroupId 
                                     && igp.Product.ProductUPC.Equals(upc));
+            }
+        }
+
+        /// <summary>
+        /// One row per product of the group: this machine's count and its row, the total of every
+        /// machine's count (null until one is entered, which also marks the product counted), the
+        /// loss/gain reason entered, the product's stock figures and its latest active stock
+        /// adjustment.
+        /// </summary>
+        public ObservableCollection<InventoryCountModel> GetInventoryCountData(int groupId)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                var machineName = CurrentMachineName;
+                var rows = db.InventoryGroupProducts
+                    .Where(igp => igp.InventoryGroupID == groupId)
+                    .Select(igp => new
+                    {
+                        igp.InventoryGroupProductID,
+                        igp.ProductID,
+                        igp.InventoryGroup.GroupName,
+                        igp.StockDiscrepancyReason,
+                        MachineCount = igp.InventoryGroupProductByMachines.FirstOrDefault(m => m.MachineName == machineName),
+                        TotalCount = igp.InventoryGroupProductByMachines.Sum(m => (int?)m.Count),
+                        igp.Product.ProductUPC,
+                        igp.Product.ProductDescription,
+                        Department = igp.Product.DepartmentAttribute.Name,
+                        Manufacturer = igp.Product.ManufacturerAttribute.Name,
+                        igp.Product.PhysicalQoH,
+                        igp.Product.AverageCost,
+                        igp.Product.ValueOnHand,
+                        LastAdjustment = db.ProductStockAdjustments
+                            .Where(psa => psa.ProductID == igp.ProductID && psa.Active)
+                            .OrderByDescending(psa => psa.DateStockTaken)
+                            .Select(psa => new
+                            {
+                                psa.DateStockTaken,
+                                psa.QOHActual,
+                                Employee = psa.Employee.FirstName + " " + psa.Employee.LastName
+                            })
+                            .FirstOrDefault()
+                    })
+                    .OrderBy(x => x.ProductDescription)
+                    .ToList();
+
+                return new ObservableCollection<InventoryCountModel>(rows.Select(x => new InventoryCountModel
+                {
+                    InventoryGroupProductId = x.InventoryGroupProductID,
+                    ProductId = x.ProductID,
+                    InventoryGroupProductCurrentMachineId = x.MachineCount?.InventoryGroupProductByMachineID,
+                    GroupName = x.GroupName,
+                    IsCounted = x.TotalCount != null,
+                    ProductUpc = x.ProductUPC,
+                    ProductDescription = x.ProductDescription,
+                    Department = x.Department,
+                    Manufacturer = x.Manufacturer,
+                    PhysicalQoH = x.PhysicalQoH,
+                    AverageCost = x.AverageCost,
+                    ValueOnHand = x.ValueOnHand,
+                    MyCount = x.MachineCount?.Count,
+                    TotalCount = x.TotalCount,
+                    StockLossGainReason = x.StockDiscrepancyReason,
+                    LastDateStockTakenOn = x.LastAdjustment?.DateStockTaken,
+                    LastStockQohActual = x.LastAdjustment?.QOHActual,
+                    LastStockTakingEmployee = x.LastAdjustment?.Employee
+                }));
+            }
+        }
+
+        /// <summary>
+        /// The total of every machine's count of each product of the group (null until one is
+        /// entered), and whether its count has been submitted as a stock adjustment.
+        /// </summary>
+        public IEnumerable<InventoryGroupProductTotalCount> GetGroupProductTotalCounts(int groupId)
+        {
+            using (TALLARIOEntities db = new TALLARIOEntities())
+            {
+                return db.InventoryGroupProducts
+                    .Where(igp => igp.InventoryGroupID == groupId)
+                    .Select(igp => new InventoryGroupProductTotalCount
+                    {
+                        InventoryGroupProductID = igp.InventoryGroupProductID,
+                        TotalCount = igp.InventoryGroupProductByMachines.Sum(m => (int?)m.Count),
+                        HasBeenSubmitted = igp.ProductStockAdjustmentID != null
+                    })
+                    .ToList();
             }
         }
 

@@ -1,8 +1,11 @@
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
+using AxisBusinessService.Model.DataModels;
+using AxisBusinessService.Model.Requests;
 using AxisCommonModel.Views;
 using TALLARIO.DataLayer;
+using JournalEntryPostStatus = AxisConstantLibrary.Accounting.JournalEntryPostStatus;
 
 namespace AxisDataService.Implementation.InvoicingServices
 {
@@ -54,6 +57,37 @@ namespace AxisDataService.Implementation.InvoicingServices
                         VendorOrderNumberList = details.Where(detail => detail.PurchaseOrder != null && !string.IsNullOrEmpty(detail.PurchaseOrder.VendorOrderNo))
                             .Select(detail => detail.PurchaseOrder.VendorOrderNo).Distinct().ToList()
                     };
+                })
+                .ToList();
+        }
+
+        /// <summary>
+        /// The invoices of VendorInvoiceQuery for the request, newest first, without their items:
+        /// each with its vendor's name, the numbers of its active purchase orders and when they
+        /// were last received, and, when the request includes it, whether it has been posted to
+        /// accounting.
+        /// </summary>
+        public List<VendorInvoiceModel> GetVendorInvoiceList(VendorInvoiceRequest request)
+        {
+            return Queries.VendorInvoiceQuery(DataAccessService, CompanyId, StoreId, request)
+                .Select(invoice => new
+                {
+                    invoice,
+                    invoice.Vendor.VendorName,
+                    PurchaseOrderNumbers = invoice.PurchaseOrder.Where(po => po.Active).Select(po => po.PurchaseOrderNumber),
+                    LastReceivedDate = invoice.PurchaseOrder.Max(po => po.LastDateReceived),
+                    IsPosted = invoice.ApPostings.Any(ap => ap.PostStatus == (int)JournalEntryPostStatus.Posted)
+                })
+                .OrderByDescending(x => x.invoice.InvoiceDate)
+                .ToList()
+                .Select(x =>
+                {
+                    var model = x.invoice.ConvertToModel(false);
+                    model.VendorName = x.VendorName;
+                    model.PurchaseOrderDescription = string.Join(", ", x.PurchaseOrderNumbers);
+                    model.LastReceivedDate = x.LastReceivedDate;
+                    model.IsAccountingPosted = request.IncludeAccountingPostedInfo ? x.IsPosted : (bool?)null;
+                    return model;
                 })
                 .ToList();
         }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using TALLARIO.DataLayer;
+using AxisBusinessService.Model.Receiving;
 using AxisCommonModel.Receiving;
 using AxisConstantLibrary;
 
@@ -96,6 +98,70 @@ namespace AxisDataService.Implementation.ReportServices
                         Employee = log.Employee
                     })
                     .ToList();
+            }
+        }
+
+        /// <summary>
+        /// One row per active item received for this store in [startDate, endDate], newest first:
+        /// the product, its purchase order and vendor, the invoice when the line is invoiced, the
+        /// quantities ordered and received, the received cost and its extension, the employee who
+        /// received it ("Last, First") and the serial numbers received with it.
+        /// </summary>
+        public ObservableCollection<ReceivingHistoryByItemModel> GetReceivingHistoryByItemReport(DateTime startDate, DateTime endDate)
+        {
+            using (var context = new TALLARIOEntities())
+            {
+                var rows = context.ReceivedItems
+                    .Where(ri => ri.StoreID == StoreId && ri.Active && ri.ReceivedDate >= startDate && ri.ReceivedDate <= endDate)
+                    .OrderByDescending(ri => ri.ReceivedDate)
+                    .Select(ri => new
+                    {
+                        ri.ReceivedItemID,
+                        ri.StoreID,
+                        ri.ReceivedDate,
+                        ri.QtyReceived,
+                        ri.ReceivedCost,
+                        ri.PurchaseOrderDetail.PurchaseOrderID,
+                        VendorInvoiceID = (long?)ri.PurchaseOrderDetail.InvoicedItem.VendorInvoiceID,
+                        ri.PurchaseOrderDetail.ProductID,
+                        ri.PurchaseOrderDetail.QtyOrdered,
+                        ri.PurchaseOrderDetail.Product.ProductUPC,
+                        ri.PurchaseOrderDetail.Product.ManufacturerReference,
+                        ri.PurchaseOrderDetail.Product.ProductDescription,
+                        Department = ri.PurchaseOrderDetail.Product.DepartmentAttribute.Name,
+                        Manufacturer = ri.PurchaseOrderDetail.Product.ManufacturerAttribute.Name,
+                        ri.PurchaseOrderDetail.PurchaseOrder.Vendor.VendorName,
+                        ri.PurchaseOrderDetail.PurchaseOrder.PurchaseOrderNumber,
+                        Employee = context.Employees.Where(e => e.EmployeeID == ri.ReceivedBy).Select(e => e.LastName + ", " + e.FirstName).FirstOrDefault(),
+                        SerialNumbers = ri.ReceivedSerialItems.Where(rsi => rsi.Active).Select(rsi => rsi.SerialNumber)
+                    })
+                    .ToList()
+                    .Select(item => new ReceivingHistoryByItemModel
+                    {
+                        ReceivedItemId = item.ReceivedItemID,
+                        PurchaseOrderId = item.PurchaseOrderID,
+                        VendorInvoiceId = item.VendorInvoiceID,
+                        DataType = item.VendorInvoiceID != null ? ReceivingHistoryDataType.Invoice : ReceivingHistoryDataType.Receiving,
+                        StoreId = item.StoreID,
+                        ReceivedDate = item.ReceivedDate,
+                        ProductId = item.ProductID,
+                        Upc = item.ProductUPC,
+                        ManufacturerReference = item.ManufacturerReference,
+                        Description = item.ProductDescription,
+                        Employee = item.Employee,
+                        Department = item.Department,
+                        Manufacturer = item.Manufacturer,
+                        Vendor = item.VendorName,
+                        PurchaseOrderNumber = item.PurchaseOrderNumber,
+                        QtyOrdered = item.QtyOrdered,
+                        QtyReceived = item.QtyReceived,
+                        Cost = item.ReceivedCost,
+                        ExtCost = item.ReceivedCost * item.QtyReceived,
+                        FirearmSerialNumbers = item.SerialNumbers.ToList(),
+                        FirearmSerialNumbersString = string.Join(", ", item.SerialNumbers)
+                    });
+
+                return new ObservableCollection<ReceivingHistoryByItemModel>(rows);
             }
         }
     }

@@ -52,5 +52,38 @@ namespace AxisDataService.Implementation.SetupServices
                                                     })
                                                     .ToList();
         }
+
+        /// <summary>
+        /// The store's change audit rows in the same whole-day range as the PCI report. The user
+        /// is the employee who made the change ("Last, First"), or "System" when no employee has
+        /// that id; rows of the Product table carry the product's UPC and description.
+        /// </summary>
+        public IEnumerable<SystemAuditLogReportUIModel> GetSystemAuditLogReport(DateTime startDate, DateTime endDate)
+        {
+            var StartDate = startDate.Date;
+            var EndDate = endDate.Date.EndOfDay();
+
+            var audits = DataAccessService.All<TALLARIO.DataLayer.Audit>().Where(n => n.StoreID == _storeId && n.UpdateDateTime <= EndDate && n.UpdateDateTime >= StartDate);
+            return (from audit in audits
+                    join employee in DataAccessService.All<Employee>() on audit.UpdateUserID equals employee.EmployeeID into employees
+                    from employee in employees.DefaultIfEmpty()
+                    join product in DataAccessService.All<TALLARIO.DataLayer.Product>() on new { Table = audit.TableName, Id = audit.RecordID } equals new { Table = "Product", Id = product.ProductID } into products
+                    from product in products.DefaultIfEmpty()
+                    orderby audit.UpdateDateTime descending
+                    select new SystemAuditLogReportUIModel
+                    {
+                        UpdateDateTime = audit.UpdateDateTime,
+                        EmployeeName = employee == null ? "System" : employee.LastName.Trim() + ", " + employee.FirstName.Trim(),
+                        RecordID = audit.RecordID,
+                        TableName = audit.TableName,
+                        ColumnNameTemp = audit.ColumnName,
+                        ProductUPC = product.ProductUPC,
+                        ProductDescription = product.ProductDescription,
+                        OldValueTemp = audit.OldValue,
+                        NewValueTemp = audit.NewValue,
+                        UpdateMachineName = audit.UpdateMachineName
+                    })
+                .ToList();
+        }
     }
 }

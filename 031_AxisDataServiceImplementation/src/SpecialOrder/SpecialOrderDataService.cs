@@ -1,7 +1,9 @@
 namespace AxisDataService.Implementation.SpecialOrder
 {
+    using System;
     using System.Collections.Generic;
     using System.ComponentModel.Composition;
+    using System.Data.Entity;
     using System.Linq;
 
     using TALLARIO.DataLayer;
@@ -112,6 +114,66 @@ namespace AxisDataService.Implementation.SpecialOrder
                         Suffix = x.SpecialOrder.Customer.Suffix
                     })
                     .ToArray();
+        }
+
+        /// <summary>
+        /// The store's active special orders not yet completed, placed in [startDate, endDate],
+        /// oldest first: the customer, the active lines (the sum of their cost is the subtotal)
+        /// and their tax, the active payments not marked returned, the balance left and the days
+        /// since the order. With showOutstandingOnly only orders with a balance above zero.
+        /// </summary>
+        public IEnumerable<SpecialOrderReportModel> GetOpenSpecialOrdersByDateRange(DateTime startDate, DateTime endDate, bool showOutstandingOnly)
+        {
+            var today = DateTime.Today;
+            var orders = DataAccessService.NoTracking<TALLARIO.DataLayer.SpecialOrder>()
+                .Where(so => so.CompanyID == CompanyId && so.StoreID == StoreId && so.Active && !so.Completed
+                             && so.SpecialOrderDate >= startDate && so.SpecialOrderDate <= endDate)
+                .OrderBy(so => so.SpecialOrderDate)
+                .Select(so => new
+                {
+                    so.SpecialOrderID,
+                    so.Notes,
+                    so.StoreID,
+                    so.Customer.LastName,
+                    so.Customer.FirstName,
+                    so.SpecialOrderDate,
+                    so.SpecialOrderDeliveredDate,
+                    DaysOld = DbFunctions.DiffDays(so.SpecialOrderDate, today),
+                    Details = so.SpecialOrderDetails.Where(d => d.Active).Select(d => new SpecialOrderDetailReportModel
+                    {
+                        UPC = d.UPC,
+                        Description = d.Description,
+                        Cost = d.Cost
+                    }),
+                    TaxTotal = so.SpecialOrderDetails.Where(d => d.Active).SelectMany(d => d.SpecialOrderDetailTaxes).Select(t => t.TaxAmount).DefaultIfEmpty(0).Sum(),
+                    Payments = so.SpecialOrderPayments.Where(p => p.Active && p.IsReturned == null).Select(p => p.PaymentAmount).DefaultIfEmpty(0).Sum()
+                })
+                .ToList()
+                .Select(so =>
+                {
+                    var details = so.Details.ToList();
+                    var subTotal = details.Sum(d => d.Cost);
+                    var total = subTotal + so.TaxTotal;
+                    return new SpecialOrderReportModel
+                    {
+                        SpecialOrderID = so.SpecialOrderID,
+                        Notes = so.Notes,
+                        StoreID = so.StoreID,
+                        LastName = so.LastName,
+                        FirstName = so.FirstName,
+                        SpecialOrderDate = so.SpecialOrderDate,
+                        SpecialOrderDeliveredDate = so.SpecialOrderDeliveredDate,
+                        DaysOld = so.DaysOld,
+                        SubTotal = subTotal,
+                        TaxTotal = so.TaxTotal,
+                        Total = total,
+                        Payments = so.Payments,
+                        Balance = total - so.Payments,
+                        Details = details
+                    };
+                });
+
+            return showOutstandingOnly ? orders.Where(so => so.Balance > 0).ToList() : orders.ToList();
         }
     }
 }

@@ -182,6 +182,25 @@ namespace UIModels.Reports
         [Display(AutoGenerateField = false)]
         public decimal TwelveMonthsSales { get; set; }
 
+        /// <summary>
+        /// Turns worked out by the report service from the manufacturer's items sold; 0 when it
+        /// has no figures for them.
+        /// </summary>
+        [Display(
+            Name = "Turns",
+            Description = "Turns of the Manufacturer's Items Sold",
+            GroupName = "Current KPIs",
+            Order = 12)]
+        [DisplayFormat(DataFormatString = "{0:0.00}")]
+        public decimal TurnValue { get; set; }
+
+        /// <summary>
+        /// The manufacturer's item-sold rows of the report's period, summed per manufacturer for
+        /// the turn figures.
+        /// </summary>
+        [Display(AutoGenerateField = false)]
+        public IEnumerable<AxisDataService.Interfaces.ReportServices.ItemSoldReportUIModel> ItemSoldReportForTurnNew { get; set; }
+
         [Display(
             Name = "Inventory Turns \n (TTM)",
             Description = "Inventory Turns (TTM) = COGS divided by Avg VoH based on Trailing Twelve Months (TTM) data",

@@ -76,6 +76,12 @@ namespace AxisDataService.Interfaces.CustomerAdminService
         void UpdateLastStatementDates(List<int> customerIDs);
 
         /// <summary>
+        /// One house account statement per listed customer with a house account in this store:
+        /// the account's charges and payments in [startDate, endDate] and its current balance.
+        /// </summary>
+        IEnumerable<UIModels.HouseAccountStatementUIModel> GetHouseAccountStatements(DateTime startDate, DateTime endDate, List<int> customerIDs);
+
+        /// <summary>
         /// The store's active customers born on the date's month and day who have an e-mail.
         /// </summary>
         IEnumerable<AxisBusinessService.Model.Emails.CustomerBirthdayEmailModel> GetCustomersByBirthday(DateTime date);

@@ -104,5 +104,17 @@ namespace AxisDataService.Interfaces.FirearmServices
 
         /// <summary>Sets the LastCounted Date for Gunsmith Firearms</summary>
         void UpdateGunsmithLastCounted(long logNumber, DateTime lastCountedDate);
+
+        /// <summary>
+        /// The store's firearms in stock with their cost and retail price; NFA firearms and range
+        /// rentals only when asked for.
+        /// </summary>
+        IEnumerable<UIModels.InventoryWithCostUIModel> GetFirearmInventoryWithCost(bool includeNFA, bool includeRental);
+
+        /// <summary>
+        /// The firearms received on a received item, with the cost and retail price they came in
+        /// at.
+        /// </summary>
+        List<FirearmInventoryModel> GetInboundReceivedFirearmByReceivedItemId(long receivedItemId);
     }
 }

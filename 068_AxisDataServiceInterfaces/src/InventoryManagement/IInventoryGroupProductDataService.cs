@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
+using AxisBusinessService.InventoryManagement.Model;
 using AxisBusinessService.Model.InventoryManagement;
 using TALLARIO.DataLayer;
 
@@ -45,5 +47,16 @@ namespace AxisDataService.Interfaces.InventoryManagement
         bool IsUPCInInventoryGroup(string upc, int inventoryGroupId);
 
         bool IsProductStillCountable(long inventoryProductId);
+
+        /// <summary>
+        /// One count row per product of the group, with this machine's count and the total of all
+        /// machines.
+        /// </summary>
+        ObservableCollection<InventoryCountModel> GetInventoryCountData(int groupId);
+
+        /// <summary>
+        /// The total count of each product of the group and whether it has been submitted.
+        /// </summary>
+        IEnumerable<InventoryGroupProductTotalCount> GetGroupProductTotalCounts(int groupId);
     }
 }

@@ -32,5 +32,10 @@ namespace AxisDataService.Interfaces.InvoicingServices
         List<VendorInvoice> GetChildInvoices(long vendorInvoiceId);
 
         InvoiceItemProductInfoView GetInvoicedItemByItemId(long itemId);
+
+        /// <summary>
+        /// The store's active vendor invoices that match the request, without their items.
+        /// </summary>
+        List<AxisBusinessService.Model.DataModels.VendorInvoiceModel> GetVendorInvoiceList(AxisBusinessService.Model.Requests.VendorInvoiceRequest request);
     }
 }

@@ -6,6 +6,7 @@ using System.Linq;
 using AxisBaseDataService.Interfaces;
 using AxisBusinessService.Model.Report;
 using AxisCommonModel.Reports;
+using AxisConstantLibrary.Enums;
 using TALLARIO.DataLayer;
 using UIModels;
 using UIModels.Reports;
@@ -125,6 +126,53 @@ namespace AxisDataService.Interfaces.ReportServices
         /// COGS and average value on hand per product over the range.
         /// </summary>
         IEnumerable<InventoryTurnsReportUIModel> GetInventoryTurnsReportData(DateTime startDate, DateTime endDate);
+
+        /// <summary>
+        /// The store's active exceptions, with the register, customer, employee and approving
+        /// manager.
+        /// </summary>
+        IEnumerable<ExceptionsReportModel> GetExceptionsReportData();
+
+        /// <summary>
+        /// Quantity and value on hand per product at the end date: the current stock when the end
+        /// date is today or later, otherwise the product rollups covering that date.
+        /// </summary>
+        IEnumerable<ValueOnHandReportModel> GetValueOnHandReportData(DateTime endDate, string dropDownDateString);
+
+        /// <summary>
+        /// The store's products that were out of stock in the date range.
+        /// </summary>
+        IEnumerable<OutOfStockReportUIModel> GetOutOfStockReportData(DateTime startDate, DateTime endDate);
+
+        /// <summary>
+        /// One row per product sold in [startDate, endDate): quantity, sales and cost, with the
+        /// product's current stock, costs and month/year-to-date quantities.
+        /// </summary>
+        IEnumerable<ItemSoldReportUIModel> GetItemSoldReportData(DateTime startDate, DateTime endDate);
+
+        /// <summary>
+        /// One row per customer with completed transactions in [startDate, endDate).
+        /// </summary>
+        IEnumerable<UIModels.Customer.CustomerSalesModel> GetCustomerSalesData(DateTime startDate, DateTime endDate);
+
+        /// <summary>
+        /// The 80/20 report: every active product with its sales in [startDate, endDate), ranked,
+        /// and marked "Top Percentage" while the products ranked above it make up less than
+        /// topPercentage percent of the total of the rankBy figure.
+        /// </summary>
+        IEnumerable<SalesReport8020Model> GetSales8020ReportData(DateTime startDate, DateTime endDate, decimal topPercentage, bool includeZeroSaleItems, SalesReport8020RankByEnum rankBy, List<IEnumerable<long>> attributeProductIDs);
+
+        /// <summary>
+        /// One row per manufacturer of the store's products in stock, with the quantity and value
+        /// on hand and the sales of the last numberOfDays days.
+        /// </summary>
+        List<ManufacturerInStoreSalesReportModel> GetManufacturerInStoreReport(int numberOfDays);
+
+        /// <summary>
+        /// One row per manufacturer with items sold in the last numberOfDays days, with those
+        /// item rows.
+        /// </summary>
+        List<TModelType> GetManufacturerSalesReport<TModelType>(int numberOfDays) where TModelType : ManufacturerSalesReportModel, new();
     }
 
     /// <summary>

@@ -16,5 +16,10 @@ namespace AxisDataService.Interfaces.SetupServices
         /// 00:00 through the end of the 5th, whatever time parts were passed in.
         /// </summary>
         IEnumerable<PciAuditLogReportUIModel> GetPciAuditLogReport(DateTime startDate, DateTime endDate);
+
+        /// <summary>
+        /// The store's change audit rows, both dates inclusive by whole day, as the PCI report.
+        /// </summary>
+        IEnumerable<SystemAuditLogReportUIModel> GetSystemAuditLogReport(DateTime startDate, DateTime endDate);
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 using AxisBaseDataService.Interfaces;
@@ -47,5 +48,11 @@ namespace AxisDataService.Interfaces.SpecialOrder
         /// <param name="purchaseOrderDetailId">The purchase order detail id.</param>
         /// <returns>customer list</returns>
         ICollection<CustomerModel> GetAllSpecialOrderCustomersByPurchaseOrderDetailId(long purchaseOrderDetailId);
+
+        /// <summary>
+        /// The store's open special orders placed in [startDate, endDate], with their lines,
+        /// totals, payments and balance; only those with a balance left when showOutstandingOnly.
+        /// </summary>
+        IEnumerable<SpecialOrderReportModel> GetOpenSpecialOrdersByDateRange(DateTime startDate, DateTime endDate, bool showOutstandingOnly);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Jil's static JSON class (the Jil library is not served here).
-// Only the member the code calls is present; it hands on to Newtonsoft.Json.
+// Only the members the code calls are present; they hand on to Newtonsoft.Json.
 using System.IO;
 using Newtonsoft.Json;
 
@@ -19,6 +19,14 @@ namespace Jil
             {
                 return JsonSerializer.CreateDefault().Deserialize<T>(jsonReader);
             }
+        }
+
+        /// <summary>
+        /// Writes the value as JSON text, nulls included.
+        /// </summary>
+        public static string Serialize<T>(T data)
+        {
+            return JsonConvert.SerializeObject(data);
         }
     }
 }

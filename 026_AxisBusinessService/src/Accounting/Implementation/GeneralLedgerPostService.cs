@@ -12,7 +12,6 @@ using AxisConstantLibrary.Accounting.Interfaces;
 using AxisExceptionTypes;
 using Axis.Shared.Interfaces;
 using Axis.Shared.Models;
-using Axis.WPF.Common.Extensions;
 using Dortador.Entity.Deployment;
 using AxisBaseBusinessService.Interfaces;
 using Axis.Enterprise;

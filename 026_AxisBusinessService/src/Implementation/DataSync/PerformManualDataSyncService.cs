@@ -12,7 +12,7 @@ using AxisConstantLibrary;
 using AxisDataService.Interfaces.DataSync;
 using DradaRex.Common.AxisMessages.Contract;
 using DradaRex.Common.AxisMessagingProcessor.Contract;
-using VALSAVEX.Common.Infrastructure.Helpers;
+using AxisCommonModel.Enums;
 using TALLARIO.DataLayer;
 using Axis.Shared.Common.Logging;
 

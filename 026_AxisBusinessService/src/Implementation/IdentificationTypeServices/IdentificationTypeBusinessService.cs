@@ -38,7 +38,7 @@ namespace AxisBusinessService.Implementation.IdentificationTypeServices
         public string GetIdentificationTypeForNicsCheck(string idType)
         {
             // This resolves the data service again rather than using the injected field.
-            IdentificationType identificationType = ResolveDataService<IIdentificationTypeDataService>().GetIdentificationTypeByName(idType);
+            TALLARIO.DataLayer.IdentificationType identificationType = ResolveDataService<IIdentificationTypeDataService>().GetIdentificationTypeByName(idType);
 
             if (identificationType != null)
             {

@@ -18,7 +18,6 @@ using AxisBusinessService.Model.Requests;
 using DataLayer = TALLARIO.DataLayer;
 using TALLARIO.DataLayer;
 using System.Linq.Expressions;
-using VALSAVEX.Common.Infrastructure.Resources.Enums;
 using VALSAVEX.Common.Infrastructure.Resources;
 using System.Data;
 

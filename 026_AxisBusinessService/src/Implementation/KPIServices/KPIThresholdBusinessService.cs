@@ -6,7 +6,6 @@ using AxisBaseBusinessService.Implementation;
 using AxisBusinessService.Interfaces.KPIServices;
 using TALLARIO.DataLayer;
 using UIModels.Reports;
-using VALSAVEX.Common.Infrastructure.Helpers;
 
 namespace AxisBusinessService.Implementation.KPIServices
 {

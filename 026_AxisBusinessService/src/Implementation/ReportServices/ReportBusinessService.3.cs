@@ -52,10 +52,10 @@ namespace AxisBusinessService.Implementation.ReportServices
                 var invTurns = ReportDataService.GetTurnInfo(context, turnRateStartDate, turnRateEndDate);
 
                 // Get item sold data
-                var turnRateItemSoldData = ReportDataService.GetItemSoldReportData(turnRateStartDate, turnRateEndDate).GroupBy(x => x.ManufacturerName);
+                var turnRateItemSoldData = ReportDataService.GetItemSoldReportData(turnRateStartDate, turnRateEndDate).GroupBy(x => x.Manufacturer);
                 // Sold data is grouped by manufacturer name, so rows are matched by name and not
                 // by id.
-                var itemSoldData = ReportDataService.GetItemSoldReportData(startDate, endDate).GroupBy(x => x.ManufacturerName);
+                var itemSoldData = ReportDataService.GetItemSoldReportData(startDate, endDate).GroupBy(x => x.Manufacturer);
 
                 var allRollups = context.RollupProductDailies.Where(rollup =>
                       //Date Scope Three

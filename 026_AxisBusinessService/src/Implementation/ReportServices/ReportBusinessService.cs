@@ -87,7 +87,7 @@ namespace AxisBusinessService.Implementation.ReportServices
         /// <param name="endDate">end Date</param>
         /// <param name="dropDownDateString">dropDown Date String</param>
         /// <returns>value On Hand Report UI Model</returns>
-        public IEnumerable<ValueOnHandReportUIModel> GetValueOnHandReportData(DateTime endDate, string dropDownDateString)
+        public IEnumerable<ValueOnHandReportModel> GetValueOnHandReportData(DateTime endDate, string dropDownDateString)
         {
             // The end date and the drop-down date string both go through unchanged; how the string
             // is read is left to the data service.

@@ -70,7 +70,7 @@ namespace AxisBusinessService.Implementation.SmartwaiverServices
                     return participants;
                 }
 
-                foreach (var waiver in JsonConvert.DeserializeObject<SearchResponse>(results).search_results ?? new List<Waiver>())
+                foreach (var waiver in JsonConvert.DeserializeObject<AxisBusinessService.Model.Smartwaiver.SearchResponse>(results).search_results ?? new List<Waiver>())
                 {
                     participants.AddRange((waiver.participants ?? new List<Participant>())
                         .Where(p => Matches(p, participantRequest))

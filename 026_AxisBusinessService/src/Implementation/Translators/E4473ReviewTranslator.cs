@@ -106,5 +106,13 @@ namespace AxisBusinessService.Implementation.Translators
             };
             return auditReportModel;
         }
+
+        /// <summary>
+        /// The 4473's stored suffix code as its name suffix.
+        /// </summary>
+        private static Axis.Shared.Common.Enums.SuffixNameEnum ToEnum(this byte suffix)
+        {
+            return (Axis.Shared.Common.Enums.SuffixNameEnum)suffix;
+        }
     }
 }

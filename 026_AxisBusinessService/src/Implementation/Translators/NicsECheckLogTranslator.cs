@@ -1,6 +1,7 @@
 using TALLARIO.DataLayer;
 using AxisBusinessService.Model.Firearms;
 using VALSAVEX.Common.Infrastructure.Resources;
+using Axis.Shared.Common.Enums;
 
 namespace AxisBusinessService.Implementation.Translators
 {
@@ -57,6 +58,22 @@ namespace AxisBusinessService.Implementation.Translators
 
             HelperFunctions.UpdateCommonFields(entity);
             return entity;
+        }
+
+        /// <summary>
+        /// The stored request type code as its enum, the reverse of the cast in UpdateEntity.
+        /// </summary>
+        private static NicsECheckRequestTypeEnum ToEnum(this short requestType)
+        {
+            return (NicsECheckRequestTypeEnum)requestType;
+        }
+
+        /// <summary>
+        /// The stored result code as its enum; no result stays null.
+        /// </summary>
+        private static NicsECheckResultTypeEnum? ToEnum(this short? result)
+        {
+            return (NicsECheckResultTypeEnum?)result;
         }
     }
 }

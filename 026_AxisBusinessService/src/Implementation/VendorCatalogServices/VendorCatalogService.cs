@@ -8,7 +8,6 @@ using AxisBusinessService.Interfaces.VendorCatalogServices;
 using TALLARIO.DataLayer;
 using AxisBusinessService.Model.VendorCatalogModel; 
 using AxisExceptionTypes;
-using VALSAVEX.Common.Infrastructure.AppSettings; 
 using Vendor = TALLARIO.DataLayer.Vendor;
 
 namespace AxisBusinessService.Implementation.VendorCatalogServices

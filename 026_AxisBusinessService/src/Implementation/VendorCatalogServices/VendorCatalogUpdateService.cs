@@ -9,7 +9,6 @@ using AxisDataConversion.Interfaces.VendorCatalog;
 using AxisDataService.Interfaces.VendorServices;
 using AxisExceptionTypes;
 using AxisFTPService.Interfaces;
-using VALSAVEX.Common.Infrastructure.AppSettings; 
 
 namespace AxisBusinessService.Implementation.VendorCatalogServices
 {	

@@ -7,7 +7,6 @@ using TALLARIO.DataLayer;
 using AxisCommonModel;
 using AxisDataService.Interfaces.VendorServices;
 using AxisExceptionTypes;
-using VALSAVEX.Common.Infrastructure.AppSettings;
 
 namespace AxisBusinessService.Implementation.VendorCatalogServices
 {	

@@ -71,6 +71,23 @@ namespace AxisDataService.Interfaces.ReportServices
         [ColumnGenerationAttribute(AggregateType = "Sum", Column = 4, Row = 0)]
         public Decimal TotalSales { get; set; }
 
+        /// <summary>
+        /// The row's sales, the same figure as TotalSales, under the name the manufacturer reports
+        /// sum.
+        /// </summary>
+        [Display(AutoGenerateField = false)]
+        public Decimal Sales
+        {
+            get { return this.TotalSales; }
+        }
+
+        /// <summary>
+        /// Which quarter of the trailing twelve months the row's sales fall in, 1 for the oldest
+        /// to 4 for the latest; null for sales before those twelve months.
+        /// </summary>
+        [Display(AutoGenerateField = false)]
+        public Int32? Quarter { get; set; }
+
         [Display(Name = "Discounts", Description = "Discount Amount (i.e. Manual Override, Sales Events, Membership, etc.)")]
         [DisplayFormat(DataFormatString = "{0:C}")]
         [ColumnGenerationAttribute(AggregateType = "Sum", Column = 5, Row = 1)]
