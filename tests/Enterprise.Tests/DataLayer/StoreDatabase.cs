@@ -3,7 +3,11 @@ using System.ComponentModel.Composition.Hosting;
 using System.Data.Entity.Infrastructure;
 using System.Reflection;
 using System.Reflection.Emit;
+using Axis.WPF.Common.Helpers;
+using AxisBaseBusinessService.Implementation;
 using AxisBaseDataService.Implementation;
+using AxisBusinessService.Implementation;
+using AxisDataService.Implementation;
 using FenveNor.Services.Configuration;
 using FenveNor.Services.Core.Configuration;
 using FenveNor.Services.Logging;
@@ -23,9 +27,10 @@ namespace Enterprise.Tests.DataLayer
     /// <summary>
     /// The store database the data jobs run on: TALLARIOEntities opened through its own constructors
     /// and App.config's metadata connection string, on Effort's in-process database built from the
-    /// shipped model; the ServiceLocator over the MEF parts of 001, 003, 006 and 024, as the program's
-    /// bootstrapper composes them; the rows of a company with an installed store, another store and
-    /// the clerk who is signed in.
+    /// shipped model; the ServiceLocator over the MEF parts of 001, 003, 006, 023, 024, 026 and 031, as
+    /// the program's bootstrapper composes them, and 019's settings helper (019's other parts derive from
+    /// WPF types, which MEF can't scan under Mono); the rows of a company with an installed store,
+    /// another store and the clerk who is signed in.
     /// </summary>
     public class StoreDatabase
     {
@@ -43,7 +48,11 @@ namespace Enterprise.Tests.DataLayer
                 new AssemblyCatalog(typeof(CompanyStoreSettings).Assembly),
                 new AssemblyCatalog(typeof(LoggingService).Assembly),
                 new AssemblyCatalog(typeof(TALLARIOEntities).Assembly),
-                new AssemblyCatalog(typeof(DataAccessService).Assembly))));
+                new AssemblyCatalog(typeof(DataAccessService).Assembly),
+                new AssemblyCatalog(typeof(AxisDataServiceDiInitialize).Assembly),
+                new AssemblyCatalog(typeof(BusinessServiceBase).Assembly),
+                new AssemblyCatalog(typeof(AxisBusinessServiceDiInitialize).Assembly),
+                new TypeCatalog(typeof(ApplicationSettingsHelper)))));
             UseLocator();
 
             Company = new Company { CompanyName = "Rimfire Outfitters", Active = true };
@@ -80,12 +89,16 @@ namespace Enterprise.Tests.DataLayer
     /// (E4473 and RangeWaiver: SignatureStrokeCollection, a StrokeCollection; OutboundFirearm:
     /// TransferButtonColor, a SolidColorBrush). Entity Framework reads the type of every public property
     /// of an entity class while it matches the model's navigation properties to the class, so under
-    /// Mono the load fails on those types. Where PresentationCore does not load, this answers with an
-    /// assembly that names the two types and nothing more; no WPF code runs.
+    /// Mono the load fails on those types. And every save of TALLARIOEntities asks 019's settings helper
+    /// whether sync messages go out, which it reads from WPF's Application.Current (PresentationFramework).
+    /// Where these assemblies do not load, this answers with assemblies that name the two types and
+    /// Application, whose Current is null: a process in which no WPF application runs, so the helper
+    /// answers its defaults (no multistore, no Web API). No WPF code runs, and a setting can't be set.
     /// </summary>
     internal static class WpfTypeNames
     {
         private static Assembly _names;
+        private static Assembly _framework;
 
         public static void Install()
         {
@@ -96,8 +109,26 @@ namespace Enterprise.Tests.DataLayer
             module.DefineType("System.Windows.Ink.StrokeCollection", TypeAttributes.Public).CreateType();
             module.DefineType("System.Windows.Media.SolidColorBrush", TypeAttributes.Public).CreateType();
             _names = assembly;
+
+            var framework = AssemblyBuilder.DefineDynamicAssembly(new AssemblyName("PresentationFramework"), AssemblyBuilderAccess.Run);
+            var application = framework.DefineDynamicModule("PresentationFramework").DefineType("System.Windows.Application", TypeAttributes.Public);
+            NullGetter(application, "Current", application, MethodAttributes.Static);
+            NullGetter(application, "Properties", typeof(System.Collections.IDictionary), 0);
+            application.CreateType();
+            _framework = framework;
+
             AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
-                args.Name.StartsWith("PresentationCore,", StringComparison.Ordinal) ? _names : null;
+                args.Name.StartsWith("PresentationCore,", StringComparison.Ordinal) ? _names
+                : args.Name.StartsWith("PresentationFramework,", StringComparison.Ordinal) ? _framework : null;
+        }
+
+        private static void NullGetter(TypeBuilder type, string name, Type propertyType, MethodAttributes kind)
+        {
+            var getter = type.DefineMethod("get_" + name, MethodAttributes.Public | MethodAttributes.SpecialName | MethodAttributes.HideBySig | kind, propertyType, Type.EmptyTypes);
+            var il = getter.GetILGenerator();
+            il.Emit(OpCodes.Ldnull);
+            il.Emit(OpCodes.Ret);
+            type.DefineProperty(name, PropertyAttributes.None, propertyType, null).SetGetMethod(getter);
         }
     }
 }
