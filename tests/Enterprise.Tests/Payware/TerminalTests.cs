@@ -1,83 +1,34 @@
 using System;
-using System.Collections.Generic;
 using Axis.Shared.Interfaces.Enums;
-using AxisBusinessService.Interfaces.PaymentTerminalServices;
-using AxisBusinessService.Model.DataModels;
-using Microsoft.Practices.ServiceLocation;
+using Axis.Shared.Interfaces;
+using Enterprise.Tests.DataLayer;
 using VALSAVEX.Common.Payware;
 using Xunit;
 
 namespace Enterprise.Tests.Payware
 {
+    /// <summary>
+    /// 041's terminal as the store's container builds it (one per process): 026's terminal service
+    /// finds no PaymentTerminal row (031), so the settings come from the config file's
+    /// terminalConfiguration, a PIN pad on this machine with hosts on 127.0.0.1 (nothing is sent there).
+    /// </summary>
+    [Collection(StoreDatabaseCollection.Name)]
     public class TerminalTests
     {
-        /// <summary>
-        /// The terminal settings as the PaymentTerminal table gives them: a PIN pad on this machine
-        /// and hosts on 127.0.0.1 (nothing is sent there).
-        /// </summary>
-        private class StoredTerminalConfiguration : IPaymentTerminalBusinessService
+        private readonly StoreDatabase _store;
+
+        public TerminalTests(StoreDatabase store)
         {
-            public PaymentTerminalModel GetPaymentTerminalConfiguration()
-            {
-                return new PaymentTerminalModel
-                {
-                    IPAddress = "127.0.0.1",
-                    Port = 5015,
-                    Timeout = 15,
-                    TransactionURL = "https://127.0.0.1/transaction",
-                    AlternateURL = "https://127.0.0.1/alternate",
-                    RecurringSetupURL = "https://127.0.0.1/recurring",
-                    AlternateRecurringURL = "https://127.0.0.1/recurring-alternate",
-                    ClientID = "100",
-                    UserID = "1",
-                    UserPassword = "pw",
-                    MerchantKey = "key"
-                };
-            }
-
-            public int GetPaymentTerminalDevice(string machineName)
-            {
-                return 0;
-            }
-
-            public void SetSharedDataContext(AxisBaseDataService.Interfaces.IDataServiceUnitOfWork dataServiceUnitOfWork)
-            {
-            }
-
-            public void SetSaveChangeFlag(bool flag)
-            {
-            }
+            _store = store;
+            store.UseLocator();
         }
 
-        private class OneServiceLocator : ServiceLocatorImplBase
-        {
-            private readonly IPaymentTerminalBusinessService _service = new StoredTerminalConfiguration();
-
-            protected override object DoGetInstance(Type serviceType, string key)
-            {
-                return _service;
-            }
-
-            protected override IEnumerable<object> DoGetAllInstances(Type serviceType)
-            {
-                yield return _service;
-            }
-        }
-
-        /// <summary>
-        /// The terminal may be built once per process, so all tests share this one.
-        /// </summary>
-        private static readonly Lazy<Terminal> SharedTerminal = new Lazy<Terminal>(() =>
-        {
-            var locator = new OneServiceLocator();
-            ServiceLocator.SetLocatorProvider(() => locator);
-            return new Terminal();
-        });
+        private Terminal SharedTerminal => (Terminal)_store.Locator.GetInstance<IPaywareTerminal>();
 
         [Fact]
         public void CardSaleWithoutADeviceOrHostIsNotApproved()
         {
-            var terminal = SharedTerminal.Value;
+            var terminal = SharedTerminal;
             terminal.Clear();
             terminal.SetPaymentType(PaymentTypeEnum.Cash, TransactionTypeEnum.Sale, DateTime.Today, 12.50m, 12.50m);
             terminal.SetCard("4111111111111111");
@@ -91,7 +42,7 @@ namespace Enterprise.Tests.Payware
         [Fact]
         public void FullSameDayReturnIsAVoidOtherwiseACreditAndADebitReturnAlwaysADebitReturn()
         {
-            var terminal = SharedTerminal.Value;
+            var terminal = SharedTerminal;
 
             terminal.SetPaymentType(PaymentTypeEnum.Cash, TransactionTypeEnum.Return, DateTime.Today, -20m, 20m);
             Assert.True(terminal.IsVoidPaymentType);
@@ -106,7 +57,7 @@ namespace Enterprise.Tests.Payware
         [Fact]
         public void ASecondTerminalCannotBeBuilt()
         {
-            Assert.NotNull(SharedTerminal.Value);
+            Assert.NotNull(SharedTerminal);
 
             var ex = Assert.Throws<Exception>(() => new Terminal());
             Assert.Contains("already initialized", ex.Message);

@@ -1,0 +1,44 @@
+using System;
+using Enterprise.Tests.DataLayer;
+using TALLARIO.DataLayer;
+
+namespace Enterprise.Tests.BusinessServices
+{
+    /// <summary>
+    /// Rows of the installed store (company and store ids set), with the columns the model requires.
+    /// </summary>
+    internal static class StoreRows
+    {
+        public static T InStore<T>(this T row, StoreDatabase store) where T : class
+        {
+            row.GetType().GetProperty("CompanyID").SetValue(row, store.InstalledStore.CompanyID);
+            row.GetType().GetProperty("StoreID").SetValue(row, store.InstalledStore.CompanyStoreID);
+            row.GetType().GetProperty("Active")?.SetValue(row, true);
+            return row;
+        }
+
+        public static Product Product(StoreDatabase store, string upc, decimal price, decimal lastCost)
+        {
+            return new Product
+            {
+                ProductUPC = upc,
+                ProductDescription = "Product " + upc,
+                ShortDescription = upc,
+                Price = price,
+                LastCost = lastCost,
+                IsStockItem = true,
+                DepartmentAttribute = new Department { Name = "Range", Active = true },
+                ItemAttribute = new Item { Name = "Item " + upc, Active = true },
+                ManufacturerAttribute = new Manufacturer { Name = "Maker", Active = true }
+            }.InStore(store);
+        }
+
+        public static Customer Customer(StoreDatabase store, string firstName, string emailAddress)
+        {
+            var customer = new Customer { FirstName = firstName, LastName = "Shooter", DataSyncKey = Guid.NewGuid() }.InStore(store);
+            var email = new Email { EmailAddr = emailAddress, EmailPreferred = true, DataSyncKey = Guid.NewGuid() }.InStore(store);
+            customer.CustomerXEmails.Add(new CustomerXEmail { Email = email }.InStore(store));
+            return customer;
+        }
+    }
+}
