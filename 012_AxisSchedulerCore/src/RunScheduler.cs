@@ -133,6 +133,8 @@ namespace Axis.Scheduler.Core
                 if (triggers.Count > 0)
                 {
                     var job = CreateJobDetail(jobKey, schedule);
+                    // A job whose type doesn't load is left out; the other jobs are still scheduled.
+                    if (job == null) continue;
                     // Replace is true, so existing job and triggers with the same key are
                     // overwritten.
                     Scheduler.ScheduleJob(job, triggers, true);
@@ -143,6 +145,7 @@ namespace Axis.Scheduler.Core
                 else if(Scheduler.GetJobDetail(jobKey) == null)
                 {
                     var job = CreateJobDetail(jobKey, schedule, true);
+                    if (job == null) continue;
                     Scheduler.AddJob(job, true);
 
                     LogManager.WriteLog(LoggingKey.Scheduler, LogSeverityEnum.Information, 

@@ -1,5 +1,6 @@
 using System;
 using System.ServiceProcess;
+using Axis.MessagingScheduler;
 using Axis.Scheduler.Core;
 
 namespace Axis.Scheduler.Service
@@ -12,6 +13,9 @@ namespace Axis.Scheduler.Service
         [STAThread]
         public static void Main(string[] args)
         {
+            // The data-sync check (011) resolves its clients from the shared Unity container; register them before any job runs.
+            MessagingSchedulerDiInitialize.Instance.InitializeComponent();
+
             if (args.Length > 0 && args[0] == "--console")
             {
                 RunScheduler.Run();

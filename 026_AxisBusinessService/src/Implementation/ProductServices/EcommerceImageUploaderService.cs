@@ -30,10 +30,9 @@ namespace AxisBusinessService.Implementation.ProductServices
         }
 
         /// <summary>
-        /// async void: callers cannot await it or catch its exceptions, and it returns before the
-        /// upload finishes.
+        /// Returns once the upload has finished, so the job's no-overlap guard covers the whole run.
         /// </summary>
-        public async void UploadImages()
+        public void UploadImages()
         {
 
             var storeModel = ServiceLocator.GetInstance<ICompanyStoreBusinessService>().GetCompanyStore();
@@ -69,7 +68,7 @@ namespace AxisBusinessService.Implementation.ProductServices
 
             GetStorageCredentials(storeModel.StoreKey);
             var uploader = new AxisImageUploader.AzureStorageImageUploader();
-            await uploader.UploadFiles(_storageAccountName, _storageAccountKey, _companyStoreSettings.CompanyId.ToString(), uploadDirectory, fileList);
+            uploader.UploadFiles(_storageAccountName, _storageAccountKey, _companyStoreSettings.CompanyId.ToString(), uploadDirectory, fileList).GetAwaiter().GetResult();
 
             // Written only after a successful upload, so a failed run is retried from the same
             // start time.
