@@ -85,10 +85,7 @@ namespace Enterprise.Tests.Messaging
             return true;
         }
 
-        /// <summary>
-        /// The hub, in a domain of its own as a server is: the OWIN assemblies it loads hold types that
-        /// Mono cannot load, which breaks WCF's search of the loaded assemblies for a contract.
-        /// </summary>
+        /// <summary>The hub, in a domain of its own as a server is.</summary>
         public class HubHost : MarshalByRefObject
         {
             private IDisposable _server;
@@ -107,21 +104,14 @@ namespace Enterprise.Tests.Messaging
         [Fact]
         public void NotificationReachesTheSubscriberOfItsTypeAndNotAnotherType()
         {
-            var domains = new List<AppDomain>();
-            Func<string, object> create = name =>
+            using (var hubDomain = new OwnDomain("Hub"))
+            using (var subscriberDomain = new OwnDomain("Subscriber"))
+            using (var senderDomain = new OwnDomain("Sender"))
             {
-                var domain = AppDomain.CreateDomain(name, null, AppDomain.CurrentDomain.SetupInformation);
-                domains.Add(domain);
-                var type = name == "Hub" ? typeof(HubHost) : typeof(NotificationPeer);
-                return domain.CreateInstanceAndUnwrap(type.Assembly.FullName, type.FullName);
-            };
-
-            try
-            {
-                var hub = (HubHost)create("Hub");
+                var hub = hubDomain.Create<HubHost>();
                 hub.Start(ConfigurationManager.AppSettings["MessagingServiceUrl"]);
-                var subscriber = (NotificationPeer)create("Subscriber");
-                var sender = (NotificationPeer)create("Sender");
+                var subscriber = subscriberDomain.Create<NotificationPeer>();
+                var sender = senderDomain.Create<NotificationPeer>();
                 subscriber.SubscribeToSchedulerUpdates();
                 sender.SubscribeToDesktopNotifications();
                 sender.OverhearSchedulerUpdates();
@@ -135,10 +125,6 @@ namespace Enterprise.Tests.Messaging
                 Thread.Sleep(500);
                 Assert.Empty(sender.Received);
                 hub.Stop();
-            }
-            finally
-            {
-                domains.ForEach(AppDomain.Unload);
             }
         }
     }

@@ -13,7 +13,8 @@ namespace Enterprise.Tests.Security
 {
     /// <summary>
     /// 042's client and 006's connection string against the encryption service stand-in, served at the
-    /// address of App.config's client endpoints with a key made for each test.
+    /// address of App.config's client endpoints with a key made for each test. The client calls run in an
+    /// application domain of their own (<see cref="OwnDomain"/>).
     /// </summary>
     public class EncryptionServiceTests : IDisposable
     {
@@ -41,9 +42,10 @@ namespace Enterprise.Tests.Security
         [Fact]
         public void EncryptedTextDecryptsWithTheDefaultProvider()
         {
-            InClientDomain(null, client =>
+            OwnDomain.Run(() =>
             {
-                var encrypted = client.Encrypt("4111111111111111");
+                var client = new EncryptionClient();
+                var encrypted = client.Encrypt("4111111111111111", null);
 
                 Assert.NotEqual("4111111111111111", encrypted);
                 Assert.Equal("4111111111111111", client.Decrypt(encrypted));
@@ -53,8 +55,9 @@ namespace Enterprise.Tests.Security
         [Fact]
         public void CheckAndEncryptTakesBase64AsEncryptedAndCheckAndDecryptPlainTextAsPlain()
         {
-            InClientDomain(null, client =>
+            OwnDomain.Run(() =>
             {
+                var client = new EncryptionClient();
                 var encrypted = client.CheckAndEncrypt("merchant key");
 
                 Assert.Equal(encrypted, client.CheckAndEncrypt(encrypted));
@@ -67,59 +70,17 @@ namespace Enterprise.Tests.Security
         public void DataLayerDecryptsTheConnectionStringTheServiceEncrypted()
         {
             const string plain = "data source=127.0.0.1;initial catalog=TALLARIO;integrated security=True";
-            var encrypted = "";
-            InClientDomain(null, client => encrypted = client.Encrypt(plain));
+            var encrypted = OwnDomain.Run(() => new EncryptionClient().Encrypt(plain, null));
 
             // The data layer reads its connection string from the config file of its application
             // domain, so it runs in a domain whose config file holds the encrypted entry in its place.
-            InClientDomain(encrypted, client => Assert.Equal(plain, client.GetConnectionString()));
-        }
-
-        /// <summary>
-        /// Runs the client calls in an application domain of their own, with the tests' config file:
-        /// Mono's WCF finds a contract named in config by loading every type of every assembly of the
-        /// domain, and the test domain also holds the WPF libraries other tests load.
-        /// </summary>
-        private static void InClientDomain(string connectionString, Action<ClientCalls> calls)
-        {
-            var config = XDocument.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
-            if (connectionString != null)
+            OwnDomain.Run(() => Assert.Equal(plain, TALLARIOEntities.GetConnectionString()), config =>
             {
                 var connectionStrings = config.Root.Element("connectionStrings");
                 connectionStrings.Elements("add").Where(e => (string)e.Attribute("name") == "TALLARIOEntities").Remove();
                 connectionStrings.Add(new XElement("add",
-                    new XAttribute("name", "TALLARIOEntities"), new XAttribute("connectionString", connectionString)));
-            }
-            var configFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".config");
-            config.Save(configFile);
-            var domain = AppDomain.CreateDomain("EncryptionClient", null, new AppDomainSetup
-            {
-                ApplicationBase = AppDomain.CurrentDomain.BaseDirectory,
-                ConfigurationFile = configFile
+                    new XAttribute("name", "TALLARIOEntities"), new XAttribute("connectionString", encrypted)));
             });
-            try
-            {
-                calls((ClientCalls)domain.CreateInstanceAndUnwrap(typeof(ClientCalls).Assembly.FullName, typeof(ClientCalls).FullName));
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-                File.Delete(configFile);
-            }
-        }
-
-        /// <summary>042's client and 006's connection string, called inside the domain it is created in.</summary>
-        public class ClientCalls : MarshalByRefObject
-        {
-            public string Encrypt(string plain) => new EncryptionClient().Encrypt(plain, null);
-
-            public string Decrypt(string encrypted) => new EncryptionClient().Decrypt(encrypted);
-
-            public string CheckAndEncrypt(string text) => new EncryptionClient().CheckAndEncrypt(text);
-
-            public string CheckAndDecrypt(string text) => new EncryptionClient().CheckAndDecrypt(text);
-
-            public string GetConnectionString() => TALLARIOEntities.GetConnectionString();
         }
     }
 }
