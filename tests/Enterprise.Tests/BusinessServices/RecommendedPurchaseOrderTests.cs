@@ -32,11 +32,7 @@ namespace Enterprise.Tests.BusinessServices
             Product rounds, targets, scope;
             using (var db = new TALLARIOEntities())
             {
-                var address = new Address { Address1 = "1 Main Street", AddressCity = "Laramie", AddressState = "WY", AddressZip = "82070", AddressPreferred = true, DataSyncKey = Guid.NewGuid() }.InStore(_store);
-                if (!db.CompanyStoreXAddresses.Any(x => x.StoreID == _store.InstalledStore.CompanyStoreID))
-                {
-                    db.CompanyStoreXAddresses.Add(new CompanyStoreXAddress { Address = address, CompanyStore = db.CompanyStores.Find(_store.InstalledStore.CompanyStoreID) }.InStore(_store));
-                }
+                StoreRows.StoreAddress(db, _store);
                 acme = db.Vendors.Add(new Vendor { VendorName = "Acme", VendorTerms = new string('N', 250) }.InStore(_store));
                 zenith = db.Vendors.Add(new Vendor { VendorName = "Zenith", VendorTerms = "Net 30" }.InStore(_store));
                 rounds = db.Products.Add(StoreRows.Product(_store, "PO-ROUNDS", 20m, 11.25m));

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Enterprise.Tests.DataLayer;
 using TALLARIO.DataLayer;
 
@@ -31,6 +32,18 @@ namespace Enterprise.Tests.BusinessServices
                 ItemAttribute = new Item { Name = "Item " + upc, Active = true },
                 ManufacturerAttribute = new Manufacturer { Name = "Maker", Active = true }
             }.InStore(store);
+        }
+
+        /// <summary>
+        /// The installed store's preferred address, which orders are billed to; added once.
+        /// </summary>
+        public static void StoreAddress(TALLARIOEntities db, StoreDatabase store)
+        {
+            if (!db.CompanyStoreXAddresses.Any(x => x.StoreID == store.InstalledStore.CompanyStoreID))
+            {
+                var address = new Address { Address1 = "1 Main Street", AddressCity = "Laramie", AddressState = "WY", AddressZip = "82070", AddressPreferred = true, DataSyncKey = Guid.NewGuid() }.InStore(store);
+                db.CompanyStoreXAddresses.Add(new CompanyStoreXAddress { Address = address, CompanyStore = db.CompanyStores.Find(store.InstalledStore.CompanyStoreID) }.InStore(store));
+            }
         }
 
         public static Customer Customer(StoreDatabase store, string firstName, string emailAddress)

@@ -27,7 +27,7 @@ namespace Enterprise.Tests.DataLayer
     /// <summary>
     /// The store database the data jobs run on: TALLARIOEntities opened through its own constructors
     /// and App.config's metadata connection string, on Effort's in-process database built from the
-    /// shipped model; the ServiceLocator over the MEF parts of 001, 003, 006, 023, 024, 026, 031 and 041, as
+    /// shipped model; the ServiceLocator over the MEF parts of 001, 003, 006, 021, 023, 024, 026, 030, 031 and 041, as
     /// the program's bootstrapper composes them, and 019's settings helper (019's other parts derive from
     /// WPF types, which MEF can't scan under Mono); the rows of a company with an installed store,
     /// another store and the clerk who is signed in.
@@ -53,6 +53,8 @@ namespace Enterprise.Tests.DataLayer
                 new AssemblyCatalog(typeof(BusinessServiceBase).Assembly),
                 new AssemblyCatalog(typeof(AxisBusinessServiceDiInitialize).Assembly),
                 new AssemblyCatalog(typeof(VALSAVEX.Common.Payware.Terminal).Assembly),
+                new AssemblyCatalog(typeof(AxisDataConversion.Implementation.Common.DataConversionBase).Assembly),
+                new AssemblyCatalog(typeof(global::AldaRio.Implementation.ZenlaNexService).Assembly),
                 new TypeCatalog(typeof(ApplicationSettingsHelper)))));
             UseLocator();
 
