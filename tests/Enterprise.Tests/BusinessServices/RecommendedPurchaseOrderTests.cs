@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Axis.Shared.Common.Enums;
 using AxisBusinessService.Implementation.PurchaseOrderServices;
