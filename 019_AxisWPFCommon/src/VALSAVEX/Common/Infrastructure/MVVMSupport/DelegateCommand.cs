@@ -27,7 +27,14 @@ namespace VALSAVEX.Common.Infrastructure.MVVMSupport
             _canExecute = canExecute;
         }
 
-        public event EventHandler CanExecuteChanged;
+        /// <summary>
+        /// Raised when WPF requeries its commands (<see cref="CommandManager.RequerySuggested"/>).
+        /// </summary>
+        public event EventHandler CanExecuteChanged
+        {
+            add { CommandManager.RequerySuggested += value; }
+            remove { CommandManager.RequerySuggested -= value; }
+        }
 
         /// <summary>
         /// True when no condition was given.
@@ -44,7 +51,7 @@ namespace VALSAVEX.Common.Infrastructure.MVVMSupport
 
         public void RaiseCanExecuteChanged()
         {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+            CommandManager.InvalidateRequerySuggested();
         }
 
         public bool CanExecute(object parameter)
@@ -77,7 +84,14 @@ namespace VALSAVEX.Common.Infrastructure.MVVMSupport
             _canExecute = canExecute;
         }
 
-        public event EventHandler CanExecuteChanged;
+        /// <summary>
+        /// Raised when WPF requeries its commands (<see cref="CommandManager.RequerySuggested"/>).
+        /// </summary>
+        public event EventHandler CanExecuteChanged
+        {
+            add { CommandManager.RequerySuggested += value; }
+            remove { CommandManager.RequerySuggested -= value; }
+        }
 
         public bool CanExecute(T parameter)
         {
@@ -91,7 +105,7 @@ namespace VALSAVEX.Common.Infrastructure.MVVMSupport
 
         public void RaiseCanExecuteChanged()
         {
-            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+            CommandManager.InvalidateRequerySuggested();
         }
 
         bool ICommand.CanExecute(object parameter)
