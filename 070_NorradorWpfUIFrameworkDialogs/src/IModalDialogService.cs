@@ -9,8 +9,8 @@ namespace Norrador.Wpf.UI.FrameworkDialogs
     public interface IModalDialogService
     {
         /// <summary>
-        /// Shows the open-file dialog modally over the view of <paramref name="ownerViewModel"/>; the chosen
-        /// path is left in <see cref="IOpenFileDialog.FileName"/>.
+        /// Shows the open-file dialog modally over the active window, on behalf of <paramref name="ownerViewModel"/>;
+        /// the chosen path is left in <see cref="IOpenFileDialog.FileName"/>.
         /// </summary>
         DialogResult ShowOpenFileDialog(object ownerViewModel, IOpenFileDialog openFileDialog);
     }
