@@ -1,9 +1,10 @@
 // Stand-in for Enterprise Library's CryptographyManager (the library is not served here). Hash and
-// symmetric providers are chosen by the provider name the code passes ("MD5Cng", "AesManaged", ...)
-// and hand on to System.Security.Cryptography.
+// symmetric providers are chosen by the provider name the code passes ("MD5Cng", "AesManaged", the
+// two the callers name) and hand on to System.Security.Cryptography.
 //
 // Formats of this stand-in (the real configuration is not in the tree):
-// - a hash is Base64(salt[16] + hash(salt + UTF-8 text)), with a fresh random salt each time;
+// - a hash is Base64(hash(UTF-8 text)), without a salt: one text gives one hash, as the callers that
+//   compare hashes as strings expect;
 // - a cipher text is Base64(IV + cipher bytes of the UTF-8 text);
 // - each symmetric provider's key is made at random on first use and kept in "<provider>.key",
 //   protected for this machine with DPAPI, in the folder named by the appSetting
@@ -22,49 +23,22 @@ namespace Microsoft.Practices.EnterpriseLibrary.Security.Cryptography
     /// </summary>
     public class CryptographyManager
     {
-        private const int SaltLength = 16;
         private const string KeyFolderSetting = "EnterpriseLibrary.Cryptography.KeyFolder";
         private static readonly object KeyLock = new object();
 
-        /// <summary>Hashes the text with a fresh salt.</summary>
+        /// <summary>Hashes the text with the provider named.</summary>
         public string CreateHash(string hashInstance, string plaintext)
         {
-            var salt = new byte[SaltLength];
-            using (var random = RandomNumberGenerator.Create())
+            using (var algorithm = CreateHashAlgorithm(hashInstance))
             {
-                random.GetBytes(salt);
+                return Convert.ToBase64String(algorithm.ComputeHash(Encoding.UTF8.GetBytes(plaintext ?? string.Empty)));
             }
-
-            return Convert.ToBase64String(salt.Concat(ComputeHash(hashInstance, salt, plaintext)).ToArray());
         }
 
-        /// <summary>True when the text hashes, with the stored salt, to the stored hash.</summary>
+        /// <summary>True when the text hashes to the stored hash.</summary>
         public bool CompareHash(string hashInstance, string plaintext, string hashedText)
         {
-            byte[] stored;
-            try
-            {
-                stored = Convert.FromBase64String(hashedText ?? string.Empty);
-            }
-            catch (FormatException)
-            {
-                return false;
-            }
-
-            if (stored.Length <= SaltLength) return false;
-
-            var salt = stored.Take(SaltLength).ToArray();
-            var expected = stored.Skip(SaltLength).ToArray();
-            var actual = ComputeHash(hashInstance, salt, plaintext);
-
-            if (actual.Length != expected.Length) return false;
-            var difference = 0;
-            for (var i = 0; i < actual.Length; i++)
-            {
-                difference |= actual[i] ^ expected[i];
-            }
-
-            return difference == 0;
+            return CreateHash(hashInstance, plaintext) == hashedText;
         }
 
         /// <summary>Encrypts the text with the provider's key and a fresh IV.</summary>
@@ -100,52 +74,17 @@ namespace Microsoft.Practices.EnterpriseLibrary.Security.Cryptography
             }
         }
 
-        private static byte[] ComputeHash(string hashInstance, byte[] salt, string plaintext)
-        {
-            using (var algorithm = CreateHashAlgorithm(hashInstance))
-            {
-                var data = salt.Concat(Encoding.UTF8.GetBytes(plaintext ?? string.Empty)).ToArray();
-                return algorithm.ComputeHash(data);
-            }
-        }
-
         private static HashAlgorithm CreateHashAlgorithm(string name)
         {
-            switch (name)
-            {
-                case "MD5Cng":
-                    return new MD5Cng();
-                case "SHA1Managed":
-                    return new SHA1Managed();
-                case "SHA256Managed":
-                    return new SHA256Managed();
-                case "SHA512Managed":
-                    return new SHA512Managed();
-            }
-
-            var algorithm = string.IsNullOrEmpty(name) ? null : CryptoConfig.CreateFromName(name) as HashAlgorithm;
-            if (algorithm == null) throw new ArgumentException("Unknown hash provider '" + name + "'.", nameof(name));
-            return algorithm;
+            if (name != "MD5Cng") throw new ArgumentException("Unknown hash provider '" + name + "'.", nameof(name));
+            return new MD5Cng();
         }
 
         private static SymmetricAlgorithm CreateSymmetric(string name)
         {
-            SymmetricAlgorithm algorithm;
-            switch (name)
-            {
-                case "AesManaged":
-                    algorithm = new AesManaged();
-                    break;
-                case "RijndaelManaged":
-                    algorithm = new RijndaelManaged();
-                    break;
-                default:
-                    algorithm = string.IsNullOrEmpty(name) ? null : CryptoConfig.CreateFromName(name) as SymmetricAlgorithm;
-                    break;
-            }
+            if (name != "AesManaged") throw new ArgumentException("Unknown symmetric provider '" + name + "'.", nameof(name));
 
-            if (algorithm == null) throw new ArgumentException("Unknown symmetric provider '" + name + "'.", nameof(name));
-
+            var algorithm = new AesManaged();
             algorithm.Key = LoadOrCreateKey(name, algorithm);
             return algorithm;
         }

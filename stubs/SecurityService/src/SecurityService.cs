@@ -2,7 +2,7 @@
  * Stand-in for the security (sign-in) WCF service (contract ISecurityService in 037), which is not
  * in the tree: a plain one that lets the project's code run. It holds no employee database: an
  * employee is known here once SetPassword has given it a password, and the user name it signs in
- * with is its employee id. Passwords are kept as this host's hashes, in memory; roles, lock-outs,
+ * with is its employee id; any other user name is refused as InvalidUserName. Passwords are kept as this host's hashes, in memory; roles, lock-outs,
  * expiry and the password-history policy are not kept.
  */
 using System;
@@ -29,7 +29,7 @@ namespace VALSAVEX.Services.Security.Host
             string hash;
             if (!int.TryParse(userName, out employeeId) || !_passwordHashes.TryGetValue(employeeId, out hash))
             {
-                return new UserInfo { FailureReason = UserInfo.AuthenticationFailureReason.InvalidPassword };
+                return new UserInfo { Roles = new Roles(), FailureReason = UserInfo.AuthenticationFailureReason.InvalidUserName };
             }
 
             return new UserInfo
