@@ -26,7 +26,8 @@ namespace Axis.Shared.Common.Helpers
         public static bool TryParse(this string s, System.Type type, out object? result)
         {
             result = null;
-            System.Reflection.MethodInfo? method = GetTryParseMethod(type);
+            // A nullable type parses through its underlying type's TryParse.
+            System.Reflection.MethodInfo? method = GetTryParseMethod(Nullable.GetUnderlyingType(type) ?? type);
             if (method == null)
             {
                 result = s;

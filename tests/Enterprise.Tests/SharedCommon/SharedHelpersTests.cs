@@ -23,6 +23,16 @@ namespace Enterprise.Tests.SharedCommon
         }
 
         [Fact]
+        public void TryParseReadsANullableSettingThroughItsUnderlyingType()
+        {
+            // As 019's settings helper reads the command timeout.
+            Assert.True("30".TryParse<int?>(out var timeout));
+            Assert.Equal(30, timeout);
+            Assert.False("thirty".TryParse<int?>(out var unparsed));
+            Assert.Null(unparsed);
+        }
+
+        [Fact]
         public void UpcHelperAppendsTheUpcACheckDigit()
         {
             Assert.Equal("036000291452", UpcHelper.FormatUpc(" 03600029145 "));
