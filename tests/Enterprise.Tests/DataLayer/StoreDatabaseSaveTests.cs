@@ -1,5 +1,7 @@
 using System;
 using System.Data.Entity;
+using System.Data.Entity.Core.Mapping;
+using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.Infrastructure;
 using System.Linq;
 using FenveNor.Services.Core.Configuration;
@@ -9,8 +11,8 @@ using Xunit;
 namespace Enterprise.Tests.DataLayer
 {
     /// <summary>
-    /// TALLARIOEntities over the shipped model: its save stamps what it writes and audits the
-    /// auditable rows.
+    /// TALLARIOEntities over the shipped model: its tables are named as the code's SQL names them,
+    /// and its save stamps what it writes and audits the auditable rows.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class StoreDatabaseSaveTests
@@ -122,6 +124,25 @@ namespace Enterprise.Tests.DataLayer
             {
                 var row = db.FileInformations.AsNoTracking().Single(f => f.FileInformationId == file.FileInformationId);
                 Assert.False(row.Active);
+            }
+        }
+
+        [Fact]
+        public void EachEntityMapsToTheTableTheCodesOwnSqlNames()
+        {
+            // As 026's vendor-catalog delete and adjustment query, 039's version query and 005's
+            // code-first configurations name them (Effort's provider shows no SQL to GetTableName).
+            var named = new[] { "dbo.ProductVendor", "dbo.VendorCatalogDetail", "dbo.CompanyStore", "dbo.Department", "Accounting.AdjustmentItem", "Accounting.AccountTypeAssociation", "Accounting.GlPostingItem" };
+            using (var db = new TALLARIOEntities())
+            {
+                var mappings = ((IObjectContextAdapter)db).ObjectContext.MetadataWorkspace
+                    .GetItems<EntityContainerMapping>(DataSpace.CSSpace).Single().EntitySetMappings;
+                foreach (var name in named)
+                {
+                    var table = mappings.Single(m => m.EntitySet.ElementType.Name == name.Split('.')[1])
+                        .EntityTypeMappings.Single().Fragments.Single().StoreEntitySet;
+                    Assert.Equal(name, table.Schema + "." + (table.Table ?? table.Name));
+                }
             }
         }
 
