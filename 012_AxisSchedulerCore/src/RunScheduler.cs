@@ -92,10 +92,10 @@ namespace Axis.Scheduler.Core
                 var jobKey = new JobKey(schedule.Key);
                 var triggers = new Quartz.Collection.HashSet<ITrigger>();
 
-                if (schedule.TriggerAt != null)
+                if (!string.IsNullOrEmpty(schedule.TriggerAt))
                 {
                     // Add throws on a duplicate key; each config Key must be unique. TriggerAt
-                    // defaults to "", so jobs with no cron are stored too.
+                    // defaults to "", so a chained job without a cron of its own is not stored.
                     _appSettingsSchedule.Add(schedule.Key, schedule.TriggerAt);
                 }
 

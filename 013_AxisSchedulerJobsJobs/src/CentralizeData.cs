@@ -20,9 +20,9 @@ namespace Axis.Scheduler.Jobs.Jobs
 
         public override void ExecuteJob(IJobExecutionContext jobContext)
         {
-            // The service is resolved on every run; the base station centralizes all its data.
+            // The service is resolved on every run; only the base station type is centralized.
             var centralizeDataService = ServiceLocator.Current.GetInstance<ICentralizeDataBusinessService>();
-            centralizeDataService.CentralizeData(CentralizeDataTypeEnum.All); 
+            centralizeDataService.CentralizeData(CentralizeDataTypeEnum.BaseStation); 
         }
     }
 }

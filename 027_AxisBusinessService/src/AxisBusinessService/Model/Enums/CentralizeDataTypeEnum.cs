@@ -10,6 +10,9 @@ namespace AxisBusinessService.Model.Enums
         Customers,
         Transactions,
         Receiving,
-        CompanyStore
+        CompanyStore,
+
+        // The name the scheduler's job uses: the base station's run is the whole pass.
+        BaseStation = All
     }
 }
