@@ -1,38 +1,39 @@
 using System.Threading;
-using AxisBaseBusinessService.Implementation;
+using Enterprise.Tests.BusinessServices;
+using Enterprise.Tests.DataLayer;
 using Xunit;
 
 namespace Enterprise.Tests.BaseServices
 {
+    /// <summary>
+    /// 023's token cache as 026's MultistoreWebapiAuthentication uses it, against the Web API stand-in, whose
+    /// tokens are good for one second here.
+    /// </summary>
+    [Collection(StoreDatabaseCollection.Name)]
     public class AccessTokenBusinessServiceBaseTests
     {
-        /// <summary>
-        /// A login that hands out a new token each time, valid for one second.
-        /// </summary>
-        private class CountingLogin : AccessTokenBusinessServiceBase
-        {
-            public int Logins { get; private set; }
+        private readonly StoreDatabase _store;
 
-            public override void Login()
-            {
-                Logins++;
-                LoginResponse = new LoginRequestResponse { access_token = "token" + Logins, expires_in = 1 };
-            }
+        public AccessTokenBusinessServiceBaseTests(StoreDatabase store)
+        {
+            _store = store;
+            store.UseLocator();
         }
 
         [Fact]
         public void TokenIsKeptUntilItExpiresThenFetchedAgain()
         {
-            var service = new CountingLogin();
+            using (MultistoreWebApiTests.StartWebApi(_store, MultistoreWebApiTests.Password, 1))
+            {
+                var service = MultistoreWebApiTests.NewMultistoreToken();
 
-            Assert.Equal("token1", service.GetAccessToken());
-            Assert.Equal("token1", service.GetAccessToken());
-            Assert.Equal(1, service.Logins);
+                var first = service.GetAccessToken();
+                Assert.Equal(first, service.GetAccessToken());
 
-            Thread.Sleep(1600);
+                Thread.Sleep(1600);
 
-            Assert.Equal("token2", service.GetAccessToken());
-            Assert.Equal(2, service.Logins);
+                Assert.NotEqual(first, service.GetAccessToken());
+            }
         }
     }
 }
