@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Axis.Shared.Models;
 using AxisDataService.Interfaces.CustomerAdminService;
 using TALLARIO.DataLayer;
 
@@ -8,6 +10,11 @@ namespace AxisBusinessService.Interfaces.CustomerAdminServices
     /// </summary>
     public interface ICustomerRetrievalService
     {
+        /// <summary>
+        /// The store's customers in the form the customer import takes them.
+        /// </summary>
+        IList<CustomerBusinessModel> GetAllCustomers();
+
         Customer GetCustomerById(long customerId);
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
 using AxisBusinessService.Model.DataModels;
+using AxisReports.Model.Receiving;
 using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.ReceivingServices
@@ -25,5 +26,11 @@ namespace AxisBusinessService.Interfaces.ReceivingServices
         /// Stores the received item's quantity, cost and price (adding it when it is new).
         /// </summary>
         void SaveReceivedItem(ReceivedItem receivedItem);
+
+        /// <summary>
+        /// The receiving report of the purchase order: its header and invoice, and its received
+        /// items, firearms and serialized items.
+        /// </summary>
+        ReceivingReportModel GetPurchaseOrdrerReportModel(long poId);
     }
 }

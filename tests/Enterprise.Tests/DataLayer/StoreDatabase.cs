@@ -28,8 +28,9 @@ namespace Enterprise.Tests.DataLayer
     /// The store database the data jobs run on: TALLARIOEntities opened through its own constructors
     /// and App.config's metadata connection string, on Effort's in-process database built from the
     /// shipped model; the ServiceLocator over the MEF parts of 001, 003, 006, 021, 023, 024, 026, 030, 031 and 041, as
-    /// the program's bootstrapper composes them, and 019's settings helper (019's other parts derive from
-    /// WPF types, which MEF can't scan under Mono); the rows of a company with an installed store,
+    /// the program's bootstrapper composes them, and 019's settings helper and 040's user context, which the
+    /// POS application's bootstrapper adds for 031's report providers (the other parts of 019 and 040 derive
+    /// from WPF types, which MEF can't scan under Mono); the rows of a company with an installed store,
     /// another store and the clerk who is signed in.
     /// </summary>
     public class StoreDatabase
@@ -55,7 +56,7 @@ namespace Enterprise.Tests.DataLayer
                 new AssemblyCatalog(typeof(VALSAVEX.Common.Payware.Terminal).Assembly),
                 new AssemblyCatalog(typeof(AxisDataConversion.Implementation.Common.DataConversionBase).Assembly),
                 new AssemblyCatalog(typeof(global::AldaRio.Implementation.ZenlaNexService).Assembly),
-                new TypeCatalog(typeof(ApplicationSettingsHelper)))));
+                new TypeCatalog(typeof(ApplicationSettingsHelper), typeof(VALSAVEX.Common.Infrastructure.UserContext)))));
             UseLocator();
 
             Company = new Company { CompanyName = "Rimfire Outfitters", Active = true };

@@ -18,7 +18,8 @@ namespace AxisBusinessService.Implementation.SmartwaiverServices
     /// <summary>
     /// Client of the waiver web service's v4 REST API over HTTP, authenticated by the store's API
     /// key. The service's address is the app setting "SmartwaiverApiUrl" (the public API when it is
-    /// not set). A failed call leaves its reason in ErrorMessage instead of throwing.
+    /// not set). A failed call leaves its reason in ErrorMessage instead of throwing; the business
+    /// service puts it in its own "Unable to communicate" message.
     /// </summary>
     [Export(typeof(ISmartwaiverService))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
@@ -159,7 +160,7 @@ namespace AxisBusinessService.Implementation.SmartwaiverServices
                         var body = response.Content.ReadAsStringAsync().Result;
                         if (!response.IsSuccessStatusCode)
                         {
-                            ErrorMessage = string.Format(SmartwaiverConstant.CommunicationError, (int)response.StatusCode + " " + body);
+                            ErrorMessage = (int)response.StatusCode + " " + body;
                             return null;
                         }
                         return body;
@@ -168,7 +169,7 @@ namespace AxisBusinessService.Implementation.SmartwaiverServices
             }
             catch (Exception exception)
             {
-                ErrorMessage = string.Format(SmartwaiverConstant.CommunicationError, exception.GetBaseException().Message);
+                ErrorMessage = exception.GetBaseException().Message;
                 return null;
             }
         }
