@@ -98,6 +98,8 @@ namespace Enterprise.Tests.BusinessServices
         {
             var bulletins = OwnDomain.Run(() =>
             {
+                // The portal's contract is looked up before the WPF libraries load, as the image upload's is.
+                new POSAdminServiceClient.AxisPortalService.AxisPortalServiceClient().Abort();
                 var store = new StoreDatabase();
                 using (var db = new TALLARIOEntities())
                 {
