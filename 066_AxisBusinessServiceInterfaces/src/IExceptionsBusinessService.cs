@@ -1,3 +1,7 @@
+using AxisBusinessService.Model.Exceptions;
+using AxisConstantLibrary.Enums;
+using TALLARIO.DataLayer;
+
 namespace AxisBusinessService.Interfaces
 {
     /// <summary>
@@ -5,5 +9,10 @@ namespace AxisBusinessService.Interfaces
     /// </summary>
     public interface IExceptionsBusinessService
     {
+        void CreateException(ExceptionTypes exceptionType, int? overrideId = null);
+
+        void CreateException(ExceptionModel exceptionModel);
+
+        void CreateException(TALLARIOEntities context, ExceptionModel exceptionModel);
     }
 }

@@ -17,5 +17,7 @@ namespace AxisBusinessService.Interfaces.Common
         /// Fetches the bulletins changed on the portal and stores them.
         /// </summary>
         void CheckForBulletinUpdates();
+
+        bool CheckForNewUpdatesForUser();
     }
 }

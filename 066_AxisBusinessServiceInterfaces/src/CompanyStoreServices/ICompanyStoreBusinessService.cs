@@ -32,5 +32,18 @@ namespace AxisBusinessService.Interfaces.CompanyStoreServices
         /// Gets the current store's address on one line.
         /// </summary>
         string GetCompanyStoreAddress();
+
+        /// <summary>
+        /// Get CompanyStore State
+        /// </summary>
+        string GetCompanyStoreAddressState();
+
+        string GetCompanyName(int companyStoreId);
+
+        void SaveCompanyStoreDetails(CompanyStoreModel companyStoreModel);
+
+        string GetStoreKeyByVendorId(int? vendorId);
+
+        string GetCompanyStoreBasePath();
     }
 }

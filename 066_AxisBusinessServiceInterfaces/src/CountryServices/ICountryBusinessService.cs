@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace AxisBusinessService.Interfaces.CountryServices
 {
     /// <summary>
@@ -5,5 +7,9 @@ namespace AxisBusinessService.Interfaces.CountryServices
     /// </summary>
     public interface ICountryBusinessService
     {
+        /// <summary>
+        /// Gets the lookup records for the country.
+        /// </summary>
+        IEnumerable<string> GetCountries(bool USAFirst = false);
     }
 }

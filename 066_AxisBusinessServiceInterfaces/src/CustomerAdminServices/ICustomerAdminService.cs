@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using Axis.Shared.Models;
+using AxisBusinessService.Model.CustomerAdminModels;
+
 namespace AxisBusinessService.Interfaces.CustomerAdminServices
 {
     /// <summary>
@@ -5,5 +10,16 @@ namespace AxisBusinessService.Interfaces.CustomerAdminServices
     /// </summary>
     public interface ICustomerAdminService
     {
+        IEnumerable<UIModels.HouseAccountStatementUIModel> GetHouseAccountStatements(DateTime startDate, DateTime endDate, List<int> customerIDs);
+
+        void UpdateLastStatementDates(List<int> customerIDs);
+
+        int AddUpdateCustomer(ICustomerDataModel model);
+
+        void MergeCustomers(CustomerMergeModel primaryCustomer, IList<CustomerMergeModel> duplicateCustomers);
+
+        void NotDuplicateCustomers(CustomerMergeModel primaryCustomer, IList<CustomerMergeModel> notDuplicateCustomers);
+
+        void NotDuplicateCustomers(int primaryCustomerId, int secondaryCustomerId);
     }
 }

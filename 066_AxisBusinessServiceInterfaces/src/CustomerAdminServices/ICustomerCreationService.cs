@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Axis.Shared.Models;
 using TALLARIO.DataLayer;
 
@@ -12,5 +13,7 @@ namespace AxisBusinessService.Interfaces.CustomerAdminServices
         /// Creates the customer with its address, phone and e-mail, and sends it to the other stores.
         /// </summary>
         Customer CreateCustomer(CustomerBusinessModel customer);
+
+        void CreateCustomers(List<CustomerBusinessModel> customers, bool overrideDuplicates);
     }
 }

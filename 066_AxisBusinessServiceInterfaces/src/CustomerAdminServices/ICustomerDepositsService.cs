@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.CustomerAdminModels;
+
 namespace AxisBusinessService.Interfaces.CustomerAdminServices
 {
     /// <summary>
@@ -5,5 +8,14 @@ namespace AxisBusinessService.Interfaces.CustomerAdminServices
     /// </summary>
     public interface ICustomerDepositsService
     {
+        /// <summary>
+        /// Gets all the customers deposits
+        /// </summary>
+        IEnumerable<DepositsListUIModel> GetDeposits();
+
+        /// <summary>
+        /// Gets the deposits.
+        /// </summary>
+        IEnumerable<DepositsListUIModel> GetDeposits(long customerID);
     }
 }

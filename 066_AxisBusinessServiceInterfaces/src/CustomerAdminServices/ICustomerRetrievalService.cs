@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Axis.Shared.Models;
 using AxisDataService.Interfaces.CustomerAdminService;
 using TALLARIO.DataLayer;
 
@@ -14,5 +16,25 @@ namespace AxisBusinessService.Interfaces.CustomerAdminServices
         /// The customer matching the request, or null.
         /// </summary>
         Customer GetCustomerMatch(CustomerSearchRequest csr);
+
+        /// <summary>
+        /// Gets all customers.
+        /// </summary>
+        IList<CustomerBusinessModel> GetAllCustomers();
+
+        /// <summary>
+        /// Gets the keys of all customers for the import duplicate check.
+        /// </summary>
+        HashSet<string> GetCustomersForImportDuplicateCheck();
+
+        /// <summary>
+        /// Gets the customer by request.
+        /// </summary>
+        IList<Customer> GetCustomerByRequest(CustomerSearchRequest customerRequest);
+
+        /// <summary>
+        /// Gets the customer by request.
+        /// </summary>
+        IList<Customer> GetCustomerNameAddressByRequest(CustomerSearchRequest customerRequest, bool addressMatch = false);
     }
 }

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using AxisBusinessService.Interfaces.InventoryManagement;
 using AxisBusinessService.Model.Emails;
+using AxisCommonModel.Education;
+using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.Education
 {
@@ -16,5 +19,41 @@ namespace AxisBusinessService.Interfaces.Education
         ClassReservationReminderEmailModel GetClassReservationRemindersForEmail(int key);
 
         void MarkClassReservationEmailSent(int? emailSentID, int rangeClassReservationID);
+
+        ISystemAttributeBusinessService SystemAttributeBusinessService { get; }
+
+        IEnumerable<ClassTypeModel> GetClassTypes();
+
+        ClassTypeModel GetClassTypeModel(long classTypeID);
+
+        int UpdateClassType(ClassTypeModel classTypeModel);
+
+        void DeleteClassType(long classTypeID);
+
+        RangeClassType GetClassType(long classTypeID);
+
+        ClassDetailsModel GetClassDetailsModel(int classID);
+
+        RangeClassDefinition GetClassDefinition(int classID);
+
+        IEnumerable<ClassDetailsModel> GetClassDetails(bool showHistorical);
+
+        int UpdateClassDetails(ClassDetailsModel model);
+
+        void DeleteClassDetails(long classDetailsID);
+
+        ClassRosterReportModel GetClassRosterPrintInfo(int classDetailID);
+
+        RangeClassReservation GetClassReservation(int classReservationID);
+
+        void DeleteClassRoster(ClassRosterModel classRoster);
+
+        bool UpdateClassRoster(ClassRosterModel model);
+
+        void MoveClassRoster(ClassRosterModel roster, int classDefinitionID);
+
+        bool IsClassTypeDuplicate(ClassTypeModel classTypeModel);
+
+        bool IsClassFull(int classDefinitionId);
     }
 }

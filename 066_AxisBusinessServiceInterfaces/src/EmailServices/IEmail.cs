@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace AxisBusinessService.Interfaces.EmailServices
 {
     /// <summary>
@@ -5,5 +7,8 @@ namespace AxisBusinessService.Interfaces.EmailServices
     /// </summary>
     public interface IEmail
     {
+        bool AllowSchedules { get; }
+
+        IDictionary<string, string> AvailableColumns { get; }
     }
 }

@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using Axis.Shared.Common.Enums;
 using AxisBusinessService.Model.CustomerAdminModels;
+using UIModels;
 
 namespace AxisBusinessService.Interfaces.EmailServices
 {
@@ -13,5 +16,9 @@ namespace AxisBusinessService.Interfaces.EmailServices
         /// Stores the record of a sent e-mail and returns its id.
         /// </summary>
         int AddEmailSent(EmailSentModel model);
+
+        IList<EmailSentModel> GetEmailSentByDateRange(DateRangeModel dateRange);
+
+        void UpdateEmailSentStatus(int emailSentID, EmailStatusEnum status);
     }
 }

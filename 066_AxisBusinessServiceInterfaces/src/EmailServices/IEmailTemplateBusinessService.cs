@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Axis.Shared.Common.Enums;
 using AxisBusinessService.Model.Common;
+using AxisBusinessService.Model.Setup;
 using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.EmailServices
@@ -20,5 +21,20 @@ namespace AxisBusinessService.Interfaces.EmailServices
         /// The offsets from now at which the template's e-mails are due.
         /// </summary>
         IEnumerable<TimeSpan> GetTimeSpans(TALLARIOEntities context, ReservedEmailTemplateID reservedTemplateID);
+
+        /// <summary>
+        /// Keyed by reserved ID; value is the template name and whether it is active.
+        /// </summary>
+        IDictionary<int, KeyValuePair<string, bool>> GetReservedEmailTemplates();
+
+        IDictionary<long, string> GetEmailTemplateList();
+
+        EmailTemplateModel GetEmailTemplateModel(long reservedEmailTemplateID);
+
+        /// <summary>
+        /// Creates the template when none has this reserved ID, then applies the model's fields and
+        /// schedules in one save.
+        /// </summary>
+        void UpdateEmailTemplate(EmailTemplateModel emailTemplateModel);
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using UIModels;
+
 namespace AxisBusinessService.Interfaces.EmployeeServices
 {
     /// <summary>
@@ -5,5 +8,8 @@ namespace AxisBusinessService.Interfaces.EmployeeServices
     /// </summary>
     public interface IEmployeeBusinessService
     {
+        string GetEmployeeName(int id);
+
+        IEnumerable<EmployeeUIModel> GetEmployeeList();
     }
 }

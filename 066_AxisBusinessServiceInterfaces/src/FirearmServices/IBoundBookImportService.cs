@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.Firearms;
+using AxisConstantLibrary;
+
 namespace AxisBusinessService.Interfaces.FirearmServices
 {
     /// <summary>
@@ -5,5 +9,6 @@ namespace AxisBusinessService.Interfaces.FirearmServices
     /// </summary>
     public interface IBoundBookImportService
     {
+        void ImportItems(IList<BoundBookItemModel> items, BoundBookTypeEnum boundBookType);
     }
 }

@@ -27,5 +27,10 @@ namespace AxisBusinessService.Interfaces.FirearmServices
         void AddUpdateE4473Attachment(E4473AttachmentModel model);
 
         void RemoveE4473Attachment(E4473AttachmentModel model);
+
+        /// <summary>
+        /// Returns a specific E4473 attachment model
+        /// </summary>
+        E4473AttachmentModel GetE4473Attachment(ICompanyStoreSettings companyStoreSettings, long id);
     }
 }

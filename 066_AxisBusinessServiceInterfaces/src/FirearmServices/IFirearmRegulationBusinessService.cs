@@ -1,3 +1,6 @@
+using System;
+using AxisBusinessService.Model.DataModels;
+
 namespace AxisBusinessService.Interfaces.FirearmServices
 {
     /// <summary>
@@ -5,5 +8,8 @@ namespace AxisBusinessService.Interfaces.FirearmServices
     /// </summary>
     public interface IFirearmRegulationBusinessService
     {
+        bool Is3310RequiredForPurchase(CustomerModel customer, Int32[] FirearmInventoryNumbers);
+
+        bool Is3310EnabledForStore();
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.Firearms;
+
 namespace AxisBusinessService.Interfaces.FirearmServices
 {
     /// <summary>
@@ -5,5 +8,16 @@ namespace AxisBusinessService.Interfaces.FirearmServices
     /// </summary>
     public interface INicsECheckBusinessService
     {
+        IEnumerable<NicsECheckLogModel> GetNicsECheckLogs(NicsECheckLogRequestModel request);
+
+        long AddUpdateNicsECheckLogs(NicsECheckLogModel model);
+
+        NicsECheckLogModel GetNicsECheckLogModel(long id);
+
+        void AddUpdateNicsECheckCredentials(NicsECheckCredentialModel model);
+
+        NicsECheckCredentialModel GetNicsECheckCredential(int id);
+
+        NicsECheckCredentialModel GetActiveNicsECheckCredential();
     }
 }

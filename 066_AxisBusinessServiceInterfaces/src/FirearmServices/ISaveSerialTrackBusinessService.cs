@@ -1,3 +1,5 @@
+using AxisBusinessService.Model.DataModels;
+
 namespace AxisBusinessService.Interfaces.FirearmServices
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace AxisBusinessService.Interfaces.FirearmServices
     /// </summary>
     public interface ISaveSerialTrackBusinessService
     {
+        long SaveSerialTrack(SerialTrackModel serialTrack);
     }
 }

@@ -1,3 +1,7 @@
+using System.Collections.ObjectModel;
+using TALLARIO.DataLayer;
+using UIModels.GiftCard;
+
 namespace AxisBusinessService.Interfaces.GiftCardServices
 {
     /// <summary>
@@ -5,5 +9,14 @@ namespace AxisBusinessService.Interfaces.GiftCardServices
     /// </summary>
     public interface IGiftCardBusinessService
     {
+        ObservableCollection<GiftCardUIModel> GetAllGiftCards();
+
+        ObservableCollection<GiftCardTransactionUIModel> GetGiftCardPurchases(long giftCardId);
+
+        ObservableCollection<GiftCardTransactionUIModel> GetGiftCardRedemptions(long giftCardId);
+
+        ObservableCollection<GiftCardReportLineItem> GetAllGiftCardTransactions();
+
+        GiftCard GetGiftCardByNumber(string giftCardNumber, TALLARIOEntities context);
     }
 }

@@ -1,3 +1,8 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using AxisCommonModel.Interfaces;
+using AxisCommonModel.InventoryManagement;
+
 namespace AxisBusinessService.Interfaces.InventoryManagement
 {
     /// <summary>
@@ -5,5 +10,6 @@ namespace AxisBusinessService.Interfaces.InventoryManagement
     /// </summary>
     public interface IProductMaintenanceBusinessService
     {
+        ObservableCollection<ProductMaintenanceModel> GetProductMaintenanceProducts(bool showInactive, IList<IAttributeModel> attributeModels);
     }
 }

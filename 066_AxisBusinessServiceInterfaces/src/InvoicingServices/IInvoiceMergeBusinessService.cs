@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
+using AxisBusinessService.Model.Invoicing;
+using AxisCommonModel.Views;
 
 namespace AxisBusinessService.Interfaces.InvoicingServices
 {
@@ -11,5 +14,11 @@ namespace AxisBusinessService.Interfaces.InvoicingServices
         /// Completes the merge of the invoice's children into it.
         /// </summary>
         void FinalizeMerge(long invoiceId);
+
+        void MergeInvoices(MergeInvoicesRequest request);
+
+        List<InvoiceItemProductInfoView> MergeLineItems(List<InvoiceItemProductInfoView> invoiceItems);
+
+        void UnMergeInvoice(long vendorInvoiceID);
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
 using AxisBusinessService.Model.DataModels;
+using AxisBusinessService.Model.Requests;
 using AxisCommonModel.Views;
 
 namespace AxisBusinessService.Interfaces.InvoicingServices
@@ -32,5 +33,17 @@ namespace AxisBusinessService.Interfaces.InvoicingServices
         void UpdatePurchaseOrderDetailWithInvoicedItem(PurchaseOrderDetailModel purchaseOrderDetailModel);
 
         void UpdatePurchaseOrderDetailsWithInvoicedItems(IList<PurchaseOrderDetailModel> purchaseOrderDetails, IList<InvoiceItemModel> invoicedItems);
+
+        VendorInvoiceModel GetNewVendorInvoice(long vendorId, AxisConstantLibrary.InvoiceType invoiceType);
+
+        void DeleteVendorInvoice(long vendorInvoiceId);
+
+        List<VendorInvoiceModel> GetVendorInvoiceList(VendorInvoiceRequest request);
+
+        VendorInvoiceModel GetVendorInvoiceByPurchaseOrder(long purchaseOrderId);
+
+        void AddInvoicedItem(PurchaseOrderDetailModel purchaseOrderDetail, VendorInvoiceModel invoiceModel);
+
+        void SplitPurchaseOrderDetailsWithSerialItemsByCost(long PurchaseOrderDetailID, IList<ReceivedSerialItemModel> invoicedItems);
     }
 }

@@ -1,5 +1,7 @@
 using AxisBaseBusinessService.Interfaces;
 using AxisBusinessService.Model.DataModels;
+using AxisBusinessService.Model.Invoicing;
+using AxisCommonModel.Views;
 
 namespace AxisBusinessService.Interfaces.InvoicingServices
 {
@@ -14,5 +16,14 @@ namespace AxisBusinessService.Interfaces.InvoicingServices
         /// Updates the invoice with the cost and quantity of the purchase order detail.
         /// </summary>
         void UpdateVendorInvoice(long purchaseOrderDetailID, VendorInvoiceModel model);
+
+        /// <summary>
+        /// Calling to submits the vendor invoice.
+        /// </summary>
+        void SubmitVendorInvoice(VendorInvoiceSubmitRequest request);
+
+        void UpdateVendorInvoiceItem(InvoiceItemProductInfoView invoiceItemProductView);
+
+        void SubmitVendorInvoiceHeader(VendorInvoiceSubmitRequest request);
     }
 }

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using AxisBusinessService.Interfaces.ReportServices;
 using AxisBusinessService.Model.Emails;
 using AxisBusinessService.Model.Membership;
+using AxisCommonModel.Memberships;
 
 namespace AxisBusinessService.Interfaces.Memberships
 {
@@ -33,5 +35,11 @@ namespace AxisBusinessService.Interfaces.Memberships
         void MarkMembershipMemberEmailSent(int? emailSentId, int membershipMemberId);
 
         void MarkMembershipRecurringPaymentEmailSent(int? emailSentId, int membershipRecurringPaymentId);
+
+        IReportBusinessService ReportBusinessService { get; }
+
+        IEnumerable<MembershipReportModel> GetExpiringMembers(DateTime startDate, DateTime endDate);
+
+        IEnumerable<MembershipReportModel> GetMembershipReportModels();
     }
 }

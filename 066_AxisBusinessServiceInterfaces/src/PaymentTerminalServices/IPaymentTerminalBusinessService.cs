@@ -20,5 +20,27 @@ namespace AxisBusinessService.Interfaces.PaymentTerminalServices
         /// <param name="machineName"></param>
         /// <returns></returns>
         int GetPaymentTerminalDevice(string machineName);
+
+        /// <summary>
+        /// Save the mac label and key for this customer
+        /// </summary>
+        void SavePointRegistration(int PhysicalMachineMappingID, string macLabel, byte[] macKey);
+
+        /// <summary>
+        /// Unregister the mac label and key for this customer
+        /// </summary>
+        void UnregisterPOS(int PhysicalMachineMappingID);
+
+        /// <summary>
+        /// Gets the POS Payment Terminal Configuration
+        /// </summary>
+        PaymentTerminalModel GetPOSPaymentTerminalConfiguration(string machineName);
+
+        /// <summary>
+        /// Gets a payment terminal configuration by provider name
+        /// </summary>
+        PaymentTerminalModel GetPaymentTerminalConfiguration(string providerName);
+
+        void SavePaymentTerminalConfiguration(PaymentTerminalModel paymentTerminalModel);
     }
 }

@@ -1,3 +1,5 @@
+using TALLARIO.DataLayer;
+
 namespace AxisBusinessService.Interfaces.PaywareServices
 {
     /// <summary>
@@ -5,5 +7,12 @@ namespace AxisBusinessService.Interfaces.PaywareServices
     /// </summary>
     public interface ICreditCardProcessingBusinessService
     {
+        void WriteAuthorizationComplete(int customerID, decimal amount, string authCode, string maskedCardNumber, string cRoutingId, int paymentTypeId);
+
+        void WriteAuthorizedPaymentRedeemed(TALLARIOEntities context, string authCode, decimal amount, string cRoutingId);
+
+        bool HasCreditCardsNotRedeemed();
+
+        void MarkCreditCardVoided(CreditCardAuthorization selectedCreditCardDiscrepancy);
     }
 }

@@ -1,3 +1,6 @@
+using AxisCommonModel.Payware;
+using AxisCommonModel.Payware.RequestObjects;
+
 namespace AxisBusinessService.Interfaces.PaywareServices
 {
     /// <summary>
@@ -5,5 +8,8 @@ namespace AxisBusinessService.Interfaces.PaywareServices
     /// </summary>
     public interface IPaywareBusinessService
     {
+        bool PushDataToPayware(int membershipMemberRecurringId, string decryptedAccountNumber, PaywareAddOnCommandType paywareAddOnCommandType);
+
+        AdminRequest GetPaywareCustomerInfoFromMembershipMemberRecurringId(int membershipMemberRecurringId, PaywareAddOnCommandType commandType);
     }
 }

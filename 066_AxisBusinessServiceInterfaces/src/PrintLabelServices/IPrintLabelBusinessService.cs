@@ -5,5 +5,10 @@ namespace AxisBusinessService.Interfaces.PrintLabelServices
     /// </summary>
     public interface IPrintLabelBusinessService
     {
+        void UpdateProductPrice(long productId, decimal price);
+
+        void UpdateProductLastCost(long productId, decimal lastCost);
+
+        void UpdateInvoicedItemInvoiceCost(long InvoicedItemId, decimal invoiceCost);
     }
 }

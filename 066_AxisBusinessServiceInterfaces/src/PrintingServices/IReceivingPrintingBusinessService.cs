@@ -1,3 +1,5 @@
+using AxisBusinessService.Model.ReceivingModels;
+
 namespace AxisBusinessService.Interfaces.PrintingServices
 {
     /// <summary>
@@ -5,5 +7,10 @@ namespace AxisBusinessService.Interfaces.PrintingServices
     /// </summary>
     public interface IReceivingPrintingBusinessService
     {
+        ReceivingPrintingResponse GetPrintLabelsByPurchaseOrder(long purchaseOrderId);
+
+        ReceivingPrintingResponse GetPrintLabelsByInvoiceId(long invoiceId);
+
+        ReceivingPrintingResponse GetPrintLabelsByInvoiceItemId(long invoiceItemId);
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
+using AxisBusinessService.Model.DataModels;
 using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.ProductInventoryServices
@@ -10,5 +11,13 @@ namespace AxisBusinessService.Interfaces.ProductInventoryServices
     public interface IDepartmentWeightBusinessService : IBusinessService
     {
         ICollection<DepartmentWeight> GetAllDepartmentWeights();
+
+        DepartmentWeight GetDepartmentWeightByDepartmentName(string name);
+
+        DepartmentWeightModel GetDepartmentWeightByProduct(long productId);
+
+        void DeleteDepartmentWeights(List<string> departmentList);
+
+        void SaveDepartmentWeights(List<DepartmentWeight> departmentWeights);
     }
 }

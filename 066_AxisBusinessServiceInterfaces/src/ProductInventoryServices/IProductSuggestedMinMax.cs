@@ -5,5 +5,8 @@ namespace AxisBusinessService.Interfaces.ProductInventoryServices
     /// </summary>
     public interface IProductSuggestedMinMax
     {
+        void UpdateSuggestedMinMaxByDepartment(string departmentName);
+
+        void UpdateSuggestedMinMax();
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.ProductSell;
+
 namespace AxisBusinessService.Interfaces.ProductSellServices
 {
     /// <summary>
@@ -5,5 +8,12 @@ namespace AxisBusinessService.Interfaces.ProductSellServices
     /// </summary>
     public interface IProductSellBusinessService
     {
+        IEnumerable<ProductSellModel> GetProductSells(ProductSellRequestModel request);
+
+        void AddUpdateProductSell(ProductSellModel model);
+
+        ProductSellModel GetProductSell(int id);
+
+        void RemoveProductSell(ProductSellModel model);
     }
 }

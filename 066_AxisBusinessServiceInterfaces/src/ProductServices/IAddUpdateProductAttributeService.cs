@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
 using AxisBusinessService.Model.Product;
 using TALLARIO.DataLayer;
@@ -19,5 +20,11 @@ namespace AxisBusinessService.Interfaces.ProductServices
         /// Sets the attribute value of the request's product, replacing its current value.
         /// </summary>
         void AddUpdateProductAttribute(ProductAttributeRequest request);
+
+        IDictionary<string, Descriptor> Descriptors { get; set; }
+
+        IDictionary<string, global::TALLARIO.DataLayer.Attribute> Attributes { get; set; }
+
+        void AddProductAttribute(ProductAttributeRequest request);
     }
 }

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
 using AxisBusinessService.Model.Product;
+using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.ProductServices
 {
@@ -17,5 +19,7 @@ namespace AxisBusinessService.Interfaces.ProductServices
         /// Adds or updates the product's serial UPC record.
         /// </summary>
         void AddUpdateProductSerialUPC(ProductSerialUPCRequest request);
+
+        IDictionary<long, SerialUPC> ProductSerialUPCMap { get; set; }
     }
 }

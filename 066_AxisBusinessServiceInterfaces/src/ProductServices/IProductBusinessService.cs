@@ -75,5 +75,101 @@ namespace AxisBusinessService.Interfaces.ProductServices
         /// vendor.
         /// </summary>
         ICollection<ReplenishmentRecommendation> GenerateMinMaxBasedReplenishmentRecommendations();
+
+        bool IsProductARangeUseItem(long productId);
+
+        ProductModel GetProductById(long productId);
+
+        IEnumerable<Product> GetProductsWithManufacturerCommittedQty();
+
+        string GetProductManufacturer(long productId);
+
+        List<ProductModel> GetAliasProducts(long productId);
+
+        IEnumerable<ProductModel> GetProductsFromIDList(IEnumerable<long> productIDs);
+
+        bool IsProductACaseOrCaseItem(string upc);
+
+        bool IsSerializedProduct(long productId);
+
+        bool IsSerializedNonFirearmProduct(string upc);
+
+        string GetProductDepartment(long productId);
+
+        Product GetProductByReservedProductID(int reservedProductId);
+
+        long GetActiveProductIdByUPC(string upc);
+
+        bool IsProductInKit(long productId);
+
+        bool IsProductInActiveLayaway(long productId);
+
+        bool IsProductInActiveLaneProduct(long productId);
+
+        bool IsProductInActiveSpecialOrder(long productId);
+
+        bool IsProductInActiveWorkOrder(long productId);
+
+        bool IsProductInActiveSerialTrack(long productId);
+
+        bool IsProductInActivePurchaseOrder(long productId);
+
+        bool IsProductInActiveReceiving(long productId);
+
+        bool IsProductInActiveInventoryGroup(long productId);
+
+        bool IsProductInActiveSalesOrder(long productId);
+
+        bool IsProductInActiveSuspend(long productId);
+
+        bool IsProductInActiveProductHold(long productId);
+
+        bool IsProductQohNotEqualZero(long productId);
+
+        bool IsProductIDZero(long productId);
+
+        bool IsProductAMembership(long productId);
+
+        string ValidateKitItem(Product kitProduct, bool addingItemToKit);
+
+        string ValidateEditKitItem(Product kitProduct);
+
+        void SaveProduct(ProductModel p);
+
+        bool IsProductDetailsDialogHidden(long productId);
+
+        bool IsProductDetailsDialogHidden(string upc);
+
+        void SetProductDetailsDialogVisibility(long productId, bool isHidden);
+
+        void SetProductDetailsDialogVisibility(string upc, bool isHidden);
+
+        void ActivateProduct(long productId);
+
+        void CreateQohStockAdjustment(Product product, int adjustedQoH, int oldQoh, string reason);
+
+        bool IsValidSalesOrderProduct(long productId);
+
+        bool IsValidWorkOrderProduct(long productId);
+
+        void UpdateCommittedQuantity(TALLARIOEntities context, Product product, IEnumerable<ProductKitDetail> productKitDetails);
+
+        void UpdatePhysicalQoH(TALLARIOEntities context, Product product, int quantity, IEnumerable<ProductKitDetail> productKitDetails);
+
+        void UpdatePhysicalQoHForCase(Product caseProduct, Product unitProduct, int caseQuantity, int unitsPerCase);
+
+        decimal CalculateCostOfGoodsSold(TALLARIOEntities context, Product product, int quantity);
+
+        decimal CalculateCostOfGoodsSold(TALLARIOEntities context, Product product, int quantity, IEnumerable<ProductKitDetail> kitDetails);
+
+        Product GetUnitProduct(TALLARIOEntities context, Product caseProduct);
+
+        Product GetCaseProduct(TALLARIOEntities context, Product unitProduct);
+
+        CaseQuantity GetCaseQuantityForCaseProduct(TALLARIOEntities context, Product caseProduct);
+
+        CaseQuantity GetCaseQuantityForUnitProduct(TALLARIOEntities context, Product unitProduct);
+
+        IList<CaseQuantity> GetCaseQuantityForUnitProducts(Product unitProduct);
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.Product;
+
 namespace AxisBusinessService.Interfaces.ProductServices
 {
     /// <summary>
@@ -5,5 +8,6 @@ namespace AxisBusinessService.Interfaces.ProductServices
     /// </summary>
     public interface IProductExportService
     {
+        ICollection<ProductImportModel> GetProducts();
     }
 }

@@ -1,3 +1,5 @@
+using AxisBusinessService.Model.Product;
+
 namespace AxisBusinessService.Interfaces.ProductServices
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace AxisBusinessService.Interfaces.ProductServices
     /// </summary>
     public interface IProductImportService
     {
+        void ImportProducts(ProductImportRequest request);
     }
 }

@@ -19,5 +19,7 @@ namespace AxisBusinessService.Interfaces.ProductServices
         /// The products with their department and manufacturer.
         /// </summary>
         IEnumerable<Product> GetProducts(IEnumerable<long> productIDs);
+
+        IEnumerable<ProductSearchModel> SearchProducts(ProductSearchRequestModel request);
     }
 }

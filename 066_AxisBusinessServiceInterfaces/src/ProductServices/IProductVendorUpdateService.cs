@@ -1,3 +1,5 @@
+using AxisBusinessService.Model.DataModels;
+
 namespace AxisBusinessService.Interfaces.ProductServices
 {
     /// <summary>
@@ -5,5 +7,14 @@ namespace AxisBusinessService.Interfaces.ProductServices
     /// </summary>
     public interface IProductVendorUpdateService
     {
+        /// <summary>
+        /// Updates the product vendor.
+        /// </summary>
+        void UpdateProductVendor(int vendorId);
+
+        /// <summary>
+        /// Saves the product vendor.
+        /// </summary>
+        long SaveProductVendor(ProductVendorModel productVendor);
     }
 }

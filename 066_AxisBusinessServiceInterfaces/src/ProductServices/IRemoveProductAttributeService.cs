@@ -5,5 +5,9 @@ namespace AxisBusinessService.Interfaces.ProductServices
     /// </summary>
     public interface IRemoveProductAttributeService
     {
+        /// <summary>
+        /// Removes product attribute data
+        /// </summary>
+        void RemoveProductAttribute(long productId, string attributeName);
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.ProductServices;
+
 namespace AxisBusinessService.Interfaces.PurchaseOrderServices
 {
     /// <summary>
@@ -6,5 +9,9 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices
     /// </summary>
     public interface IAutoOrderService
     {
+        /// <summary>
+        /// Calls DataModel to Create Recommendations for all applicable products (inventory levels below max, replenishable, etc).
+        /// </summary>
+        ICollection<ReplenishmentRecommendation> CreateRecommendedReplenishments();
     }
 }

@@ -1,3 +1,6 @@
+using AldaRio.Interfaces;
+using AxisBusinessService.Model.DataModels;
+
 namespace AxisBusinessService.Interfaces.PurchaseOrderServices
 {
     /// <summary>
@@ -5,5 +8,27 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices
     /// </summary>
     public interface IFenveNorOrderingBusinessService
     {
+        /// <summary>
+        /// Gets a pre-existing FenveNor Ordering Electronic Method by interface type.
+        /// If not found, sets up a new one and returns it.
+        /// </summary>
+        ElectronicMethodModel GetFenveNorOrderingElectronicMethod();
+
+        /// <summary>
+        /// Gets the FenveNor vendor as a vendor model
+        /// </summary>
+        VendorModel GetValidFenveNorVendor();
+
+        /// <summary>
+        /// Saves the Electronic Method's Communication Settings.
+        /// </summary>
+        long SaveFenveNorOrderingElectronicMethodCommunicationSettings(ElectronicMethodModel model);
+
+        void UpdateVendorCustomerNumber(VendorModel vendor);
+
+        /// <summary>
+        /// Test Connection to Zenlanex.
+        /// </summary>
+        ICarrierResponse TestZenlaNexCommunications(IZenlaNexCredentials credentials);
     }
 }

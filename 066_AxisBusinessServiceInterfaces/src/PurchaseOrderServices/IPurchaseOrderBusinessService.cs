@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
+using AxisBusinessService.Interfaces.ProductServices;
 using AxisBusinessService.Model.DataModels;
 using AxisBusinessService.Model.PurchaseOrderModel;
+using AxisBusinessService.Model.Requests;
 using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.PurchaseOrderServices
@@ -44,5 +46,31 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices
         /// new.
         /// </summary>
         Tuple<ZenlaNexASN, bool> AddASNToZenlaNexASN(string poNumber, string shipFrom, string shipVia, string backOrder, string fenveNorOrderNumber);
+
+        IProductBusinessService ProductBusinessService { get; }
+
+        PurchaseOrderModel CreatePurchaseOrderModel(CreatePurchaseOrderRequest request);
+
+        List<PurchaseOrderModel> GetOpenPurchaseOrdersByVendor(PurchaseOrderByVendorRequest request, ProductSearchRequest productSearchRequest);
+
+        List<ReceivedItemModel> GetReceivedItemModelsForListOfPurchaseOrders(List<long> purchaseOrderIds);
+
+        List<ReceivedItemModel> GetReceivedItemModelsForPurchaseOrder(long purchaseOrderID);
+
+        ReceivedItemModel ConvertReceivedItemToBusnessMedel(ReceivedItem receivedItem);
+
+        Vendor GetPurchaseOrderVendor(long purchaseOrdeId);
+
+        bool IsPONumberDuplicateForVendor(string poNumber, int vendorId, long currentPurchaseOrderId);
+
+        List<string> PoNumbersForVendor(int vendorId, long currentPurchaseOrderId);
+
+        bool IsAnyPurchaseOrderPending(bool submitFailed = false);
+
+        IList<string> GetZenlaNexAsnPONumbers();
+
+        bool IsExistingTransfer(string orderNumber);
+
+        void MergePurchaseOrder(UIModels.Receiving.PurchaseOrderModel masterPo, IEnumerable<UIModels.Receiving.PurchaseOrderModel> poListToMerge, string poNumber);
     }
 }

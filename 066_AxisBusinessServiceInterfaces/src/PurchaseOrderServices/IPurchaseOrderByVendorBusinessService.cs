@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using TALLARIO.DataLayer;
+
 namespace AxisBusinessService.Interfaces.PurchaseOrderServices
 {
     /// <summary>
@@ -5,5 +8,6 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices
     /// </summary>
     public interface IPurchaseOrderByVendorBusinessService
     {
+        IEnumerable<ProductVendor> GetProductVendors(Vendor vendor, bool showAll);
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.PurchaseOrderModel;
+
 namespace AxisBusinessService.Interfaces.PurchaseOrderServices
 {
     /// <summary>
@@ -5,5 +8,10 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices
     /// </summary>
     public interface IPurchaseOrderImportingBusinessService
     {
+        /// <summary>
+        /// Fills in ProductID on each detail whose UPC matches a product in the current store.
+        /// Details with no match keep their existing ProductID.
+        /// </summary>
+        void AddProductIdsToCreatePODetailInfo(List<CreatePurchaseOrderDetailInfo> details);
     }
 }

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using AxisBusinessService.Model.PurchaseOrderModel;
+
 namespace AxisBusinessService.Interfaces.PurchaseOrderServices
 {
     /// <summary>
@@ -5,5 +9,8 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices
     /// </summary>
     public interface IPurchasingPurchaseOrderImportService
     {
+        PurchasingPurchaseOrderDataModel GetModel(PurchasingPOImportModel importedModel, DateTime dateStart, DateTime dateEnd);
+
+        IEnumerable<PurchasingPurchaseOrderDataModel> GetModel(IEnumerable<PurchasingPOImportModel> importedModels, DateTime dateStart, DateTime dateEnd);
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
 using AxisBusinessService.Model.DataModels;
+using AxisReports.Model.Receiving;
 using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.ReceivingServices
@@ -25,5 +26,19 @@ namespace AxisBusinessService.Interfaces.ReceivingServices
         /// Stores the received item's quantity, cost and price (adding it when it is new).
         /// </summary>
         void SaveReceivedItem(ReceivedItem receivedItem);
+
+        PurchaseOrderModel GetPurchaseOrderWithReceivedItems(long purchaseOrderId);
+
+        List<SerialTrackModel> GetReceivedSerialTracks(long receiveItemId);
+
+        List<StandardTermModel> GetStandardTerms();
+
+        long GetReceivedItemId(long podId, string upc);
+
+        ReceivingReportModel GetPurchaseOrdrerReportModel(long poId);
+
+        StandardTermModel GetStandardTermById(int id);
+
+        ReceivedItemModel GetReceivedItem(long receivedItemId);
     }
 }

@@ -1,3 +1,5 @@
+using AxisBusinessService.Model.ReceivingModels;
+
 namespace AxisBusinessService.Interfaces.ReceivingServices
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace AxisBusinessService.Interfaces.ReceivingServices
     /// </summary>
     public interface ISubmitReceivingBusinessService
     {
+        void SubmitReceivingDetails(SaveReceivingByPurchaseOrderRequest submitRequest);
     }
 }

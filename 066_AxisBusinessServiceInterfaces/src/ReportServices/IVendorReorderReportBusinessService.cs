@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.Report;
+
 namespace AxisBusinessService.Interfaces.ReportServices
 {
     /// <summary>
@@ -5,5 +8,6 @@ namespace AxisBusinessService.Interfaces.ReportServices
     /// </summary>
     public interface IVendorReorderReportBusinessService
     {
+        List<VendorReorderModel> GetVendorReorderReport(int? vendorId);
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
+using AxisBusinessService.Interfaces.ProductServices;
 using AxisBusinessService.Model.DataModels;
 
 namespace AxisBusinessService.Interfaces.ReturnedServices
@@ -18,5 +19,11 @@ namespace AxisBusinessService.Interfaces.ReturnedServices
         /// Deactivates the line and its firearms; returns the firearms' inventory numbers.
         /// </summary>
         List<long> DeleteReturnedItem(long returnedItemid);
+
+        IProductBusinessService ProductBusinessService { get; }
+
+        List<ReturnedItemModel> GetReturnedItemsWithFirearms(long vendorReturnId);
+
+        List<ReturnedItemModel> GetReturnedItems(long vendorReturnId);
     }
 }

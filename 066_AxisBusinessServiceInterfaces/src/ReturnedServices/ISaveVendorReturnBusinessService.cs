@@ -1,3 +1,5 @@
+using AxisBusinessService.Model.DataModels;
+
 namespace AxisBusinessService.Interfaces.ReturnedServices
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace AxisBusinessService.Interfaces.ReturnedServices
     /// </summary>
     public interface ISaveVendorReturnBusinessService
     {
+        void SaveVendorReturn(VendorReturnModel vendorReturnModel);
     }
 }

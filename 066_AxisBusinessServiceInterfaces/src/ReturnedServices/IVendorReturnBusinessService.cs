@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using AxisBusinessService.Model.DataModels;
+
 namespace AxisBusinessService.Interfaces.ReturnedServices
 {
     /// <summary>
@@ -5,5 +9,12 @@ namespace AxisBusinessService.Interfaces.ReturnedServices
     /// </summary>
     public interface IVendorReturnBusinessService
     {
+        List<VendorReturnModel> GetVendorReturns(long vendorId, DateTime? startDate, DateTime? endDate);
+
+        VendorReturnModel GetVendorReturnByVendorInvoiceId(long vendorInvoiceId);
+
+        List<long> DeleteVendorReturn(long vendorReturnId);
+
+        List<VendorReturnModel> GetVendorReturnsCreditMemomsNotAssigned(long vendorId);
     }
 }

@@ -1,3 +1,6 @@
+using AxisBusinessService.Model.SalesOrderModel;
+using TALLARIO.DataLayer;
+
 namespace AxisBusinessService.Interfaces.SalesOrderService
 {
     /// <summary>
@@ -5,5 +8,8 @@ namespace AxisBusinessService.Interfaces.SalesOrderService
     /// </summary>
     public interface ISalesOrderAddItemsBusinessService
     {
+        SalesOrder AddItemsToSalesOrder(AddItemsToSalesOrderRequest request);
+
+        long AddSalesOrderDetailToSalesOrder(CreateSalesOrderDetailInfo salesOrderDetailInfo);
     }
 }

@@ -14,5 +14,10 @@ namespace AxisBusinessService.Interfaces.SchedulerServices
         ScheduledServiceModel GetCronSchedule(string jobKey);
 
         IEnumerable<ScheduledServiceModel> GetScheduledServices();
+
+        /// <summary>
+        /// Pushes a new CRON pattern onto the service identified by the model JobKey
+        /// </summary>
+        void UpdateScheduledService(ScheduledServiceModel model);
     }
 }

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using AxisBusinessService.Model.DataModels;
+
 namespace AxisBusinessService.Interfaces.SerialTrackServices
 {
     /// <summary>
@@ -5,5 +9,16 @@ namespace AxisBusinessService.Interfaces.SerialTrackServices
     /// </summary>
     public interface ISerialTrackBusinessService
     {
+        ObservableCollection<SerialTrackModel> GetSerialTrackList();
+
+        ObservableCollection<SerialTrackModel> GetSerialTrackList(long productId);
+
+        ObservableCollection<SerialItemModel> GetSerialItems();
+
+        IList<SerialUtilityModel> GetSerialUtilityItems();
+
+        void UpdateSerialNotes(long serialId, string notes);
+
+        void DeactivateSerialTrackData(IEnumerable<SerialUtilityModel> model);
     }
 }

@@ -1,3 +1,7 @@
+using System;
+using System.Collections.Generic;
+using UIModels.Setup;
+
 namespace AxisBusinessService.Interfaces.SetupServices
 {
     /// <summary>
@@ -5,5 +9,8 @@ namespace AxisBusinessService.Interfaces.SetupServices
     /// </summary>
     public interface IAuditLogReportBusinessService
     {
+        IEnumerable<PciAuditLogReportUIModel> GetPciAuditLogReport(DateTime startDate, DateTime endDate);
+
+        IEnumerable<SystemAuditLogReportUIModel> GetSystemAuditLogReport(DateTime startDate, DateTime endDate);
     }
 }

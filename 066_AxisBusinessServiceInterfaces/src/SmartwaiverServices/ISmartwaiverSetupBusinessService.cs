@@ -13,5 +13,9 @@ namespace AxisBusinessService.Interfaces.SmartwaiverServices
         /// The setups of the request's company and store.
         /// </summary>
         IEnumerable<SmartwaiverSetupModel> GetMany(CompanyStoreModel request);
+
+        void AddUpdateSmartwaiverSetup(SmartwaiverSetupModel model);
+
+        SmartwaiverSetupModel GetSmartwaiverSetup(int id);
     }
 }

@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
+using AxisBusinessService.Interfaces.ProductServices;
+using AxisBusinessService.Model.DataModels;
 using TALLARIO.DataLayer;
+using UIModels.Reports;
 
 namespace AxisBusinessService.Interfaces.SpecialOrderServices
 {
@@ -35,5 +39,17 @@ namespace AxisBusinessService.Interfaces.SpecialOrderServices
         /// Resets the special order lines linked to the purchase order line.
         /// </summary>
         void RemovePurchaseOrderDetail(PurchaseOrderDetail podItem);
+
+        IProductBusinessService ProductBusinessService { get; }
+
+        CustomerModel GetSpecialOrderCustomerByPurchaseOrderDetailId(long purchaseOrderDetailId);
+
+        List<SpecialOrderDetailModel> GetPendingSpecialOrderDetailsByProductId(long productId);
+
+        void UpdateSpecialOrderDetail(SpecialOrderDetailModel model);
+
+        ICollection<CustomerModel> GetAllSpecialOrderCustomersByPurchaseOrderDetailId(long purchaseOrderDetailId);
+
+        IList<SpecialOrderReportUIModel> GetOpenSpecialOrdersByDateRange(DateTime startDate, DateTime endDate, bool showOutstandingOnly);
     }
 }

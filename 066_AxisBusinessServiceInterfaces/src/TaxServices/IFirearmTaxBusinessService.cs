@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
+using AxisBusinessService.Model.Firearms;
 using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.TaxServices
@@ -13,5 +14,7 @@ namespace AxisBusinessService.Interfaces.TaxServices
         /// The active firearm tax rates in effect.
         /// </summary>
         IList<TaxRate> GetFirearmTaxRates();
+
+        IList<FirearmTaxModel> GetFirearmTaxes();
     }
 }

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
+using AxisBusinessService.Model.Pricing;
 using TALLARIO.DataLayer;
 
 namespace AxisBusinessService.Interfaces.TaxServices
@@ -12,5 +14,7 @@ namespace AxisBusinessService.Interfaces.TaxServices
         /// The tax rate applied to web sales.
         /// </summary>
         TaxRate GetWebTaxRate();
+
+        IList<TaxRateModel> GetTaxRatesByTaxType(int taxTypeId);
     }
 }

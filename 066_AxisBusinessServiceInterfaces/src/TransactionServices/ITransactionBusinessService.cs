@@ -1,3 +1,8 @@
+using System;
+using System.Collections.ObjectModel;
+using AxisBusinessService.Model.Report;
+using TALLARIO.DataLayer;
+
 namespace AxisBusinessService.Interfaces.TransactionServices
 {
     /// <summary>
@@ -5,5 +10,10 @@ namespace AxisBusinessService.Interfaces.TransactionServices
     /// </summary>
     public interface ITransactionBusinessService
     {
+        Transaction CreateWebTransaction(int customerId, long productId, decimal regularPrice, decimal priceCharged, decimal taxCollected, string productPurchaseDescription = "");
+
+        ObservableCollection<VoidedTransactionsModel> GetVoidedTransactions(DateTime startDate, DateTime endDate);
+
+        ObservableCollection<VoidedTransactionDetailModel> GetVoidedTransactionDetails(long transactionId, bool isVoidedFirearm);
     }
 }

@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using AxisCommonModel;
+using TALLARIO.DataLayer;
+
 namespace AxisBusinessService.Interfaces.VendorCatalogServices
 {
     /// <summary>
@@ -5,5 +9,8 @@ namespace AxisBusinessService.Interfaces.VendorCatalogServices
     /// </summary>
     public interface IDtoEntityMapper
     {
+        VendorCatalogDetail GetEntityFromDto(CatalogItem item, int vendorCatalogId);
+
+        IEnumerable<VendorCatalogDetail> GetEntitiesFromDtos(IEnumerable<CatalogItem> catalogItems, int vendorCatalogId);
     }
 }

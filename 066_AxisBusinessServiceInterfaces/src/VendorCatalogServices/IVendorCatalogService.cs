@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using AxisBusinessService.Model.VendorCatalogModel;
+using TALLARIO.DataLayer;
+
 namespace AxisBusinessService.Interfaces.VendorCatalogServices
 {
     /// <summary>
@@ -5,5 +9,12 @@ namespace AxisBusinessService.Interfaces.VendorCatalogServices
     /// </summary>
     public interface IVendorCatalogService
     {
+        decimal GetVendorCatalogCost(int vendorId, string UPC);
+
+        VendorCatalogDetail GetVendorCatalogDetail(int vendorId, string UPC);
+
+        IEnumerable<VendorCatalogDetailModel> GetVendorCatalogDetails(int vendorId);
+
+        string GetVendorCatalogLastUpdateTime(int vendorId);
     }
 }

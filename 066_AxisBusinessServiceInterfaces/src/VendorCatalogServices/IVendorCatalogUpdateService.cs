@@ -5,5 +5,8 @@ namespace AxisBusinessService.Interfaces.VendorCatalogServices
     /// </summary>
     public interface IVendorCatalogUpdateService
     {
+        bool UpdateVendorCatalog(int vendorId);
+
+        bool DeleteVendorCatalog(int VendorId, int UpdateEmployeeID);
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using AxisBaseBusinessService.Interfaces;
 using AxisBusinessService.Model.DataModels;
 
@@ -18,5 +19,17 @@ namespace AxisBusinessService.Interfaces.VendorServices
         /// Whether the vendor ships back orders.
         /// </summary>
         bool IsVendorEligibleForBackOrders(long vendorId);
+
+        IEnumerable<VendorModel> SearchVendors(string search, bool isActive);
+
+        IEnumerable<VendorModel> GetAllVendors();
+
+        IEnumerable<VendorNameModel> GetAllVendorNames();
+
+        string GetVendorNameById(long vendorId);
+
+        bool IsVendorValidFirearmDispositionRecipient(long vendorId);
+
+        VendorModel GetVendorById(int vendorId);
     }
 }

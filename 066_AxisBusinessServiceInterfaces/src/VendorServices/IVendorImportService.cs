@@ -1,3 +1,5 @@
+using AxisBusinessService.Model.Vendor;
+
 namespace AxisBusinessService.Interfaces.VendorServices
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace AxisBusinessService.Interfaces.VendorServices
     /// </summary>
     public interface IVendorImportService
     {
+        void ImportVendors(VendorImportRequest request);
     }
 }

@@ -25,5 +25,11 @@ namespace AxisBusinessService.Interfaces.ZenlaNex
         /// number.
         /// </summary>
         void AddAcknowledgementFromMerge(PurchaseOrder purchaseOrder, string mergedPurchaseOrderNumber);
+
+        void AddUpdateAcknowledgement(AcknowledgementModel model);
+
+        AcknowledgementModel GetAcknowledgement(int id);
+
+        void RemoveAcknowledgement(AcknowledgementModel model);
     }
 }

@@ -5,5 +5,10 @@ namespace AxisDataService.Interfaces.FirearmServices
     /// </summary>
     public interface IBoundBookBusinessService
     {
+        /// <summary>
+        /// True when an active inventory row with this UPC exists for the current company and store
+        /// and has a nonzero bound book number.
+        /// </summary>
+        bool IsProductInBoundBook(string upc);
     }
 }

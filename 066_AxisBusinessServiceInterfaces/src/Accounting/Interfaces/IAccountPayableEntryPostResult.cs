@@ -1,3 +1,5 @@
+using System;
+
 namespace AxisBusinessService.Accounting.Interfaces
 {
     /// <summary>
@@ -5,5 +7,16 @@ namespace AxisBusinessService.Accounting.Interfaces
     /// </summary>
     public interface IAccountPayableEntryPostResult
     {
+        long? VendorInvoiceId { get; set; }
+
+        long? SalesOrderId { get; set; }
+
+        bool IsSuccess { get; set; }
+
+        string ErrorMessage { get; set; }
+
+        DateTime PostDate { get; set; }
+
+        string InvoiceReferenceNumber { get; set; }
     }
 }

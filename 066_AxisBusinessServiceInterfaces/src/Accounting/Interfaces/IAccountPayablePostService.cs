@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace AxisBusinessService.Accounting.Interfaces
 {
     /// <summary>
@@ -5,5 +7,14 @@ namespace AxisBusinessService.Accounting.Interfaces
     /// </summary>
     public interface IAccountPayablePostService
     {
+        IAccountingService AccountingService { get; }
+
+        IAccountPayableService AccountPayableService { get; }
+
+        IList<IAccountPayableEntryPostResult> PostAccountPayableEntries(IList<long> vendorInvoiceIdList, IList<long> salesOrderIDList);
+
+        IAccountPayableEntryPostResult PostAccountPayableEntry(long? vendorInvoiceId, long? salesOrderID);
+
+        void SaveAccountPayableEntryByInvoiceId(long? vendorInvoiceId, long? salesOrderId);
     }
 }

@@ -13,5 +13,11 @@ namespace AxisBusinessService.Accounting.Interfaces
         IList<IAccountPayableEntry> ConstructAccountPayablePostingEntry(DateTime startDate, DateTime endDate, bool constructDetail);
 
         IList<IAccountPayableEntry> ConstructAllAccountPayableEntries(bool constructDetail);
+
+        IAccountPayableDataCollectorService AccountPayableDataCollectorService { get; }
+
+        IList<IAccountPayableEntry> ConstructAccountPayableEntry(DateTime startDate, DateTime endDate, bool constructDetail);
+
+        bool IsQuickBooksEnabled();
     }
 }

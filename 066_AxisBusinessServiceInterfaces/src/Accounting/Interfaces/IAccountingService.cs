@@ -61,5 +61,33 @@ namespace AxisBusinessService.Accounting.Interfaces
         /// Stores the mapping found for a ledger item.
         /// </summary>
         void UpdateGlItem(IGlPostingItem glPostingItem);
+
+        /// <summary>
+        /// Gets the current store accounting file information.
+        /// </summary>
+        IFileInformation GetCurrentStoreAccountingFileInformation();
+
+        /// <summary>
+        /// Updates the current store accounting file information.
+        /// </summary>
+        void UpdateCurrentStoreAccountingFilePath(string filePath);
+
+        /// <summary>
+        /// Sets the current store accounting file information.
+        /// </summary>
+        void SetCurrentStoreAccountingFileInformation(IFileInformation fileInformation);
+
+        /// <summary>
+        /// Updates the association postings.
+        /// </summary>
+        void UpdateAssociationPostings(IAccountTypeAssociation originalAccountTypeAssociation, IAccount originalAccount, IAccountTypeAssociation newAccountTypeAssociation, AccountingAccountType accountType, IFileInformation fileInformation);
+
+        void AddOrUpdateAccountTypeAssociation(List<IAccountTypeAssociation> accountTypeAssociations, IAccount qbAccount, IAccount originalAccount, AccountingAccountType accountType, string accountSubtype, IFileInformation fileInformation, bool isSecondaryAccount = false, string secondaryAccountingSystemId = null);
+
+        void UpdateAssociationWithSecondary(IAccountTypeAssociation accountTypeAssociation, string secondaryAssociationId);
+
+        IFileInformation FileInformation { get; }
+
+        void CheckAccountingRequirements();
     }
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace AxisBusinessService.Accounting.Interfaces
 {
     /// <summary>
@@ -5,5 +7,12 @@ namespace AxisBusinessService.Accounting.Interfaces
     /// </summary>
     public interface IAdjustmentEntryPostResult
     {
+        Guid AdjustmentId { get; set; }
+
+        DateTime PostDate { get; set; }
+
+        bool IsSuccess { get; set; }
+
+        string ErrorMessage { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace AxisBusinessService.Accounting.Interfaces
 {
     /// <summary>
@@ -5,5 +8,12 @@ namespace AxisBusinessService.Accounting.Interfaces
     /// </summary>
     public interface IAdjustmentPostService
     {
+        IAccountingService AccountingService { get; }
+
+        IAdjustmentService AdjustmentService { get; }
+
+        IList<IAdjustmentEntryPostResult> PostAdjustmentEntries(IList<Guid> AdjustmentID);
+
+        IAdjustmentEntryPostResult PostAdjustmentEntry(Guid AdjustmentID);
     }
 }

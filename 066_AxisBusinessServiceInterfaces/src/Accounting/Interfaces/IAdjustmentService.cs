@@ -29,5 +29,28 @@ namespace AxisBusinessService.Accounting.Interfaces
         /// Builds the journal entry of one adjustment.
         /// </summary>
         IAdjustmentEntry ConstructAdjustmentEntry(Guid entryId);
+
+        IAdjustmentDataCollectorService AdjustmentDataCollectorService { get; }
+
+        /// <summary>
+        /// Gets all Adjustments in the system
+        /// </summary>
+        IList<IAdjustmentEntry> ConstructAllAdjustmentEntry(bool constructDetail);
+
+        /// <summary>
+        /// Gets all Adjustments within a date range
+        /// </summary>
+        IList<IAdjustmentEntry> ConstructAdjustmentEntry(DateTime startDate, DateTime endDate, bool constructDetail);
+
+        /// <summary>
+        /// Constructs an adjustment entry
+        /// </summary>
+        IAdjustmentEntry ConstructAdjustmentEntry(DateTime entryDate);
+
+        void ChangeDepartments(long productId, int physicalQoH, int oldDepartmentId, int newDepartmentId);
+
+        void UpdateAccountingAdjustment(IEnumerable<ProductAdjustment> productAdjustments, string notes = null);
+
+        bool IsQuickBooksEnabled();
     }
 }

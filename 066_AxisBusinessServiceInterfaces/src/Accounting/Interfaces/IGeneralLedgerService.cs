@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace AxisBusinessService.Accounting.Interfaces
 {
@@ -11,5 +12,13 @@ namespace AxisBusinessService.Accounting.Interfaces
         /// Builds the journal entry of one day.
         /// </summary>
         IGeneralLedgerEntry ConstructGeneralLedgerEntry(DateTime entryDate);
+
+        IGeneralLedgerDataCollectorService GeneralLedgerDataCollectorService { get; }
+
+        IList<IGeneralLedgerEntry> ConstructAllGeneralLedgerEntry(bool constructDetail);
+
+        IList<IGeneralLedgerEntry> ConstructGeneralLedgerEntry(DateTime startDate, DateTime endDate, bool constructDetail);
+
+        bool IsQuickBooksEnabled();
     }
 }

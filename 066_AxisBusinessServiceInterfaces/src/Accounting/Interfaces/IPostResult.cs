@@ -5,5 +5,8 @@ namespace AxisBusinessService.Accounting.Interfaces
     /// </summary>
     public interface IPostResult
     {
+        bool IsSuccess { get; set; }
+
+        string ErrorMessage { get; set; }
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using Axis.Enterprise.Models.ServiceController;
+
 namespace AxisBusinessService.Interfaces.DataSync.FailedMessages
 {
     /// <summary>
@@ -5,5 +8,18 @@ namespace AxisBusinessService.Interfaces.DataSync.FailedMessages
     /// </summary>
     public interface IRetrieveFailedMessages
     {
+        List<FailedMessagesSummary> GetAzureFailedMessages();
+
+        List<FailedMessagesSummary> GetAzureArchivedFailedMessages();
+
+        List<FailedMessagesSummary> GetLocalStoreFailedMessages();
+
+        List<FailedMessagesSummary> GetLocalStoreArchivedFailedMessages();
+
+        List<FailedMessagesSummary> GetLocalStoreFailedMessagesInternal(string route);
+
+        string GetAzureMessageBody(string messageId);
+
+        string GetLocalStoreMessageBody(string messageId);
     }
 }

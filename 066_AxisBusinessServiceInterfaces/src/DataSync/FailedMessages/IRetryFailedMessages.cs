@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace AxisBusinessService.Interfaces.DataSync.FailedMessages
 {
     /// <summary>
@@ -5,5 +7,12 @@ namespace AxisBusinessService.Interfaces.DataSync.FailedMessages
     /// </summary>
     public interface IRetryFailedMessages
     {
+        bool RetryAzureFailedMessages(List<string> messageIds);
+
+        bool RetryLocalFailedMessages(List<string> messageIds);
+
+        bool ArchiveAzureFailedMessages(List<string> messageIds);
+
+        bool ArchiveLocalFailedMessages(List<string> messageIds);
     }
 }

@@ -19,5 +19,9 @@ namespace AxisBusinessService.Interfaces.DataSync.Push
         /// Builds the message of one batch, stamped with the sync's id and the batch's position.
         /// </summary>
         AxisStoreManualSyncOutboundMessage GenerateMessage<T>(IEnumerable<T> messageDataQuery, Guid syncTrackingId, int messageIndex, int messageTotal) where T : class;
+
+        AxisStoreManualSyncOutboundMessage BuildMessage<T>(ManualSyncBuildMessageRequest request) where T : class;
+
+        void BuildUploadOnlyMessage<T>(IEnumerable<T> messageDataQuery, int recordsPerMessage, int totalMessages, Guid syncTrackingId, IList<AxisStoreManualSyncOutboundMessage> messages) where T : class;
     }
 }

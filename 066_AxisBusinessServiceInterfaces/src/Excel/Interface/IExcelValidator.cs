@@ -17,5 +17,9 @@ namespace AxisBusinessService.Excel.Interface
         /// Hands the validator the import's parameters.
         /// </summary>
         void InitializeParameter(IParameter[] parameters);
+
+        T GetParameter<T>();
+
+        void PerformItemValidation();
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using AxisCommonModel.Product;
+
 namespace AxisBusinessService.InventoryManagement.Interfaces
 {
     /// <summary>
@@ -5,5 +8,14 @@ namespace AxisBusinessService.InventoryManagement.Interfaces
     /// </summary>
     public interface IInventoryLevelService
     {
+        /// <summary>
+        /// Gets inventory levels.
+        /// </summary>
+        IList<InventoryLevelModel> GetInventoryLevels();
+
+        /// <summary>
+        /// Updates the minimum and maximum for selected products.
+        /// </summary>
+        void UpdateProductMinMax(List<InventoryLevelModel> requestModels);
     }
 }

@@ -5,5 +5,6 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices.ASN
     /// </summary>
     public interface IElectronicOrderASN
     {
+        void ProcessASNs(int vendorId);
     }
 }

@@ -5,5 +5,6 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices.Acknowledgement
     /// </summary>
     public interface IElectronicOrderAcknowledgement
     {
+        void ProcessAcknowledgements(int vendorId);
     }
 }

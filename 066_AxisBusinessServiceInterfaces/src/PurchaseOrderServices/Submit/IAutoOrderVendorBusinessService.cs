@@ -11,5 +11,11 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices.Submit
         /// The auto-order vendor; the default is stored when none is set.
         /// </summary>
         AutoOrderVendorKeyEnum GetAutoOrderVendor();
+
+        /// <summary>
+        /// AXIS-7024 (Set AutoOrder Vendor)
+        /// Sets the current auto order vendor in key value
+        /// </summary>
+        void SetAutoOrderVendor(AutoOrderVendorKeyEnum vendorKey);
     }
 }

@@ -1,3 +1,6 @@
+using AxisCommonModel;
+using TALLARIO.DataLayer;
+
 namespace AxisBusinessService.Interfaces.PurchaseOrderServices.Submit
 {
     /// <summary>
@@ -5,5 +8,6 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices.Submit
     /// </summary>
     public interface ISubmitPurchaseOrderByEmailMethod
     {
+        void SubmitPurchaseOrder(PurchaseOrder purchaseOrder, EmailInformation emailInfo);
     }
 }
