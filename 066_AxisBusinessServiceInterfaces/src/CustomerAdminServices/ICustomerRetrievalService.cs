@@ -21,5 +21,20 @@ namespace AxisBusinessService.Interfaces.CustomerAdminServices
         /// The customer matching the request, or null.
         /// </summary>
         Customer GetCustomerMatch(CustomerSearchRequest csr);
+
+        /// <summary>
+        /// Gets the keys of all customers for the import duplicate check.
+        /// </summary>
+        HashSet<string> GetCustomersForImportDuplicateCheck();
+
+        /// <summary>
+        /// Gets the customer by request.
+        /// </summary>
+        IList<Customer> GetCustomerByRequest(CustomerSearchRequest customerRequest);
+
+        /// <summary>
+        /// Gets the customer by request.
+        /// </summary>
+        IList<Customer> GetCustomerNameAddressByRequest(CustomerSearchRequest customerRequest, bool addressMatch = false);
     }
 }

@@ -27,10 +27,18 @@ namespace AxisBusinessService.Interfaces.ReceivingServices
         /// </summary>
         void SaveReceivedItem(ReceivedItem receivedItem);
 
-        /// <summary>
-        /// The receiving report of the purchase order: its header and invoice, and its received
-        /// items, firearms and serialized items.
-        /// </summary>
+        PurchaseOrderModel GetPurchaseOrderWithReceivedItems(long purchaseOrderId);
+
+        List<SerialTrackModel> GetReceivedSerialTracks(long receiveItemId);
+
+        List<StandardTermModel> GetStandardTerms();
+
+        long GetReceivedItemId(long podId, string upc);
+
         ReceivingReportModel GetPurchaseOrdrerReportModel(long poId);
+
+        StandardTermModel GetStandardTermById(int id);
+
+        ReceivedItemModel GetReceivedItem(long receivedItemId);
     }
 }
