@@ -23,12 +23,12 @@ namespace Axis.Shared.Common.Enums
         SalesOrderProcessed,
         WaitingPeriodPreCompletedEmail,
         WaitingPeriodPostCompletedEmail,
-        NFAExpired,
 
         // Names the e-mail services use for the templates above.
         Gunsmith = GunsmithWorkOrderComplete,
         MembershipDeclined = MembershipPaymentDecline,
         WaitingPeriodPreCompletion = WaitingPeriodPreCompletedEmail,
+        NFAExpired = WaitingPeriodPreCompletedEmail,
         WaitingPeriodOver = WaitingPeriodPostCompletedEmail
     }
 }

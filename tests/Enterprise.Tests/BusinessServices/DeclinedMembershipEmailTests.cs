@@ -23,14 +23,7 @@ namespace Enterprise.Tests.BusinessServices
         {
             _store = store;
             store.UseLocator();
-            using (var db = new TALLARIOEntities())
-            {
-                var companyStore = db.CompanyStores.Single(cs => cs.CompanyStoreID == store.InstalledStore.CompanyStoreID);
-                companyStore.SMTPOut = "127.0.0.1";
-                companyStore.SMTPPort = _smtp.Port;
-                companyStore.ReturnEmailAddr = "store@example.com";
-                db.SaveChanges();
-            }
+            StoreRows.MailThrough(store, _smtp);
         }
 
         public void Dispose()

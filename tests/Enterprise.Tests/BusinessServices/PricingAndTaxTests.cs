@@ -64,6 +64,15 @@ namespace Enterprise.Tests.BusinessServices
             // the extra cent back), 0.10 rounded to even (the first unit takes the missing cent).
             Assert.Equal(new[] { 0.03m, 0.04m, 0.04m }, Enumerable.Range(0, 3).Select(i => tax.RoundTaxAmount(0.10m, 0.35m, 3, roundedUp, i)));
             Assert.Equal(new[] { 0.04m, 0.03m, 0.03m }, Enumerable.Range(0, 3).Select(i => tax.RoundTaxAmount(0.10m, 0.35m, 3, roundedToEven, i)));
+
+            // The store's sales tax report (the daily rollup) reads every rate of the store: these two were for this test alone.
+            using (var db = new TALLARIOEntities())
+            {
+                var rates = db.TaxRates.Include("TaxType").Where(r => r.TaxRateID == roundedUp || r.TaxRateID == roundedToEven).ToList();
+                db.TaxTypes.RemoveRange(rates.Select(r => r.TaxType).ToList());
+                db.TaxRates.RemoveRange(rates);
+                db.SaveChanges();
+            }
         }
     }
 }

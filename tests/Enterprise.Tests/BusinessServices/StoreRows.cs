@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Axis.Shared.Common.Enums;
 using Enterprise.Tests.DataLayer;
 using TALLARIO.DataLayer;
 
@@ -43,6 +44,36 @@ namespace Enterprise.Tests.BusinessServices
             {
                 var address = new Address { Address1 = "1 Main Street", AddressCity = "Laramie", AddressState = "WY", AddressZip = "82070", AddressPreferred = true, DataSyncKey = Guid.NewGuid() }.InStore(store);
                 db.CompanyStoreXAddresses.Add(new CompanyStoreXAddress { Address = address, CompanyStore = db.CompanyStores.Find(store.InstalledStore.CompanyStoreID) }.InStore(store));
+            }
+        }
+
+        /// <summary>
+        /// The installed store's outgoing mail server set to the listener, with the store's return address.
+        /// </summary>
+        public static void MailThrough(StoreDatabase store, SmtpListener smtp)
+        {
+            using (var db = new TALLARIOEntities())
+            {
+                var companyStore = db.CompanyStores.Single(cs => cs.CompanyStoreID == store.InstalledStore.CompanyStoreID);
+                companyStore.SMTPOut = "127.0.0.1";
+                companyStore.SMTPPort = smtp.Port;
+                companyStore.ReturnEmailAddr = "store@example.com";
+                db.SaveChanges();
+            }
+        }
+
+        /// <summary>
+        /// An active reserved template of the store, scheduled to go out at each of the given times before its event.
+        /// </summary>
+        public static void EmailTemplate(StoreDatabase store, ReservedEmailTemplateID reserved, string subject, string body, params TimeSpan[] schedules)
+        {
+            using (var db = new TALLARIOEntities())
+            {
+                var template = new EmailTemplate { ReservedEmailTemplateID = (int)reserved, EmailName = reserved.ToString(), Subject = subject, BodyText = body }.InStore(store);
+                foreach (var before in schedules)
+                    template.EmailSchedules.Add(new EmailSchedule { TimeSpanTicks = before.Ticks }.InStore(store));
+                db.EmailTemplates.Add(template);
+                db.SaveChanges();
             }
         }
 
