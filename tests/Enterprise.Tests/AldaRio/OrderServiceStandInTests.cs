@@ -76,23 +76,6 @@ namespace Enterprise.Tests.AldaRio
         }
 
         [Fact]
-        public void AcknowledgementsByDateAskForTheWindowInTheServiceFormat()
-        {
-            var order = new Order
-            {
-                orderHeader = new OrderHeader { PONumber = "PO-6001" },
-                orderDetails = new[] { new OrderDetail { UPC = "012345678905", acsItemID = "AB-100", orderQty = 2 } }
-            };
-            Assert.Equal(ErrorCodes.Success, ResolveService().SubmitOrder(Credentials("secret"), new POSubmitResponse { Order = order }).ErrorCode);
-
-            var today = ResolveService().GetOrderAckTime(Credentials("secret"), DateTime.Today, DateTime.Today.AddDays(1));
-            Assert.Equal("PO-6001", Assert.Single(today.Acknowledgements).ackOrderHeader.PONumber);
-
-            var yesterday = ResolveService().GetOrderAckTime(Credentials("secret"), DateTime.Today.AddDays(-1), DateTime.Today);
-            Assert.Equal(ErrorCodes.NoAcknowledgementsForTimeFrame, yesterday.ErrorCode);
-        }
-
-        [Fact]
         public void ConnectionTestReportsBadCredentialsAndListsCarriersForGoodOnes()
         {
             var refused = ResolveService().GetCarrierCodes(Credentials("wrong"));

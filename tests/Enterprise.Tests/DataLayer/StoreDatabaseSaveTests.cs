@@ -1,5 +1,6 @@
 using System;
 using System.Data.Entity;
+using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.Infrastructure;
 using System.Linq;
 using FenveNor.Services.Core.Configuration;
@@ -131,9 +132,12 @@ namespace Enterprise.Tests.DataLayer
             using (var db = new TALLARIOEntities())
             {
                 var sets = typeof(TALLARIOEntities).GetProperties()
-                    .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>));
-                foreach (var set in sets)
-                    ((IQueryable<object>)set.GetValue(db)).Take(1).ToList();
+                    .Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)).ToList();
+                var container = ((IObjectContextAdapter)db).ObjectContext.MetadataWorkspace.GetEntityContainer("TALLARIOEntities", DataSpace.CSpace);
+
+                // One entity set of the shipped model for each set of the context, and each one answers a query.
+                Assert.Equal(container.EntitySets.Select(s => s.Name).OrderBy(n => n), sets.Select(p => p.Name).OrderBy(n => n));
+                Assert.All(sets, set => Assert.NotNull(((IQueryable<object>)set.GetValue(db)).Take(1).ToList()));
             }
         }
     }

@@ -2,55 +2,50 @@ using System;
 using System.IO;
 using System.Linq;
 using Axis.Shared.Common.Logging;
+using Enterprise.Tests.BusinessServices;
+using Enterprise.Tests.DataLayer;
 using FenveNor.Services.Core.Logging;
 using FenveNor.Services.Logging;
+using TALLARIO.DataLayer;
 using Xunit;
 
 namespace Enterprise.Tests.Logging
 {
+    /// <summary>
+    /// The log configuration the scheduler's jobs start with (012's JobBase): the file sink settings of each key
+    /// come from the store's LogSettings rows, through the provider the container exports (026's
+    /// LogSettingsBusinessService).
+    /// </summary>
+    [Collection(StoreDatabaseCollection.Name)]
     public class LogManagerTests
     {
-        /// <summary>
-        /// File sink settings for one key only, as the log settings table gives them.
-        /// </summary>
-        private class OneKeyFileSinkProvider : IFileSinkConfigurationProvider
+        private readonly StoreDatabase _store;
+
+        public LogManagerTests(StoreDatabase store)
         {
-            private readonly LoggingKey _key;
-            private readonly FileSinkConfiguration _configuration;
-
-            public OneKeyFileSinkProvider(LoggingKey key, FileSinkConfiguration configuration)
-            {
-                _key = key;
-                _configuration = configuration;
-            }
-
-            public FileSinkConfiguration GetConfiguration(LoggingKey loggingKey)
-            {
-                return loggingKey == _key ? _configuration : null;
-            }
+            _store = store;
+            store.UseLocator();
         }
 
         [Fact]
         public void LineAtOrAboveTheKeysLevelLandsInItsRollingFile()
         {
-            var logDirectory = Path.Combine(Path.GetTempPath(), "LogManagerTests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(logDirectory);
+            using (var db = new TALLARIOEntities())
+            {
+                db.LogSettings.Add(new LogSetting { LogKey = (int)LoggingKey.ZenlaNexExport, Description = "ZenlaNexExport", Severity = (int)LogSeverityEnum.Warning, MaxDays = 7 }.InStore(_store));
+                db.SaveChanges();
+            }
+            var provider = _store.Locator.GetInstance<IFileSinkConfigurationProvider>();
+            var logDirectory = provider.GetConfiguration(LoggingKey.ZenlaNexExport).LogDirectory;
+            string file = null;
             try
             {
-                LoggingServiceConfiguration.ConfigureLogger()
-                    .ConfigureFileLogger(new OneKeyFileSinkProvider(LoggingKey.ZenlaNexExport, new FileSinkConfiguration
-                    {
-                        LogDirectory = logDirectory,
-                        FileNameFormat = "{Date}-ZenlaNexExport.txt",
-                        MaxNumberOfDays = 7,
-                        LoggingLevel = LogSeverityEnum.Warning
-                    }));
+                LoggingServiceConfiguration.ConfigureLogger().ConfigureFileLogger(provider);
 
                 LogManager.WriteLog(LoggingKey.ZenlaNexExport, LogSeverityEnum.Informational, "below the key's level");
                 LogManager.WriteLog(LoggingKey.ZenlaNexExport, LogSeverityEnum.Error, "order export failed");
 
-                var file = Directory.GetFiles(logDirectory).Single();
-                Assert.EndsWith("-ZenlaNexExport.txt", file);
+                file = Directory.GetFiles(logDirectory, "*-ZenlaNexExport.txt").Single();
                 string text;
                 using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 using (var reader = new StreamReader(stream))
@@ -63,7 +58,9 @@ namespace Enterprise.Tests.Logging
             }
             finally
             {
-                try { Directory.Delete(logDirectory, true); } catch (IOException) { }
+                LoggingServiceConfiguration.ConfigureLogger().ConfigureFileLogger(null);
+                if (file != null)
+                    File.Delete(file);
             }
         }
     }

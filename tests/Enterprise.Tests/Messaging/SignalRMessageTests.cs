@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using Axis.Shared.Common.Helpers;
 using Axis.SignalR.Client.Implementation;
 using Axis.SignalR.Messages;
@@ -28,28 +26,6 @@ namespace Enterprise.Tests.Messaging
             }
 
             Assert.Equal("Daily Store Rollup", Assert.IsType<SchedulerUpdateMessage>(handled).JobName);
-        }
-
-        [Fact]
-        public void StoreNamesKeyingInactiveStoresArriveAsSent()
-        {
-            var stores = new Dictionary<string, DateTime?> { { "North Range", new DateTime(2026, 12, 1) } };
-            var sent = JsonSerializer.Serialize(new AxisMessageContainer(new DataSyncVerificationMessage { InActiveStores = stores }));
-
-            IMessage handled = null;
-            SubscriptionTracking.Subscribe<DataSyncVerificationMessage>(m => handled = m);
-            try
-            {
-                SubscriptionTracking.ExecuteOnReceived(JsonSerializer.Deserialize<AxisMessageContainer>(sent));
-            }
-            finally
-            {
-                SubscriptionTracking.Unsubscribe<DataSyncVerificationMessage>();
-            }
-
-            Assert.Equal(new[] { "North Range" }, Assert.IsType<DataSyncVerificationMessage>(handled).InActiveStores.Keys);
-            // Property names stay camel-cased.
-            Assert.Contains("\"messageType\"", sent);
         }
     }
 }

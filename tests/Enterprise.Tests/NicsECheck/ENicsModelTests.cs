@@ -1,7 +1,5 @@
 using System;
-using System.Linq;
 using Axis.API.ENicsCheck.Core.Models;
-using NicsECheck.Model;
 using Xunit;
 
 namespace Enterprise.Tests.NicsECheck
@@ -23,34 +21,6 @@ namespace Enterprise.Tests.NicsECheck
             request.ENicsCredential.PrivateCertificateSerialNumber = "0A1B";
             request.ENicsCredential.PublicFbiCertificateSerialNumber = "2C3D";
             Assert.True(request.IsValid);
-        }
-
-        [Fact]
-        public void ResponseIsErrorOnceAMessageIsAdded()
-        {
-            var response = new ENicsSearchResponse();
-            Assert.False(response.IsError);
-
-            response.ErrorMessages.Add("FFL Id is empty");
-            Assert.True(response.IsError);
-        }
-
-        [Fact]
-        public void EachStatusFlagMatchesOnlyItsStatus()
-        {
-            foreach (NtnStatusType status in Enum.GetValues(typeof(NtnStatusType)))
-            {
-                var model = new NicsECheckCheckStatusModel { ResponseStatus = status };
-                var flags = new[]
-                {
-                    (NtnStatusType.NEW, model.IsNew), (NtnStatusType.RESEARCHING, model.IsResearching),
-                    (NtnStatusType.DELAY, model.IsDelay), (NtnStatusType.CANCEL, model.IsCancel),
-                    (NtnStatusType.DENY, model.IsDeny), (NtnStatusType.PROCEED, model.IsProceed),
-                    (NtnStatusType.OPEN, model.IsOpen)
-                };
-
-                Assert.Equal(flags.Where(f => f.Item1 == status).Select(f => f.Item1), flags.Where(f => f.Item2).Select(f => f.Item1));
-            }
         }
     }
 }

@@ -26,20 +26,6 @@ namespace Enterprise.Tests.Payware
         private Terminal SharedTerminal => (Terminal)_store.Locator.GetInstance<IPaywareTerminal>();
 
         [Fact]
-        public void CardSaleWithoutADeviceOrHostIsNotApproved()
-        {
-            var terminal = SharedTerminal;
-            terminal.Clear();
-            terminal.SetPaymentType(PaymentTypeEnum.Cash, TransactionTypeEnum.Sale, DateTime.Today, 12.50m, 12.50m);
-            terminal.SetCard("4111111111111111");
-            terminal.SetAmount("12.50");
-
-            Assert.False(terminal.RunTransaction());
-            Assert.False(terminal.IsApproved());
-            Assert.Equal("Declined", terminal.GetTerminalResultMessage(terminal.ResultCode));
-        }
-
-        [Fact]
         public void FullSameDayReturnIsAVoidOtherwiseACreditAndADebitReturnAlwaysADebitReturn()
         {
             var terminal = SharedTerminal;

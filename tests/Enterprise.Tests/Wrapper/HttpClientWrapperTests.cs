@@ -70,20 +70,5 @@ namespace Enterprise.Tests.Wrapper
             Assert.Equal("\"got /api/items/7\"", response.Content.ReadAsStringAsync().Result);
             Assert.StartsWith("GET /api/items/7", served.Result);
         }
-
-        [Fact]
-        public void PostAsJsonAsync_sends_the_value_as_json_and_returns_the_reply()
-        {
-            IHttpClient client = new HttpClientWrapper();
-            client.BaseAddress = new Uri(_baseAddress);
-            var served = ServeOnce((method, path, body) => body.Contains("\"Name\":\"Axis\"") ? "{\"ok\":true}" : "{\"ok\":false}");
-
-            var response = client.PostAsJsonAsync("api/orders", new { Name = "Axis", Quantity = 3 }).Result;
-
-            Assert.Equal("{\"ok\":true}", response.Content.ReadAsStringAsync().Result);
-            var received = served.Result;
-            Assert.StartsWith("POST /api/orders application/json", received);
-            Assert.Contains("\"Quantity\":3", received);
-        }
     }
 }

@@ -19,6 +19,9 @@ using UIModels;
 
 namespace AxisBusinessService.Implementation.CustomerAdminServices
 {
+    // The store's identification types, not the E-Check service's IdentificationType of the global namespace.
+    using IdentificationType = TALLARIO.DataLayer.IdentificationType;
+
     /// <summary>
     /// NonShared gives each importer its own instance, so the cached data service below is never
     /// shared between callers.
