@@ -2271,7 +2271,7 @@ namespace TALLARIO.DataLayer
                                 // characters. The decoder skips that whitespace, so round trips
                                 // still match. For example, with Signature set to Sellers, assigning
                                 // two strokes stores them in SellerSignature, and a later read
-                                // with FFL selected returns a collection of two strokes.
+                                // with Sellers selected returns a collection of two strokes.
                                 CertificationSignature = Convert.ToBase64String(data, Base64FormattingOptions.InsertLineBreaks);
                                 break;
 

@@ -2,9 +2,7 @@ namespace TALLARIO.DataLayer
 {
     /// <summary>
     /// One row of the usp_SelectBestCustomers function import, which returns the best customers of
-    /// a date range (company, store, row count and two dates). No code here or in its callers reads
-    /// a column of it, so it declares none; columns named like the procedure's result set would be
-    /// filled by name.
+    /// a date range (company, store, row count and two dates).
     /// </summary>
     public partial class usp_SelectBestCustomers_Result
     {

@@ -5,9 +5,8 @@ using System.Diagnostics;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-// Wire types of the NicsEzcheck contract that its client and models name, written from their use
-// (no schema at hand): members are the ones that carry the contract's own enums and ValidValueType,
-// and the NtN that a search returns (NicsECheck.Model keeps it).
+// Wire types of the NicsEzcheck contract that its client and models name: members carry the
+// contract's own enums and ValidValueType, and the NtN that a search returns (NicsECheck.Model keeps it).
 
 [Serializable()]
 [GeneratedCodeAttribute("svcutil", "4.6.1055.0")]

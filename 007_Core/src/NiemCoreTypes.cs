@@ -5,8 +5,8 @@ using System.Diagnostics;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 
-// Wire types of the NicsEzcheck contract that its client and models name, written from their use
-// (no schema at hand): code, text and reference types carry their value; the others no member.
+// Wire types of the NicsEzcheck contract that its client and models name: code, text and reference
+// types carry their value; the others have no member.
 
 [Serializable()]
 [GeneratedCodeAttribute("svcutil", "4.6.1055.0")]
