@@ -10,6 +10,8 @@ namespace AxisBusinessService.Interfaces.CustomerAdminServices
     /// </summary>
     public interface ICustomerAdminService
     {
+        List<TALLARIO.DataLayer.IdentificationType> GetAllIdentificationTypes();
+
         IEnumerable<UIModels.HouseAccountStatementUIModel> GetHouseAccountStatements(DateTime startDate, DateTime endDate, List<int> customerIDs);
 
         void UpdateLastStatementDates(List<int> customerIDs);

@@ -85,8 +85,7 @@ namespace Enterprise.Tests.BusinessServices
         {
             using (StartWebApi(_store, Password, 3600, FailedMessage("m1"), FailedMessage("m2")))
             {
-                // 066's IRetryFailedMessages declares no members yet: the container's export is called as its class.
-                var messages = (RetryFailedMessages)_store.Locator.GetInstance<IRetryFailedMessages>();
+                var messages = _store.Locator.GetInstance<IRetryFailedMessages>();
 
                 Assert.True(messages.RetryAzureFailedMessages(new List<string> { "m1" }));
                 Assert.False(messages.RetryAzureFailedMessages(new List<string> { "m1" }));

@@ -3,7 +3,6 @@ using System.Configuration;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
-using AxisBusinessService.Implementation.SmartwaiverServices;
 using AxisBusinessService.Interfaces.SmartwaiverServices;
 using AxisBusinessService.Model.Smartwaiver;
 using Enterprise.Tests.DataLayer;
@@ -54,7 +53,7 @@ namespace Enterprise.Tests.BusinessServices
                 return context.Request.Headers["sw-api-key"];
             });
 
-            var waivers = (SmartwaiverBusinessService)_store.Locator.GetInstance<ISmartwaiverBusinessService>();
+            var waivers = _store.Locator.GetInstance<ISmartwaiverBusinessService>();
             var error = Assert.Throws<Exception>(() => waivers.GetParticipants(new SmartwaiverParticipantRequest { LastName = "Oakley", CreatedAfterDate = DateTime.Today }));
 
             Assert.Equal("Unable to communicate with Smartwaiver. 401 Invalid API key", error.Message);

@@ -5,7 +5,6 @@ using System.Linq;
 using AldaRio.Implementation;
 using AldaRio.Interfaces;
 using AldaRio.Model;
-using AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgement;
 using AxisBusinessService.Interfaces.PurchaseOrderServices.Acknowledgement;
 using AxisConstantLibrary;
 using Enterprise.Tests.DataLayer;
@@ -68,7 +67,7 @@ namespace Enterprise.Tests.BusinessServices
                 var credentials = new ZenlaNexCredentials { CustomerId = "C3001", Password = "secret", TestEndPoint = true };
                 Assert.Equal(ErrorCodes.Success, _store.Locator.GetInstance<IZenlaNexService>().SubmitOrder(credentials, new POSubmitResponse { Order = order }).ErrorCode);
 
-                ((ElectronicProductAcknowledgement)_store.Locator.GetInstance<IElectronicOrderAcknowledgement>()).ProcessAcknowledgements(vendor.VendorID);
+                _store.Locator.GetInstance<IElectronicOrderAcknowledgement>().ProcessAcknowledgements(vendor.VendorID);
             }
 
             using (var db = new TALLARIOEntities())
