@@ -7,60 +7,26 @@
  *     mono POSAdminService.exe http://127.0.0.1:47813/Service1.svc http://127.0.0.1:47813/AxisPortalService.svc posadmin.xml
  */
 using System;
-using System.ServiceModel;
-using System.Threading;
 using POSAdminServiceClient.AxisPortalService;
 using POSAdminServiceClient.POSAdminServiceReference;
+using StandIns.Wcf;
 
 namespace POSAdmin.Host
 {
-    public class POSAdminServiceHost : IDisposable
+    public class POSAdminServiceHost : BasicHttpHosts
     {
-        private readonly ServiceHost _adminHost;
-        private readonly ServiceHost _portalHost;
-
         public POSAdminServiceHost(Uri adminAddress, Uri portalAddress, string dataFile)
         {
             var data = POSAdminData.Load(dataFile);
-            _adminHost = new ServiceHost(new POSAdminService(data));
-            _adminHost.AddServiceEndpoint(typeof(IService1), new BasicHttpBinding(), adminAddress);
-            _portalHost = new ServiceHost(new AxisPortalService(data));
-            _portalHost.AddServiceEndpoint(typeof(IAxisPortalService), new BasicHttpBinding(), portalAddress);
-        }
-
-        public void Start()
-        {
-            _adminHost.Open();
-            _portalHost.Open();
-        }
-
-        public void Dispose()
-        {
-            Close(_portalHost);
-            Close(_adminHost);
-        }
-
-        private static void Close(ServiceHost host)
-        {
-            if (host.State == CommunicationState.Opened)
-            {
-                host.Close();
-            }
-            else
-            {
-                host.Abort();
-            }
+            Serve(new POSAdminService(data), typeof(IService1), adminAddress);
+            Serve(new AxisPortalService(data), typeof(IAxisPortalService), portalAddress);
         }
 
         public static void Main(string[] args)
         {
             using (var host = new POSAdminServiceHost(new Uri(args[0]), new Uri(args[1]), args[2]))
             {
-                host.Start();
-                Console.WriteLine("POSAdmin at " + args[0] + ", its portal at " + args[1] + "; Ctrl+C stops.");
-                var stop = new ManualResetEvent(false);
-                Console.CancelKeyPress += (sender, e) => { e.Cancel = true; stop.Set(); };
-                stop.WaitOne();
+                host.RunUntilCancelled("POSAdmin at " + args[0] + ", its portal at " + args[1]);
             }
         }
     }
