@@ -32,11 +32,6 @@ namespace Enterprise.Tests.BusinessServices
             _smtp.Dispose();
         }
 
-        private int MailsTo(string address)
-        {
-            return _smtp.Messages.Count(m => m.Key.Contains(address));
-        }
-
         private static string SentBody(string address)
         {
             using (var db = new TALLARIOEntities())
@@ -66,7 +61,7 @@ namespace Enterprise.Tests.BusinessServices
 
             _store.Locator.GetInstance<ICustomerBirthdayEmail>().SendBirthdayCustomersEmails();
 
-            Assert.Equal((1, 0, 0), (MailsTo("bea@example.com"), MailsTo("cal@example.com"), MailsTo("dee@example.com")));
+            Assert.Equal((1, 0, 0), (_smtp.MailsTo("bea@example.com"), _smtp.MailsTo("cal@example.com"), _smtp.MailsTo("dee@example.com")));
             Assert.Equal("<p>Happy birthday, Bea!</p>", SentBody("bea@example.com"));
         }
 
@@ -88,7 +83,7 @@ namespace Enterprise.Tests.BusinessServices
             email.SendExpiringMembershipsEmails();
             email.SendExpiringMembershipsEmails();
 
-            Assert.Equal((1, 0), (MailsTo("eve@example.com"), MailsTo("fay@example.com")));
+            Assert.Equal((1, 0), (_smtp.MailsTo("eve@example.com"), _smtp.MailsTo("fay@example.com")));
             Assert.Equal("<p>Range Pass ends " + DateTime.Today.AddDays(3).ToString("MM/dd/yyyy") + "</p>", SentBody("eve@example.com"));
             using (var db = new TALLARIOEntities())
                 Assert.NotNull(db.MembershipMembers.Single(m => m.MembershipMemberID == due).EmailSentID);
@@ -110,7 +105,7 @@ namespace Enterprise.Tests.BusinessServices
             email.SendRangeReservationEmails();
             email.SendRangeReservationEmails();
 
-            Assert.Equal((1, 0), (MailsTo("gil@example.com"), MailsTo("hal@example.com")));
+            Assert.Equal((1, 0), (_smtp.MailsTo("gil@example.com"), _smtp.MailsTo("hal@example.com")));
             Assert.Equal("<p>Gil, lane booked " + soon.ToShortDateString() + "</p>", SentBody("gil@example.com"));
         }
 
@@ -134,7 +129,7 @@ namespace Enterprise.Tests.BusinessServices
             email.SendClassReservationEmails();
             email.SendClassReservationEmails();
 
-            Assert.Equal((1, 0), (MailsTo("ivy@example.com"), MailsTo("jon@example.com")));
+            Assert.Equal((1, 0), (_smtp.MailsTo("ivy@example.com"), _smtp.MailsTo("jon@example.com")));
             Assert.Equal("<p>Pistol Basics on " + classDay.ToString("MM/dd/yyyy") + "</p>", SentBody("ivy@example.com"));
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -29,6 +30,12 @@ namespace Enterprise.Tests.BusinessServices
         public KeyValuePair<string[], string>[] Messages
         {
             get { lock (_messages) return _messages.ToArray(); }
+        }
+
+        /// <summary>How many of the messages taken so far went to <paramref name="address"/>.</summary>
+        public int MailsTo(string address)
+        {
+            return Messages.Count(m => m.Key.Contains(address));
         }
 
         public void Dispose()

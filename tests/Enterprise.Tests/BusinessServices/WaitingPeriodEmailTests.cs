@@ -32,11 +32,6 @@ namespace Enterprise.Tests.BusinessServices
             _smtp.Dispose();
         }
 
-        private int MailsTo(string address)
-        {
-            return _smtp.Messages.Count(m => m.Key.Contains(address));
-        }
-
         /// <summary>A handgun sold to the customer, held in the store's waiting period until the given end.</summary>
         private int WaitingSale(string firstName, DateTime end)
         {
@@ -69,7 +64,7 @@ namespace Enterprise.Tests.BusinessServices
 
             _store.Locator.GetInstance<IWaitingPeriodPreCompletedEmail>().SendWaitingPeriodPreCompletedEmails();
 
-            Assert.Equal((1, 0), (MailsTo("kim@example.com"), MailsTo("lou@example.com")));
+            Assert.Equal((1, 0), (_smtp.MailsTo("kim@example.com"), _smtp.MailsTo("lou@example.com")));
             using (var db = new TALLARIOEntities())
             {
                 var sent = db.EmailSents.Single(s => s.ToAddress == "kim@example.com");
@@ -89,7 +84,7 @@ namespace Enterprise.Tests.BusinessServices
             email.SendWaitingPeriodPostCompletedEmails();
             email.SendWaitingPeriodPostCompletedEmails();
 
-            Assert.Equal((1, 0), (MailsTo("max@example.com"), MailsTo("ned@example.com")));
+            Assert.Equal((1, 0), (_smtp.MailsTo("max@example.com"), _smtp.MailsTo("ned@example.com")));
             using (var db = new TALLARIOEntities())
                 Assert.Equal("<p>Max, your Ruger LCP is ready</p>", db.EmailSents.Single(s => s.ToAddress == "max@example.com").BodyText);
         }
