@@ -54,7 +54,7 @@ namespace Enterprise.Tests.BusinessServices
         }
 
         [Fact]
-        public void PreCompletedMailGoesOnItsTemplatesScheduleToBuyersDue()
+        public void PreCompletedMailGoesOnItsTemplatesScheduleOnceToBuyersDue()
         {
             StoreRows.EmailTemplate(_store, ReservedEmailTemplateID.WaitingPeriodPreCompletedEmail, "Almost ready",
                 "<p>{CustomerFirstName}, your {FirearmDescription} ({SerialNumber}) is ready {EndDate}</p>", TimeSpan.FromDays(1));
@@ -62,7 +62,9 @@ namespace Enterprise.Tests.BusinessServices
             var due = WaitingSale("Kim", end);
             WaitingSale("Lou", DateTime.Now.AddDays(3));
 
-            _store.Locator.GetInstance<IWaitingPeriodPreCompletedEmail>().SendWaitingPeriodPreCompletedEmails();
+            var email = _store.Locator.GetInstance<IWaitingPeriodPreCompletedEmail>();
+            email.SendWaitingPeriodPreCompletedEmails();
+            email.SendWaitingPeriodPreCompletedEmails();
 
             Assert.Equal((1, 0), (_smtp.MailsTo("kim@example.com"), _smtp.MailsTo("lou@example.com")));
             using (var db = new TALLARIOEntities())

@@ -125,7 +125,7 @@ namespace AxisBusinessService.Implementation.EmailServices
             // whatever the container registers for this interface.
             var waitingPeriodPreCompletedEmail = ServiceLocator.Current.GetInstance<IWaitingPeriodPreCompletedEmail>();
 
-            foreach (var waitingPeriodPreCompleted in WaitingPeriodBusinessService.GetWaitingPeriodPreCompletedEmails())
+            foreach (var waitingPeriodPreCompleted in WaitingPeriodBusinessService.GetWaitingPeriodPreCompletedEmails().Where(x => !x.WaitingPeriodPreCompletedEmailSentID.HasValue))
             {
                 // The detail ID is the key passed to SendEmail, and the preferred address and
                 // customer ID come from the list entry.

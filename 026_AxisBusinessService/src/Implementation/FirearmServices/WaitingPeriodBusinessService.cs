@@ -79,7 +79,8 @@ namespace AxisBusinessService.Implementation.FirearmServices
                         CustomerID = x.CustomerID,
                         WaitingPeriodID = x.WaitingPeriodID,
                         CustomerPreferredEmail = x.Email,
-                        WaitingPeriodDetailID = x.WaitingPeriodDetailID
+                        WaitingPeriodDetailID = x.WaitingPeriodDetailID,
+                        WaitingPeriodPreCompletedEmailSentID = x.WaitingPeriodPreCompletedEmailSentID
                     }).Where(x => predicate.Invoke(x));
             }
         }
