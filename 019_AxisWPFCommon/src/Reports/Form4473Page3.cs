@@ -185,7 +185,7 @@ namespace Axis.WPF.Common.Reports
                 _e4473.Serial3);
 
             FindAuditForString(Serial3, Serial3Correction, _e4473.Serial3, _e4473.Original4473?.Serial3,
-                $"Box 26({3}): Serial Number", 5d);
+                string.Format("Box 26({0}): Serial Number", _e4473.E4473Item3), 5d);
 
             AddCustomParameters(
                 AuditType3,
