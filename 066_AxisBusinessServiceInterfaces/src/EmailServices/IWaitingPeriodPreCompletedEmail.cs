@@ -6,7 +6,7 @@ namespace AxisBusinessService.Interfaces.EmailServices
     public interface IWaitingPeriodPreCompletedEmail : IEmail<int>
     {
         /// <summary>
-        /// Sends the e-mail for every waiting period that ends by the template's schedule.
+        /// Sends the e-mail for every waiting period that ends by the template's schedule and is not yet told.
         /// </summary>
         void SendWaitingPeriodPreCompletedEmails();
     }

@@ -26,27 +26,31 @@ namespace Enterprise.Tests.Wpf
         [Fact]
         public void Page3_stamps_the_third_firearms_changed_serial_with_its_items_audit()
         {
-            List<Form4473Firearm> Firearms(string serial3) => new List<Form4473Firearm>
+            // In a domain of its own: under Mono the page's HtmlEncode starts System.Web, which takes the domain's config over.
+            OwnDomain.Run(() =>
             {
-                new Form4473Firearm { E4473ItemsId = 301, Serial = "A1" },
-                new Form4473Firearm { E4473ItemsId = 302, Serial = "B2" },
-                new Form4473Firearm { E4473ItemsId = 303, Serial = serial3 }
-            };
-            var updated = new DateTime(2020, 5, 1);
-            var e4473 = new Form4473Model
-            {
-                Firearms = Firearms("C4"),
-                Original4473 = new Form4473Model { Firearms = Firearms("C3") },
-                Audits = new List<Form4473Audit>
+                List<Form4473Firearm> Firearms(string serial3) => new List<Form4473Firearm>
                 {
-                    new Form4473Audit { ColumnName = "Box 26(303): Serial Number", Employee = "Jane Doe", UpdateDateTime = updated }
-                }
-            };
+                    new Form4473Firearm { E4473ItemsId = 301, Serial = "A1" },
+                    new Form4473Firearm { E4473ItemsId = 302, Serial = "B2" },
+                    new Form4473Firearm { E4473ItemsId = 303, Serial = serial3 }
+                };
+                var updated = new DateTime(2020, 5, 1);
+                var e4473 = new Form4473Model
+                {
+                    Firearms = Firearms("C4"),
+                    Original4473 = new Form4473Model { Firearms = Firearms("C3") },
+                    Audits = new List<Form4473Audit>
+                    {
+                        new Form4473Audit { ColumnName = "Box 26(303): Serial Number", Employee = "Jane Doe", UpdateDateTime = updated }
+                    }
+                };
 
-            var detail = new Form4473Page3(e4473).Items.Single(x => x.Name == "detail");
+                var detail = new Form4473Page3(e4473).Items.Single(x => x.Name == "detail");
 
-            var correction = (Telerik.Reporting.HtmlTextBox)detail.Items.Single(x => x.Name == "Serial3Correction");
-            Assert.Equal($"<span>JD {updated:M/d/yy}</span>", correction.Value);
+                var correction = (Telerik.Reporting.HtmlTextBox)detail.Items.Single(x => x.Name == "Serial3Correction");
+                Assert.Equal($"<span>JD {updated:M/d/yy}</span>", correction.Value);
+            });
         }
     }
 }
