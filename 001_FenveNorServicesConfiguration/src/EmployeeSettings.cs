@@ -11,18 +11,22 @@ namespace FenveNor.Services.Configuration
     public class EmployeeSettings : IEmployeeSettings
     {
         /// <summary>
-        /// Static, so changing the employee on one instance changes EmployeeId for all, while
-        /// FirstName and LastName stay per instance.
+        /// Static, so changing the employee on one instance changes EmployeeId, FirstName and
+        /// LastName for all.
         /// </summary>
         private static int _employeeId;
+
+        private static string _firstName;
+
+        private static string _lastName;
 
         private readonly ILoggingService _loggingService;
 
         public int EmployeeId => _employeeId;
 
-        public string FirstName { get; private set; }
+        public string FirstName { get => _firstName; private set => _firstName = value; }
 
-        public string LastName { get; private set; }
+        public string LastName { get => _lastName; private set => _lastName = value; }
 
         /// <summary>
         /// With empty names this yields a single space.
