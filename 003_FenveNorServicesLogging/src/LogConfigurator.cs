@@ -16,10 +16,11 @@ namespace FenveNor.Services.Logging
    public class LogConfigurator
    {
       /// <summary>
-      /// Holds one logger per key, created on first use. The plain Dictionary has no locking, so
-      /// concurrent first calls can race.
+      /// Holds one logger per key, created on first use. Access is guarded by a lock on the
+      /// dictionary.
       /// </summary>
       private static readonly Dictionary<LoggingKey, ILogger> Loggers = new Dictionary<LoggingKey, ILogger>();
+      private static ILogger _defaultLogger;
       private static IEnrichmentProvider _enrichmentProvider;
       private static IFileSinkConfigurationProvider _fileSinkConfigurationProvider;
       private static IAzureTableStorageSinkConfigurationProvider _azureTableStorageSinkConfigurationProvider;
@@ -48,36 +49,43 @@ namespace FenveNor.Services.Logging
       /// </summary>
       internal static ILogger GetLogger(LoggingKey loggingKey = LoggingKey.Default)
       {
-         if (!Loggers.ContainsKey(loggingKey))
+         lock (Loggers)
          {
-            var loggerConfiguration = new LoggerConfiguration()
-               .MinimumLevel.Verbose();
-
-            var fileSinkConfigured = ConfigureFileSink(loggerConfiguration, loggingKey);
-            var azureTableStorageSinkConfigured = ConfigureAzureTableStorageSink(loggerConfiguration, loggingKey);
-
-            // The fallback logger is never cached, so a new one is built on every call for an
-            // unconfigured key.
-            if (!fileSinkConfigured && !azureTableStorageSinkConfigured)
+            if (!Loggers.ContainsKey(loggingKey))
             {
-               ConfigureDefaultLogger(loggerConfiguration);
-               return loggerConfiguration.CreateLogger();
+               var loggerConfiguration = new LoggerConfiguration()
+                  .MinimumLevel.Verbose();
+
+               var fileSinkConfigured = ConfigureFileSink(loggerConfiguration, loggingKey);
+               var azureTableStorageSinkConfigured = ConfigureAzureTableStorageSink(loggerConfiguration, loggingKey);
+
+               // The fallback logger is built once and shared, but no key is cached with it, so a
+               // sink configured later still takes effect.
+               if (!fileSinkConfigured && !azureTableStorageSinkConfigured)
+               {
+                  if (_defaultLogger == null)
+                  {
+                     ConfigureDefaultLogger(loggerConfiguration);
+                     _defaultLogger = loggerConfiguration.CreateLogger();
+                  }
+                  return _defaultLogger;
+               }
+
+               // Enrichers are added only to configured sinks, never to the fallback, so fallback
+               // lines carry no company or session tags.
+               ConfigureEnrichments(loggerConfiguration);
+
+               var logger = loggerConfiguration.CreateLogger();
+               // Store the logger before writing the separator so later calls reuse this logger and
+               // do not repeat the separator.
+               Loggers.Add(loggingKey, logger);
+
+               // make a new entry into the logs per session - gives a better separator between session logs
+               logger.Information("-------- Starting new logging session --------");
             }
 
-            // Enrichers are added only to configured sinks, never to the fallback, so fallback
-            // lines carry no company or session tags.
-            ConfigureEnrichments(loggerConfiguration);
-
-            var logger = loggerConfiguration.CreateLogger();
-            // Store the logger before writing the separator so later calls reuse this logger and
-            // do not repeat the separator.
-            Loggers.Add(loggingKey, logger);
-
-            // make a new entry into the logs per session - gives a better separator between session logs
-            logger.Information("-------- Starting new logging session --------");
+            return Loggers[loggingKey];
          }
-
-         return Loggers[loggingKey];
       }
 
       /// <summary>
