@@ -39,6 +39,8 @@ namespace Dortador.Common.EntityFramework.Common
         /// </summary>
         protected override void DisposeCore()
         {
+            if (_dataContext != null)
+                _dataContext.Dispose();
         }
 
         private T _dataContext;
