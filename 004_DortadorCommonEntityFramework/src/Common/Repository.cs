@@ -20,6 +20,7 @@ namespace Dortador.Common.EntityFramework.Common
         public Repository()
             : this(new DatabaseFactory<TContext>())
         {
+            _ownsFactory = true;
         }
         public Repository(DatabaseFactory<TContext> factory)
         {
@@ -152,11 +153,17 @@ namespace Dortador.Common.EntityFramework.Common
         /// </summary>
         protected override void DisposeCore()
         {
+            if (_ownsFactory)
+            {
+                _dataContext?.Dispose();
+                (DatabaseFactory as IDisposable)?.Dispose();
+            }
         }
 
         #region Private Property
 
         private TContext _dataContext;
+        private readonly bool _ownsFactory;
         readonly IDbSet<TEntity> _dbset;
 
         #endregion
