@@ -334,7 +334,7 @@ namespace TALLARIO.DataLayer
 
                 // A single Guid key is filled with a sequential Guid, which replaces any key the
                 // caller set.
-                if (keyMembers.Count == 1 && keyMembers[0].TypeUsage.EdmType.Name.ToUpper() == "GUID")
+                if (keyMembers.Count == 1 && keyMembers[0].TypeUsage.EdmType.Name.ToUpperInvariant() == "GUID")
                     entity.GetType().GetProperty(keyMembers[0].Name).SetValue(entity, SequentialGuidGenerator.NewSequentialGuid(Axis.Shared.Common.Enums.SequentialGuidType.SequentialAsString), null);
 
                 entity.CreatedDate = DateTime.Now;

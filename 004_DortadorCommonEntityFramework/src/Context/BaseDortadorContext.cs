@@ -55,7 +55,7 @@ namespace Dortador.Common.EntityFramework.Context
                 var keys = stateEntry.EntitySet.ElementType.KeyMembers;
                 // Only a single-column key whose EDM type is Guid receives a generated sequential
                 // value; composite or other keys are left as set by the caller.
-                if (keys.Count == 1 && keys[0].TypeUsage.EdmType.Name.ToUpper() == "GUID")
+                if (keys.Count == 1 && keys[0].TypeUsage.EdmType.Name.ToUpperInvariant() == "GUID")
                 {
                     // The key is assigned through reflection on the key member's name, so the
                     // entity property must carry the same name as the model key.
