@@ -301,7 +301,7 @@ namespace TALLARIO.DataLayer
                     if(CreditLimit<0)
                     Error = Error + " Credit Limit can't be a negative number";
                 }
-                return null;
+                return Error;
             }
         }
 
