@@ -209,15 +209,15 @@ namespace TALLARIO.DataLayer
 
         string ITransactionDetailInformation.TransDetInfoDescription
         {
-            // IsVoid selects the prefix: a voided payment reads "VOID - House Account Payment" and
-            // any other reads "Return - House Account Payment". IsReturned is not consulted, and
-            // the short description below is built the same way.
-            get { return (this.IsVoid ? "VOID - " : "Return - ") +  "House Account Payment"; } 
+            // IsVoid and IsReturned select the prefix: a voided payment reads "VOID - House Account
+            // Payment", a returned one reads "Return - House Account Payment" and any other reads
+            // "House Account Payment". The short description below is built the same way.
+            get { return (this.IsVoid ? "VOID - " : (this.IsReturned == true ? "Return - " : "")) +  "House Account Payment"; } 
         }
 
         string ITransactionDetailInformation.TransDetInfoShortDescription
         {
-            get { return (this.IsVoid ? "VOID - " : "Return - ") + "House Account Payment"; } 
+            get { return (this.IsVoid ? "VOID - " : (this.IsReturned == true ? "Return - " : "")) + "House Account Payment"; } 
         }
 
         decimal ITransactionDetailInformation.TransDetInfoPriceCharged
