@@ -205,21 +205,20 @@ namespace TALLARIO.DataLayer
         #region methods
 
         /// <summary>
-        /// Backing value for AccountingAccount; it starts at the enum's zero value and changes only
-        /// through that property's setter, never when AccountTypeId is assigned directly.
+        /// Last value assigned through the AccountingAccount setter; the getter reads AccountTypeId
+        /// instead, so the two views always agree.
         /// </summary>
         private AccountingAccountType _accountingAccount;
 
 
         public AccountingAccountType AccountingAccount
         {
-            get { return _accountingAccount; }
+            get { return (AccountingAccountType)_AccountTypeId; }
             set
             {
-                // Equal assignments are skipped, so AccountTypeId is not rewritten. On a fresh
-                // object the field already holds zero, so assigning a member whose value is 0
-                // leaves AccountTypeId at whatever it held, even if another id was loaded into it.
-                if (_accountingAccount != value)
+                // Assignments equal to the type held in AccountTypeId are skipped, so
+                // AccountTypeId is not rewritten.
+                if (AccountingAccount != value)
                 {
                     _accountingAccount = value;
                     // The enum's number is cast to byte; in the default unchecked context a value
