@@ -348,13 +348,13 @@ namespace  TALLARIO.DataLayer
 
         public AccountingAccountType AccountingAccount
         {
-            get { return _accountingAccount; }
+            get { return (AccountingAccountType)AccountTypeId; }
             set
             {
                 // Skipping equal values means that re-assigning the current enum leaves
                 // AccountTypeId untouched; because the default is zero, assigning a zero-valued
                 // member to a fresh instance writes nothing.
-                if (_accountingAccount != value)
+                if (AccountingAccount != value)
                 {
                     _accountingAccount = value;
                     // The cast narrows the enum to byte; in the default unchecked context a value
