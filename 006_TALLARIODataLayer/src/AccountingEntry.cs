@@ -1213,10 +1213,9 @@ namespace TALLARIO.DataLayer
         {
             get
             {
-                // An empty cache is rebuilt on every read. An entry with no active lines rescans
-                // AccountingSplitEntries each time, and removing the last cached line brings back
-                // the whole active set.
-                if (_AcSplitEntries == null || _AcSplitEntries.Count == 0)
+                // The cache is built once from the active lines and rebuilt only after it has been
+                // cleared, so lines removed from it stay removed even when it becomes empty.
+                if (_AcSplitEntries == null)
                 {
                     _AcSplitEntries = new ObservableCollection<AccountingSplitEntry>(AccountingSplitEntries.Where(acse => acse.Active).ToList());
                 }
