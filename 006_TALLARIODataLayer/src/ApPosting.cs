@@ -8,6 +8,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using AxisConstantLibrary.Accounting;
 using AxisConstantLibrary.Accounting.Interfaces;
 using AxisConstantLibrary.Interfaces;
@@ -307,9 +308,9 @@ namespace TALLARIO.DataLayer
         public string Reference
         {
             // Reads and writes the invoice's InvoiceReferenceNumber directly, so VendorInvoice
-            // must be loaded or assigned first; when it is null, both accessors throw
-            // NullReferenceException. Writes raise no PropertyChanged on this posting.
-            get { return VendorInvoice.InvoiceReferenceNumber;}
+            // must be assigned before a write; when it is null, the getter returns null and the
+            // setter throws NullReferenceException. Writes raise no PropertyChanged on this posting.
+            get { return VendorInvoice == null ? null : VendorInvoice.InvoiceReferenceNumber;}
             set { VendorInvoice.InvoiceReferenceNumber = value;}
         }
 
@@ -319,17 +320,16 @@ namespace TALLARIO.DataLayer
         public string VendorAccountingSystemId { get; set;}
 
         /// <summary>
-        /// Uses as casts in both directions. The getter returns the ApPostingItems object only when
-        /// that object also implements ICollection&lt;IApPostingItem&gt;, and null otherwise. The
-        /// setter stores null when the value is not an ICollection&lt;ApPostingItem&gt;, and the
-        /// next ApPostingItems read then creates a fresh empty set.
+        /// Converts in both directions. The getter returns a new list of the ApPostingItems
+        /// elements typed as IApPostingItem. The setter stores a new set of the assigned elements,
+        /// or null when the value is null, and the next ApPostingItems read then creates a fresh empty set.
         /// </summary>
         public ICollection<IApPostingItem> PostingItems
         {
-            get { return ApPostingItems as ICollection<IApPostingItem>;  }
+            get { return new List<IApPostingItem>(ApPostingItems.Cast<IApPostingItem>());  }
             // Assigns through ApPostingItems, so listeners see a change named "ApPostingItems",
             // not "PostingItems".
-            set { ApPostingItems = value as ICollection<ApPostingItem>; }
+            set { ApPostingItems = value == null ? null : new HashSet<ApPostingItem>(value.Cast<ApPostingItem>()); }
         }
     }
 }
