@@ -1895,7 +1895,7 @@ namespace TALLARIO.DataLayer
                 else
                     lines += string.Empty;
                 if (PreferredPhone != null)
-                    lines += PhoneParser.Parse(PreferredPhone.PhoneNumber + "\n");
+                    lines += PhoneParser.Parse(PreferredPhone.PhoneNumber) + "\n";
                 else
                     lines += string.Empty;
 
