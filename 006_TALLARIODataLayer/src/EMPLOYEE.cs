@@ -247,8 +247,8 @@ namespace TALLARIO.DataLayer
         }
 
         /// <summary>
-        /// Checked by the validation indexer: non-blank and letters only, except that a null value
-        /// returns no error; the name formatters call Trim on it.
+        /// Checked by the validation indexer: non-null, non-blank and letters only; the name
+        /// formatters call Trim on it.
         /// </summary>
         public string FirstName
         {
@@ -1528,7 +1528,7 @@ namespace TALLARIO.DataLayer
                 {
                     if (this.FirstName == null)
                     {
-                        return null;
+                        return "The First name must be specified";
                     }
 
                     // Empty or whitespace-only first names return the required-field message; a
