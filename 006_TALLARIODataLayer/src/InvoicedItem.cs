@@ -507,8 +507,11 @@ namespace TALLARIO.DataLayer
                 if (this.InvoiceCost != null)
                 {
                     // Example: price 20.00 and cost 15.00 give 0.25, returned as 25. A price of 0
-                    // with a cost set throws DivideByZeroException.
-                    gp = (this.Product.Price - this.InvoiceCost.Value) / this.Product.Price;
+                    // with a cost set leaves the result at 0.
+                    if (this.Product.Price != 0.0M)
+                    {
+                        gp = (this.Product.Price - this.InvoiceCost.Value) / this.Product.Price;
+                    }
                 }
                 else
                 {
