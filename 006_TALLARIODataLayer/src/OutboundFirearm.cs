@@ -402,8 +402,7 @@ namespace TALLARIO.DataLayer
             get
             {
                 // Looks up the first active consignment on the inventory item. Any exception while
-                // doing so, such as from an unloaded FirearmInventory, is caught and leaves cinv
-                // null.
+                // doing so, such as from an unloaded FirearmInventory, is passed on to the caller.
                 Consignment cinv = null;
                 try
                 {
@@ -411,6 +410,7 @@ namespace TALLARIO.DataLayer
                 }
                 catch
                 {
+                    throw;
                 }
                 // The default profit is the plain margin, kept when there is no active consignment
                 // or when its type is neither F nor P.
