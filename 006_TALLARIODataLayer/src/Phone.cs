@@ -48,11 +48,11 @@ namespace TALLARIO.DataLayer
                 // value, such as one with dashes, is returned unchanged.
                 if (this.PhoneNumber.Length == 10 && this.PhoneNumber.All(Char.IsDigit))
                 {
-                    // Turns the digits into a long so the custom "#" format can place them.
-                    // Example: "1234567890" becomes "(123) 456-7890".
+                    // Turns the digits into a long so the custom "0" format can place them,
+                    // keeping any leading zero. Example: "1234567890" becomes "(123) 456-7890".
                     return
                         Convert.ToInt64(this.PhoneNumber)
-                        .ToString("(###) ###-####");
+                        .ToString("(000) 000-0000");
                 }
                 else
                 {
