@@ -9,6 +9,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Data.Entity.Infrastructure;
 using System.Text;
 using TALLARIO.DataLayer.Interfaces;
@@ -235,11 +236,11 @@ namespace TALLARIO.DataLayer
                 {
                     DateTime dt = new DateTime();
                     // Checks the day against its month by building a month/day/year string for the
-                    // current year and parsing it under the current culture. For example, month 2
+                    // current year and parsing it under the invariant culture. For example, month 2
                     // with day 30 fails in every year, and day 29 fails in non-leap years. A bad
                     // month also makes this parse fail, so an invalid month yields both the month
                     // and the day message.
-                    if (!DateTime.TryParse(SeasonStartMonth.ToString() + "/" + SeasonStartDay.ToString() + "/" + DateTime.Today.Year.ToString(), out dt))
+                    if (!DateTime.TryParse(SeasonStartMonth.ToString() + "/" + SeasonStartDay.ToString() + "/" + DateTime.Today.Year.ToString(), CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
                     {
                         return "Invalid start day";
                     }
@@ -247,7 +248,7 @@ namespace TALLARIO.DataLayer
                 if (propertyName == "SeasonEndDay")
                 {
                     DateTime dt = new DateTime();
-                    if (!DateTime.TryParse(SeasonEndMonth.ToString() + "/" + SeasonEndDay.ToString() + "/" + DateTime.Today.Year.ToString(), out dt))
+                    if (!DateTime.TryParse(SeasonEndMonth.ToString() + "/" + SeasonEndDay.ToString() + "/" + DateTime.Today.Year.ToString(), CultureInfo.InvariantCulture, DateTimeStyles.None, out dt))
                     {
                         return "Invalid end day";
                     }
@@ -265,7 +266,7 @@ namespace TALLARIO.DataLayer
                 DateTime dt = new DateTime();
                 // The parse result is ignored. When the string does not parse, TryParse leaves dt
                 // at DateTime.MinValue, and that is what callers get.
-                DateTime.TryParse(SeasonStartMonth.ToString() + "/" + SeasonStartDay.ToString() + "/" + DateTime.Today.Year.ToString(), out dt);
+                DateTime.TryParse(SeasonStartMonth.ToString() + "/" + SeasonStartDay.ToString() + "/" + DateTime.Today.Year.ToString(), CultureInfo.InvariantCulture, DateTimeStyles.None, out dt);
                 return dt;
             }
         }
@@ -277,7 +278,7 @@ namespace TALLARIO.DataLayer
                 DateTime dt = new DateTime();
                 // Built the same way as StartDate from the end month and day, always in the
                 // current year. An unparsable pair yields DateTime.MinValue.
-                DateTime.TryParse(SeasonEndMonth.ToString() + "/" + SeasonEndDay.ToString() + "/" + DateTime.Today.Year.ToString(), out dt);
+                DateTime.TryParse(SeasonEndMonth.ToString() + "/" + SeasonEndDay.ToString() + "/" + DateTime.Today.Year.ToString(), CultureInfo.InvariantCulture, DateTimeStyles.None, out dt);
                 return dt;
             }
         }
@@ -288,6 +289,10 @@ namespace TALLARIO.DataLayer
             {
                 // Inclusive at both ends and compared by date only. A season from month 3 day 1 to
                 // month 5 day 31 is in effect on both of those days and on every day between them.
+                if (EndDate.Date < StartDate.Date)
+                {
+                    return StartDate.Date <= DateTime.Now.Date || EndDate.Date >= DateTime.Now.Date;
+                }
                 if (StartDate.Date <= DateTime.Now.Date)
                 {
                     if (EndDate.Date >= DateTime.Now.Date)
