@@ -104,7 +104,7 @@ namespace TALLARIO.DataLayer
         /// </summary>
         public decimal TransDetInfoPaymentID
         {
-            get { return TransactionDetails.FirstOrDefault().TransactionDetailID; }
+            get { return TransactionDetails.Select(td => td.TransactionDetailID).FirstOrDefault(); }
         }
 
         public string TransDetInfoItem
