@@ -195,10 +195,10 @@ namespace TALLARIO.DataLayer
             if (InvoicedItem != null && InvoicedItem.Active)
             {
                 int invoiceQty = InvoicedItem.QtyInvoiced;
-                // The copy happens only when QtyInvoiced already holds a value. A null QtyInvoiced
-                // stays null even when an active invoice line exists, and an inactive or missing
+                // A null QtyInvoiced never equals the invoiced quantity, so it is always written
+                // when an active invoice line exists, and an inactive or missing
                 // InvoicedItem changes nothing.
-                if (QtyInvoiced != null && invoiceQty != QtyInvoiced)
+                if (invoiceQty != QtyInvoiced)
                 {
                     QtyInvoiced = invoiceQty;
                     IsDirty = true;
