@@ -73,9 +73,9 @@ namespace TALLARIO.DataLayer
                     try
                     {
                         var hour = int.Parse(StartTime.Substring(0, 2));
-                        // Accepts hours 0 through 24; a negative value only arises from text like
+                        // Accepts hours 0 through 23; a negative value only arises from text like
                         // -1:30, where int.Parse reads -1.
-                        if (hour < 0 || hour > 24)
+                        if (hour < 0 || hour > 23)
                         {
                             return "The specified hour is invalid";
                         }
@@ -100,7 +100,8 @@ namespace TALLARIO.DataLayer
                     }
                 }
 
-                // Same rules and messages as StartTime, applied to EndTime. No check compares the
+                // Same rules and messages as StartTime, applied to EndTime, except that 24:00 is
+                // also accepted as an end time. No check compares the
                 // two times or relates them to StartDate and EndDate.
                 if (propertyName == "EndTime")
                 {
@@ -123,7 +124,7 @@ namespace TALLARIO.DataLayer
                         }
 
                         var minute = int.Parse(EndTime.Substring(3, 2));
-                        if (minute < 0 || minute > 59)
+                        if (minute < 0 || minute > 59 || (hour == 24 && minute != 0))
                         {
                             return "The specified minutes is invalid";
                         }
