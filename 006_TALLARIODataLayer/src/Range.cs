@@ -235,9 +235,15 @@ namespace TALLARIO.DataLayer
                     // time properties. A key with no matching property would make GetProperty
                     // return null, and the GetValue call would then throw.
                     var time = this.GetType().GetProperty(propertyName).GetValue(this, null) as TimeSpan?;
-                    // A null time gets the format message. So does a time whose Seconds component
-                    // is -1.
-                    if (!time.HasValue || time.Value.Seconds == -1)
+                    string day;
+                    if (!DOWOpenToValidate.TryGetValue(propertyName, out day))
+                    {
+                        DOWCloseToValidate.TryGetValue(propertyName, out day);
+                    }
+                    var closed = (bool)this.GetType().GetProperty("Closed" + day).GetValue(this, null);
+                    // On a day not marked closed, a null time gets the format message. So does a
+                    // time whose Seconds component is -1.
+                    if (!closed && (!time.HasValue || time.Value.Seconds == -1))
                     {
                         return "The time must be in the format HH:MM where the hours are from the 24 hour clock (i.e., 4:24 PM = 16:24) (put a colon between the 2 digit hour and 2 digit minute";
                     }
@@ -787,7 +793,8 @@ namespace TALLARIO.DataLayer
         }
 
         /// <summary>
-        /// Only the keys are read, through ContainsKey in the indexer. Adding a new time property
+        /// The keys are read through ContainsKey in the indexer, and each value names the day's
+        /// Closed property. Adding a new time property
         /// needs a key here with the exact property name, or its value is never checked.
         /// </summary>
         private static readonly Dictionary<string, string> DOWOpenToValidate =
