@@ -49,7 +49,7 @@ namespace TALLARIO.DataLayer
                 var tss = System.DateTime.Now - this.CheckInTime;
                 // Whole minutes only, with seconds dropped, so 1 hour 25 minutes 50 seconds gives
                 // 85.
-                return tss.Hours * 60 + tss.Minutes;
+                return (int)tss.TotalMinutes;
             }
             set
             {
@@ -110,7 +110,7 @@ namespace TALLARIO.DataLayer
                     // 20. A StartTime earlier than CheckInTime gives a negative result, since the
                     // TimeSpan parts keep the sign.
                     var tss = StartTime.Value - this.CheckInTime;
-                    return tss.Hours * 60 + tss.Minutes;
+                    return (int)tss.TotalMinutes;
                 }
             }
             set
@@ -134,7 +134,7 @@ namespace TALLARIO.DataLayer
                     // the timestamps in order this equals WaitMinutes plus RangeMinutes plus
                     // DelayMinutes, here 20 + 60 + 10.
                     var tss = CheckOutTime.Value - CheckInTime;
-                    return tss.Hours * 60 + tss.Minutes;
+                    return (int)tss.TotalMinutes;
                 }
             }
             set
@@ -156,7 +156,7 @@ namespace TALLARIO.DataLayer
                 {
                     // Start at 10:20 and stop at 11:20 give 60.
                     var tss = StopTime.Value - StartTime.Value;
-                    return tss.Hours * 60 + tss.Minutes;
+                    return (int)tss.TotalMinutes;
                 }
             }
             set
@@ -178,7 +178,7 @@ namespace TALLARIO.DataLayer
                 else
                 {
                     var tss = CheckOutTime.Value - StopTime.Value;
-                    return tss.Hours * 60 + tss.Minutes;
+                    return (int)tss.TotalMinutes;
                 }
             }
             set

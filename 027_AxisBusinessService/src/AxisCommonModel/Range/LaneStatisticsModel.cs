@@ -57,10 +57,9 @@ namespace AxisCommonModel.Range
                 if (CheckOutTime.HasValue)
                 {
                     var time = CheckOutTime.Value - CheckInTime;
-                    // Only Hours and Minutes are used, so days and seconds are dropped: a span of
-                    // 1 day 2 h 5 min 50 s gives 125, not 1565. A negative span gives negative
-                    // minutes.
-                    return (time.Hours * 60) + time.Minutes;
+                    // Whole minutes with seconds dropped: a span of 1 day 2 h 5 min 50 s gives
+                    // 1565. A negative span gives negative minutes.
+                    return (int)time.TotalMinutes;
                 }
                 return 0;
             }
@@ -76,7 +75,7 @@ namespace AxisCommonModel.Range
                 if (StartTime.HasValue)
                 {
                     var time = StartTime.Value - CheckInTime;
-                    return (time.Hours * 60) + time.Minutes;
+                    return (int)time.TotalMinutes;
                 }
                 return 0;
             }
@@ -95,7 +94,7 @@ namespace AxisCommonModel.Range
                     if (StartTime.HasValue)
                     {
                         var time = StopTime.Value - StartTime.Value;
-                        return (time.Hours * 60) + time.Minutes;
+                        return (int)time.TotalMinutes;
                     }
                 }
                 return 0;
@@ -114,7 +113,7 @@ namespace AxisCommonModel.Range
                     if (CheckOutTime.HasValue)
                     {
                         var time = CheckOutTime.Value - StopTime.Value;
-                        return (time.Hours * 60) + time.Minutes;
+                        return (int)time.TotalMinutes;
                     }
                 }
                 return 0;
