@@ -112,9 +112,9 @@ namespace TALLARIO.DataLayer
                 if (this.PurchaseOrderDetail != null && this.PurchaseOrderDetail.IsUPCSerialItem)
                 return true;
 
-                // Reached only when the line is not a serial item, and ReceivedDate must have a
-                // value here, because .Value on a null date throws InvalidOperationException.
-                return (ReceivedDate.Value.Date < DateTime.Now.Date);
+                // Reached only when the line is not a serial item; a line with no ReceivedDate
+                // is treated as not yet locked.
+                return ReceivedDate.HasValue && (ReceivedDate.Value.Date < DateTime.Now.Date);
             }
         }
        
