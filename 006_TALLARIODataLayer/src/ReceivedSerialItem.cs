@@ -434,6 +434,7 @@ namespace TALLARIO.DataLayer
       firearmInventory.InventoryNumber = InventoryNumber ?? 0;
       firearmInventory.Cost = Cost;
       firearmInventory.IsForm331012Firearm = IsForm331012Firearm ?? false;
+      firearmInventory.IsManufacturingBoundBook = IsManufacturingBoundBook;
       return firearmInventory;
     }
 

@@ -21,8 +21,6 @@ namespace UITranslators
                 return null;
             }
 
-            // The manufacturing bound book flag is not copied to the UI model here, though
-            // ToBusinessModel copies it back from the UI model.
             FirearmInventory uiModel = new FirearmInventory
             {
                 Id = model.Id,
@@ -49,7 +47,8 @@ namespace UITranslators
                 CustomerName = model.CustomerName,
                 Cost = model.Cost,
                 SalesPrice = model.SalesPrice,
-                IsForm331012Firearm = model.IsForm331012Firearm
+                IsForm331012Firearm = model.IsForm331012Firearm,
+                IsManufacturingBoundBook = model.IsManufacturingBoundBook
             };
 
             return uiModel;

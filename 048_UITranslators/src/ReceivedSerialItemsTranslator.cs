@@ -38,10 +38,6 @@ namespace UITranslators
             };
         }
 
-        /// <summary>
-        /// IsManufacturingBoundBook is not copied back, so the business model keeps its default for
-        /// it however the screen set it.
-        /// </summary>
         public static ReceivedSerialItemModel ToBusinessModel(this ReceivedSerialItem item)
         {
             return new ReceivedSerialItemModel
@@ -62,7 +58,8 @@ namespace UITranslators
                 BarrelLength = item.BarrelLength,
                 GaugeCaliber = item.GaugeCaliber,
                 IsForm331012Firearm = item.IsForm331012Firearm,
-                ManufacturerNbr = item.ManufacturerNbr
+                ManufacturerNbr = item.ManufacturerNbr,
+                IsManufacturingBoundBook = item.IsManufacturingBoundBook
             };
         }
     }
