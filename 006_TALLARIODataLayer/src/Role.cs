@@ -74,9 +74,9 @@ namespace TALLARIO.DataLayer
         {
             get
             {
-                // Only the key "Role" is checked; every other name returns null, which means no
-                // error.
-                if (propertyName == "Role")
+                // Only the key "RoleDescription" is checked; every other name returns null, which
+                // means no error.
+                if (propertyName == "RoleDescription")
                 {
                     // A description made only of spaces counts as missing; IsNullOrWhiteSpace also
                     // covers the null and empty cases.
