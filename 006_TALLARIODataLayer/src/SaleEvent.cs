@@ -46,11 +46,11 @@ namespace TALLARIO.DataLayer
                     try
                     {
                         // Non-numeric text such as "ab:30" makes int.Parse throw, and the catch
-                        // below answers with the generic format message. Hours from 0 through 24
+                        // below answers with the generic format message. Hours from 0 through 23
                         // inclusive pass.
                         var hours = int.Parse(StartTime.Substring(0, 2));
                         // A leading sign is parsed: "-1:30" gives hours -1 and is rejected here.
-                        if (hours < 0 || hours > 24)
+                        if (hours < 0 || hours > 23)
                         {
                             return "The specified hour is invalid";
                         }
@@ -76,8 +76,9 @@ namespace TALLARIO.DataLayer
                     }
                 }
 
-                // EndTime goes through the same steps as StartTime in the same order, so changing
-                // a rule in one block needs the same change in the other.
+                // EndTime goes through the same steps as StartTime in the same order, except that
+                // 24:00 is accepted as an end time, so changing a rule in one block needs the same
+                // change in the other.
                 if (propertyName == "EndTime")
                 {
                     if (string.IsNullOrWhiteSpace(EndTime))
@@ -100,7 +101,7 @@ namespace TALLARIO.DataLayer
                         }
 
                         var minutes = int.Parse(EndTime.Substring(3, 2));
-                        if (minutes < 0 || minutes > 59)
+                        if (minutes < 0 || minutes > 59 || (hours == 24 && minutes != 0))
                         {
                             return "The specified minutes is invalid";
                         }
