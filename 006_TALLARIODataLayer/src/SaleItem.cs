@@ -232,7 +232,7 @@ namespace TALLARIO.DataLayer
         }
         else
         {
-          if (this.Product.Price == 0) return 0;
+          if (this.Product.Price == 0 || this.SalePrice == 0) return 0;
           return (this.Product.Price - this.SalePrice) / this.Product.Price;
         }
       }
