@@ -43,8 +43,8 @@ namespace TALLARIO.DataLayer
         /// Builds the business model from this entity and its loaded navigations. TaxAmount is the
         /// sum over all SalesOrderDetailTaxes rows: for example, rows of 0.50 and 0.25 give 0.75.
         /// With no rows the sum is 0, because that getter creates an empty set rather than
-        /// returning null. Product, its ManufacturerAttribute and DepartmentAttribute, and
-        /// SalesOrder are dereferenced directly, so they must be loaded before the call.
+        /// returning null. A null Product leaves the product fields null; otherwise its
+        /// ManufacturerAttribute and DepartmentAttribute, and SalesOrder, must be loaded before the call.
         /// </summary>
         public SalesOrderDetailModel ConvertToModel()
         {
@@ -63,10 +63,10 @@ namespace TALLARIO.DataLayer
                 DiscountReason = DiscountReason,
                 TaxAmount = SalesOrderDetailTaxes.Sum(x => x.TaxAmount),
                 Active = Active,
-                Product = Product.ConvertToModel(),
-                Manufacturer = Product.ManufacturerAttribute.Name,
-                Department = Product.DepartmentAttribute.Name,
-                Item = Product.ItemNmbr,
+                Product = Product == null ? null : Product.ConvertToModel(),
+                Manufacturer = Product == null ? null : Product.ManufacturerAttribute.Name,
+                Department = Product == null ? null : Product.DepartmentAttribute.Name,
+                Item = Product == null ? null : Product.ItemNmbr,
                 IsQuote = (SalesOrder.OrderType == (int)AxisBusinessService.Model.Enums.SalesOrderEnums.EnumSalesOrderType.Quote),
                 IsTransferOut = (SalesOrder.OrderType == (int)AxisBusinessService.Model.Enums.SalesOrderEnums.EnumSalesOrderType.TransferOut)              
             };
@@ -430,8 +430,8 @@ namespace TALLARIO.DataLayer
 
 
         /// <summary>
-        /// ConvertToModel and the IsUPC properties read this navigation. Only the IsUPC properties
-        /// tolerate it being null.
+        /// ConvertToModel and the IsUPC properties read this navigation. Both tolerate it being
+        /// null.
         /// </summary>
         public virtual Product Product
         {
