@@ -16,9 +16,9 @@ namespace TALLARIO.DataLayer {
         #region Methods
         public int CompareTo(SalesOrderTaxType other)
         {
-            // Orders by the text of the IDs, not their numeric value, so 10 sorts before 9 ("1" <
-            // "9"). A null other throws a NullReferenceException.
-            return string.Compare(this.TaxTypeID.ToString(), other.TaxTypeID.ToString());
+            // Orders by the numeric value of the IDs, so 9 sorts before 10.
+            // A null other throws a NullReferenceException.
+            return this.TaxTypeID.CompareTo(other.TaxTypeID);
         }
 
         /// <summary>
