@@ -278,15 +278,20 @@ namespace TALLARIO.DataLayer
 
         /// <summary>
         /// Sets the flag for the length of one save so that save skips its default updates. The
-        /// flag is not reset if SaveChanges throws, so later saves on this instance would also skip
-        /// them.
+        /// flag is reset even if SaveChanges throws, so later saves on this instance are not
+        /// affected.
         /// </summary>
         public int SaveChangesWithoutUpdates()
         {
             IsSaveWithoutDefaultUpdates = true;
-            var returnValue = SaveChanges();
-            IsSaveWithoutDefaultUpdates = false;
-            return returnValue;
+            try
+            {
+                return SaveChanges();
+            }
+            finally
+            {
+                IsSaveWithoutDefaultUpdates = false;
+            }
         }
 
         /// <summary>
@@ -326,11 +331,18 @@ namespace TALLARIO.DataLayer
 
             ((IObjectContextAdapter)this).ObjectContext.AcceptAllChanges();
 
-            // Messages are sent only after the entity data has been written. A send failure throws
-            // after that first save, so the audit rows below are not written.
+            // Messages are sent only after the entity data has been written. A send failure is
+            // logged, so the audit rows below are still written.
             foreach (var message in dataSyncMessages)
             {
-                MessageTransporter.SendMessage(message);
+                try
+                {
+                    MessageTransporter.SendMessage(message);
+                }
+                catch (Exception ex)
+                {
+                    LogManager.WriteException(ex, "Exception Occurred:");
+                }
             }
 
             //write out audit logs here!!!
