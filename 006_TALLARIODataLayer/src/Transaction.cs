@@ -1,8 +1,8 @@
 /*
  * Holds one sales transaction as an Entity Framework entity and derives its money figures from its
  * related rows. Total, Tax and SubTotal each read TransactionDetails on every get: they keep only
- * active details, sum them by kind with a sign per kind, round the result, and log and return a
- * fallback value if anything throws. Change sums the active rows of TransactionPaymentDetails in
+ * active details, sum them by kind with a sign per kind, round the result, and log any exception;
+ * Total and SubTotal then return a fallback value while Tax rethrows. Change sums the active rows of TransactionPaymentDetails in
  * the same way. AddIncludesForTransactionTotal adds eager loads to a query so these navigations
  * come back with the transaction. Every stored property's setter writes its field and then raises
  * PropertyChanged with that property's name.
@@ -124,7 +124,7 @@ namespace TALLARIO.DataLayer
 					// An exception from any part of the sum, such as a null RelatedInfo on an
 					// unlinked detail, is logged here and the getter does not rethrow.
 					LogManager.WriteException(e, "Exception Occurred:");
-					// Total reports -1 on failure, while Tax, SubTotal and Change fall back to 0.
+					// Total reports -1 on failure, while SubTotal and Change fall back to 0 and Tax rethrows.
 					retval = -1M;
 				}
 				return retval;
@@ -139,8 +139,7 @@ namespace TALLARIO.DataLayer
 		{
 			get
 			{
-				// Starts at 0 and stays 0 if the sum throws, so a failure reads the same as a
-				// transaction with no tax.
+				// Starts at 0; if the sum throws, the exception is logged and rethrown.
 				decimal tax = 0;
 				// Uses the same signs per kind as Total but takes only the tax parts: purchase,
 				// work order and outbound firearm taxes add, return and inbound firearm taxes
@@ -172,8 +171,9 @@ namespace TALLARIO.DataLayer
 				}
 				catch (Exception o)
 				{
-					// Logs the exception and returns the initial 0.
+					// Logs the exception and rethrows it.
 					LogManager.WriteException(o, "Exception Occurred:");
+					throw;
 				}
 				return tax;
 			}
