@@ -523,7 +523,7 @@ namespace TALLARIO.DataLayer
                 _maskedCard = value;
                 // This counts the characters before the last four. For an 8-character input it is
                 // 4.
-                int maskedlength = _maskedCard.Length - 4;
+                int maskedlength = (_maskedCard ?? "").Length - 4;
 
                 // The first character is kept, the next maskedlength - 1 characters become
                 // asterisks, and the last four are kept, so the length stays the same. For
@@ -728,8 +728,10 @@ namespace TALLARIO.DataLayer
                     // Building a Bitmap checks that the decoded bytes form a readable image. If
                     // this throws, the stream already holds the decoded bytes, and it is still
                     // returned after logging.
-                    Bitmap _tempSignatureDataImage = new Bitmap(_signatureStream);
-                    int _height = _tempSignatureDataImage.Height;
+                    using (Bitmap _tempSignatureDataImage = new Bitmap(_signatureStream))
+                    {
+                        int _height = _tempSignatureDataImage.Height;
+                    }
 
                 }
                 catch (Exception ex)
