@@ -338,9 +338,9 @@ namespace TALLARIO.DataLayer
 
                 if (columnName == "InvoicedItems")
                 {
-                    // Keeps only items that report a non-empty Error of their own and joins them
-                    // with spaces; an empty join leaves the column valid.
-                    string invoiceItemError = string.Join(" ", InvoicedItems.Where(n => !string.IsNullOrEmpty(n.Error)));
+                    // Keeps only items that report a non-empty Error of their own and joins those
+                    // messages with spaces; an empty join leaves the column valid.
+                    string invoiceItemError = string.Join(" ", InvoicedItems.Where(n => !string.IsNullOrEmpty(n.Error)).Select(n => n.Error));
 
                     if (!string.IsNullOrWhiteSpace(invoiceItemError))
                     {
