@@ -130,7 +130,7 @@ namespace TALLARIO.DataLayer
                     // with single spaces. Inactive items never contribute, and an empty
                     // ReturnedItems yields no error.
                     string returnedItemError = String.Join(" ",
-                        this.ReturnedItems.Where(n => n.Active).Where(n => !string.IsNullOrEmpty(n.Error)));
+                        this.ReturnedItems.Where(n => n.Active).Where(n => !string.IsNullOrEmpty(n.Error)).Select(n => n.Error));
 
                     if (!string.IsNullOrWhiteSpace(returnedItemError))
                     {

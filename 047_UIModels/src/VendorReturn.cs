@@ -69,12 +69,11 @@ namespace UIModels
                             if (string.IsNullOrWhiteSpace(RMANumber))
                                 return "RMA Number may not be blank";
                             break;
-                        // Only active items count. Joins the item objects themselves, so the text
-                        // comes from each item's ToString, not its Error. Throws if ReturnedItems
-                        // is null.
+                        // Only active items count. Joins the items' Error texts. Throws if
+                        // ReturnedItems is null.
                         case "ReturnedItems":
                             var tempString = string.Join(" ",
-                                ReturnedItems.Where(n => n.Active).Where(n => !string.IsNullOrEmpty(n.Error)));
+                                ReturnedItems.Where(n => n.Active).Where(n => !string.IsNullOrEmpty(n.Error)).Select(n => n.Error));
                             if (!string.IsNullOrWhiteSpace(tempString))
                                 return tempString;
                             break;
