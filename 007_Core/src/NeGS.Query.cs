@@ -61,7 +61,7 @@ public interface NicsEzcheck {
     System.Threading.Tasks.Task<GetValidCodesResponse> GetValidCodesAsync(GetValidCodes request);
     
     /// <remarks/>
-    [System.ServiceModel.OperationContractAttribute(Action="http://www.nicsezcheckfbi.gov/1.1/GetValidCodes", ReplyAction="*")]
+    [System.ServiceModel.OperationContractAttribute(Action="http://www.nicsezcheckfbi.gov/1.1/GetAvailability", ReplyAction="*")]
     [System.ServiceModel.XmlSerializerFormatAttribute()]
     [System.ServiceModel.ServiceKnownTypeAttribute(typeof(AugmentationType))]
     [System.ServiceModel.ServiceKnownTypeAttribute(typeof(MetadataType))]
@@ -69,7 +69,7 @@ public interface NicsEzcheck {
     GetAvailabilityResponse GetAvailability(GetAvailability request);
     
     /// <remarks/>
-    [System.ServiceModel.OperationContractAttribute(Action="http://www.nicsezcheckfbi.gov/1.1/GetValidCodes", ReplyAction="*")]
+    [System.ServiceModel.OperationContractAttribute(Action="http://www.nicsezcheckfbi.gov/1.1/GetAvailability", ReplyAction="*")]
     System.Threading.Tasks.Task<GetAvailabilityResponse> GetAvailabilityAsync(GetAvailability request);
     
     /// <remarks/>
