@@ -146,18 +146,17 @@ namespace Axis.MessagingScheduler
                 // A null content with no error leaves InActiveStores unset and sends nothing.
                 if (storeList == null) return;
 
-                // Only entries matching this store's id are kept. ToDictionary throws on a
-                // duplicate StoreName.
+                // Only entries matching this store's id are kept, a store with no name under an empty
+                // name. ToDictionary throws on a duplicate StoreName.
                 _dataSyncVerificationMessage.InActiveStores =
                     storeList
                         .Where(x => x.StoreId == storeId)
-                        .ToDictionary(x => x.StoreName, x => x.LastActiveDateTime);
+                        .ToDictionary(x => x.StoreName ?? string.Empty, x => x.LastActiveDateTime);
 
 
                 // Counts every returned store, not only the filtered ones, so any inactive store
-                // triggers the notification. A duplicate StoreName makes ToDictionary throw, which
-                // lands in the catch below.
-                if (storeList.ToDictionary(x => x.StoreName, x => (object)x.LastActiveDateTime ?? string.Empty).Count <= 0) return;
+                // triggers the notification.
+                if (storeList.Count <= 0) return;
                 SendNotification("Stores are Inactive");
                 LogManager.WriteLog(LoggingKey.MessagingScheduler, LogSeverityEnum.Critical, $"{nameof(DataSyncVerificationScheduler)}: {"Stores are Inactive"}");
             }
