@@ -47,7 +47,7 @@ namespace Axis.Scheduler.Core.Configuration
         public AxisScheduleJobDataCollection AxisScheduleJobDataCollection
         {
             get { return (AxisScheduleJobDataCollection)base[""]; }
-            set { this["AxisScheduleJobData"] = value; }
+            set { base[""] = value; }
         }
 
         /// <summary>
