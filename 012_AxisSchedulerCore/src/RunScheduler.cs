@@ -96,7 +96,10 @@ namespace Axis.Scheduler.Core
                 {
                     // Add throws on a duplicate key; each config Key must be unique. TriggerAt
                     // defaults to "", so a chained job without a cron of its own is not stored.
-                    _appSettingsSchedule.Add(schedule.Key, schedule.TriggerAt);
+                    lock (_appSettingsSchedule)
+                    {
+                        _appSettingsSchedule.Add(schedule.Key, schedule.TriggerAt);
+                    }
                 }
 
                 var serviceSchedule = scheduledServices.FirstOrDefault(x => x.JobKey == schedule.Key);
@@ -253,8 +256,15 @@ namespace Axis.Scheduler.Core
             
             // A blank central cron falls back to the config-file cron; with neither, triggers are
             // paused.
-            if (string.IsNullOrWhiteSpace(cronSchedule)
-                && !_appSettingsSchedule.TryGetValue(jobName, out cronSchedule))
+            if (string.IsNullOrWhiteSpace(cronSchedule))
+            {
+                lock (_appSettingsSchedule)
+                {
+                    _appSettingsSchedule.TryGetValue(jobName, out cronSchedule);
+                }
+            }
+
+            if (string.IsNullOrWhiteSpace(cronSchedule))
             {
                 LogManager.WriteLog(LoggingKey.Scheduler, LogSeverityEnum.Critical,
                     " Deleting job. Cannot find any schedule for Job '" + jobName + "'.");
@@ -268,6 +278,13 @@ namespace Axis.Scheduler.Core
             {
                 LogManager.WriteLog(LoggingKey.Scheduler, LogSeverityEnum.Information,
                     "Creating a new Trigger for Job'" + jobName + "'.");
+
+                if (job == null)
+                {
+                    LogManager.WriteLog(LoggingKey.Scheduler, LogSeverityEnum.Error,
+                        "Cannot locate Job '" + jobName + "' in the scheduler to update.");
+                    return;
+                }
 
                 // The new trigger is attached to the existing job detail.
                 trigger = TriggerBuilder.Create().WithCronSchedule(cronSchedule).Build();
