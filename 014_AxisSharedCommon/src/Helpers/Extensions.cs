@@ -30,6 +30,11 @@ namespace Axis.Shared.Common.Helpers
             System.Reflection.MethodInfo? method = GetTryParseMethod(Nullable.GetUnderlyingType(type) ?? type);
             if (method == null)
             {
+                if (!type.IsAssignableFrom(typeof(string)))
+                {
+                    return false;
+                }
+
                 result = s;
                 return true;
             }
