@@ -175,10 +175,10 @@ namespace Axis.Shared.Common.Helpers
         public static decimal RoundTaxToNearestHundrethIfNeeded(decimal taxToRound)
         {
             // Values with at most two decimal places pass through unchanged, because the amount
-            // times 100 then has no fraction, e.g. 2.50. Finer values are rounded to two places
-            // with Math.Round's default to-even midpoint rule and then have 0.01 added, so 1.234
+            // times 100 then has no fraction, e.g. 2.50. Finer values are truncated to two places
+            // and then have 0.01 added, so 1.234
             // becomes 1.23 + 0.01 = 1.24.
-            return ((taxToRound * 100) % 1 != 0) ? Math.Round(taxToRound, 2) + new decimal(.01) : taxToRound;
+            return ((taxToRound * 100) % 1 != 0) ? Math.Truncate(taxToRound * 100) / 100 + new decimal(.01) : taxToRound;
         }
 
         #region Called in the Report Library
