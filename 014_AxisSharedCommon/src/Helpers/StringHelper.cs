@@ -52,7 +52,14 @@ namespace Axis.Shared.Common.Helpers
                     default:
                         // Characters above 159 become decimal references, e.g. é (233) becomes
                         // "&#233;", while code units up to 159 are copied as they are.
-                        if (text[i] > 159)
+                        if (char.IsHighSurrogate(text[i]) && i + 1 < len && char.IsLowSurrogate(text[i + 1]))
+                        {
+                            sb.Append("&#");
+                            sb.Append(char.ConvertToUtf32(text[i], text[i + 1]).ToString(CultureInfo.InvariantCulture));
+                            sb.Append(";");
+                            i++;
+                        }
+                        else if (text[i] > 159)
                         {
                             sb.Append("&#");
                             sb.Append(((int)text[i]).ToString(CultureInfo.InvariantCulture));
