@@ -47,10 +47,27 @@ namespace Axis.Shared.Common.Helpers
         {
             // The event is never signalled, so the wait always times out and callback runs once
             // after timespan. The state object is not passed on to callback.
-            ThreadPool.RegisterWaitForSingleObject(new AutoResetEvent(false), (obj, bo) =>
+            var waitEvent = new AutoResetEvent(false);
+            RegisteredWaitHandle registration = null;
+            var sync = new object();
+            lock (sync)
             {
-                callback();
-            }, state, timespan, true);
+                registration = ThreadPool.RegisterWaitForSingleObject(waitEvent, (obj, bo) =>
+                {
+                    try
+                    {
+                        callback();
+                    }
+                    finally
+                    {
+                        lock (sync)
+                        {
+                            registration.Unregister(null);
+                            waitEvent.Dispose();
+                        }
+                    }
+                }, state, timespan, true);
+            }
         }
 
         /// <summary>
