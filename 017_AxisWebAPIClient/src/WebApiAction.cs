@@ -66,14 +66,14 @@ namespace Axis.WebAPIClient
         public WebApiResponse<TResponse> Get<TResponse>(Dictionary<string, object> requestParameters)
         {
             // For entries a=1 and b=x the url becomes route?a=1&&b=x, with keys and values
-            // inserted unencoded in the dictionary's enumeration order.
-            var url = _route + "?" + string.Join("&&", requestParameters.Select(x => x.Key + "=" + x.Value));
+            // percent-encoded and inserted in the dictionary's enumeration order.
+            var url = _route + "?" + string.Join("&&", requestParameters.Select(x => Uri.EscapeDataString(x.Key) + "=" + Uri.EscapeDataString(Convert.ToString(x.Value) ?? string.Empty)));
             return ExecuteGet<TResponse>(url);
         }
 
         public WebApiResponse<TResponse> Get<TResponse>(string key, string value)
         {
-            var url = _route + "?" + string.Format("{0}={1}", key, value);
+            var url = _route + "?" + string.Format("{0}={1}", Uri.EscapeDataString(key), Uri.EscapeDataString(value ?? string.Empty));
             return ExecuteGet<TResponse>(url);
         }
 
@@ -92,15 +92,15 @@ namespace Axis.WebAPIClient
                 try
                 {
                     JObject jsonObj = JObject.Parse(response);
-                    // If the body is not a JSON object or has no axisContent, the resulting
-                    // exception is swallowed, Error stays unset and the raw body is converted
-                    // instead.
-                    response = jsonObj["axisContent"].ToString();
                     var error = jsonObj["error"];
                     if (error != null)
                     {
                         apiResponse.Error = error.ToString();
                     }
+                    // If the body is not a JSON object or has no axisContent, the resulting
+                    // exception is swallowed, Error keeps any value already read and the raw
+                    // body is converted instead.
+                    response = jsonObj["axisContent"].ToString();
                 }
                 catch (Exception)
                 {

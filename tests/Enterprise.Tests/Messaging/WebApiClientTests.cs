@@ -91,6 +91,19 @@ namespace Enterprise.Tests.Messaging
         }
 
         [Fact]
+        public async Task QueryValuesAreEncodedAndAnErrorWithoutContentIsReported()
+        {
+            WebApiClientDiInitialize.Instance.InitializeComponent();
+
+            string url;
+            var served = ServeOnce("{\"error\":\"Store not found\"}", out url);
+            var reply = ApiClient.Configure(url).SetRoute("api/InventoryInformation").Get<StoreStatus>(new Dictionary<string, object> { { "storeName", "Guns & Gear" } });
+
+            Assert.Equal("GET /api/InventoryInformation?storeName=Guns%20%26%20Gear ", await served);
+            Assert.Equal("Store not found", reply.Error);
+        }
+
+        [Fact]
         public async Task PlainBodyIsReadAsIs()
         {
             WebApiClientDiInitialize.Instance.InitializeComponent();
