@@ -162,7 +162,7 @@ namespace Axis.WPF.Common.Controls.Grids.GroupPanelItems
                 return;
             }
 
-            chooser.ViewModel.PersistenceKey = e.NewValue.ToString();
+            chooser.ViewModel.PersistenceKey = e.NewValue as string;
         }
 
         /// <summary>
@@ -277,7 +277,7 @@ namespace Axis.WPF.Common.Controls.Grids.GroupPanelItems
         #endregion
 
         /// <summary>
-        /// Save button handler: serializes UserControl, reads the stream as ASCII text and passes
+        /// Save button handler: serializes UserControl, reads the stream as UTF-8 text and passes
         /// that string to SaveCommand.
         /// </summary>
         private void Save(object sender, RoutedEventArgs routedEventArgs)
@@ -292,7 +292,7 @@ namespace Axis.WPF.Common.Controls.Grids.GroupPanelItems
                 stream.Position = 0;
                 string PersistedLayout;
 
-                using (TextReader reader = new StreamReader(stream, Encoding.ASCII))
+                using (TextReader reader = new StreamReader(stream, Encoding.UTF8))
                 {
                     PersistedLayout = reader.ReadToEnd();
                 }
