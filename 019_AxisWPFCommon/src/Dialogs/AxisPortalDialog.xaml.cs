@@ -47,7 +47,7 @@ namespace Axis.WPF.Common.Dialogs
             if (bulletin == null)
                 return;
 
-            if (bulletin.URL == null) return;
+            if (string.IsNullOrWhiteSpace(bulletin.URL)) return;
 
             var sysInfo = new ProcessStartInfo(bulletin.URL);
 
