@@ -96,6 +96,14 @@ namespace Axis.WPF.Common.Dialogs.ViewModels
             // them.
             SelectPercentCommand = new Prism.Commands.DelegateCommand(OnSelectedPercent, () => CanSubmit);
             SelectAmountCommand = new Prism.Commands.DelegateCommand(OnSelectedAmount, () => CanSubmit);
+            // Every CanSubmit notice, from an adjustment or a ticked product, re-queries both
+            // commands.
+            PropertyChanged += (sender, args) =>
+            {
+                if (args.PropertyName != nameof(CanSubmit)) return;
+                ((Prism.Commands.DelegateCommand)SelectAmountCommand).RaiseCanExecuteChanged();
+                ((Prism.Commands.DelegateCommand)SelectPercentCommand).RaiseCanExecuteChanged();
+            };
         }
 
         private void OnSelectedAmount()
