@@ -130,9 +130,8 @@ namespace Axis.WPF.Common.Helpers
         /// </summary>
         protected void RegisterVALSAVEXModules()
         {
-            // Scans Environment.CurrentDirectory directly rather than BaseDirectory, so overriding
-            // BaseDirectory does not move this scan.
-            var dirInfo = new DirectoryInfo(Environment.CurrentDirectory);
+            // Scans BaseDirectory, so overriding BaseDirectory also moves this scan.
+            var dirInfo = new DirectoryInfo(BaseDirectory);
             // The wildcard picks up every matching module library without code changes, including
             // VALSAVEX.Modules.Login.dll, the same file RegisterLoginModule adds.
             var files = dirInfo.GetFileSystemInfos("VALSAVEX.Modules*.dll");
