@@ -28,16 +28,18 @@ namespace Axis.WPF.Common.Helpers
                 {
                     using (var local = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
                     { 
-                        // OpenSubKey returns null for a missing key, so on 64-bit systems nothing
-                        // is written then, while Registry.SetValue in the other branch creates the
-                        // key.
-                        var key = local.OpenSubKey(registrySubKey, true);
-                        key?.SetValue(valueName, value);
-                        key?.Flush();
+                        // CreateSubKey opens the key for writing or creates it when missing, as
+                        // Registry.SetValue in the other branch does.
+                        using (var key = local.CreateSubKey(registrySubKey))
+                        {
+                            key?.SetValue(valueName, value);
+                            key?.Flush();
+                        }
                     }
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
             }
             else
