@@ -171,7 +171,7 @@ namespace Axis.WPF.Common.Helpers
 
         /// <summary>
         /// To-date and Yesterday choices end through the shared EndOfDay extension. The Last*
-        /// choices end at midnight of their last day, which is built by adding a span to
+        /// choices end at the end of their last day, which is built by adding a span to
         /// PeriodStartDate and stepping back one day.
         /// </summary>
         public DateTime? PeriodEndDate
@@ -195,23 +195,23 @@ namespace Axis.WPF.Common.Helpers
 
                     case ReportPeriodOptionChoiceEnum.LastWeek:
                         // A Sunday start plus 6 days gives the Saturday of that week.
-                        dateTime = PeriodStartDate.Value.AddDays(6);
+                        dateTime = PeriodStartDate.Value.AddDays(6).EndOfDay();
                         break;
 
                     case ReportPeriodOptionChoiceEnum.LastMonth:
                         // One month on, then one day back, gives the month's last day whatever its
                         // length: a start on the first of month 2 ends on the 28th or 29th.
-                        dateTime = PeriodStartDate.Value.AddMonths(1).AddDays(-1);
+                        dateTime = PeriodStartDate.Value.AddMonths(1).AddDays(-1).EndOfDay();
                         break;
 
                     case ReportPeriodOptionChoiceEnum.LastQuarter:
                         // A quarter starting on the first of month 10 ends on the 31st of month
                         // 12.
-                        dateTime = PeriodStartDate.Value.AddMonths(3).AddDays(-1);
+                        dateTime = PeriodStartDate.Value.AddMonths(3).AddDays(-1).EndOfDay();
                         break;
 
                     case ReportPeriodOptionChoiceEnum.LastYear:
-                        dateTime = new DateTime(DateTime.Today.Year - 1, 12, 31);
+                        dateTime = new DateTime(DateTime.Today.Year - 1, 12, 31).EndOfDay();
                         break;
 
                     default:
