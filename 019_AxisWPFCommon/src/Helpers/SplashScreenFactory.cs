@@ -34,6 +34,7 @@ namespace Axis.WPF.Common.Helpers
 
         private static void CreateNewSplashScreen()
         {
+            _splashCreated?.Dispose();
             _splashCreated = new ManualResetEvent(false);
             _splashThread = CreateSplashThread();
             _splashCreated.WaitOne();
