@@ -108,7 +108,7 @@ namespace Axis.WPF.Common.Helpers
             // Resolves the CLR property by the descriptor's name on its ComponentType, the model
             // type that declares it.
             var descriptor = GetPropertyDescriptor(column);
-            return descriptor.ComponentType.GetProperty(descriptor.Name);
+            return descriptor?.ComponentType.GetProperty(descriptor.Name);
         }
 
         public static PropertyInfo GetPropertyInfo(this PropertyDescriptor descriptor)
@@ -272,7 +272,7 @@ namespace Axis.WPF.Common.Helpers
         /// <returns></returns>
         public static bool IsSelectAll(this GridViewColumn column)
         {
-            var columnGeneration = GetPropertyDescriptor(column).Attributes.OfType<ColumnGenerationAttribute>().DefaultIfEmpty(null).FirstOrDefault();
+            var columnGeneration = GetPropertyDescriptor(column)?.Attributes.OfType<ColumnGenerationAttribute>().DefaultIfEmpty(null).FirstOrDefault();
             // Columns join the 'All' group by default; only a ColumnGenerationAttribute with
             // IsSelectAllDisabled set keeps a column out.
             return columnGeneration == null || !columnGeneration.IsSelectAllDisabled;
@@ -500,8 +500,8 @@ namespace Axis.WPF.Common.Helpers
         // Defaults to a generic to string unless the type is a datetime.
         private static string GetFilterValue(object value, string dataFormat)
         {
-            // Requires a non-null value, because GetType runs before anything else.
-            var type = value.GetType();
+            // A null value has no type and is shown as an empty string.
+            var type = value?.GetType();
             if (!string.IsNullOrWhiteSpace(dataFormat))
             {
                 // dataFormat must be a composite format such as "{0:N2}", since the value is
@@ -516,7 +516,7 @@ namespace Axis.WPF.Common.Helpers
                 return ((DateTime)value).ToShortDateString();
             }
 
-            return value.ToString();
+            return value?.ToString() ?? "";
         }
 
         #endregion
