@@ -205,6 +205,7 @@ namespace Axis.WPF.Common.Interfaces.ViewModels
         private void VerifySelection(object sender, System.ComponentModel.PropertyChangedEventArgs e)
         {
             OnPropertyChanged(() => CanSubmit);
+            ((DelegateCommand)SubmitCommand).RaiseCanExecuteChanged();
             if (!Request.IsSingleSelectMode)
             {
                 return;
