@@ -8,6 +8,7 @@ namespace AxisBaseDataService.Implementation
     using System.Data.Entity.Core.Metadata.Edm;
     using System.Data.Entity.Infrastructure;
     using System.Data.SqlClient;
+    using System.Globalization;
     using System.Linq;
     using System.Linq.Expressions;
     using System.Reflection;
@@ -172,12 +173,16 @@ namespace AxisBaseDataService.Implementation
             }
             else
             {
-                leftValue = (binaryExpression.Left as MemberExpression).Member.Name;
+                leftValue = ((binaryExpression.Left as UnaryExpression)?.Operand as MemberExpression ?? binaryExpression.Left as MemberExpression).Member.Name;
                 queryBuilder = GetValueFromExpression(binaryExpression.Right);
+                if ("NULL".Equals(queryBuilder))
+                {
+                    @operator = @operator == "=" ? "IS" : @operator == "!=" ? "IS NOT" : @operator;
+                }
 
             }
 
-            return string.Format("{0} {1} {2}", leftValue, @operator, queryBuilder);
+            return string.Format("({0} {1} {2})", leftValue, @operator, queryBuilder);
         }
 
         /// <summary>
@@ -355,6 +360,10 @@ namespace AxisBaseDataService.Implementation
                     val = GetValueFromMember(memberInfo, memberValue);
                 }
             }
+            if (val == null)
+            {
+                val = FormatValue(Expression.Lambda(expression).Compile().DynamicInvoke(), expression.Type);
+            }
             return val;
         }
 
@@ -380,12 +389,20 @@ namespace AxisBaseDataService.Implementation
 
         public static object FormatValue(object val, Type type)
         {
-            if (val == null && Nullable.GetUnderlyingType(type) != null)
+            if (val == null)
                 return "NULL";
+            if (val is DateTime)
+                return "'" + ((DateTime)val).ToString("yyyy-MM-dd'T'HH:mm:ss.fff", CultureInfo.InvariantCulture) + "'";
             if (type.FullName.ToLower().Contains("string") || type.FullName.ToLower().Contains("datetime"))
             {
                 return "'" + Convert.ToString(val).Replace("'", "''") + "'";
             }
+            if (val is bool)
+                return (bool)val ? "1" : "0";
+            if (val is Guid)
+                return "'" + val + "'";
+            if (val is IFormattable)
+                return ((IFormattable)val).ToString(null, CultureInfo.InvariantCulture);
             return val;
         }
     }

@@ -1,3 +1,4 @@
+using AxisBaseDataService.Implementation;
 using AxisBaseDataService.Interfaces;
 using Enterprise.Tests.DataLayer;
 using Microsoft.Practices.ServiceLocation;
@@ -59,6 +60,13 @@ namespace Enterprise.Tests.BaseServices
 
             using (var unitOfWork = UnitOfWork())
                 Assert.Null(unitOfWork.DataAccessService.GetById<StockDiscrepancyReason>(id));
+        }
+
+        [Fact]
+        public void BulkUpdateWritesABoolAndANullStringAsSqlLiterals()
+        {
+            Assert.Equal("1", Utility.FormatValue(true, typeof(bool)));
+            Assert.Equal("NULL", Utility.FormatValue(null, typeof(string)));
         }
     }
 }
