@@ -213,7 +213,10 @@ namespace AxisBusinessService.Accounting.Implementation
                             case AccountingAccountType.Inventory:
                             case AccountingAccountType.Sales:
                             {
-                                senderName = GetDepartmentName(departments, localSystemId);
+                                if (departments != null)
+                                {
+                                    senderName = GetDepartmentName(departments, localSystemId);
+                                }
                                 break;
                             }
                             case AccountingAccountType.SalesTax:
