@@ -116,8 +116,7 @@ namespace AxisBusinessService.Accounting.Implementation
                         var da = new SqlDataAdapter(command);
                         da.Fill(ds);
                         // The relation is built on the key that was passed in. When neither id is
-                        // given, no relation is added, and GetChildRows below throws because
-                        // "InvoiceIdRelation" does not exist. So the date-only path fails here.
+                        // given, it is built on the invoice id and sales order id together.
                         if (vendorInvoiceId.HasValue)
                         {
                             var relation = new DataRelation("InvoiceIdRelation", ds.Tables[0].Columns["VendorInvoiceID"],
@@ -129,6 +128,15 @@ namespace AxisBusinessService.Accounting.Implementation
                         {
                             var relation = new DataRelation("InvoiceIdRelation", ds.Tables[0].Columns["SalesOrderID"],
                                                             ds.Tables[1].Columns["SalesOrderID"]);
+
+                            ds.Relations.Add(relation);
+                        }
+                        else
+                        {
+                            var relation = new DataRelation("InvoiceIdRelation",
+                                                            new[] { ds.Tables[0].Columns["VendorInvoiceID"], ds.Tables[0].Columns["SalesOrderID"] },
+                                                            new[] { ds.Tables[1].Columns["VendorInvoiceID"], ds.Tables[1].Columns["SalesOrderID"] },
+                                                            false);
 
                             ds.Relations.Add(relation);
                         }
