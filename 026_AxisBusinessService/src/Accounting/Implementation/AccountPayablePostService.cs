@@ -106,12 +106,13 @@ namespace AxisBusinessService.Accounting.Implementation
         {
             var result = new AccountPayableEntryPostResult(vendorInvoiceId, salesOrderId);
 
-            // The invoice number is looked up before the try, so a failure here is not caught and
-            // the connection has not been opened.
-            var invoiceNumber = vendorInvoiceId.HasValue ? ResolveBusinessService<IInvoicingBusinessService>(true).GetVendorInvoiceById(vendorInvoiceId.Value).InvoiceReferenceNumber : string.Empty;
+            // The invoice number is looked up inside the try, so a failure here is reported in
+            // the result and the connection is still closed.
+            var invoiceNumber = string.Empty;
             AccountingService.AccountingIntegration.OpenConnection();
             try
             {
+                invoiceNumber = vendorInvoiceId.HasValue ? ResolveBusinessService<IInvoicingBusinessService>(true).GetVendorInvoiceById(vendorInvoiceId.Value).InvoiceReferenceNumber : string.Empty;
                 var domainEntry = CreateAccountPayableEntryById(vendorInvoiceId, salesOrderId);
                 // A null entry, which happens when no package is set up, throws here and is
                 // reported as a failed result. Missing account mappings stop the post before
