@@ -74,9 +74,12 @@ namespace AxisBusinessService.Accounting.Implementation
         /// <param name="filePath">The file path.</param>
         public void UpdateCurrentStoreAccountingFilePath(string filePath)
         {
-            // Takes the first file record of any store; if none exists the helper's current file
-            // is used and then added, since it has no id.
-            IFileInformation fileInformation = _context.FileInformations.FirstOrDefault();
+            // Takes the current store's file record, preferring an active one; if none exists the
+            // helper's current file is used and then added, since it has no id.
+            IFileInformation fileInformation = _context.FileInformations
+                .Where(fi => fi.CompanyStoreId == _storeId)
+                .OrderByDescending(fi => fi.Active)
+                .FirstOrDefault();
 
             //if there are not file informations, get the current accounting file info
             fileInformation = fileInformation ?? GetCurrentStoreAccountingFileInformation();
@@ -233,7 +236,20 @@ namespace AxisBusinessService.Accounting.Implementation
                 // modified so every column is written back.
                 if (association.AccountingTypeAssociationId == Guid.Empty)
                 {
-                    _context.AccountTypeAssociations.Add((Dortador.Entity.Deployment.Entities.AccountTypeAssociation)association);
+                    var dataLayerAssociation = association as TALLARIO.DataLayer.AccountTypeAssociation;
+                    if (dataLayerAssociation != null)
+                    {
+                        using (var entities = new TALLARIOEntities())
+                        {
+                            VALSAVEX.Common.Infrastructure.Resources.HelperFunctions.SetCommonFields(dataLayerAssociation);
+                            entities.AccountTypeAssociations.Add(dataLayerAssociation);
+                            entities.SaveChanges();
+                        }
+                    }
+                    else
+                    {
+                        _context.AccountTypeAssociations.Add((Dortador.Entity.Deployment.Entities.AccountTypeAssociation)association);
+                    }
                 }
                 else
                 {
@@ -267,11 +283,13 @@ namespace AxisBusinessService.Accounting.Implementation
                         foreach (var at in associtaionToReturn.Select(x=>x).Where(x=>x.LocalSystemId == association.LocalSystemId && x.Active && x.AccountTypeId == association.AccountTypeId && x.FileInformationId == fileInformation.FileInformationId).ToList())
                         {
 
-                            // Adjustment items are repointed for the local id whether posted or
-                            // not, unlike the payables items below, which must be unposted.
+                            // Adjustment items are repointed for the local id only when active
+                            // and unposted, like the payables items below.
                             var adj = (from a in entities.Adjustment
                                 join ai in entities.AdjustmentItem on a.AdjustmentId equals ai.AdjustmentId
-                                where  ai.LocalSystemId == association.LocalSystemId
+                                where  a.Active &&
+                                       a.PostStatus == 0 &&
+                                       ai.LocalSystemId == association.LocalSystemId
                                 select ai).ToList();
 
                             adj.Foreach(ai =>
@@ -475,23 +493,23 @@ namespace AxisBusinessService.Accounting.Implementation
         public void CheckAccountingRequirements()
         {
             List<string> accountingIssues = new List<string>();
+            bool accountingReq;
             try
             {
                 // The integration is resolved by the package's numeric value as the contract name,
                 // so each package's integration must be exported under that number.
-                bool accountingReq = ServiceLocator.Current.GetInstance<IAccountingIntegration>(((int)AccountingPackage).ToString(CultureInfo.InvariantCulture)).AccountingRequirementsMet(accountingIssues);
-                if (!accountingReq)
-                {
-                    // This exception is caught below, so a missing-requirements result also
-                    // surfaces as the communication message.
-                    throw new AxisExceptionTypes.BusinessServiceException(string.Format("The following Accounting Requirements are missing:\n{0}", accountingIssues));
-                }
+                accountingReq = ServiceLocator.Current.GetInstance<IAccountingIntegration>(((int)AccountingPackage).ToString(CultureInfo.InvariantCulture)).AccountingRequirementsMet(accountingIssues);
             }
             catch
             {
                 var system = AccountingPackage.ToString();
                 throw new AxisExceptionTypes.BusinessServiceException(
                     $"Unable to Communicate with {system}.\n Please be sure:\n1. {system} is installed\n2. If {system} SDK is required that it is installed");
+            }
+            if (!accountingReq)
+            {
+                // A missing-requirements result surfaces with its list of issues.
+                throw new AxisExceptionTypes.BusinessServiceException(string.Format("The following Accounting Requirements are missing:\n{0}", string.Join("\n", accountingIssues)));
             }
         }
 
