@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.Composition;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using AxisBusinessService.Accounting.Interfaces;
 using AxisBusinessService.Accounting.Model;
@@ -66,11 +67,11 @@ namespace AxisBusinessService.Accounting.Implementation
 
             using (var context = new TALLARIOEntities())
             {
-                // The Entity Framework filter uses strict bounds, but the SQL row query uses >=
-                // and <=. An adjustment created exactly at midnight on the start date therefore
-                // returns item rows with no matching key, and the dictionary lookup throws.
+                // The Entity Framework filter uses the same inclusive start bound as the SQL row
+                // query, so an adjustment created exactly at midnight on the start date has a
+                // matching key.
                 var filteredStoreLocations = context.Adjustment
-                    .Where(a => a.CreatedDate > startDate && a.CreatedDate < endDate)
+                    .Where(a => a.CreatedDate >= startDate && a.CreatedDate < endDate)
                     .Select(a => new AdjustmentData{AdjustmentId = a.AdjustmentId});
 
                 // Only the ids are loaded here. Every other field is filled in from the ADO.NET
@@ -150,9 +151,9 @@ namespace AxisBusinessService.Accounting.Implementation
                         break;
                 }
 
-                // The SQL returns EntryDate as text in style 101 (mm/dd/yyyy). Parsing that text
-                // depends on the current culture.
-                var entryDate = Convert.ToDateTime(row["EntryDate"].ToString());
+                // The SQL returns EntryDate as text in style 101 (mm/dd/yyyy), parsed with that
+                // exact format.
+                var entryDate = DateTime.ParseExact(row["EntryDate"].ToString(), "MM/dd/yyyy", CultureInfo.InvariantCulture);
                 var id = new Guid(row["AdjustmentId"].ToString());
                 // The header fields below are rewritten from every row of the same adjustment.
                 // Because they come from the same header, they end up the same each time.
@@ -213,7 +214,7 @@ namespace AxisBusinessService.Accounting.Implementation
                             ))
                     {
                         cmd.Parameters.Add("@startDate", SqlDbType.DateTime).Value = startDate;
-                        cmd.Parameters.Add("@endDate", SqlDbType.DateTime).Value = endDate;
+                        cmd.Parameters.Add("@endDate", SqlDbType.DateTime2).Value = endDate;
                         // The timeout is set to 600 seconds to allow for large date ranges.
                         cmd.CommandTimeout = 600;
                         var da = new SqlDataAdapter(cmd);
