@@ -663,9 +663,9 @@ namespace AxisBusinessService.Accounting.Implementation
             }
             catch (Exception ex)
             {
-                // Failures are logged and swallowed, so callers are not told when the adjustment
-                // was not saved.
+                // Failures are logged and then passed on to the caller.
                 LogManager.WriteException(ex, "Exception Occurred:");
+                throw;
             }
         }
 
