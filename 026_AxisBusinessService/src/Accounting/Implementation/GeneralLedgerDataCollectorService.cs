@@ -82,10 +82,10 @@ namespace AxisBusinessService.Accounting.Implementation
             startDate = startDate.Date;
 
             DataSet entries;
-            // The span is measured from startDate (already truncated to midnight) to the last
-            // millisecond of endDate's day, so same-day start and end give 0 and yield one ledger.
+            // The span is measured from startDate (already truncated to midnight) to endDate's
+            // midnight, so same-day start and end give 0 and yield one ledger.
             // Example: 1st to 3rd gives 2, so three ledgers.
-            var daysDiff = (endDate.Date.AddDays(1).AddMilliseconds(-1) - startDate).Days;
+            var daysDiff = (endDate.Date - startDate).Days;
             // An end date before the start date returns an empty list without querying the
             // database.
             if (daysDiff < 0) return Enumerable.Empty<IGeneralLedger>().ToList();
