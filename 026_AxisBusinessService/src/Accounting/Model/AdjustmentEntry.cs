@@ -43,8 +43,8 @@ namespace AxisBusinessService.Accounting.Model
         [Display(AutoGenerateField = false)]
         public bool IsEnabled
         {
-            // CanSelectEntity and IsEnabled raise no change events of their own. A bound view
-            // refreshes them only when it re-reads them.
+            // CanSelectEntity and IsEnabled have no setters; their change events are raised when
+            // JournalEntryPostStatus is set.
             get { return CanSelectEntity; }
         }
 
@@ -142,6 +142,9 @@ namespace AxisBusinessService.Accounting.Model
                 // sets IsLocked; any other status clears both.
                 IsPosted = _journalEntryPostStatus == JournalEntryPostStatus.Posted;
                 IsLocked = _journalEntryPostStatus == JournalEntryPostStatus.PostFailed;
+                OnPropertyChanged(() => CanSelectEntity);
+                OnPropertyChanged(() => IsEnabled);
+                OnPropertyChanged(() => PostLabel);
             }
         }
 
