@@ -83,10 +83,10 @@ namespace AxisBusinessService.Excel.Implementation.Validators
 
             if (!string.IsNullOrWhiteSpace(Item.LastCost))
             {
-                // LAST COST allows decimals, such as "3.75". The integer sign check skips such
-                // values, so a negative decimal cost is not reported here.
+                // LAST COST allows decimals, such as "3.75". The decimal sign check covers such
+                // values, so a negative decimal cost is reported here.
                 ValidateType<decimal?>(Item.LastCost, "LAST COST");
-                ValidateIntegerIsNonNegative(Item.LastCost, "LAST COST");
+                ValidateDecimalIsNonNegative(Item.LastCost, "LAST COST");
             }
 
             // PRICE, MAX and MIN are converted even when blank, unlike LAST COST and QOH.
@@ -128,7 +128,7 @@ namespace AxisBusinessService.Excel.Implementation.Validators
                     AddError("UPC is an existing Non-Stock item, cannot import.");
                 }
             }
-            if(!UPCHelper.IsValid(Item.UPC))
+            if(Item.UPC != null && !UPCHelper.IsValid(Item.UPC))
             {
                 AddError("A UPC must contain only digits and letters.");
             }
@@ -137,9 +137,9 @@ namespace AxisBusinessService.Excel.Implementation.Validators
         private Tuple<bool, bool> IsProductInDatabaseAndStockItem()
         {
             bool isStockItem = false;
-            // A null UPC makes TryGetValue throw ArgumentNullException, even though a missing UPC
-            // is also reported as a required field.
-            if (ExisitingUPCList.TryGetValue(Item.UPC, out isStockItem) == false)
+            // A null UPC is treated as not found, since a missing UPC is reported as a
+            // required field.
+            if (Item.UPC == null || ExisitingUPCList.TryGetValue(Item.UPC, out isStockItem) == false)
             {
                 // Item1 means the UPC exists and Item2 means it is a stock item. Item2 is false
                 // whenever Item1 is false.
