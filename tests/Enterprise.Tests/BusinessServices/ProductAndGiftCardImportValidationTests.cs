@@ -53,5 +53,19 @@ namespace Enterprise.Tests.BusinessServices
             Assert.Equal(new[] { valid }, imports.ToList());
             Assert.Equal(new[] { "Required Field UPC missing data." }, imports.ExceptionsByType[blank].Keys);
         }
+
+        [Fact]
+        public void DistinctCardsAreImportedAndOnlyARepeatedCardIsExcluded()
+        {
+            var longer = new GiftCardImport { GiftCardNumber = "12", CurrentBalance = "3" };
+            var shorter = new GiftCardImport { GiftCardNumber = "1", CurrentBalance = "23" };
+            var repeat = new GiftCardImport { GiftCardNumber = "12", CurrentBalance = "3" };
+
+            var imports = (GiftCardImportCollection)Validated(_store.Locator.GetInstance<IImportModelCollection>("4"), longer, shorter, repeat);
+
+            Assert.Equal(2, imports.Count());
+            Assert.Contains(shorter, imports);
+            Assert.Equal(new Dictionary<string, int> { { "Duplicate records", -1 } }, imports.ExceptionsByType[imports.ExcludedRecords.Single()]);
+        }
     }
 }

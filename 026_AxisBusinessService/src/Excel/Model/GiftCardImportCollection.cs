@@ -23,25 +23,12 @@ namespace AxisBusinessService.Excel.Model
         public override int StartAtRow => 3;
 
         /// <summary>
-        /// Built once, on first use, from the rows already in the collection; rows added later are
-        /// never added, so the duplicate check only sees rows present at that first call.
+        /// Holds the key of each row already checked, so only a later row with the same key is a
+        /// duplicate.
         /// </summary>
         private HashSet<string> GiftCardList
         {
-            get
-            {
-                if (_giftCardList != null)
-                    return _giftCardList;
-
-                _giftCardList = new HashSet<string>();
-                this.ToList().ForEach(gc =>
-                {
-                    // Key is card number and balance joined with no separator, so "12"+"3" and
-                    // "1"+"23" give the same key "123" and count as duplicates.
-                    _giftCardList.Add(gc.GiftCardNumber + gc.CurrentBalance);
-                });
-                return _giftCardList;
-            }
+            get { return _giftCardList ?? (_giftCardList = new HashSet<string>()); }
         }
 
         /// <summary>
@@ -88,12 +75,21 @@ namespace AxisBusinessService.Excel.Model
         /// </summary>
         private bool IsDuplicate(GiftCardImport giftCardImport, IDictionary<string, int> exceptionMessage)
         {
-            if (GiftCardList.Contains(giftCardImport.GiftCardNumber + giftCardImport.CurrentBalance))
+            if (!GiftCardList.Add(GiftCardKey(giftCardImport.GiftCardNumber, giftCardImport.CurrentBalance)))
             {
                 exceptionMessage.Add("Duplicate records", -1);
                 return true;
             }
             return false;
+        }
+
+        /// <summary>
+        /// Key is card number length, card number and balance, so a different split of the same
+        /// characters gives a different key.
+        /// </summary>
+        private static string GiftCardKey(string giftCardNumber, string currentBalance)
+        {
+            return (giftCardNumber ?? string.Empty).Length + ":" + giftCardNumber + currentBalance;
         }
 
 
