@@ -56,9 +56,8 @@ namespace AxisBusinessService.Implementation.AccountingNew
                 var deployerContext = new DatabaseFactory<DeployerContext>().Get(connString);
                 var store = deployerContext.CompanyStores.FirstOrDefault(cs => cs.CompanyStoreId == storeId);
 
-                // If no store matches, store is null and this lambda throws. Only
-                // CompositionException is caught, so that error reaches the caller.
-                var fileInformation = deployerContext.FileInformations.FirstOrDefault(
+                // If no store matches, no file is looked up and the placeholder is returned.
+                var fileInformation = store == null ? null : deployerContext.FileInformations.FirstOrDefault(
                 fi => fi.CompanyStoreId == store.CompanyStoreId && fi.Active);
 
                 if (fileInformation != null)
@@ -102,10 +101,9 @@ namespace AxisBusinessService.Implementation.AccountingNew
             // This assumes that the connection string is built when the poser is built because we are messaging the connection string after its been defined
             // Format is: "metadata=...;provider=System.Data.SqlClient;provider connection string="DATA SOURCE=...;INITIAL CATALOG=...;...;MultipleActiveResultSets=True""
             conn = conn.Substring(conn.ToLower().IndexOf("connection string=\"", StringComparison.Ordinal) + "connection string=\"".Length);
-            // Drops everything from the last semicolon onward. This removes the closing quote that
-            // follows the final setting, so "...;MultipleActiveResultSets=True\"" becomes "...;"
-            // minus its tail.
-            conn = conn.Remove(conn.LastIndexOf(";", StringComparison.Ordinal));
+            // Drops the closing quote that follows the final setting, so
+            // "...;MultipleActiveResultSets=True\"" becomes "...;MultipleActiveResultSets=True".
+            conn = conn.Remove(conn.LastIndexOf("\"", StringComparison.Ordinal));
             return conn;
         }
 
@@ -227,7 +225,7 @@ namespace AxisBusinessService.Implementation.AccountingNew
         {
             // Reports the primary account's name even when only the secondary account is inactive.
             return linkedAccounts.Where(linkedAccount => ((linkedAccount.SelectedMappedEntity != null && !linkedAccount.SelectedMappedEntity.Active) 
-                || (linkedAccount.SelectedSecondaryMappedEntity != null && !linkedAccount.SelectedSecondaryMappedEntity.Active))).Select(linkedAccount => linkedAccount.SelectedMappedEntity.Name).ToList();
+                || (linkedAccount.SelectedSecondaryMappedEntity != null && !linkedAccount.SelectedSecondaryMappedEntity.Active))).Select(linkedAccount => (linkedAccount.SelectedMappedEntity ?? linkedAccount.SelectedSecondaryMappedEntity).Name).ToList();
         }
         #endregion PUBLIC METHODS
     }
