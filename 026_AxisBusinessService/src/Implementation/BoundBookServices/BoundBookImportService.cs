@@ -41,7 +41,10 @@ namespace AxisBusinessService.Implementation.BoundBookServices
                 }
 
                 //update the max ILN or Log Number
-                UpdateMaxLogNumber(items.Select(i => i.LogNumberValue).Max(), boundBookType);
+                if (items.Count > 0)
+                {
+                    UpdateMaxLogNumber(items.Select(i => i.LogNumberValue).Max(), boundBookType);
+                }
 
                 DataServiceUnitOfWork.Configuration.AutoDetectChangesEnabled = true;
                 DataServiceUnitOfWork.DataAccessService.Configuration.ValidateOnSaveEnabled = true;
