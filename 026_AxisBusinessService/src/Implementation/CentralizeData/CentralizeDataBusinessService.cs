@@ -171,6 +171,12 @@ namespace AxisBusinessService.Implementation.CentralizeData
             ICaseQuantityBusinessService caseQuantityBusinessService,
             IKeyValueLookupDataService keyValueLookupDataService)
         {
+            _isTest = GetIsTest();
+            if (_isTest)
+            {
+                _awsAccessKeyId = "YOUR_TEST_AWS_ACCESS_KEY_ID";
+                _awsSecretAccessKey = "YOUR_TEST_AWS_SECRET_ACCESS_KEY";
+            }
             CredentialProfileOptions awsCredentialOptions = new CredentialProfileOptions
             {
                 AccessKey = _awsAccessKeyId,
@@ -181,12 +187,6 @@ namespace AxisBusinessService.Implementation.CentralizeData
                 Region = _awsRegion
             };
             new NetSDKCredentialsFile().RegisterProfile(awsCredentialsUser);
-            _isTest = GetIsTest();
-            if (_isTest)
-            {
-                _awsAccessKeyId = "YOUR_TEST_AWS_ACCESS_KEY_ID";
-                _awsSecretAccessKey = "YOUR_TEST_AWS_SECRET_ACCESS_KEY";
-            }
             _companyStoreSettings = companyStoreSettings;
             _companyId = companyStoreSettings.CompanyId;
             _storeId = companyStoreSettings.StoreId;
@@ -380,7 +380,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
         {
             return context.Customers.AsNoTracking()
                 .Where(x => x.StoreID == _storeId)
-                .Where(x => _centralDbAccount.CentralDbCustomerBaseline || x.UpdateDateTime > dateLastRun)
+                .Where(x => x.UpdateDateTime > dateLastRun)
                 .OrderBy(x => x.UpdateDateTime)
                 .ThenBy(x => x.CustomerID)
                 .Take(5000)
@@ -554,7 +554,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
                         string.Format("{0} Transaction Count: {1}", LogPrefix, transactions.Count));
                     ProcessTransactionList(transactions, context);
                     context.SaveChanges();
-                    if (transactions.Count < MaxSaveCount) break;
+                    if (transactions.Count < MaxSaveCount || transactions.All(x => !x.IsCentralized)) break;
                 }
             } while (true);
         }
@@ -815,7 +815,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
                         string.Format("{0} Voided Transaction Count: {1}", LogPrefix, transactions.Count));
                     ProcessTransactionList(transactions, context, isVoid: true);
                     context.SaveChanges();
-                    if (transactions.Count < MaxSaveCount) break;
+                    if (transactions.Count < MaxSaveCount || transactions.All(x => x.IsCentralized)) break;
                 }
             } while (true);
         }
@@ -1151,7 +1151,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
                         string.Format("{0} Receiving Count: {1}", LogPrefix, receivedItems.Count));
                     ProcessReceivingList(receivedItems);
                     context.SaveChanges();
-                    if (receivedItems.Count < MaxSaveCount) break;
+                    if (receivedItems.Count < MaxSaveCount || receivedItems.All(x => !x.IsCentralized)) break;
                 }
             } while (true);
         }
@@ -1282,16 +1282,18 @@ namespace AxisBusinessService.Implementation.CentralizeData
         {
             try
             {
-                AmazonSQSClient sqsClient = new AmazonSQSClient();
-                var request = new SendMessageRequest
+                using (AmazonSQSClient sqsClient = new AmazonSQSClient())
                 {
-                    QueueUrl = url,
-                    MessageBody = jsonMessage
-                };
-                var response = Task.Run(() => sqsClient.SendMessageAsync(request)).Result;
-                if (response.HttpStatusCode != HttpStatusCode.OK)
-                    throw new Exception($"Status Code: {response.HttpStatusCode}");
-                return true;
+                    var request = new SendMessageRequest
+                    {
+                        QueueUrl = url,
+                        MessageBody = jsonMessage
+                    };
+                    var response = Task.Run(() => sqsClient.SendMessageAsync(request)).Result;
+                    if (response.HttpStatusCode != HttpStatusCode.OK)
+                        throw new Exception($"Status Code: {response.HttpStatusCode}");
+                    return true;
+                }
             }
             catch (Exception exception)
             {
@@ -1307,24 +1309,26 @@ namespace AxisBusinessService.Implementation.CentralizeData
             try
             {
                 var messages = new List<SendMessageBatchRequestEntry>();
-                AmazonSQSClient sqsClient = new AmazonSQSClient();
-                int batchCount = 0;
-                foreach (var message in jsonMessages)
+                using (AmazonSQSClient sqsClient = new AmazonSQSClient())
                 {
-                    batchCount++;
-                    messages.Add(new SendMessageBatchRequestEntry
+                    int batchCount = 0;
+                    foreach (var message in jsonMessages)
                     {
-                        MessageBody = message.JsonMessage,
-                        Id = $"{message.Id}" //must be a string
-                    });
-                    if (batchCount != 10) continue;
-                    batchCount = 0;
-                    SendTransactionBatch(jsonMessages, url, sqsClient, messages);
-                    messages.Clear();
+                        batchCount++;
+                        messages.Add(new SendMessageBatchRequestEntry
+                        {
+                            MessageBody = message.JsonMessage,
+                            Id = $"{message.Id}" //must be a string
+                        });
+                        if (batchCount != 10) continue;
+                        batchCount = 0;
+                        SendTransactionBatch(jsonMessages, url, sqsClient, messages);
+                        messages.Clear();
+                    }
+                    if(messages.Any())
+                        SendTransactionBatch(jsonMessages, url, sqsClient, messages);
+                    return true;
                 }
-                if(messages.Any())
-                    SendTransactionBatch(jsonMessages, url, sqsClient, messages);
-                return true;
             }
             catch (Exception exception)
             {
@@ -1363,6 +1367,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
             {
                 POSAdminServiceClient.POSAdminServiceReference.Service1Client client = new POSAdminServiceClient.POSAdminServiceReference.Service1Client();
                 string url = client.Endpoint.Address.ToString();
+                client.Close();
                 if (!(url.Equals("http://www.posadmin.example/Service1.svc", StringComparison.InvariantCultureIgnoreCase)
                     || url.Equals("http://posadmin.example/Service1.svc", StringComparison.InvariantCultureIgnoreCase)))
                     isTestActive = true;
