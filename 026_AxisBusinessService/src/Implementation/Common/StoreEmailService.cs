@@ -60,11 +60,14 @@ namespace AxisBusinessService.Implementation.Common
                         msg.ReplyToList.Add(emailRequest.ReplyToAddress);
                     }
 
-                    // The body is added both as the plain body and as a text/html alternate view,
-                    // so clients preferring HTML render markup.
-                    var htmlView = AlternateView.CreateAlternateViewFromString(emailRequest.Body);
-                    htmlView.ContentType = new ContentType("text/html");
-                    msg.AlternateViews.Add(htmlView);
+                    // The body is added as the plain body and, for HTML bodies, also as a text/html
+                    // alternate view, so clients preferring HTML render markup.
+                    if (emailRequest.IsHtmlBody)
+                    {
+                        var htmlView = AlternateView.CreateAlternateViewFromString(emailRequest.Body);
+                        htmlView.ContentType = new ContentType("text/html");
+                        msg.AlternateViews.Add(htmlView);
+                    }
                     var sentSuccessful = false;
 
                     try
@@ -109,6 +112,7 @@ namespace AxisBusinessService.Implementation.Common
         {
             _companyStore = DataServiceUnitOfWork.DataAccessService.GetById<CompanyStore>(ApplicationSettingsHelper.GetStoreId());
             _emailRequest = emailRequest;
+            _emailSent = null;
             // Only templated e-mails get a sent record; EmailTemplateID ?? 0 cannot fall back here
             // since null was already excluded.
             if (emailRequest.EmailTemplateID != null)
