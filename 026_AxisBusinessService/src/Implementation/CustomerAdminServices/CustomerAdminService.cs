@@ -387,7 +387,7 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
                     // An external link is copied only when the primary has no link with the same
                     // ID and source, so each external account stays tied to one customer; the copy
                     // keeps the store of the original link.
-                    foreach (var customerExternal in customerToMerge.ExternalCustomers)
+                    foreach (var customerExternal in customerToMerge.ExternalCustomers.ToList())
                     {
                         if (!mergedCustomer.ExternalCustomers.Any(c => c.ExternalCustomerID == customerExternal.ExternalCustomerID && c.ExternalSource == customerExternal.ExternalSource))
                         {
@@ -401,11 +401,14 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
 
                             context.ExternalCustomers.Add(dupCustomerX);
                         }
+
+                        context.ExternalCustomers.Remove(customerExternal);
                     }
 
                     // The preferred address is read once, before this duplicate's addresses are
-                    // moved; when the primary already has one, every incoming address is marked
-                    // not preferred so the merged customer keeps a single preferred address.
+                    // moved; when the primary already has one, every incoming address it does not
+                    // already link is marked not preferred, so the merged customer keeps a single
+                    // preferred address.
                     var preferredAddress = mergedCustomer.PreferredAddress;
                     foreach (var newAddress in customerToMerge.CustomerXAddresses.ToList())
                     {
@@ -417,7 +420,7 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
                             AddressID = newAddress.AddressID
                         };
 
-                        if (preferredAddress != null)
+                        if (preferredAddress != null && mergedCustomer.CustomerXAddresses.All(x => x.AddressID != newAddress.AddressID))
                         {
                             newAddress.Address.AddressPreferred = false;
                         }
@@ -444,7 +447,7 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
                             PhoneID = newPhone.PhoneID,
                         };
 
-                        if (preferredPhone != null)
+                        if (preferredPhone != null && mergedCustomer.CustomerXPhones.All(x => x.PhoneID != newPhone.PhoneID))
                         {
                             newPhone.Phone.PhonePreferred = false;
                         }
@@ -472,7 +475,7 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
                             EmailID = newEmail.EmailID
                         };
 
-                        if (preferredEmail != null)
+                        if (preferredEmail != null && mergedCustomer.CustomerXEmails.All(x => x.EmailID != newEmail.EmailID))
                         {
                             newEmail.Email.EmailPreferred = false;
                         }
@@ -496,7 +499,7 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
                             URLID = newURL.URLID
                         };
 
-                        if (preferredURL != null)
+                        if (preferredURL != null && mergedCustomer.CustomerXURLs.All(x => x.URLID != newURL.URLID))
                         {
                             newURL.URL.URLPreferred = false;
                         }
