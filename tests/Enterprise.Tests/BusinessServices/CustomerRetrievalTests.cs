@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using AxisBusinessService.Interfaces.CustomerAdminServices;
+using AxisDataService.Interfaces.CustomerAdminService;
 using Enterprise.Tests.DataLayer;
 using TALLARIO.DataLayer;
 using Xunit;
@@ -43,6 +45,27 @@ namespace Enterprise.Tests.BusinessServices
             Assert.Equal("Shooter 08/13/1960 annie@example.com Cell 3075550100 N Y",
                 string.Join(" ", customer.LastName, customer.DateOfBirth, customer.EmailAddress, customer.PhoneType, customer.Phone, customer.Voice, customer.Text));
             Assert.DoesNotContain(customers, c => c.FirstName == "Gone");
+        }
+
+        [Fact]
+        public void AMatchAddsTheNewEmailOnceAsAnActiveAddress()
+        {
+            using (var db = new TALLARIOEntities())
+            {
+                var mia = StoreRows.Customer(_store, "Mia", "mia@example.com");
+                var address = new Address { Address1 = "9 Range Road", AddressCity = "Laramie", AddressState = "WY", AddressZip = "82070", DataSyncKey = Guid.NewGuid() }.InStore(_store);
+                mia.CustomerXAddresses.Add(new CustomerXAddress { Address = address }.InStore(_store));
+                db.Customers.Add(mia);
+                db.SaveChanges();
+            }
+            var request = new CustomerSearchRequest { FirstName = "Mia", LastName = "Shooter", Address1 = "9 Range Road", City = "Laramie", State = "WY", Zip = "82070", Email = "mia.new@example.com" };
+
+            var retrieval = _store.Locator.GetInstance<ICustomerRetrievalService>();
+            retrieval.GetCustomerMatch(request);
+            retrieval.GetCustomerMatch(request);
+
+            using (var db = new TALLARIOEntities())
+                Assert.Equal(new[] { true }, db.Emails.Where(e => e.EmailAddr == "mia.new@example.com").Select(e => e.Active).ToList());
         }
     }
 }

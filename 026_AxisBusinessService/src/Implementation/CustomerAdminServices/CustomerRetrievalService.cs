@@ -204,6 +204,7 @@ using VALSAVEX.Common.Infrastructure.Resources;
                     {
                         Email email = new Email()
                         {
+                            Active = true,
                             EmailAddr = csr.Email,
                             EmailType = "Other",
                             EmailPreferred = !custDb.CustomerXEmails.Where(e => e.Email.Active).ToList().Any(),
@@ -217,17 +218,17 @@ using VALSAVEX.Common.Infrastructure.Resources;
                             StoreID = this.StoreId
                         });
                     }
-                    //also add external customerid if passed and not already on record
-                    if (csr.ExternalCustomerID.HasValue && !custDb.ExternalCustomers.Any(cx => cx.ExternalCustomerID == csr.ExternalCustomerID && cx.ExternalSource == csr.ExternalSource))
+                }
+                //also add external customerid if passed and not already on record
+                if (csr.ExternalCustomerID.HasValue && !custDb.ExternalCustomers.Any(cx => cx.ExternalCustomerID == csr.ExternalCustomerID && cx.ExternalSource == csr.ExternalSource))
+                {
+                    //add external customer
+                    custDb.ExternalCustomers.Add(new ExternalCustomer()
                     {
-                        //add external customer
-                        custDb.ExternalCustomers.Add(new ExternalCustomer()
-                        {
-                            ExternalCustomerID = (int)csr.ExternalCustomerID.Value,
-                            ExternalSource = csr.ExternalSource,
-                            StoreID = this.StoreId
-                        });
-                    }
+                        ExternalCustomerID = (int)csr.ExternalCustomerID.Value,
+                        ExternalSource = csr.ExternalSource,
+                        StoreID = this.StoreId
+                    });
                 }
                 // One SaveChanges writes the phone, email and external id together, so either all
                 // of them are stored or an exception leaves none.
