@@ -76,6 +76,7 @@ namespace AxisBusinessService.Implementation.DataSync.Push
 
                 // Details are appended to the collection on the mapped message, which must be
                 // non-null after mapping; an order with no details sends an empty list.
+                salesOrder.SalesOrderDetails.Clear();
                 foreach (var entityDetail in entity.SalesOrderDetails)
                 {
                     // Each line carries its product by UPC, read from the detail's Product.
