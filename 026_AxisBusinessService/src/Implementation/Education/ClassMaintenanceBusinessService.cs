@@ -586,7 +586,7 @@ namespace AxisBusinessService.Implementation.Education
 													  rct.CompanyID == _companyStoreSettings.CompanyId &&
 													  rct.Active &&
 													  rct.RangeClassTypeID != classTypeModel.ClassTypeID &&
-													  rct.ClassType.Trim().Equals(classTypeModel.ClassType.Trim(), StringComparison.CurrentCultureIgnoreCase));
+													  rct.ClassType.Trim().ToLower() == classTypeModel.ClassType.Trim().ToLower());
 		}
 
 		public ClassReservationReminderEmailModel GetClassReservationRemindersForEmail(int key)
