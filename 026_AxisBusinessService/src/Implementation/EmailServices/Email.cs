@@ -142,7 +142,8 @@ namespace AxisBusinessService.Implementation.EmailServices
                 if (property.PropertyType.IsGenericType && property.PropertyType.GetGenericTypeDefinition() == typeof(IEnumerable<>))
                 {
                     IEnumerable nestedModels = property.GetValue(model) as IEnumerable;
-                    bodyText = ReplaceTabularData(bodyText, property, nestedModels);
+                    if (nestedModels != null)
+                        bodyText = ReplaceTabularData(bodyText, property, nestedModels);
                     continue;
                 }
                 if (!property.IsAutoGenerate()) continue;
@@ -165,14 +166,14 @@ namespace AxisBusinessService.Implementation.EmailServices
                 propertyInfos = propertyInfos ?? nestedModel.GetType().GetProperties();
                 if (firstRow)
                 {
-                    var rows = bodyText.Split("<tr".ToCharArray());
-                    foreach (var row in rows.Where(r => r.Contains("{" + outterProperty.Name + ".")))
+                    var rows = bodyText.Split(new[] { "<tr" }, StringSplitOptions.None);
+                    foreach (var row in rows.Skip(1).Where(r => r.Contains("{" + outterProperty.Name + ".")))
                     {
                         var index = row.IndexOf("</tr>", StringComparison.Ordinal) + "</tr>".Length;
-                        rowHtml = row.Substring(0, index);
+                        rowHtml = "<tr" + row.Substring(0, index);
                         // The template row is cut out and then re-inserted once per item at the
                         // same position.
-                        rowIndex = bodyText.IndexOf(row, StringComparison.Ordinal);
+                        rowIndex = bodyText.IndexOf(rowHtml, StringComparison.Ordinal);
                         bodyText = bodyText.Remove(rowIndex, rowHtml.Length);
                         break;
                     }
@@ -181,7 +182,7 @@ namespace AxisBusinessService.Implementation.EmailServices
                 // If no row mentions this list's placeholders, the body is returned unchanged on
                 // the first item.
                 if (string.IsNullOrWhiteSpace(rowHtml)) return bodyText;
-                var replaced = ReplaceBodyText(rowHtml, nestedModel);
+                var replaced = ReplaceBodyText(rowHtml.Replace("{" + outterProperty.Name + ".", "{"), nestedModel);
                 bodyText = bodyText.Insert(rowIndex, replaced);
                 // Advancing past each inserted row keeps the rows in list order.
                 rowIndex += replaced.Length;
