@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Axis.Shared.Common.Enums;
 using AxisBusinessService.Interfaces.EmailServices;
+using AxisBusinessService.Model.Setup;
 using Enterprise.Tests.DataLayer;
 using TALLARIO.DataLayer;
 using Xunit;
@@ -131,6 +132,20 @@ namespace Enterprise.Tests.BusinessServices
 
             Assert.Equal((1, 0), (_smtp.MailsTo("ivy@example.com"), _smtp.MailsTo("jon@example.com")));
             Assert.Equal("<p>Pistol Basics on " + classDay.ToString("MM/dd/yyyy") + "</p>", SentBody("ivy@example.com"));
+        }
+
+        [Fact]
+        public void ATemplateSetUpForTheStoreIsTheOneItsMailsUse()
+        {
+            var templates = _store.Locator.GetInstance<IEmailTemplateBusinessService>();
+            foreach (var subject in new[] { "Your order is in", "Your special order is in" })
+                templates.UpdateEmailTemplate(new EmailTemplateModel
+                {
+                    ReservedEmailTemplateID = (int)ReservedEmailTemplateID.SpecialOrderReceived, EmailName = "Special order received",
+                    Subject = subject, Body = "<p>{CustomerFirstName}</p>", Active = true, EmailSchedules = new EmailScheduleModel[0]
+                });
+
+            Assert.Equal("Your special order is in", templates.GetEmailRequest(ReservedEmailTemplateID.SpecialOrderReceived, "kay@example.com").Subject);
         }
     }
 }

@@ -93,7 +93,7 @@ namespace AxisBusinessService.Implementation.EmailServices
                 if (emailTemplate == null)
                 {
                     // Active is set again from the model below, so the initial true does not last.
-                    emailTemplate = new EmailTemplate { Active = true };
+                    emailTemplate = new EmailTemplate { Active = true, ReservedEmailTemplateID = emailTemplateModel.ReservedEmailTemplateID };
                     emailTemplate.SetCommonFields();
                     emailTemplate.Active = emailTemplateModel.Active;
                     context.EmailTemplates.Add(emailTemplate);
