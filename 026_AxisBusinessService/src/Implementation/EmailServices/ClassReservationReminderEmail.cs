@@ -48,9 +48,9 @@ namespace AxisBusinessService.Implementation.EmailServices
             using (var context = new TALLARIOEntities())
             {
                 var classReservation = context.RangeClassReservations.FirstOrDefault(rcr => rcr.RangeClassReservationID == key);
-                // Returns null for an unknown reservation; the customer ID comes from the
-                // reservation, not the e-mail.
-                return classReservation == null ? null : new Tuple<string, int>(classReservation.Customer.PreferredEmail.EmailAddr, classReservation.CustomerID);
+                // Returns null for an unknown reservation or a customer without a preferred e-mail;
+                // the customer ID comes from the reservation, not the e-mail.
+                return classReservation == null || classReservation.Customer.PreferredEmail == null ? null : new Tuple<string, int>(classReservation.Customer.PreferredEmail.EmailAddr, classReservation.CustomerID);
             }
         }
 

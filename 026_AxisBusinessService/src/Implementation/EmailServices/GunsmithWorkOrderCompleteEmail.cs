@@ -111,15 +111,14 @@ namespace AxisBusinessService.Implementation.EmailServices
                 // Customer and PreferredEmail are read after this query through navigation
                 // properties, so they must load while the context is still open.
                 var wo = context.WorkOrders.FirstOrDefault(w => w.WorkOrderID == key);
-                // A missing work order gives null and not an exception; the base class decides
-                // what a null address means.
-                if (wo == null)
+                // A missing work order or preferred email gives null and not an exception; the
+                // base class decides what a null address means.
+                if (wo == null || wo.Customer.PreferredEmail == null)
                 {
                     return null;
                 }
 
-                // Returns the address with the customer ID; a customer with no preferred email
-                // makes the PreferredEmail access throw.
+                // Returns the address with the customer ID.
                 return new Tuple<string, int>(wo.Customer.PreferredEmail.EmailAddr, wo.CustomerID);
             }
         }

@@ -52,11 +52,11 @@ namespace AxisBusinessService.Implementation.EmailServices
             using (var context = new TALLARIOEntities())
             {
                 var model = context.MembershipMembers.FirstOrDefault(mm => mm.MembershipMemberID == key);
-                if (model == null)
+                // A missing member or a member without a preferred email returns null.
+                if (model == null || model.Customer.PreferredEmail == null)
                 {
                     return null;
                 }
-                // A member without a preferred email fails here instead of returning null.
                 return new Tuple<string, int>(model.Customer.PreferredEmail.EmailAddr, model.CustomerID);
             }
         }

@@ -51,10 +51,10 @@ namespace AxisBusinessService.Implementation.EmailServices
         {
             using (var context = new TALLARIOEntities())
             {
-                // The key is a lane reservation ID; a missing row yields null, a customer without
-                // a preferred email fails here.
+                // The key is a lane reservation ID; a missing row or a customer without
+                // a preferred email yields null.
                 var model = context.RangeLaneReservations.FirstOrDefault(mm => mm.RangeLaneReservationID == key);
-                return model == null ? null : new Tuple<string, int>(model.Customer.PreferredEmail.EmailAddr, model.CustomerID);
+                return model == null || model.Customer.PreferredEmail == null ? null : new Tuple<string, int>(model.Customer.PreferredEmail.EmailAddr, model.CustomerID);
             }
         }
 

@@ -104,7 +104,7 @@ namespace AxisBusinessService.Implementation.EmailServices
                 // Customer and PreferredEmail are read after this query through navigation
                 // properties, so they must load while the context is still open.
                 var wo = context.WorkOrders.FirstOrDefault(w => w.WorkOrderID == key);
-                if (wo == null)
+                if (wo == null || wo.Customer.PreferredEmail == null)
                 {
                     return null;
                 }
