@@ -78,10 +78,10 @@ namespace AxisBusinessService.Implementation.EmailServices
                 // reached through its parent order.
                 var model = context.SpecialOrderDetails.FirstOrDefault(x => x.SpecialOrderDetailID == key);
 
-                if (model == null)
+                if (model == null || model.SpecialOrder.Customer.PreferredEmail == null)
                     return null;
 
-                // Only a missing detail row returns null; a missing customer or preferred email
+                // A missing detail row or preferred email returns null; a missing customer
                 // fails here instead.
                 return new Tuple<string, int>(model.SpecialOrder.Customer.PreferredEmail.EmailAddr,
                     model.SpecialOrder.CustomerID);
