@@ -101,10 +101,12 @@ namespace AxisBusinessService.Implementation.EmailServices
         /// <returns></returns>
         protected override System.Tuple<string, int> GetEmailAddress(int key)
         {
-            // The key is treated as a customer ID here, while GetData treats it as a
-            // waiting-period detail ID.
-            var customer = ServiceLocator.Current.GetInstance<ICustomerRetrievalService>().GetCustomerById(key);
-            return customer != null
+            // The key is a waiting-period detail ID, as in GetData; the customer comes from that entry.
+            var waitingPeriodModel = WaitingPeriodBusinessService.GetWaitingPeriodPreCompletedEmails().FirstOrDefault(x => x.WaitingPeriodDetailID == key);
+            var customer = waitingPeriodModel != null
+                ? ServiceLocator.Current.GetInstance<ICustomerRetrievalService>().GetCustomerById(waitingPeriodModel.CustomerID)
+                : null;
+            return customer != null && customer.PreferredEmail != null
                 ? new System.Tuple<string, int>(customer.PreferredEmail.EmailAddr, customer.CustomerID)
                 : null;
         }
