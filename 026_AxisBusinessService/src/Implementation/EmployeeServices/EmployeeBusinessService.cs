@@ -23,8 +23,10 @@ namespace AxisBusinessService.Implementation.EmployeeServices
         {
             using (ServiceDataAccessHandle)
             {
-                // An unknown ID gives null here, so building the name below throws.
+                // An unknown ID gives null here, so an empty name is returned.
                 var e = DataServiceUnitOfWork.DataAccessService.GetById<TALLARIO.DataLayer.Employee>(id);
+                if (e == null)
+                    return string.Empty;
                 return string.Format("{0} {1}", e.FirstName, e.LastName);
             }
         }
