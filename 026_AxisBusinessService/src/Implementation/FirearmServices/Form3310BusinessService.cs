@@ -316,8 +316,14 @@ namespace AxisBusinessService.Implementation.FirearmServices
                 // updated outbound firearm.
                 var currentDispositionAddress = dispositionAddressIds.FirstOrDefault();
 
-                var currentCustomerFirstName = context.DispositionAddresses.FirstOrDefault(x => x.DispositionAddressID == currentDispositionAddress).FirstName.Trim();
-                var currentCustomerLastName = context.DispositionAddresses.FirstOrDefault(x => x.DispositionAddressID == currentDispositionAddress).LastName.Trim();
+                var currentDispositionAddressRecord = context.DispositionAddresses.FirstOrDefault(x => x.DispositionAddressID == currentDispositionAddress);
+                if (currentDispositionAddressRecord == null)
+                {
+                    return Enumerable.Empty<Form3310DialogModel>();
+                }
+
+                var currentCustomerFirstName = currentDispositionAddressRecord.FirstName.Trim();
+                var currentCustomerLastName = currentDispositionAddressRecord.LastName.Trim();
 
                 var startDate = GetBusinessDateOnOrBefore(context, dispositionDate.Value);
                 // Folders are searched from the start of the backward window through the date
