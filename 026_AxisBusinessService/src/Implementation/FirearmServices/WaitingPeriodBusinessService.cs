@@ -52,9 +52,9 @@ namespace AxisBusinessService.Implementation.FirearmServices
                 //if we have a timespan that is less than the email timespan, add it to our lambda expression
                 var predicate = PredicateBuilder.False<WaitingPeriodEmailModel>();
                 // The company comes from the first report row. If the report is empty,
-                // waitingPeriod is null and the next line throws.
+                // waitingPeriod is null and no company is looked up.
                 WaitingPeriodReportUIModel waitingPeriod = ReportBusinessService.GetWaitingPeriodReportData(false).FirstOrDefault();
-                Company company = c.Companies.FirstOrDefault(x => x.CompanyID == waitingPeriod.CompanyID);
+                Company company = waitingPeriod == null ? null : c.Companies.FirstOrDefault(x => x.CompanyID == waitingPeriod.CompanyID);
                 foreach (TimeSpan timeSpan in timeSpans)
                 {
                     TimeSpan ts = timeSpan;
