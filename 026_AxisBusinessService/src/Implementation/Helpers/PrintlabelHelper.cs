@@ -66,8 +66,8 @@ namespace AxisBusinessService.Implementation.Helpers
         }
 
         /// <summary>
-        /// Fills fields shared by ordinary and firearm labels. QOH allows a null product, but
-        /// LastCost still reads pod.Product.
+        /// Fills fields shared by ordinary and firearm labels. QOH and LastCost allow a null
+        /// product.
         /// </summary>
         private static void SetCommonFields(PrintableItem printProd,
                                             PurchaseOrderDetail pod,
@@ -81,7 +81,7 @@ namespace AxisBusinessService.Implementation.Helpers
             printProd.ProductID = pod.ProductID;
             printProd.PurchaseOrderDetailID = pod.PurchaseOrderDetailID;
             printProd.ShouldPrintLabel = true;
-            printProd.LastCost = pod.Product.LastCost;
+            printProd.LastCost = pod.Product != null ? pod.Product.LastCost : 0;
             printProd.InvoicedItemID = pod.InvoicedItemID ?? 0;
         }
 
