@@ -20,7 +20,7 @@ namespace AxisBusinessService.Implementation.Helpers
             // Counts active, not deemed-received lines with nothing received yet. A line ordered
             // at zero with zero received is not counted here.
             var receivedCount = purchaseOrder.PurchaseOrderDetails.Count(pod => pod.Active &&
-                                                                                pod.IsDeemedFullyReceived == null &&
+                                                                                pod.IsDeemedFullyReceived != true &&
                                                                                 (pod.QtyReceived == null ||
                                                                                  pod.QtyReceived == 0 &&
                                                                                  pod.QtyOrdered > 0));
