@@ -128,6 +128,7 @@ namespace AxisBusinessService.Implementation.InventoryManagement
             if (departmentChanges.Any())
             {
                 CreateDepartmentAdjustments(context, departmentChanges, newDepartment);
+                context.SaveChanges();
             }
 
             // Runs after reassignment so the department just left is retired if it no longer has
@@ -212,6 +213,8 @@ namespace AxisBusinessService.Implementation.InventoryManagement
             {
                 product.ManufacturerAttribute = dbManufacturer;
             }
+            if (products.Any(p => p.ProductID > 0))
+                context.SaveChanges();
             UpdateInactiveManufacturers(context);
         }
 
@@ -228,11 +231,11 @@ namespace AxisBusinessService.Implementation.InventoryManagement
 
         public Item GetOrCreateItem(TALLARIOEntities context, string itemName)
         {
-            var dbItem = GetItem(context, itemName);
+            var dbItem = GetItem(context, TruncateName(itemName));
             if (dbItem == null)
             {
-                // Only the new name is truncated, while the lookup above uses the full name, so a
-                // long name is not matched against its stored truncated form.
+                // The lookup above uses the truncated name, so a long name matches its stored
+                // truncated form.
                 dbItem = new Item { Name = TruncateName(itemName) };
                 context.Items.Add(dbItem);
             }
@@ -278,6 +281,8 @@ namespace AxisBusinessService.Implementation.InventoryManagement
             {
                 product.ItemAttribute = dbItem;
             }
+            if (products.Any(p => p.ProductID > 0))
+                context.SaveChanges();
             UpdateInactiveItems(context);
         }
 
