@@ -125,6 +125,8 @@ namespace AxisBusinessService.Implementation.PaymentTerminalServices
             // must carry the matching ID.
             paymentTerminal.PaymentTerminalID = paymentTerminalModel.PaymentTerminalID;
             paymentTerminal.ProviderName = paymentTerminalModel.ProviderName;
+            paymentTerminal.TerminalType = (int)paymentTerminalModel.TerminalType;
+            paymentTerminal.SecondaryPort = paymentTerminalModel.SecondaryPort;
             paymentTerminal.IPAddress = paymentTerminalModel.IPAddress;
             paymentTerminal.Port = paymentTerminalModel.Port;
             paymentTerminal.SSL = paymentTerminalModel.SSL;
@@ -149,13 +151,13 @@ namespace AxisBusinessService.Implementation.PaymentTerminalServices
 
             try
             {
-                // A failed save is only written to the console, so the caller cannot tell the
-                // configuration was not stored.
+                // A failed save is written to the console and passed on to the caller.
                 SaveChanges();
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                throw;
             }
         }
 
