@@ -90,6 +90,11 @@ namespace AxisBusinessService.Implementation.ProductServices
 
         private void AddProductAttributeDescriptor()
         {
+            // A blank value adds no attribute.
+            if (string.IsNullOrWhiteSpace(_request.AttributeValue))
+            {
+                return;
+            }
             var attribute = GetAttribute();
             var descriptor = GetDescriptor();
 
@@ -191,7 +196,14 @@ namespace AxisBusinessService.Implementation.ProductServices
         public void AddProductAttribute(Product product, ProductAttributeRequest request)
         {
             CurrentProduct = product;
-            AddProductAttribute(request);
+            try
+            {
+                AddProductAttribute(request);
+            }
+            finally
+            {
+                CurrentProduct = null;
+            }
         }
 
 
