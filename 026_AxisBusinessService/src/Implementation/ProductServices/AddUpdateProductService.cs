@@ -134,14 +134,14 @@ namespace AxisBusinessService.Implementation.ProductServices
         }
 
         /// <summary>
-        /// On an existing kit product nothing from the model is copied, and the original quantity
-        /// and cost stay at zero.
+        /// On an existing kit product nothing from the model is copied.
         /// </summary>
         private void InitializeProduct()
         {
             // Reset on every call because one instance can import many rows.
             _originalQoh = 0;
             _originalLastCost = decimal.Zero;
+            _isNewProduct = false;
 
             // Inactive products are returned as well, so a reimported UPC updates the old row
             // instead of making a duplicate.
@@ -149,11 +149,11 @@ namespace AxisBusinessService.Implementation.ProductServices
 
             if (_product != null)
             {
+                _originalQoh = _product.PhysicalQoH;
+                _originalLastCost = _product.LastCost;
+
                 if (!_product.IsProductKit)
                 {
-                    _originalQoh = _product.PhysicalQoH;
-                    _originalLastCost = _product.LastCost;
-
                     SetValuesFromModel();
                 }
             }
@@ -176,7 +176,8 @@ namespace AxisBusinessService.Implementation.ProductServices
             var adjustmentType = JournalEntryAdjustmentType.TypeCost;
             var departmentId = _product.DepartmentID;
 
-            if (_isNewProduct)
+            // A kit takes nothing from the model, so it has no variance.
+            if (_isNewProduct || _product.IsProductKit)
             {
                 return;
             }
