@@ -46,9 +46,10 @@ namespace AxisBusinessService.Implementation.ProductServices
                 DataServiceUnitOfWork.Configuration.AutoDetectChangesEnabled = false;
 
                 SetNewDescriptorsWithManufacturerNames(descriptors, manufacturerNames);
-                // A value that is both a manufacturer and a class is added twice, because the list
-                // is not refreshed after the adds.
-                SetNewDescriptorsWithItemClasses(descriptors, itemClasses);
+                // A value that is both a manufacturer and a class was handled with the manufacturer
+                // names, because the list is not refreshed after the adds.
+                SetNewDescriptorsWithItemClasses(descriptors,
+                    itemClasses.Where(itemClass => !manufacturerNames.Contains(itemClass, StringComparer.OrdinalIgnoreCase)));
 
                 DataServiceUnitOfWork.Configuration.AutoDetectChangesEnabled = true;
 
@@ -61,9 +62,8 @@ namespace AxisBusinessService.Implementation.ProductServices
         {
             foreach (var manufacturerName in manufacturerNames)
             {
-                // The comparison is in memory and case-sensitive, while stored values are
-                // uppercase, so mixed-case input may not match an existing descriptor.
-                var existingDescriptor = distinctDescriptors.Where(descriptor => descriptor.DescriptorValue == manufacturerName)
+                // The comparison is in memory and ignores case, since stored values are uppercase.
+                var existingDescriptor = distinctDescriptors.Where(descriptor => string.Equals(descriptor.DescriptorValue, manufacturerName, StringComparison.OrdinalIgnoreCase))
                     .FirstOrDefault();
 
                 if (existingDescriptor == null)
@@ -80,7 +80,7 @@ namespace AxisBusinessService.Implementation.ProductServices
             foreach (var itemClass in itemClasses)
             {
                 var existingDescriptor =
-                    distinctDescriptors.Where(descriptor => descriptor.DescriptorValue == itemClass).FirstOrDefault();
+                    distinctDescriptors.Where(descriptor => string.Equals(descriptor.DescriptorValue, itemClass, StringComparison.OrdinalIgnoreCase)).FirstOrDefault();
                 if (existingDescriptor == null)
                 {
                     Descriptor newDescriptor = GetNewDescriptor(itemClass);
