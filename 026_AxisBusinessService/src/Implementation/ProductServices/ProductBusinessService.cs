@@ -667,7 +667,10 @@ namespace AxisBusinessService.Implementation.ProductServices
             using (ServiceDataAccessHandle)
             {
                 var product = ResolveDataService<IProductDataService>().GetProductByUPC(upc, true);
-                product.HideProductDetailsDialog = isHidden;
+                if (product != null)
+                {
+                    product.HideProductDetailsDialog = isHidden;
+                }
 
                 SaveChanges();
             }
@@ -800,8 +803,11 @@ namespace AxisBusinessService.Implementation.ProductServices
                 if (caseQuantityConversion != null)
                 {
                     Product unitProduct = context.Products.SingleOrDefault(p => p.ProductUPC == caseQuantityConversion.UnitUPC);
-                    UpdatePhysicalQoHForCase(product, unitProduct, quantity, caseQuantityConversion.UnitQuantity);
-                    return;
+                    if (unitProduct != null)
+                    {
+                        UpdatePhysicalQoHForCase(product, unitProduct, quantity, caseQuantityConversion.UnitQuantity);
+                        return;
+                    }
                 }
             }
 
@@ -862,7 +868,10 @@ namespace AxisBusinessService.Implementation.ProductServices
                 if (caseQuantityConversion != null)
                 {
                     var unitProduct = context.Products.SingleOrDefault(p => p.ProductUPC == caseQuantityConversion.UnitUPC);
-                    return CalculateCostOfGoodsSold(context, unitProduct, quantity * caseQuantityConversion.UnitQuantity);
+                    if (unitProduct != null)
+                    {
+                        return CalculateCostOfGoodsSold(context, unitProduct, quantity * caseQuantityConversion.UnitQuantity);
+                    }
                 }
             }
 
