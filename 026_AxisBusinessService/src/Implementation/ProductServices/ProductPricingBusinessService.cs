@@ -73,9 +73,9 @@ namespace AxisBusinessService.Implementation.ProductServices
                 }
             }
 
-            // This runs before the NewCost check, so a case with no new cost sets the unit's
-            // LastCost to 0. Example: case cost 24 with 12 units gives a unit cost of 2.
-            if (_itemProduct.IsCase)
+            // Only a case with a new cost rolls it down to the unit's
+            // LastCost. Example: case cost 24 with 12 units gives a unit cost of 2.
+            if (_itemProduct.IsCase && _pricingRequest.NewCost.HasValue)
             {
                 // Update LastCost in UnitProduct
                 _unitProduct.LastCost = _pricingRequest.NewCost.GetValueOrDefault() / _uniQuantity;
@@ -186,10 +186,16 @@ namespace AxisBusinessService.Implementation.ProductServices
 
         public void Complete()
         {
-            _itemProduct.UpdateCommonFields();
-            _unitProduct?.UpdateCommonFields();
-            SaveChanges();
-            _serviceDataAccessHandle.Dispose();
+            try
+            {
+                _itemProduct.UpdateCommonFields();
+                _unitProduct?.UpdateCommonFields();
+                SaveChanges();
+            }
+            finally
+            {
+                _serviceDataAccessHandle.Dispose();
+            }
         }
         #endregion
 
