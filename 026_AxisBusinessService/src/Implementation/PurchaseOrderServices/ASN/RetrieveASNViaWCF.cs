@@ -221,8 +221,8 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.ASN
                         sb.Append(ASN.ASNResponse.ErrorMessage + "\r\n");
                     }
                 }
-                // Throws if ASNResponse is null, since only the ASN holder itself is checked.
-                if (ASN != null) ASN.ASNResponse.LogMessage = sb.ToString();
+                // The log message is set only when both the ASN holder and its response exist.
+                if (ASN != null && ASN.ASNResponse != null) ASN.ASNResponse.LogMessage = sb.ToString();
             }
         }
 
