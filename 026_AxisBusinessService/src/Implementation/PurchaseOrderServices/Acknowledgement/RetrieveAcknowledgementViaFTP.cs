@@ -84,10 +84,10 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
                 _electronicMethod.MethodName, _vendor);
 
             // Turns a wildcard file mask into a regex: dots become literal, "*" any run and "?"
-            // one character, so "ACK*.txt" becomes "ACK.*[.]txt". It is not anchored, so the mask
-            // may match anywhere in a file name.
+            // one character, so "ACK*.txt" becomes "^ACK.*[.]txt$". It is anchored, so the mask
+            // must match the whole file name.
             _fileMatchRegEx = new Regex(
-                matchPattern.Replace(".", "[.]").Replace("*", ".*").Replace("?", "."),
+                "^" + matchPattern.Replace(".", "[.]").Replace("*", ".*").Replace("?", ".") + "$",
                 RegexOptions.Compiled);
 
         }
