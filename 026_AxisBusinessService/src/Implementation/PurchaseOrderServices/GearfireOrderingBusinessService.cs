@@ -219,7 +219,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             var request = new RestRequest(Method.POST);
             request.AddHeader("Cache-Control", "no-cache");
             request.AddHeader("Content-Type", "application/x-www-form-urlencoded");
-            request.AddParameter("undefined", string.Format(TokenParameters, credentials.ClientId, credentials.ClientSecret), ParameterType.RequestBody);
+            request.AddParameter("undefined", string.Format(TokenParameters, Uri.EscapeDataString(credentials.ClientId ?? string.Empty), Uri.EscapeDataString(credentials.ClientSecret ?? string.Empty)), ParameterType.RequestBody);
 
             var response = client.Execute(request);
 
@@ -308,7 +308,8 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
 
             if (!responseResult.IsSuccessStatusCode)
             {
-                // Thrown before Dispose, so on a failed status the client is not disposed here.
+                // The client is disposed before throwing on a failed status.
+                client.Dispose();
                 throw new Exception($"{(int)responseResult.StatusCode} ({responseResult.ReasonPhrase})");
             }
 
@@ -535,7 +536,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             var gearfireOrder = GetGearfireCheckOrder(orderId);
 
             //check the order to be valid and do stuff.
-            if (bypass || gearfireOrder.CheckOrderStatus == GearfireCheckOrderStatusEnum.CheckOrderStatus.APPLIED.ToString() || gearfireOrder.CheckOrderStatus == GearfireCheckOrderStatusEnum.CheckOrderStatus.COMPLETED.ToString())
+            if ((bypass && gearfireOrder.Items != null) || gearfireOrder.CheckOrderStatus == GearfireCheckOrderStatusEnum.CheckOrderStatus.APPLIED.ToString() || gearfireOrder.CheckOrderStatus == GearfireCheckOrderStatusEnum.CheckOrderStatus.COMPLETED.ToString())
             {
                 foreach (var gearfireCheckOrderData in gearfireOrder.Items)
                 {
