@@ -1,6 +1,10 @@
+using System.Collections.Generic;
 using System.Linq;
 using Axis.Shared.Common.Enums;
 using AxisBusinessService.Implementation.PurchaseOrderServices;
+using AxisBusinessService.Interfaces.PurchaseOrderServices;
+using AxisCommonModel.Product;
+using AxisExceptionTypes;
 using AxisBusinessService.Model.ProductServices;
 using Enterprise.Tests.DataLayer;
 using TALLARIO.DataLayer;
@@ -56,6 +60,26 @@ namespace Enterprise.Tests.BusinessServices
             Assert.Equal(200, acmeOrder.Terms.Length);
             Assert.Equal("Main Street 1 Main Street Laramie", acmeOrder.BillToName + " " + acmeOrder.BillToAddr1 + " " + acmeOrder.BillToAddrCity);
             Assert.Equal(_store.InstalledStore.CompanyStoreID, acmeOrder.ShipToStoreID);
+        }
+
+        [Fact]
+        public void ACaseWhoseUnitProductIsMissingIsRefusedSoTheAutoOrderSkipsIt()
+        {
+            Product caseProduct;
+            using (var db = new TALLARIOEntities())
+            {
+                caseProduct = StoreRows.Product(_store, "PO-CASE", 24m, 12m);
+                caseProduct.IsCase = true;
+                caseProduct.MinLevel = 2;
+                caseProduct.MaxLevel = 6;
+                db.Products.Add(caseProduct);
+                db.CaseQuantities.Add(new CaseQuantity { CaseUPC = "PO-CASE", UnitUPC = "PO-NO-UNIT", UnitQuantity = 12 }.InStore(_store));
+                db.SaveChanges();
+            }
+
+            // The auto-order catches this exception type and goes on with the next product.
+            Assert.Throws<BusinessServiceException>(() => _store.Locator.GetInstance<IProductQtyToOrderResolver>()
+                .ResolveProductQtyToOrder(caseProduct.ProductID, 0, new List<ProductCommittedQuantitySum>()));
         }
     }
 }

@@ -76,7 +76,10 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             _product = DataServiceUnitOfWork.DataAccessService.GetById<Product>(productId);
             InitMinMaxValues();
             _vendorId = vendorId;
-            AssociateParents(_product);
+            if (!AssociateParents(_product))
+            {
+                throw new BusinessServiceException("Failed to find unit product for case: " + _product.ShortDescription + " Product ID: " + _product.ProductID + " Product UPC: " + _product.ProductUPC);
+            }
             // Totals are summed in single units across the unit product and every case holding it,
             // then divided by the size of the product asked about. For a case of 12 with 30 units
             // on hand and 2 such cases (24 units), on hand is 54 / 12 = 4.5 cases.
@@ -97,8 +100,8 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
 
             if (product.IsCase)
             {
-                // This returns null when the unit UPC has no product; the lines following it then
-                // read a null unit product.
+                // This returns null when the unit UPC has no product; the caller then stops the
+                // calculation with an exception.
                 _unitLevelProduct = convertByCaseQuantity(product);
             }
             else
