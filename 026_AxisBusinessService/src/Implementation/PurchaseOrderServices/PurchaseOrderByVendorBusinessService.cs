@@ -29,7 +29,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
                     // Applied only when showAll is false, so then vendor must not be null.
                     query = query.Where(pv => pv.VendorID == vendor.VendorID);
                 }
-                return query.AsEnumerable();
+                return query.ToList();
             }
         }
     }
