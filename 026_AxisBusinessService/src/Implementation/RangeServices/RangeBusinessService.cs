@@ -103,10 +103,10 @@ namespace AxisBusinessService.Implementation.RangeServices
                 DateTime midnight = DateTime.Now.Date;
                 DateTime twoHoursFromNow = DateTime.Now.AddHours(2);
 
-                // Not filtered by company or store, unlike the other queries here; every active
-                // unredeemed reservation in the window is returned.
+                // Filtered by company and store like the other queries here; every active
+                // unredeemed reservation of this store in the window is returned.
                 return context.RangeLaneReservations
-                                .Where(reservation => reservation.Active == true && reservation.RSVDTStamp > midnight && reservation.RSVDTStamp <= twoHoursFromNow && reservation.Redeemed == false)
+                                .Where(reservation => reservation.CompanyID == _companyStoreSettings.CompanyId && reservation.StoreID == _companyStoreSettings.StoreId && reservation.Active == true && reservation.RSVDTStamp > midnight && reservation.RSVDTStamp <= twoHoursFromNow && reservation.Redeemed == false)
                                 .Select(
                                         x => new RangeReservationModel()
                                         {
@@ -126,9 +126,11 @@ namespace AxisBusinessService.Implementation.RangeServices
         {
             using (var context = new TALLARIOEntities())
             {
-                // Matches on lane number alone, with no company or store filter, so the first lane
-                // with that number anywhere is toggled; an unknown number does nothing.
-                var rangeLane = context.RangeLanes.FirstOrDefault(x => x.LaneNumber == laneNumber);
+                // Matches on lane number within this company and store, so that store's lane
+                // is toggled; an unknown number does nothing.
+                var rangeLane = context.RangeLanes.FirstOrDefault(x => x.CompanyID == _companyStoreSettings.CompanyId
+                                                                    && x.StoreID == _companyStoreSettings.StoreId
+                                                                    && x.LaneNumber == laneNumber);
                 if (rangeLane == null)
                     return;
 
