@@ -279,7 +279,7 @@ namespace AxisBusinessService.Implementation.RangeServices
                 rb.CompanyID == _companyStoreSettings.CompanyId &&
                 rb.Active &&
                 rb.RangeBayID != rangeBay.RangeBayID &&
-                rb.BayName.Trim().Equals(rangeBay.BayName.Trim(), StringComparison.CurrentCultureIgnoreCase));
+                rb.BayName.Trim().ToUpper() == rangeBay.BayName.Trim().ToUpper());
         }
 
         /// <summary>
