@@ -37,14 +37,14 @@ namespace AxisBusinessService.Implementation.ReportServices
                 var departmentRollups = ctx.RollupProductDailies
                     .Where(
                         rollup =>
-                        (
+                        rollup.StoreID == StoreId &&
+                        ((
                         rollup.BeginDate >= startDate.Date &&
                         rollup.BeginDate <= endDate.Date &&
                         rollup.EndDate >= endDate.Date)
                         ||
                         (rollup.BeginDate <= startDate.Date &&
-                        rollup.EndDate >= endDate.Date &&
-                        rollup.StoreID == StoreId))
+                        rollup.EndDate >= endDate.Date)))
                     .Select(rollup => new
                     {
                         QoH = rollup.PhysicalQoH,
@@ -90,7 +90,7 @@ namespace AxisBusinessService.Implementation.ReportServices
                                        : selectedMonth != null ? selectedMonth.Sum(x => x.QoH) : 0,
                                    VoH = selectedMonthDepartmentRollup != null
                                        ? selectedMonthDepartmentRollup.Sum(x => x.ValueOnHand)
-                                       : selectedMonth != null ? (decimal)selectedMonth.Sum(x => x.QoH) * selectedMonth.Sum(x => x.AvgCost) : 0,
+                                       : selectedMonth != null ? selectedMonth.Sum(x => (decimal)x.QoH * x.AvgCost) : 0,
                                    QtySold = selectedMonth == null ? 0 : selectedMonth.Sum(x => x.QtySold),
                                    Sales = selectedMonth == null ? 0 : selectedMonth.Sum(x => x.TotalSales),
                                    COGS = selectedMonth == null ? 0 : selectedMonth.Sum(x => x.COGS),
