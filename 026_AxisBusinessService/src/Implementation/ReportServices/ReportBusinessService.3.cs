@@ -58,6 +58,7 @@ namespace AxisBusinessService.Implementation.ReportServices
                 var itemSoldData = ReportDataService.GetItemSoldReportData(startDate, endDate).GroupBy(x => x.Manufacturer);
 
                 var allRollups = context.RollupProductDailies.Where(rollup =>
+                    (
                       //Date Scope Three
                       (
                         //With a date scope that partially crosses into a rollup.
@@ -70,6 +71,7 @@ namespace AxisBusinessService.Implementation.ReportServices
                         //With a date scope that encapsulates multiple rollups.
                         rollup.BeginDate <= startDate.Date
                         && rollup.EndDate >= endDate.Date
+                    )
                     )
 
                     &&
@@ -114,7 +116,7 @@ namespace AxisBusinessService.Implementation.ReportServices
                 if (isTodayInRange)
                 {
                     // VoH and QoH are filled from current stock only in this branch. Otherwise
-                    // they keep whatever the model was created with.
+                    // they are filled from the rollups.
                     foreach (var manuf in data)
                     {
                         // Products are matched by manufacturer name, so manufacturers that share a
@@ -124,6 +126,17 @@ namespace AxisBusinessService.Implementation.ReportServices
                         // active products, giving 0 instead.
                         manuf.VoH = products.Select(x => x.AverageCost * ((decimal)x.PhysicalQoH)).DefaultIfEmpty(0).Sum();
                         manuf.QoH = products.Select(x => x.PhysicalQoH).DefaultIfEmpty(0).Sum();
+                    }
+                }
+                else
+                {
+                    // Otherwise use the rolled-up on-hand values
+                    var rollups = allRollups.ToList();
+                    foreach (var manuf in data)
+                    {
+                        var rollup = rollups.Where(x => x.Key == manuf.Manufacturer).SelectMany(x => x);
+                        manuf.VoH = rollup.Select(x => x.ValueOnHand).DefaultIfEmpty(0).Sum();
+                        manuf.QoH = rollup.Select(x => x.QoH).DefaultIfEmpty(0).Sum();
                     }
                 }
 
