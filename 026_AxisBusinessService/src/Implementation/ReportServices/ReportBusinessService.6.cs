@@ -193,14 +193,14 @@ namespace AxisBusinessService.Implementation.ReportServices
                                           }).ToList();                                       
                             var result2 = manufacturerSalesReportModels.Select(ims => 
                             {
-                                // First throws when a report row's manufacturer has no items-sold
-                                // row with a Quarter, which makes the whole call fail.
-                                var resultOfManufacturerSales12Month2Inner = sd.Where(rt => ims.Manufacturer == rt.Manufacturer).First();
-                                ims.QtySold = resultOfManufacturerSales12Month2Inner.QtySold;               
-                                ims.Sales = resultOfManufacturerSales12Month2Inner.Sales;                        
-                                ims.COGS = resultOfManufacturerSales12Month2Inner.COGS;           
-                                ims.TwelveMonthsSales = resultOfManufacturerSales12Month2Inner.TwelveMonthsSales;   
-                                ims.TwelveMonthCOGS = resultOfManufacturerSales12Month2Inner.TwelveMonthCOGS;      
+                                // When a report row's manufacturer has no items-sold row with a
+                                // Quarter, its values fall back to zero.
+                                var resultOfManufacturerSales12Month2Inner = sd.Where(rt => ims.Manufacturer == rt.Manufacturer).FirstOrDefault();
+                                ims.QtySold = resultOfManufacturerSales12Month2Inner?.QtySold ?? 0;               
+                                ims.Sales = resultOfManufacturerSales12Month2Inner?.Sales ?? 0;                        
+                                ims.COGS = resultOfManufacturerSales12Month2Inner?.COGS ?? 0;           
+                                ims.TwelveMonthsSales = resultOfManufacturerSales12Month2Inner?.TwelveMonthsSales ?? 0;   
+                                ims.TwelveMonthCOGS = resultOfManufacturerSales12Month2Inner?.TwelveMonthCOGS ?? 0;      
                                 // When there are no turn values for the manufacturer, the average
                                 // value on hand falls back to zero.
                                 ims.TwelveMonthsAvgVoH = turnValues.Where(a => a.Key == ims.Manufacturer).FirstOrDefault()?.AvgValueOnHand ?? 0;
