@@ -89,12 +89,12 @@ namespace AxisBusinessService.Implementation.ReportServices
                     Contract.Assert(lineItem.Costs != null, "Lineitem. cant be null");
                     Contract.Assert(lineItem.Markdowns != null, "Lineitem cant be null");
 
-                    // The months-to-year-end count uses today's date and not reportDate, so the
-                    // year-to-date split follows the clock.
-                    var endOfYear = DateUtilities.StartOfYear(DateTime.Today.AddYears(1));
+                    // The months-to-year-end count uses reportDate, so the year-to-date split
+                    // follows the report's year.
+                    var endOfYear = DateUtilities.StartOfYear(reportDate.AddYears(1));
 
-                    var monthsUntilEndOfYear = (endOfYear.Year - DateTime.Now.Year) * 12 + (endOfYear.Month - DateTime.Now.Month);
-                    var curMonth = twelveMonthsFrom.Date;
+                    var monthsUntilEndOfYear = (endOfYear.Year - reportDate.Year) * 12 + (endOfYear.Month - reportDate.Month);
+                    var curMonth = twelveMonthsFrom.Date.AddMonths(-1);
 
                     // The loop runs 13 times, from 0 to 12, so Months has to hold at least 13
                     // entries.
@@ -103,10 +103,10 @@ namespace AxisBusinessService.Implementation.ReportServices
                         // get the transaction month and month inex to reflect 0 - 11 
                         Func<int, int> getActualMonthIndex = transactionMonth =>
                         {
-                             // The month index is worked out from today, not from
-                             // twelveMonthsFrom. For i = 0 it is the month a year ago, and for i =
-                             // 12 it is the current month.
-                             var dat = DateTime.Today.AddMonths(-12);
+                             // The month index is worked out from reportDate, not from
+                             // twelveMonthsFrom. For i = 0 it is the month a year before reportDate,
+                             // and for i = 12 it is the month of reportDate.
+                             var dat = reportDate.Date.AddMonths(-12);
                             dat = dat.AddMonths(transactionMonth);
                             return dat.Month;
                         };
@@ -114,11 +114,11 @@ namespace AxisBusinessService.Implementation.ReportServices
                         var actualMonthIndex = getActualMonthIndex.Invoke(i);
 
                       
-                        // Slots at or past monthsUntilEndOfYear match this year's transactions,
-                        // and earlier slots match last year's.
-                        bool isTransactionThisYear = i >= monthsUntilEndOfYear;
-                        var thisYear = DateTime.Today.Year; ;
-                        var previousYear = DateTime.Today.AddYears(-1).Year;
+                        // Slots whose month falls in reportDate's year match this year's
+                        // transactions, and earlier slots match last year's.
+                        bool isTransactionThisYear = reportDate.Date.AddMonths(i - 12).Year == reportDate.Year;
+                        var thisYear = reportDate.Year; ;
+                        var previousYear = reportDate.AddYears(-1).Year;
 
 
                         var salesGrid = salesDetail
