@@ -41,7 +41,8 @@ namespace AxisBusinessService.Implementation.ReturnedServices
                 // through so they are soft deleted.
                 foreach (var returnedItemModel in vendorReturnModel.ReturnedItems.Where(x => x.Active || x.Id > 0))
                 {
-                    // Every serialized item in this save is given the same DateOut timestamp.
+                    // Every serialized item on an active line in this save is given the same DateOut timestamp.
+                    if (returnedItemModel.Active)
                     foreach (var item in returnedItemModel.ReturnedSerializedNonFirearms)
                     {
                         UpdateSerialTrack(item.Id, dateOut);
