@@ -247,6 +247,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                 {
                     // if there is no existing order detail record add
                     AddSalesOrderDetails(detail, product);
+                    sod = _salesOrder.SalesOrderDetails.Last(d => d.ProductID == detail.ProductID);
                 }
 
                 if (sod != null
@@ -258,6 +259,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                         throw new Exception(errorMessage);
                     }
 
+                    if (!sod.ProductKitDetails.Any())
                     foreach (var pki in product.ProductKitItems.Where(pki => pki.Active))
                     {
                         for (var i = 0; i < pki.Quantity; i++)
@@ -802,7 +804,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                                         TaxAmount = tax.TaxAmount / salesOrderDetail.QtyShipped
                                     }).ToList(),
                                 SerialNumber =
-                                    max > 0 && i <= max
+                                    max >= 0 && i <= max
                                         ? serialNonFirearms[i].SerialTrack.SerialNumber
                                         : string.Empty, // multi serialized items (as well as exp. date)
                                 ProductKitDetails = salesOrderDetail.ProductKitDetails
@@ -1623,7 +1625,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                 || so.OrderType == (int)EnumSalesOrderType.WebOrderUnpaid)
             {
                 discountInfo.NewPrice = newPriceCharged;
-                discountInfo.DiscountReason = (sod.RegularPrice == sod.PriceCharged) ? string.Empty : "Web Order";
+                discountInfo.DiscountReason = (sod.RegularPrice == newPriceCharged) ? string.Empty : "Web Order";
                 return discountInfo;
             }
 
