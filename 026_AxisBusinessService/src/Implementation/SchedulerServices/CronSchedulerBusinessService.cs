@@ -52,7 +52,11 @@ namespace AxisBusinessService.Implementation.SchedulerServices
                                             isSaturday ? "SAT" : "");
             weekdays = weekdays.TrimEnd(',');
 
-            // With no day chosen, weekdays is empty and the sixth field is blank.
+            // With no day chosen, weekdays is empty and no valid expression can be built.
+            if (weekdays.Length == 0)
+            {
+                throw new ArgumentException("At least one day of the week must be chosen.");
+            }
             return FormatCron(seconds, minutes, hours, dayOfWeek: weekdays);
         }
 
