@@ -66,12 +66,13 @@ namespace AxisBusinessService.Implementation.SchedulerServices
 
         private bool RestartService(string serviceName, int timeoutMilliseconds)
         {
+            ServiceController service = null;
             try
             {
                 int millisec1 = Environment.TickCount;
                 TimeSpan timeout = TimeSpan.FromMilliseconds(timeoutMilliseconds);
 
-                ServiceController service = new ServiceController(serviceName);
+                service = new ServiceController(serviceName);
                 // A service that is not running is only started, not stopped first.
                 if (service.Status == ServiceControllerStatus.Running)
                 {
@@ -99,6 +100,13 @@ namespace AxisBusinessService.Implementation.SchedulerServices
                 // Any error, including a timeout or an unknown service name, is reported as false
                 // instead of thrown.
                 return false;
+            }
+            finally
+            {
+                if (service != null)
+                {
+                    service.Dispose();
+                }
             }
             return true;
         }
