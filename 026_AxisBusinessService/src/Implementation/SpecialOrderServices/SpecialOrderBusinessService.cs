@@ -151,7 +151,7 @@ namespace AxisBusinessService.Implementation.SpecialOrderServices
                 if (specialOrderDetails.Any())
                 {
                     var specialOrderDetail = specialOrderDetails.First();
-                    var product = specialOrderDetail.Product ?? specialOrderDetail.FirearmInventory.Product;
+                    var product = specialOrderDetail.Product ?? specialOrderDetail.FirearmInventory?.Product;
                     if (product != null)
                     {
                         if (specialOrderDetail.SpecialOrder != null && specialOrderDetail.SpecialOrder.SpecialOrderDetails.Any())
@@ -349,9 +349,7 @@ namespace AxisBusinessService.Implementation.SpecialOrderServices
                 {
                     specialOrderDetail.PurchaseOrderDetailID = newPODetailID;
                     specialOrderDetail.OriginalPurchaseOrderDetailID = null;
-                    // SetCommonFields is used here and below when changing existing rows, where
-                    // other methods use UpdateCommonFields.
-                    HelperFunctions.SetCommonFields(specialOrderDetail);
+                    HelperFunctions.UpdateCommonFields(specialOrderDetail);
                 }
 
                 this.DataServiceUnitOfWork.Save();
@@ -371,7 +369,7 @@ namespace AxisBusinessService.Implementation.SpecialOrderServices
 
                 sod.OriginalPurchaseOrderDetailID = null;
                 sod.PurchaseOrderDetailID = newPODetailID;
-                HelperFunctions.SetCommonFields(sod);
+                HelperFunctions.UpdateCommonFields(sod);
                 this.DataServiceUnitOfWork.Save();
             }
         }
@@ -394,7 +392,7 @@ namespace AxisBusinessService.Implementation.SpecialOrderServices
                     {
                         sod.OriginalPurchaseOrderDetailID = sod.PurchaseOrderDetailID;
                         sod.PurchaseOrderDetailID = null;
-                        HelperFunctions.SetCommonFields(sod);
+                        HelperFunctions.UpdateCommonFields(sod);
                     }
                 }
 
