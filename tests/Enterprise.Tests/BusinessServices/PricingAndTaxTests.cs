@@ -74,5 +74,34 @@ namespace Enterprise.Tests.BusinessServices
                 db.SaveChanges();
             }
         }
+
+        [Fact]
+        public void FirearmSalesAreTaxedAtTheStoresOwnOpenEndedRatesOnly()
+        {
+            var elsewhere = _store.OtherStore;
+            using (var db = new TALLARIOEntities())
+            {
+                var here = new TaxType { TaxTypeValue = "FIREARM" }.InStore(_store);
+                here.TaxRates.Add(new TaxRate { TaxRateValue = 0.05m }.InStore(_store));
+                db.FirearmTaxes.Add(new FirearmTax { TaxType = here }.InStore(_store));
+                var there = new TaxType { TaxTypeValue = "FIREARM", CompanyID = elsewhere.CompanyID, StoreID = elsewhere.CompanyStoreID, Active = true };
+                there.TaxRates.Add(new TaxRate { TaxRateValue = 0.07m, CompanyID = elsewhere.CompanyID, StoreID = elsewhere.CompanyStoreID, Active = true });
+                db.FirearmTaxes.Add(new FirearmTax { TaxType = there, CompanyID = elsewhere.CompanyID, StoreID = elsewhere.CompanyStoreID, Active = true });
+                db.SaveChanges();
+            }
+
+            // Neither rate has an end date; the other store's is not this store's tax.
+            var rates = _store.Locator.GetInstance<IFirearmTaxBusinessService>().GetFirearmTaxRates().Select(r => r.TaxRateValue).ToList();
+
+            using (var db = new TALLARIOEntities())
+            {
+                var firearmTaxes = db.FirearmTaxes.Include("TaxType.TaxRates").Where(f => f.TaxType.TaxTypeValue == "FIREARM").ToList();
+                db.TaxRates.RemoveRange(firearmTaxes.SelectMany(f => f.TaxType.TaxRates).ToList());
+                db.TaxTypes.RemoveRange(firearmTaxes.Select(f => f.TaxType).ToList());
+                db.FirearmTaxes.RemoveRange(firearmTaxes);
+                db.SaveChanges();
+            }
+            Assert.Equal(new[] { 0.05m }, rates);
+        }
     }
 }

@@ -38,8 +38,8 @@ namespace AxisBusinessService.Implementation.TaxServices
                 .Where(tr => tr.Active &&
                              (tr.StartDate == null || tr.StartDate <= now) &&
                              (tr.EndDate == null ||
-                              tr.EndDate > now &&
-                              (tr.CompanyID == CompanyId && tr.StoreID == StoreId))).ToList();
+                              tr.EndDate > now) &&
+                             (tr.CompanyID == CompanyId && tr.StoreID == StoreId)).ToList();
         }
 
         public IList<FirearmTaxModel> GetFirearmTaxes()
