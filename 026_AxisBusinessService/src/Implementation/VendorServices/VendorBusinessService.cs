@@ -161,7 +161,8 @@ namespace AxisBusinessService.Implementation.VendorServices
             var vendors = DataServiceUnitOfWork.DataAccessService.All<Vendor>()
                                 .Where(x => x.VendorName.StartsWith(search) && x.Active && x.StoreID == _storeID && x.CompanyID == _companyID)
                                 .Join(vendorCatalogs, v => v.VendorID, c => c.VendorID, (v, c) => new { v, c })
-                                .Where(x => x.c.Active).Select(x => x.v).ToList();
+                                .Where(x => x.c.Active).Select(x => x.v).ToList()
+                                .GroupBy(x => x.VendorID).Select(g => g.First()).ToList();
 
 
             foreach (var vendor in vendors)
