@@ -393,7 +393,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                     // deduct the quantities tied to the work order from the quantity on hand
                     foreach (var workOrderDetail in workOrder.WorkOrderDetails)
                     {
-                        this.AdjustQtyValueOnHand(workOrderDetail);
+                        this.AdjustQtyValueOnHand(cx, workOrderDetail);
                     }
                 }
 
@@ -597,7 +597,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                         // if discount applies to each member in the kit, the discount amounts will be added together
                         // and applied to the subtotal
                         HelperFunctions.CalculateKitDetailPrices(workOrderDetail.ProductKitDetails,
-                            workOrderDetail.RegularPrice, workOrderDetail.Cost, string.Empty,
+                            workOrderDetail.RegularPrice, workOrderDetail.Cost, workOrderDetail.DiscountReason,
                             discountInfo?.MembershipIncentiveID, discountInfo?.MembershipID);
                     }
 
@@ -1263,7 +1263,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
         /// <summary>
         /// Adjust QtyValueOnHand
         /// </summary>
-        private void AdjustQtyValueOnHand(WorkOrderDetail workOrderDetail)
+        private void AdjustQtyValueOnHand(TALLARIOEntities context, WorkOrderDetail workOrderDetail)
         {
             var product = workOrderDetail.Product;
             var quantity = workOrderDetail.Quantity;
@@ -1272,35 +1272,33 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                 // Every kit component row is reduced by the full line quantity.
                 foreach (var detail in workOrderDetail.ProductKitDetails)
                 {
-                    AdjustQtyValueOnHand(detail.Product, quantity);
+                    AdjustQtyValueOnHand(context, detail.Product, quantity);
                 }
             }
             else
             {
-                AdjustQtyValueOnHand(product, quantity);
+                AdjustQtyValueOnHand(context, product, quantity);
             }
         }
 
         /// <summary>
         /// Adjust QtyValueOnHand
         /// </summary>
-        private void AdjustQtyValueOnHand(Product product, int quantity)
+        private void AdjustQtyValueOnHand(TALLARIOEntities context, Product product, int quantity)
         {
             // A case product reduces stock of its unit product instead. For example, 2 cases of 12
-            // take 24 units off. With no active case mapping, nothing changes.
+            // take 24 units off, in the work order's own context. With no active case mapping,
+            // nothing changes.
             if (product.IsCase)
             {
-                using (var context = new TALLARIOEntities())
-                {
-                    var caseQuantity = context.CaseQuantities.FirstOrDefault(cq => cq.Active && cq.CaseUPC == product.ProductUPC);
-                    if (caseQuantity == null)
-                        return;
+                var caseQuantity = context.CaseQuantities.FirstOrDefault(cq => cq.Active && cq.CaseUPC == product.ProductUPC);
+                if (caseQuantity == null)
+                    return;
 
-                    var unitProduct = context.Products.FirstOrDefault(p => p.ProductUPC == caseQuantity.UnitUPC);
-                    if (unitProduct != null)
-                    {
-                        AdjustProductQtyValueOnHand(unitProduct, quantity * caseQuantity.UnitQuantity);
-                    }
+                var unitProduct = context.Products.FirstOrDefault(p => p.ProductUPC == caseQuantity.UnitUPC);
+                if (unitProduct != null)
+                {
+                    AdjustProductQtyValueOnHand(unitProduct, quantity * caseQuantity.UnitQuantity);
                 }
             }
             else
