@@ -1,6 +1,7 @@
 using AxisCommonModel.Attributes;
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 
 namespace AxisCommonModel.Memberships
 {
@@ -95,10 +96,9 @@ namespace AxisCommonModel.Memberships
         {
             get
             {
-                // Compared as text in the current culture's default format. This matches only
-                // where the value prints exactly like that, so under another culture an unlimited
-                // expiration falls through to the date test below.
-                if (MembershipExpirationDate.ToString() == "12/31/9999 11:59:59 PM")
+                // Compared as text in a fixed invariant format, so the result does not depend on
+                // the current culture.
+                if (MembershipExpirationDate.ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture) == "12/31/9999 11:59:59 PM")
                     return "Unlimited";
 
                 // Compared with the current time, not today's date, so a membership expiring today

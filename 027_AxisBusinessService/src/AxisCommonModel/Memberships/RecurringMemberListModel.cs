@@ -1,6 +1,7 @@
 using AxisCommonModel.Attributes;
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 
 namespace AxisCommonModel.Memberships
 {
@@ -65,9 +66,9 @@ namespace AxisCommonModel.Memberships
         {
             get
             {
-                // Text match in the current culture's default format, as in MembershipReportModel.
+                // Text match in a fixed invariant format, as in MembershipReportModel.
                 // Dates that are past the current time read "Expired".
-                if (MembershipExpirationDate.ToString() == "12/31/9999 11:59:59 PM") return "Unlimited";
+                if (MembershipExpirationDate.ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture) == "12/31/9999 11:59:59 PM") return "Unlimited";
                 return MembershipExpirationDate >= DateTime.Now ? MembershipExpirationDate.ToShortDateString() : "Expired";
             }
         }

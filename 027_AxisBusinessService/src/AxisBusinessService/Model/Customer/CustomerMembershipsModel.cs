@@ -2,6 +2,7 @@ using AxisCommonModel.Attributes;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
+using System.Globalization;
 
 namespace AxisBusinessService.Model.Customer
 {
@@ -72,10 +73,10 @@ namespace AxisBusinessService.Model.Customer
         {
             get
             {
-                // The date is compared as text, so the result depends on the current culture's
-                // date format. Only a date whose ToString output matches this string exactly is
-                // shown as "Unlimited".
-                if (MembershipExpirationDate.ToString() == "12/31/9999 11:59:59 PM")
+                // The date is compared as text in a fixed invariant format, so the result does not
+                // depend on the current culture. Only a date whose formatted output matches this
+                // string exactly is shown as "Unlimited".
+                if (MembershipExpirationDate.ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture) == "12/31/9999 11:59:59 PM")
                 {
                     return "Unlimited";
                 }
