@@ -142,7 +142,7 @@ namespace AxisBusinessService.Model.Firearms
         /// Audit Date
         /// </summary>
         [Display(Name = "Audit Date", Description = "Audit Date")]
-        [DisplayFormat(DataFormatString = "{0:t}")]
+        [DisplayFormat(DataFormatString = "{0:MM/dd/yyyy}")]
         public DateTime AuditDate { get; set; }
 
         /// <summary>
