@@ -55,7 +55,10 @@ namespace AxisBusinessService.Model.Firearms
             {
                 // Equal values are skipped before SetProperty, so no change event is raised.
                 if (value != _ReservedDescription)
+                {
                     SetProperty(ref _ReservedDescription, value);
+                    OnPropertyChanged(nameof(CanReserve));
+                }
             }
         }
 
