@@ -49,10 +49,10 @@ namespace AxisBusinessService.Model.Firearms
         {
             get
             {
-                // Guards against an empty path before touching the disk. This check runs
-                // Path.Combine in FormPath first, which throws if BasePath or FormFileName is
+                // Guards against a missing or empty path before touching the disk. BasePath and
+                // FormFileName are checked first, since Path.Combine in FormPath throws if either is
                 // null.
-                return !string.IsNullOrEmpty(this.FormPath) && File.Exists(this.FormPath);
+                return this.BasePath != null && this.FormFileName != null && !string.IsNullOrEmpty(this.FormPath) && File.Exists(this.FormPath);
             }
         }
 
