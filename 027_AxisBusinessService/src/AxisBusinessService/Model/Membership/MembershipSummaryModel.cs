@@ -67,9 +67,9 @@ namespace AxisBusinessService.Model.Membership
         {
             get
             {
-                // Only TransactionSales is checked here. When it is set, MembershipFees and
-                // TotalCOGS must also be set, because .Value on a null nullable throws.
-                if (TransactionSales == null)
+                // TransactionSales, TotalSales and TotalCOGS are all checked here, because
+                // .Value on a null nullable throws.
+                if (TransactionSales == null || TotalSales == null || TotalCOGS == null)
                     return null;
 
                 return FieldCalculations.GrossProfitDollars(TotalSales.Value, TotalCOGS.Value);
@@ -85,7 +85,7 @@ namespace AxisBusinessService.Model.Membership
         {
             get
             {
-                if (TransactionSales == null) return null;
+                if (TransactionSales == null || TotalSales == null || TotalCOGS == null) return null;
 
                 return FieldCalculations.GrossProfitPercent(TotalSales.Value, TotalCOGS.Value);
             }
