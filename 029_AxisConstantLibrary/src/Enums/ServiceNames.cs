@@ -10,10 +10,10 @@ namespace AxisConstantLibrary.Enums
         [Display(Name = "Axis Data Sync to cloud")]
         AxisDataSyncToCloud,
         /// <summary>
-        /// Same display name as AxisDataSyncToCloud. Display text alone does not tell the two
+        /// Display name differs from AxisDataSyncToCloud. Display text alone tells the two
         /// apart.
         /// </summary>
-        [Display(Name = "Axis Data Sync to cloud")]
+        [Display(Name = "Axis Data Sync from cloud")]
         AxisDataSyncFromCloud,
         [Display(Name = "eNICS Service")]
         AxisENicsService,
