@@ -176,9 +176,8 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
             string year = externalAck.Substring(12, 2);
             string month = externalAck.Substring(14, 2);
             string day = externalAck.Substring(16, 2);
-            // Parsed with the current culture in month/day/year order, unlike the line-level date
-            // built explicitly above.
-            return DateTime.Parse(month + "/" + day + "/" + year);
+            // Built explicitly in the 2000s, as the line-level date above is.
+            return new DateTime(int.Parse("20" + year), int.Parse(month), int.Parse(day));
         }
     }
 }
