@@ -67,9 +67,9 @@ namespace AxisDataConversion.Implementation.OrderASNConversion
                     }
                     else
                     {
-                        // UPC, acsItemID and acsItemDesc are trimmed here, so a null in any of
+                        // acsItemID and acsItemDesc are trimmed here, so a null in either of
                         // them throws instead of logging.
-                        LogManager.WriteLog(LogSeverityEnum.Warning, string.Format("Product not in system. Can't add product UPC : {0}, Vendor Part Number: {1}, Description: {2}", carton.UPC.Trim(), carton.acsItemID.Trim(), carton.acsItemDesc.Trim()));
+                        LogManager.WriteLog(LogSeverityEnum.Warning, string.Format("Product not in system. Can't add product UPC : {0}, Vendor Part Number: {1}, Description: {2}", carton.UPC?.Trim(), carton.acsItemID.Trim(), carton.acsItemDesc.Trim()));
                     }
                 }
             }
@@ -127,7 +127,7 @@ namespace AxisDataConversion.Implementation.OrderASNConversion
         /// </summary>
         private string GetUPC(ASNCartonItem asnCartonItem)
         {
-            string upc = asnCartonItem.UPC.Trim();
+            string upc = asnCartonItem.UPC?.Trim();
             Product product = null;
             if (!string.IsNullOrEmpty(upc))
             {

@@ -107,7 +107,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
         /// </summary>
         private string GetUpc(AckDetail ackDetail)
         {
-            string upc = ackDetail.UPC.Trim();
+            string upc = ackDetail.UPC?.Trim();
             Product product = null;
             if (!string.IsNullOrEmpty(upc))
             {
