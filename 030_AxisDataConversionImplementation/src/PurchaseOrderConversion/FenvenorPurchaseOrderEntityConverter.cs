@@ -2,6 +2,7 @@ namespace AxisDataConversion.Implementation.PurchaseOrderConversion
 {
     using System;
     using System.ComponentModel.Composition;
+    using System.Globalization;
     using System.Linq;
     using System.Text;
     using Axis.Shared.Common.Helpers;
@@ -79,8 +80,8 @@ namespace AxisDataConversion.Implementation.PurchaseOrderConversion
             {
                 vendorPartNumber = prodVendXref.VendorPartNumber;
                 // The decimal point is removed, so 12.50 becomes "1250", then "000001250" after
-                // padding; the digits depend on the culture and the stored scale.
-                cost = prodVendXref.QuotedCost.GetValueOrDefault().ToString().Replace(".",string.Empty);
+                // padding; the cost is always written with two decimals in any culture.
+                cost = prodVendXref.QuotedCost.GetValueOrDefault().ToString("0.00", CultureInfo.InvariantCulture).Replace(".",string.Empty);
                 packageQuantity = prodVendXref.PackageQuantity.ToString();
             }
 
