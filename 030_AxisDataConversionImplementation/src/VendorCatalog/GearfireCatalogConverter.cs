@@ -139,9 +139,9 @@ namespace AxisDataConversion.Implementation.VendorCatalog
             vendorCode = vendorCode.Trim().ToLower(); // Format for plucking the vendor out
             if (string.IsNullOrEmpty(vendorCode)) return 0;
 
-            // This is a case-insensitive substring match, so "ab" matches "xabx", and the first
+            // This is a case-insensitive exact match on the trimmed code, and the first
             // vendor in list order wins.
-            var vendorResult = vendorList.FirstOrDefault(x => x.VendorCode.Trim().ToLower().Contains(vendorCode));
+            var vendorResult = vendorList.FirstOrDefault(x => x.VendorCode.Trim().ToLower() == vendorCode);
 
             return vendorResult?.VendorId ?? 0;
         }

@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using AxisBusinessService.Model.DataModels;
 using AxisDataConversion.Implementation.VendorCatalog;
 using AxisDataConversion.Interfaces.VendorCatalog;
 using ClosedXML.Excel;
@@ -85,6 +87,19 @@ namespace Enterprise.Tests.DataConversion
             Assert.Equal("Acme", item.ManufacturerName);
             Assert.Equal("UPC01234567890", item.Upc);
             Assert.Equal("6", item.PackageQuantity);
+        }
+
+        [Fact]
+        public void GearfireCatalogConverter_MatchesTheVendorWhoseCodeIsTheDistributorCode()
+        {
+            var converter = _container.GetExportedValue<IGearfireCatalogConverter>();
+            var vendors = new List<VendorModel>
+            {
+                new VendorModel { VendorId = 1, VendorCode = "XABX" },
+                new VendorModel { VendorId = 2, VendorCode = "AB" }
+            };
+
+            Assert.Equal(2, converter.GetGearfireVendor("ab", vendors));
         }
     }
 }
