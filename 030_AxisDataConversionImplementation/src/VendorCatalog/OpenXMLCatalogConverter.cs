@@ -47,20 +47,20 @@ namespace AxisDataConversion.Implementation.VendorCatalog
             using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(text, false))
             {
                 WorkbookPart wkbPart = workbook.WorkbookPart;
-                // If the workbook has no shared string table, fileStrings is null and the next
-                // line throws.
+                // If the workbook has no shared string table, fileStrings is null and the lookup
+                // array is left empty.
                 var fileStrings = wkbPart.GetPartsOfType<SharedStringTablePart>().FirstOrDefault();
-                SharedStringTable ssTable = fileStrings.SharedStringTable;
+                SharedStringTable ssTable = fileStrings != null ? fileStrings.SharedStringTable : null;
                 // The shared strings are copied into an array once, so each lookup by index is
                 // direct.
-                _lookupArray = ssTable.ToArray();
+                _lookupArray = ssTable != null ? ssTable.ToArray() : new OpenXmlElement[0];
                 // Every worksheet is read, not only the first, and rows from all sheets go into
                 // one list.
                 foreach (var sheetPart in wkbPart.WorksheetParts)
                 {
                     // OpenXmlReader streams the XML, so only one row is loaded into memory at a
                     // time.
-                    OpenXmlReader reader = OpenXmlReader.Create(sheetPart);
+                    using (OpenXmlReader reader = OpenXmlReader.Create(sheetPart))
                     while (reader.Read())
                     {
                         if (reader.ElementType == typeof(Row))
@@ -93,14 +93,19 @@ namespace AxisDataConversion.Implementation.VendorCatalog
         private CatalogItem ProcessRow(Row row)
         {
             CatalogItem item = new CatalogItem();
+            string prevCol = null;
             foreach (var cell in row.ChildElements)
             {
                 // Only process Cell
                 if (!(cell is Cell)) continue;
 
-                // This takes the first attribute as the cell reference "r", which only works while
-                // "r" comes first on the cell.
-                var col = colRegex.Match(cell.GetAttributes()[0].Value).Groups[0].Captures[0].Value;
+                // The column comes from the cell reference "r"; a cell without one follows the
+                // previous cell.
+                var cellRef = ((Cell)cell).CellReference;
+                var col = cellRef != null && cellRef.HasValue
+                    ? colRegex.Match(cellRef.Value).Groups[0].Captures[0].Value
+                    : (prevCol == null ? "A" : ((char)(prevCol[prevCol.Length - 1] + 1)).ToString());
+                prevCol = col;
                 CatalogField field = getFieldFromColumn(col);
 
                 // Shared-string cells hold an index into the string table; all other cells hold

@@ -7,6 +7,7 @@ using AxisBusinessService.Model.DataModels;
 using AxisDataConversion.Implementation.VendorCatalog;
 using AxisDataConversion.Interfaces.VendorCatalog;
 using ClosedXML.Excel;
+using DocumentFormat.OpenXml.Packaging;
 using Xunit;
 
 namespace Enterprise.Tests.DataConversion
@@ -86,6 +87,29 @@ namespace Enterprise.Tests.DataConversion
             Assert.Equal("Cleaning kit", item.ShortDescription);
             Assert.Equal("Acme", item.ManufacturerName);
             Assert.Equal("UPC01234567890", item.Upc);
+            Assert.Equal("6", item.PackageQuantity);
+        }
+
+        [Fact]
+        public void OpenXmlCatalogConverter_ReadsAWorkbookWithoutSharedStrings()
+        {
+            var path = Path.Combine(_folder, "numbers.xlsx");
+            using (var workbook = new XLWorkbook())
+            {
+                var sheet = workbook.Worksheets.Add("Catalog");
+                sheet.Cell(1, 1).Value = 1;
+                sheet.Cell(2, 1).Value = 100;
+                sheet.Cell(2, 15).Value = 6;
+                workbook.SaveAs(path);
+            }
+            using (var document = SpreadsheetDocument.Open(path, true))
+            {
+                document.WorkbookPart.DeleteParts(document.WorkbookPart.GetPartsOfType<SharedStringTablePart>().ToList());
+            }
+            var converter = _container.GetExportedValue<ICatalogConverter>("OpenXML");
+
+            var item = Assert.Single(converter.GetCataLogItems(path).ToList());
+            Assert.Equal("100", item.VendorPartNumber);
             Assert.Equal("6", item.PackageQuantity);
         }
 
