@@ -89,10 +89,10 @@ namespace AxisDataService.Implementation.Accounting
 			if (!_apPostingsInstance.Any(ap => (vendorInvoiceID != null && ap.VendorInvoiceId == vendorInvoiceID) || (salesOrderID != null && ap.SalesOrderId == salesOrderID) && ap.ApPostingItems.Count > 0))
 				return null;
 
-			// With an active file, a posting matches when its first item's association belongs to
-			// that file or has no association.
+			// With an active file, a posting matches when it has no items, or when its first item's
+			// association belongs to that file or has no association.
 			if (fileInformation != null && AccountingService.AccountingPackage != AxisConstantLibrary.AccountingPackageType.None)
-				return _apPostingsInstance.FirstOrDefault(ap => ((vendorInvoiceID != null && ap.VendorInvoiceId == vendorInvoiceID) || (salesOrderID != null && ap.SalesOrderId == salesOrderID)) && ((ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation != null && ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation.FileInformationId == fileInformation.FileInformationId) || ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation == null));
+				return _apPostingsInstance.FirstOrDefault(ap => ((vendorInvoiceID != null && ap.VendorInvoiceId == vendorInvoiceID) || (salesOrderID != null && ap.SalesOrderId == salesOrderID)) && (ap.ApPostingItems.Count == 0 || (ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation != null && ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation.FileInformationId == fileInformation.FileInformationId) || ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation == null));
 			else
 				return _apPostingsInstance.FirstOrDefault(ap => (vendorInvoiceID != null && ap.VendorInvoiceId == vendorInvoiceID) || (salesOrderID != null && ap.SalesOrderId == salesOrderID) && ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation == null);
 		}
