@@ -31,6 +31,7 @@ namespace AxisDataService.InventoryManagement.Implementation
 
 			// The lookup is filled from the database before products are mapped, because each
 			// export row reads its attributes from it.
+			this._lookup = new ProductAttributeLookup();
 			this.populateAttributeLookup();
 
 			foreach (var product in products)
