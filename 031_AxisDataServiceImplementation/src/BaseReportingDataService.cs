@@ -18,12 +18,12 @@ namespace AxisDataService.Implementation
     public abstract class BaseReportingDataService : DataServiceBase
     {
         /// <summary>
-        /// These IDs are static, so they are shared by every instance and company/store. The first
-        /// value found is reused for all later callers.
+        /// These IDs are cached per instance, so each company/store looks up its own values. The first
+        /// value found is reused for later calls on this instance.
         /// </summary>
-        private static long _giftCardID;
-        private static long _depositID;
-        private static long _membershipPaymentId;
+        private long _giftCardID;
+        private long _depositID;
+        private long _membershipPaymentId;
 
         public long GetGiftCardProductID(TALLARIOEntities context)
         {
