@@ -146,18 +146,18 @@ namespace AxisDataService.Implementation.CustomerAdmin
 
             if (!string.IsNullOrEmpty(customerRequest.LastName))
             {
-                // Name filters need an exact match after trimming. Whether the case-insensitive
-                // comparison translates to SQL depends on the provider.
-                bucket = bucket.Where(c => String.Equals(c.LastName.Trim(), customerRequest.LastName.Trim(), StringComparison.CurrentCultureIgnoreCase));
+                // Name filters need an exact match after trimming. Case is ignored by lowering
+                // both sides in the query.
+                bucket = bucket.Where(c => c.LastName.Trim().ToLower() == customerRequest.LastName.Trim().ToLower());
             }
             if (!string.IsNullOrEmpty(customerRequest.FirstName))
             {
-                bucket = bucket.Where(c => String.Equals(c.FirstName.Trim(), customerRequest.FirstName.Trim(), StringComparison.CurrentCultureIgnoreCase));
+                bucket = bucket.Where(c => c.FirstName.Trim().ToLower() == customerRequest.FirstName.Trim().ToLower());
             }
 
             if (!string.IsNullOrEmpty(customerRequest.MiddleName))
             {
-                bucket = bucket.Where(c => String.Equals(c.MiddleName.Trim(), customerRequest.MiddleName.Trim(), StringComparison.CurrentCultureIgnoreCase));
+                bucket = bucket.Where(c => c.MiddleName.Trim().ToLower() == customerRequest.MiddleName.Trim().ToLower());
             }
 
             return bucket;
@@ -734,8 +734,10 @@ namespace AxisDataService.Implementation.CustomerAdmin
                 // found.
                 if (membershipMembers.Count > 1)
                 {
-                    var firstCustomer = db.Customers.First(c => c.CustomerID == membershipMembers.First().CustomerID);
-                    var secondCustomer = db.Customers.First(c => c.CustomerID == membershipMembers.Last().CustomerID);
+                    var firstCustomerId = membershipMembers.First().CustomerID;
+                    var secondCustomerId = membershipMembers.Last().CustomerID;
+                    var firstCustomer = db.Customers.First(c => c.CustomerID == firstCustomerId);
+                    var secondCustomer = db.Customers.First(c => c.CustomerID == secondCustomerId);
                     throw new Exception($"Cannot merge customers with multiple recurring memberships - first lastname: {firstCustomer.LastName}, first customerid: {firstCustomer.CustomerID}, first datasynckey: {firstCustomer.DataSyncKey},  second lastname: {secondCustomer.LastName}, second customerid: {secondCustomer.CustomerID}, second datasynckey: {secondCustomer.DataSyncKey}");
                 }
             }

@@ -67,5 +67,19 @@ namespace Enterprise.Tests.BusinessServices
             using (var db = new TALLARIOEntities())
                 Assert.Equal(new[] { true }, db.Emails.Where(e => e.EmailAddr == "mia.new@example.com").Select(e => e.Active).ToList());
         }
+
+        [Fact]
+        public void TheSearchByNameFindsTheCustomerWhateverTheCase()
+        {
+            using (var db = new TALLARIOEntities())
+            {
+                db.Customers.Add(StoreRows.Customer(_store, "Quincy", "quincy@example.com"));
+                db.SaveChanges();
+            }
+
+            var found = _store.Locator.GetInstance<ICustomerRetrievalService>().GetCustomerByRequest(new CustomerSearchRequest { Phone = "", FirstName = "quincy", LastName = "SHOOTER " });
+
+            Assert.Equal("Quincy", Assert.Single(found).FirstName);
+        }
     }
 }
