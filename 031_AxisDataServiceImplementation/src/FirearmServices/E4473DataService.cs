@@ -154,6 +154,7 @@ namespace AxisDataService.Implementation.FirearmServices
                 var pendingE4473List = pendingE4473s.Select(h => new List4473UiModel
                 {
                     E4473Id = h.e4473.E4473ID,
+                    CustomerId = h.e4473.CustomerID,
                     DealerStartTime = h.e4473.DEALERSTARTTIME,
                     LastName = h.e4473.LASTNAME,
                     Firstname = h.e4473.FIRSTNAME,
@@ -646,7 +647,7 @@ namespace AxisDataService.Implementation.FirearmServices
                 {
                     e4473items.Add(new E4473Items
                     {
-                        E4473ID = newE4473.E4473ID,
+                        E4473 = newE4473,
                         InventoryNumber = item.InventoryNumber,
                         Manufacturer = item.Manufacturer,
                         Importer = item.Importer,
