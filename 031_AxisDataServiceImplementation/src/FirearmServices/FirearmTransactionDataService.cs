@@ -103,7 +103,7 @@ namespace AxisDataService.Implementation.FirearmServices
 																TransactionDate = i.FirearmTransaction.TransactionDate,
 																TransactionNumber = i.FirearmTransaction.TransactionNumber,
 																TransactionType = i.FirearmTransaction.TransactionType,
-																Status = "I",
+																Status = "O",
 																Manufacturer = i.FirearmInventory.Manufacturer,
 																Model = i.FirearmInventory.Model,
 																SerialNumber = i.FirearmInventory.SerialNumber,
