@@ -120,9 +120,9 @@ namespace AxisDataService.Implementation.GiftCardServices
         {
             using(TALLARIOEntities context = new TALLARIOEntities())
             {
-                // Find looks up the primary key, so this check relies on GiftCardNumber being the
-                // key. It also sees inactive cards, so an inactive card still blocks an import.
-                return (context.GiftCards.Find(giftCardToCheck.GiftCardNumber) == null);
+                // Matches on GiftCardNumber rather than the primary key. It also sees inactive
+                // cards, so an inactive card still blocks an import.
+                return !context.GiftCards.Any(giftCard => giftCard.GiftCardNumber == giftCardToCheck.GiftCardNumber);
             }
         }
 
