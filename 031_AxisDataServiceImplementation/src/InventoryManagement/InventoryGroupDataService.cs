@@ -344,6 +344,8 @@ namespace AxisDataService.Implementation.InventoryManagement
                     .Where(x => x.InventoryGroupID == inventoryGroupId && !x.ProductStockAdjustmentID.HasValue &&
                                 x.InventoryGroupProductByMachines.Count > 0);
 
+                var postedProducts = productsWithValidCount.ToList();
+
                 // An empty set skips posting, but the group still gets its submit date and
                 // employee, and its completion is still checked.
                 if (productsWithValidCount.Any())
@@ -402,9 +404,9 @@ namespace AxisDataService.Implementation.InventoryManagement
 
                 context.SaveChanges();
 
-                // The query returned here is deferred and belongs to a context that has already
-                // been disposed, so enumerating it afterwards fails.
-                return productsWithValidCount;
+                // The products posted here were loaded before posting, so the result can be
+                // enumerated after the context is disposed.
+                return postedProducts.AsQueryable();
 
             }
         }
