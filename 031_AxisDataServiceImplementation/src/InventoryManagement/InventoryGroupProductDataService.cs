@@ -160,15 +160,14 @@ namespace AxisDataService.Implementation.InventoryManagement
                 // Both rows are read before anything is removed, so the group product found here
                 // is not affected by the save of the machine count below.
                 var inventoryProductByMachine = db.InventoryGroupProducts.FirstOrDefault(x => x.InventoryGroupProductID == inventoryGroupProductId);
-                // Only the first machine count row is removed. When several terminals entered
-                // counts for this product, the rest remain and can block removal of the group
-                // product.
-                var countedProduct = db.InventoryGroupProductByMachines.FirstOrDefault(x => x.InventoryGroupProductID == inventoryGroupProductId);
+                // Every machine count row is removed, so counts entered on several terminals do
+                // not block removal of the group product.
+                var countedProducts = db.InventoryGroupProductByMachines.Where(x => x.InventoryGroupProductID == inventoryGroupProductId).ToList();
                 // Machine counts are removed and saved first because they reference the group
                 // product. An unknown id matches nothing and changes nothing.
-                if (countedProduct != null)
+                if (countedProducts.Count > 0)
                 {
-                    db.InventoryGroupProductByMachines.Remove(countedProduct);
+                    db.InventoryGroupProductByMachines.RemoveRange(countedProducts);
                     db.SaveChanges();
                 }
                 if (inventoryProductByMachine != null)
