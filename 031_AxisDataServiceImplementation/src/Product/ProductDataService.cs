@@ -318,13 +318,14 @@ namespace AxisDataService.Implementation.Product
 
         public IDictionary<string, bool> GetCurrentUPCList()
         {
-            // The dictionary ignores case in its keys, so two products whose UPCs differ only in
-            // case, or one UPC with different IsStockItem values, make ToDictionary throw on the
-            // duplicate key.
+            // The dictionary ignores case in its keys, so UPCs that differ only in case, or one UPC
+            // with different IsStockItem values, are grouped and the first entry's value is kept.
             return DataAccessService.All<TALLARIO.DataLayer.Product>().Where(t =>
 					t.CompanyID == _companyStoreSettings.CompanyId && t.StoreID == _companyStoreSettings.StoreId && t.ProductUPC != string.Empty
                     ).Select(p => new {p.ProductUPC, p.IsStockItem}).Distinct()
-                .ToDictionary(a => a.ProductUPC, a => a.IsStockItem, StringComparer.OrdinalIgnoreCase);
+                .AsEnumerable()
+                .GroupBy(a => a.ProductUPC, StringComparer.OrdinalIgnoreCase)
+                .ToDictionary(g => g.Key, g => g.First().IsStockItem, StringComparer.OrdinalIgnoreCase);
         }
 
         public bool IsProductACaseOrCaseItem(string upc)
@@ -387,14 +388,14 @@ namespace AxisDataService.Implementation.Product
 				SqlParameter selectedProductId = new SqlParameter("@ProductID", SqlDbType.BigInt) { Value = productId };
 			
 				// Only the first row from the stored procedure is used; null is returned when it
-				// yields no rows or throws.
+				// yields no rows.
 				return DataAccessService.ExecuteStoredProc<ProductCommittedQuantitySum>(
 					"exec usp_GetSingleProductCommittedQuantitySum @CompanyID, @StoreID, @ProductID",
 					companyId, storeId, selectedProductId).FirstOrDefault();
 			}
 			catch
 			{
-				return null;
+				throw;
 			}
 		}
 
