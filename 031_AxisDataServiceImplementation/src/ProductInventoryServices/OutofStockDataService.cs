@@ -44,7 +44,7 @@ namespace AxisDataService.Implementation.ProductInventoryServices
                                                                                            && ((x.RestockDate >= startDate || x.RestockDate == null)
                                                                                            && x.RestockDate != x.OutOfStockDate))
                                                                           .Sum(x => DbFunctions.DiffDays(
-                                                                                                                x.OutOfStockDate >= startDate ? x.OutOfStockDate : DbFunctions.AddDays(startDate, -1),
+                                                                                                                x.OutOfStockDate >= startDate ? DbFunctions.AddDays(x.OutOfStockDate, -1) : DbFunctions.AddDays(startDate, -1),
                                                                                                                 (x.RestockDate != null && x.RestockDate <= endDate) ? DbFunctions.AddDays(x.RestockDate.Value, -1) : endDate
                                                                                                 )
                                                                                            )
