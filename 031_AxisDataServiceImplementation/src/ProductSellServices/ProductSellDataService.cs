@@ -23,14 +23,13 @@ namespace AxisDataService.Implementation.ProductSellServices
 
         public IEnumerable<ProductSell> GetMany(ProductSellRequestModel request)
         {
-            // The base query already keeps only active rows, so IsOnlyActive adds no further
-            // narrowing.
+            // The base query keeps active and inactive rows; IsOnlyActive narrows to active
+            // rows.
             var productSells = DataAccessService.All<ProductSell>().Include(ps => ps.Product1)
                                                 .Include(ps => ps.Product1.DepartmentAttribute)
                                                 .Include(ps => ps.Product1.ItemAttribute)
                                                 .Include(ps => ps.Product1.ManufacturerAttribute)
-                                                .Where(ps => ps.CompanyID == this.CompanyId && ps.StoreID == this.StoreId
-                                                && ps.Active);
+                                                .Where(ps => ps.CompanyID == this.CompanyId && ps.StoreID == this.StoreId);
 
             if (request.IsOnlyActive)
                 productSells = productSells.Where(q => q.Active).AsQueryable();
