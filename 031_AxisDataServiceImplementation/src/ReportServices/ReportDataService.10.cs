@@ -36,16 +36,16 @@ namespace AxisDataService.Implementation.ReportServices
             var grandTotalsQuery = (includeZeroSaleItems ? productTotalsForReportDate : productTotalsForReportDate
                 .Where( x => x.QtySold != 0 || x.Sales != 0));
 
-            // DefaultIfEmpty(1) makes an empty set sum to 1 instead of 0, so the per-product
-            // divisions below never divide by zero; with no sales every share is then 0/1 = 0.
-            decimal grandTotalSales = grandTotalsQuery.Select(x => x.Sales).DefaultIfEmpty(1).Sum();
+            // DefaultIfEmpty(0) makes an empty set sum to 0, and the per-product divisions below
+            // check for a zero total; with no sales every share is then 0.
+            decimal grandTotalSales = grandTotalsQuery.Select(x => x.Sales).DefaultIfEmpty(0).Sum();
 
-            // Same empty-set guard as sales, so an empty range gives a cost total of 1.
-            decimal grandTotalCOGS = grandTotalsQuery.Select(x => x.COGS).DefaultIfEmpty(1).Sum();
+            // Same empty-set guard as sales, so an empty range gives a cost total of 0.
+            decimal grandTotalCOGS = grandTotalsQuery.Select(x => x.COGS).DefaultIfEmpty(0).Sum();
 
             // Same empty-set guard; e.g. products selling 3 and 7 units give a total of 10, and
             // the first product's share is 3/10 = 0.3.
-            decimal grandTotalQtySold = grandTotalsQuery.Select(x => x.QtySold).DefaultIfEmpty(1).Sum();
+            decimal grandTotalQtySold = grandTotalsQuery.Select(x => x.QtySold).DefaultIfEmpty(0).Sum();
 
             // Every product from the joins is listed, and sales figures come from the date-range
             // totals by ProductID; a product with no totals row gets zero sales, cost, quantity
@@ -80,11 +80,11 @@ namespace AxisDataService.Implementation.ReportServices
 
                         //% Calcs
 
-                        PercentOfSales = (sales != null) ? sales.Sales/grandTotalSales : 0,
+                        PercentOfSales = (sales != null && grandTotalSales != 0) ? sales.Sales/grandTotalSales : 0,
 
-                        PercentOfQuantitySold = (sales != null) ? (decimal)sales.QtySold/grandTotalQtySold : 0,
+                        PercentOfQuantitySold = (sales != null && grandTotalQtySold != 0) ? (decimal)sales.QtySold/grandTotalQtySold : 0,
 
-                        PercentOfGPDollars = (sales != null)
+                        PercentOfGPDollars = (sales != null && FieldCalculations.GrossProfitDollars(grandTotalSales, grandTotalCOGS) != 0)
                             ? (FieldCalculations.GrossProfitDollars(sales.Sales, sales.COGS)/
                                FieldCalculations.GrossProfitDollars(grandTotalSales, grandTotalCOGS))
                             : 0,
@@ -93,7 +93,7 @@ namespace AxisDataService.Implementation.ReportServices
                         GrandTotalSales = grandTotalSales,
                         GrandTotalCOGS = grandTotalCOGS,
                         GrandTotalQtySold = grandTotalQtySold
-                    });
+                    }).ToList();
 
             //Ranking by highest value and assigning ids
             var counter = 0;
@@ -111,8 +111,8 @@ namespace AxisDataService.Implementation.ReportServices
             // passes.
             productTotalsModelQuery.ToList().OrderByDescending(x => x.Sales).ThenBy(x => x.ItemDescription).ToList().ForEach(x => x.SalesRank = counter++);
 
-            // The ranks set above are handed on only if the query yields the same model instances
-            // on every enumeration; otherwise a fresh enumeration builds new objects.
+            // The ranks set above are handed on, since the list holds the same model instances on
+            // every enumeration.
             return ProcessAndPopulateEnds(productTotalsModelQuery.AsEnumerable());
         }
     }
