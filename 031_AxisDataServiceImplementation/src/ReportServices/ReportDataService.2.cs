@@ -37,7 +37,7 @@ namespace AxisDataService.Implementation.ReportServices
                 (int)
                 ((endDate.Date.AddDays(1) - startDate.Date).Days);
 
-            // Keeps rollups whose begin or end date falls inside the range, for this store only.
+            // Keeps rollups whose begin or end date falls inside the range, or that span the whole range, for this store only.
             // Each one's days are clipped to the range and counted inclusively. A rollup from Jan
             // 28 to Feb 3, read against Jan 1 to Jan 31, gives DiffDays(Jan 28, Jan 31) = 3, plus
             // 1 = 4 days. A null DiffDays counts as 1 day. Per product, Cogs and value on hand are
@@ -50,7 +50,9 @@ namespace AxisDataService.Implementation.ReportServices
                           ((rollup.BeginDate >= startDate.Date &&
                             rollup.BeginDate <= endDate.Date) //range started in the middle of the range
                            || (rollup.EndDate >= startDate.Date &&
-                               rollup.EndDate <= endDate.Date)) // range started before the range and ended in the middle of the range
+                               rollup.EndDate <= endDate.Date) // range started before the range and ended in the middle of the range
+                           || (rollup.BeginDate < startDate.Date &&
+                               rollup.EndDate > endDate.Date)) // range started before the range and ended after the range
                           && rollup.StoreID == StoreId).
                     Select(
                            rollup =>
