@@ -69,7 +69,7 @@ namespace AxisDataService.Implementation.SalesOrderServices
             if (!string.IsNullOrEmpty(request.SalesOrderNumber))
             {
                 // The comparison ignores case, so "so-100" and "SO-100" match the same order.
-                salesOrders = salesOrders.Where(so => string.Equals(so.SalesOrderNumber, request.SalesOrderNumber, StringComparison.CurrentCultureIgnoreCase));
+                salesOrders = salesOrders.Where(so => so.SalesOrderNumber.ToUpper() == request.SalesOrderNumber.ToUpper());
             }
 
             if (request.StartDate.HasValue)
@@ -152,7 +152,7 @@ namespace AxisDataService.Implementation.SalesOrderServices
 
             // Only serialized and firearm lines derive QtyShipped from serial counts, so only
             // those are reset to zero when the line is deleted.
-            if(salesOrderDetail.Product.IsSerialNonFireArm || salesOrderDetail.Product.IsFirearm)
+            if(salesOrderDetail.Product != null && (salesOrderDetail.Product.IsSerialNonFireArm || salesOrderDetail.Product.IsFirearm))
             {
                 salesOrderDetail.QtyShipped = 0;
             }
@@ -334,9 +334,8 @@ namespace AxisDataService.Implementation.SalesOrderServices
             DataAccessService.Delete<SalesOrderTaxType>(sott => sott.SalesOrderID == salesOrderId);
             
             DataAccessService.SaveChanges();
-            // The data access service is disposed after saving, so later calls on this instance
-            // use a disposed service.
-            DataAccessService.Dispose();
+            // The data access service stays open after saving, so later calls on this instance
+            // can still use it.
         }
 
         /// <summary>
@@ -379,13 +378,14 @@ namespace AxisDataService.Implementation.SalesOrderServices
 
             DataAccessService.Add(salesOrderDetailSerial);
             HelperFunctions.SetCommonFields(salesOrderDetailSerial);
+            DataAccessService.SaveChanges();
 
             //Update the qty shipped.
             var salesOrderDetail = DataAccessService.All<SalesOrderDetail>().FirstOrDefault(sod => sod.SalesOrderDetailID == salesOrderDetailId && sod.Active);
             if (salesOrderDetail != null)
             {
                 // The count runs against the store, so it only sees serials already saved; the
-                // serial added above is not yet saved when this runs.
+                // serial added above is saved before this runs.
                 salesOrderDetail.QtyShipped = CalculateQtyShippedForSalesOrderDetailSerial(salesOrderDetailId);
                 HelperFunctions.SetCommonFields(salesOrderDetail);
             }
@@ -415,6 +415,7 @@ namespace AxisDataService.Implementation.SalesOrderServices
                                              };
             DataAccessService.Add(salesOrderDetailSerial);
             HelperFunctions.SetCommonFields(salesOrderDetailSerial);
+            DataAccessService.SaveChanges();
 
             //Update the serialtrack's customer id.
             serialTrack.CustomerID = customerId;
