@@ -18,16 +18,13 @@ namespace AxisWrapper.Implementation
         /// <param name="serviceType">Type of the service.</param>
         public void ChangeStartUpType(ServiceStartUpType serviceType)
         {
-            // Any failure, including an unknown service, missing rights or a rejected start mode,
-            // is swallowed, so the caller gets no sign that the change did not happen.
-            try
+            // Create the ManagementObject object for the service
+            using (ManagementObjectSearcher managementSearcher = new ManagementObjectSearcher(
+                string.Format("SELECT * FROM Win32_Service WHERE Name = '{0}'", EscapeWqlString(ServiceName))))
+            using (ManagementObjectCollection managementObjects = managementSearcher.Get())
             {
-                // Create the ManagementObject object for the service
-                ManagementObjectSearcher managementSearcher = new ManagementObjectSearcher(
-                    string.Format("SELECT * FROM Win32_Service WHERE Name = '{0}'", EscapeWqlString(ServiceName)));
-
                 // Invoke the service's "ChangeStartMode" method to change the StartUp Type
-                foreach (ManagementObject managementObject in managementSearcher.Get())
+                foreach (ManagementObject managementObject in managementObjects)
                 {
                     // Fresh parameters are fetched for each match because the in-parameters object
                     // is specific to the method on that instance.
@@ -35,12 +32,14 @@ namespace AxisWrapper.Implementation
                     // The enum name is sent as the start mode string, so ServiceStartUpType member
                     // names must match the values Win32_Service accepts.
                     inParams["startmode"] = serviceType.ToString();
-                    // The return value, which carries the result code of the change, is discarded.
-                    managementObject.InvokeMethod("ChangeStartMode", inParams, null);
+                    // The return value carries the result code of the change; nonzero means failure.
+                    object result = managementObject.InvokeMethod("ChangeStartMode", inParams, null);
+                    if (result != null && Convert.ToUInt32(result) != 0)
+                    {
+                        throw new InvalidOperationException(
+                            string.Format("ChangeStartMode returned {0}.", result));
+                    }
                 }
-            }
-            catch (Exception)
-            {
             }
         }
 
