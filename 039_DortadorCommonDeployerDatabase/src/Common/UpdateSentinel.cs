@@ -25,10 +25,9 @@ namespace Dortador.Common.Deployer.Database.Common
         private const string _tableCheck = "Select 1 from tempdb.sys.tables where name = '##Locker'";
         private readonly int _numChecks;
         /// <summary>
-        /// Static, so the count is shared by every sentinel in the process and never reset; a
-        /// second sentinel starts from whatever count the first one left.
+        /// Held per instance, so each sentinel starts its own count from zero.
         /// </summary>
-        private static int _checksSoFar = 0;
+        private int _checksSoFar = 0;
         private ReadyForUpdate _updateEvent;
         /// <summary>
         /// Creates a new UpdateSentinel
