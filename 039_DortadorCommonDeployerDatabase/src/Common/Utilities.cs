@@ -38,8 +38,8 @@ namespace Dortador.Common.Deployer.Database.Common
             var loadedAssemblies = AppDomain.CurrentDomain.GetAssemblies().Where(assembly => !assembly.GlobalAssemblyCache && !assembly.IsDynamic).ToList();
             foreach (var assembly in loadedAssemblies)
             {
-                // A failure in one assembly, including a duplicate name rejected by Resources.Add,
-                // skips the rest of that assembly while scanning continues with the next one.
+                // A failure in one assembly skips the rest of that assembly while scanning continues
+                // with the next one. A name already recorded from an earlier assembly is skipped.
                 try
                 {
                     var resources = assembly.GetManifestResourceNames();
@@ -63,6 +63,10 @@ namespace Dortador.Common.Deployer.Database.Common
 
         private static void AddRequiredResourceAssemblyReferences(Assembly curAssembly, string resource)
         {
+            if (Resources.ContainsKey(resource))
+            {
+                return;
+            }
             bool isEmbeddedResource = false;
             // The checks run in order and the first match wins. For example, a name containing
             // DatabaseUpdateScripts and ending in .sql goes only to DatabaseUpdateScripts, and
@@ -94,7 +98,7 @@ namespace Dortador.Common.Deployer.Database.Common
             }
             if (isEmbeddedResource)
             {
-                // Dictionary.Add throws when two assemblies embed the same resource name.
+                // The first assembly that embeds a name keeps it; later ones return above.
                 Resources.Add(resource, curAssembly);
             }
         }
@@ -149,9 +153,9 @@ namespace Dortador.Common.Deployer.Database.Common
 
         public static string[] SplitSqlScriptByGoKeyword(string sqlScript)
         {
-            Regex splitter = new Regex(@"\bGO\b", RegexOptions.IgnoreCase | RegexOptions.Multiline);
-            // Any standalone word GO, in any case and anywhere in the text (including comments and
-            // string literals), ends a batch. Empty pieces are dropped and the rest are trimmed,
+            Regex splitter = new Regex(@"^\s*GO\s*$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+            // A line holding only the word GO, in any case, ends a batch. Empty pieces are
+            // dropped and the rest are trimmed,
             // so text with two GO lines between two statements yields two batches.
             return splitter.Split(sqlScript).Where(s => !string.IsNullOrWhiteSpace(s)).Select(s => s.Trim()).ToArray();
         }

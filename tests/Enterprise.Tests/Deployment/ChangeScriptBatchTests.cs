@@ -1,0 +1,19 @@
+using Dortador.Common.Deployer.Database.Common;
+using Xunit;
+
+namespace Enterprise.Tests.Deployment
+{
+    /// <summary>
+    /// 039's change-script deployer runs each script in the batches its GO lines mark.
+    /// </summary>
+    public class ChangeScriptBatchTests
+    {
+        [Fact]
+        public void ScriptIsCutOnlyAtItsGoLines()
+        {
+            var batches = Utilities.SplitSqlScriptByGoKeyword("-- let go of retired rows\nDELETE FROM Sku WHERE Active = 0\nGO\nUPDATE Store SET Motto = 'Go big'\ngo\n");
+
+            Assert.Equal(new[] { "-- let go of retired rows\nDELETE FROM Sku WHERE Active = 0", "UPDATE Store SET Motto = 'Go big'" }, batches);
+        }
+    }
+}
