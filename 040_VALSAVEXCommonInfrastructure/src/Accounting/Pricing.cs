@@ -776,14 +776,15 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
         /// <summary>
         /// Returns the digit at an offset from the decimal point of the invariant-culture string: 1
         /// is tenths, 2 is hundredths, -1 is the units digit. Example: 12.47 with position 2 gives
-        /// 7, and with -1 gives 2. The value must have a decimal point in its invariant string, or
-        /// the index search returns -1 and the offset lands on the wrong character.
+        /// 7, and with -1 gives 2. The string always carries at least two decimal places, so whole
+        /// and one-decimal values are read as if padded with zeros.
         /// </summary>
         protected static int FindNDigit(decimal value, int position)
         {
-            var decimalValue = value.ToString(CultureInfo.InvariantCulture).IndexOf(".", StringComparison.Ordinal);
+            var text = value.ToString("0.00" + new string('#', 26), CultureInfo.InvariantCulture);
+            var decimalValue = text.IndexOf(".", StringComparison.Ordinal);
             position = position + decimalValue;
-            return (int)char.GetNumericValue(value.ToString(CultureInfo.InvariantCulture), position);
+            return (int)char.GetNumericValue(text, position);
         }
 
         /// <summary>

@@ -33,6 +33,13 @@ namespace Enterprise.Tests.Wpf
         }
 
         [Fact]
+        public void Retail_price_with_fewer_than_two_decimals_is_rounded_at_the_penny_digit()
+        {
+            // 12.5 is read as 12.50, so the pennies go up to 9.
+            Assert.Equal(12.59m, Pricing.CalculatePricingWithRounding(Rounding(RoundingOptionTypes.Up, 9), "Retail", 12.5m, 0m));
+        }
+
+        [Fact]
         public void No_rounding_returns_the_adjusted_price_and_never_below_zero()
         {
             var noRounding = Rounding(RoundingOptionTypes.NoRounding);
