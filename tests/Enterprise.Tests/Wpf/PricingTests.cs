@@ -83,5 +83,24 @@ namespace Enterprise.Tests.Wpf
             Assert.Equal(3.40m, third.ShippingCost);
             Assert.Null(cancelled.ShippingCost);
         }
+
+        [Fact]
+        public void Invoiced_shipping_shares_rounded_above_the_total_are_taken_back_from_the_last_item()
+        {
+            var first = new InvoicedItem { Active = true, QtyInvoiced = 1, InvoiceCost = 4m };
+            var second = new InvoicedItem { Active = true, QtyInvoiced = 1, InvoiceCost = 1m };
+            var third = new InvoicedItem { Active = true, QtyInvoiced = 1, InvoiceCost = 1m };
+            var invoice = new VendorInvoice { InvoiceShippingAmount = 10m };
+            invoice.InvoicedItems.Add(first);
+            invoice.InvoicedItems.Add(second);
+            invoice.InvoicedItems.Add(third);
+
+            Pricing.DistributeInvoicedShippingCosts(invoice);
+
+            // The shares 0.67, 0.17 and 0.17 add up to 1.01; the last item gives back the 0.10.
+            Assert.Equal(6.70m, first.ShippingCost);
+            Assert.Equal(1.70m, second.ShippingCost);
+            Assert.Equal(1.60m, third.ShippingCost);
+        }
     }
 }

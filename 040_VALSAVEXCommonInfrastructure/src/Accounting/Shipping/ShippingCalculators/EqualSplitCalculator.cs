@@ -81,7 +81,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting.Shipping.ShippingCalculators
 
             //if there still remaining shipping amt (rounding issue)
             //add the remaining to the last item's shipping cost
-            if (lastItem != null && _remainingShippingAmt > decimal.Zero)
+            if (lastItem != null && _remainingShippingAmt != decimal.Zero)
             {
                 lastItem.ShippingCost += _remainingShippingAmt;
             }
