@@ -80,9 +80,9 @@ namespace VALSAVEX.Common.Infrastructure.Caching
 
         private string makeUserKey(string key)
         {
-            // Plain concatenation with no separator, so a user "ab" with key "c" shares a key with
-            // user "a" and key "bc".
-            return string.Format("{0}{1}", _userContext.UserName, key);
+            // The user name is preceded by its length, so no two user/key pairs yield the same key.
+            string userName = _userContext.UserName ?? string.Empty;
+            return string.Format("{0}:{1}{2}", userName.Length, userName, key);
         }
     }
 }
