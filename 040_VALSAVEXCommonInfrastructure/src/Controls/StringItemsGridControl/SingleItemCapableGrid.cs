@@ -53,7 +53,7 @@ namespace VALSAVEX.Common.Infrastructure.Controls.StringItemsGridControl
             {
                 // An empty StringItem gives a 2-pixel border as validation feedback; any text
                 // gives none.
-                if (IsInSingleItemMode)
+                if (StringItem != null)
                     return (!string.IsNullOrEmpty(StringItem)) ? 0 : 2;
                 return base.ErrorBorderThickness;
             }
