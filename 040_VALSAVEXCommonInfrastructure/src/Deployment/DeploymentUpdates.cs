@@ -93,14 +93,10 @@ namespace VALSAVEX.Common.Infrastructure.Deployment
         {
             try
             {
-                // Disposing the client right after starting the async call can close the channel
-                // before the reply arrives, and the status is then reported through the error
-                // path.
-                using (var client = new Service1Client())
-                {
-                    client.GetAutoOrderStatusCompleted += ClientOnGetAutoOrderStatusCompleted;
-                    client.GetAutoOrderStatusAsync(companyStore.CompanyID, companyStore.CompanyStoreID);
-                }
+                // The client stays open until the completion handler runs, which then closes it.
+                var client = new Service1Client();
+                client.GetAutoOrderStatusCompleted += ClientOnGetAutoOrderStatusCompleted;
+                client.GetAutoOrderStatusAsync(companyStore.CompanyID, companyStore.CompanyStoreID);
             }
             catch (System.Exception ex)
             {
@@ -115,14 +111,17 @@ namespace VALSAVEX.Common.Infrastructure.Deployment
         /// </summary>
         private void ClientOnGetAutoOrderStatusCompleted(object sender, GetAutoOrderStatusCompletedEventArgs args)
         {
+            var client = sender as Service1Client;
             if (args.Error == null)
             {
                 _applicationSettings.SetAutoOrderStatus(args.Result);
+                if (client != null) client.Close();
             }
             else
             {
                 _applicationSettings.SetAutoOrderStatus(-1);
                 LogManager.WriteException(args.Error, "Exception Occurred:");
+                if (client != null) client.Abort();
             }
         }
 
@@ -158,7 +157,10 @@ namespace VALSAVEX.Common.Infrastructure.Deployment
                     File.WriteAllBytes(destFileName, bytes);
                 }
             }
-            catch (Exception) {}
+            catch (Exception ex)
+            {
+                LogManager.WriteException(ex, "Exception Occurred:");
+            }
         }
 
         /// <summary>
@@ -248,8 +250,8 @@ namespace VALSAVEX.Common.Infrastructure.Deployment
                 
                 // Keeps the duplicate with the most active product attribute descriptors. Ties go
                 // to the first one found in name order. If no duplicate has any descriptors,
-                // attrToUse stays -1.
-                var numberInUse = 0;
+                // the first one is kept.
+                var numberInUse = -1;
                 var attrToUse = -1;
                 foreach (var attribute in duplicates)
                 {
@@ -266,9 +268,6 @@ namespace VALSAVEX.Common.Infrastructure.Deployment
                 {
                     if (attribute.AttributeID == attrToUse || !attribute.Active) continue;
                     attribute.Active = false;
-                    // With no attribute in use, the duplicates are still deactivated, but no
-                    // descriptors are moved.
-                    if (attrToUse <= -1) continue;
                     // Active descriptors on the deactivated attribute are repointed to the kept
                     // one, which can leave several active descriptors per product for the same
                     // attribute.
