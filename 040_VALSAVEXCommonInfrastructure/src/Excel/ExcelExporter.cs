@@ -26,10 +26,10 @@ namespace VALSAVEX.Common.Infrastructure.Excel
         private IEnumerable<ExcelColumnInformation> _columnInformation;
 
         /// <summary>
-        /// Uses a 12-hour clock with no AM/PM, so exports at 01:00 and 13:00 get the same name; the
+        /// Uses a 24-hour clock, so exports at 01:00 and 13:00 get different names; the
         /// timestamp only varies the default name.
         /// </summary>
-        private string TempFileName => Path.GetTempPath() + "ExcelExportFile_" + DateTime.Now.ToString("yyyyMMdd_hhmmss") + ".xlsx";
+        private string TempFileName => Path.GetTempPath() + "ExcelExportFile_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".xlsx";
 
         public bool ExportToWorkbook(IEnumerable records)
         {
@@ -183,11 +183,13 @@ namespace VALSAVEX.Common.Infrastructure.Excel
             var isStacked = false;
             int columnNumber = 0;
             var rowValue = rowNumber;
+            var lastRow = rowNumber;
             foreach (var column in _columnInformation)
             {
                 // Each record starts one row below the previous return value; stacked columns add
                 // their Row offset, e.g. rowNumber 1 and Row 1 give row 3.
                 rowValue = column.Column != null ? (rowNumber + 1) + column.Row.Value : rowNumber + 1;
+                lastRow = Math.Max(lastRow, rowValue);
                 var cell = worksheet.Cells[rowValue, column.Column != null ? column.Column.Value : columnNumber];
                 columnNumber++;
                 var value = column.PropertyInfo.GetValue(record);
@@ -220,16 +222,16 @@ namespace VALSAVEX.Common.Infrastructure.Excel
 
             // Only odd end rows get the dotted separator, so with two-row stacked records it marks
             // the end of each record.
-            if (isStacked && rowValue % 2 !=0)
+            if (isStacked && lastRow % 2 !=0)
             {
                 for (int i = 0; i <= StackedColumnCounter; i++)
                 {
-                    worksheet.Cells[rowValue,i].SetBorders(DottedBottomBorder());
+                    worksheet.Cells[lastRow,i].SetBorders(DottedBottomBorder());
                 }
             }
-            // Returns the row of the last column processed, which must be the lowest row for the
-            // next record not to overlap.
-            return rowValue;
+            // Returns the lowest row written by any column, so the next record does not
+            // overlap.
+            return lastRow;
         }
 
         private void FormatWorkbook(Workbook workbook)
@@ -281,10 +283,16 @@ namespace VALSAVEX.Common.Infrastructure.Excel
 
         private Type TryGetRecordType(IEnumerable records)
         {
-            // The first element's runtime type wins, so a list of mixed subclasses exports only
-            // that type's properties.
-            var defaultValue = records.OfType<object>().FirstOrDefault();
-            if (defaultValue != null) return defaultValue.GetType();
+            // The most derived type shared by all elements wins, so a list of mixed subclasses
+            // exports only the properties they have in common.
+            var recordTypes = records.OfType<object>().Select(record => record.GetType()).Distinct().ToList();
+            if (recordTypes.Count > 0)
+            {
+                var commonType = recordTypes[0];
+                while (!recordTypes.All(type => commonType.IsAssignableFrom(type)))
+                    commonType = commonType.BaseType;
+                return commonType;
+            }
 
             var collectionType = records.GetType().GetInterfaces()
                 .FirstOrDefault(type => type.IsGenericType);
