@@ -383,7 +383,7 @@ namespace VALSAVEX.Common.Infrastructure
         {
             // Only top-level body elements whose entire text equals "<<ITEMTABLE>>" match, so the
             // placeholder must sit alone in its paragraph. Its first run's text is cleared, and
-            // the table is inserted right after that run.
+            // a copy of the table is inserted right after that paragraph.
             var itemTableElements = doc.MainDocumentPart.Document.Body.Where(n => n.InnerText == "<<ITEMTABLE>>");
 
             if (itemTableElements.Any())
@@ -397,7 +397,7 @@ namespace VALSAVEX.Common.Infrastructure
                     var text = run.Elements<Text>().First();
                     text.Text = "";
 
-                    run.InsertAfterSelf(itemTable);
+                    element.InsertAfterSelf(itemTable.CloneNode(true));
                 }
             }
         }
@@ -444,27 +444,26 @@ namespace VALSAVEX.Common.Infrastructure
         {
             // A placeholder is found only if it lies wholly inside one Text element. If Word
             // splits it across runs, it stays unreplaced.
-            foreach (var text in doc.MainDocumentPart.Document.Body.Descendants<Text>().Where(n => n.Text.Contains(elementPlaceholder)))
+            foreach (var text in doc.MainDocumentPart.Document.Body.Descendants<Text>().Where(n => n.Text.Contains(elementPlaceholder)).ToList())
             {
-                // For multi-line values the whole Text element is removed and rebuilt as lines
-                // with breaks. Any other text in that element besides the placeholder is lost, so
-                // such placeholders should be alone in their run.
+                // For multi-line values the Text element is rebuilt in its place as lines with
+                // breaks, keeping any other text it held around the placeholder.
                 if (replacementText.Contains(Environment.NewLine))
                 {
                     //Has a new-line
                     var t = text;
                     var r = t.Parent as Run;
-                    r.RemoveChild(t);
 
-                    var lines = replacementText.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    var lines = t.Text.Replace(elementPlaceholder, replacementText).Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     foreach (var line in lines)
                     {
-                        r.AppendChild(new Text(line));
+                        t.InsertBeforeSelf(new Text(line));
                         if (Array.IndexOf(lines, line) < lines.Length - 1)
                         {
-                            r.AppendChild(new Break());
+                            t.InsertBeforeSelf(new Break());
                         }
                     }
+                    r.RemoveChild(t);
                 }
                 else
                 {

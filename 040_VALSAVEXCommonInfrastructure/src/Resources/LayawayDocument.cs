@@ -246,9 +246,7 @@ namespace VALSAVEX.Common.Infrastructure.Resources
             // The table is built only if at least one placeholder exists.
             if (firstPage.Any())
             {
-                // Only one table instance is built. If the template had several ITEMTABLE
-                // placeholders, inserting the same element again would fail because it already has
-                // a parent.
+                // Only one table instance is built; a copy of it goes after each placeholder.
                 Table itemsTable = GetItemsTable(fields, fields.ProductLineItems);
 
                 //replace tables!
@@ -257,9 +255,8 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                     var placeholder = t.Elements<Run>().First();
                     var text = placeholder.Elements<Text>().First();
                     text.Text = "";
-                    // The table is inserted after the placeholder run, inside the placeholder
-                    // paragraph.
-                    placeholder.InsertAfterSelf(itemsTable);
+                    // The table is inserted after the placeholder paragraph.
+                    t.InsertAfterSelf(itemsTable.CloneNode(true));
                 }
             }
         }

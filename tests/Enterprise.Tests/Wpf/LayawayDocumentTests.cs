@@ -94,8 +94,8 @@ namespace Enterprise.Tests.Wpf
                 Assert.Contains("Balance due: $80.00", text);
                 Assert.DoesNotContain("<<", body.InnerText);
 
-                // The table is put where the <<ITEMTABLE>> text was, inside its paragraph, so it is
-                // read back by element name.
+                // The table is put after the paragraph that held the <<ITEMTABLE>> text; it is read
+                // back by element name.
                 var rows = body.Descendants().Where(element => element.LocalName == "tr")
                     .Select(row => row.ChildElements.Where(cell => cell.LocalName == "tc").Select(cell => cell.InnerText).ToList()).ToList();
                 Assert.Equal(new[] { "UPC", "Description", "Sale Price", "Qty", "Ext. Price" }, rows[0]);
