@@ -164,7 +164,7 @@ namespace VALSAVEX.Common.Infrastructure
                                       customer.CustomerXPhones.Select(n => n.Phone).FirstOrDefault();
             // The same digits-only conversion applies to the customer phone. A missing phone
             // yields an empty field instead.
-            fields.Add("<<PHONE>>", customerPrefPhone == null ? string.Empty : string.Format("{0:(###)###-####}", Convert.ToInt64(customerPrefPhone.PhoneNumber)));
+            fields.Add("<<PHONE>>", customerPrefPhone == null ? string.Empty : string.Format("{0:(000)000-0000}", Convert.ToInt64(customerPrefPhone.PhoneNumber)));
 
             Email customerPrefEmail = customer.PreferredEmail ??
                                       customer.CustomerXEmails.Select(n => n.Email).FirstOrDefault();
@@ -197,26 +197,26 @@ namespace VALSAVEX.Common.Infrastructure
                 fields.Add("<<REGISTER>>", registerNum ?? transaction.UpdateMachineName);
 
                 // The store is matched on company, store ID and Active. The lines after the name
-                // use companyStore without a null check.
+                // fall back to empty text when no store or store phone is found.
                 CompanyStore companyStore = db.CompanyStores.FirstOrDefault(cs => cs.CompanyID == transaction.CompanyID && cs.CompanyStoreID == transaction.StoreID && cs.Active);
                 fields.Add("<<STORENAME>>", companyStore == null ? string.Empty : companyStore.StoreName );
 
-                string companyStoreAddress = MakeFullAddressString(companyStore.CompanyStoreXAddresses.Select(n => n.Address).FirstOrDefault());
+                string companyStoreAddress = companyStore == null ? string.Empty : MakeFullAddressString(companyStore.CompanyStoreXAddresses.Select(n => n.Address).FirstOrDefault());
                 fields.Add("<<STOREADDRESS>>", companyStoreAddress);
 
-                Phone companyStorePhone = companyStore.CompanyStoreXPhones.Select(n => n.Phone).FirstOrDefault();
+                Phone companyStorePhone = companyStore == null ? null : companyStore.CompanyStoreXPhones.Select(n => n.Phone).FirstOrDefault();
                 // PhoneNumber is converted to a long before the pattern is applied, so it must
                 // hold only digits. For example, 5551234567 formats as (555)123-4567.
-                fields.Add("<<STOREPHONE>>", string.Format("{0:(###)###-####}", Convert.ToInt64(companyStorePhone.PhoneNumber)));
+                fields.Add("<<STOREPHONE>>", companyStorePhone == null ? string.Empty : string.Format("{0:(000)000-0000}", Convert.ToInt64(companyStorePhone.PhoneNumber)));
 
 
                 Account account = db.Accounts.FirstOrDefault(a => a.CustomerID == transaction.CustomerID && a.Active);
 
-                // The same type-6 payment is looked up here, not filtered by Active. Its amount is
+                // The active type-6 payment is looked up here. Its amount is
                 // added back to the current balance to show the balance before this payment, for
                 // example 150.00 + 50.00 = $200.00. The code dereferences both the account and the
                 // payment without a null check, so each must exist.
-                TransactionPaymentDetail accountPaymentDetail = transaction.TransactionPaymentDetails.FirstOrDefault(tpd => tpd.PaymentTypeID == 6);
+                TransactionPaymentDetail accountPaymentDetail = transaction.TransactionPaymentDetails.FirstOrDefault(tpd => tpd.PaymentTypeID == 6 && tpd.Active);
 
                 fields.Add("<<ACCOUNTBAL>>", string.Format("{0:C}", account.CurrentBalance + accountPaymentDetail.PaymentAmount));
             }
@@ -336,9 +336,9 @@ namespace VALSAVEX.Common.Infrastructure
 
                 p2.Append(r);
 
-                tableCell.Append(p2);
-                // The cell properties are appended after the paragraph here, not placed before it.
+                // The cell properties are appended before the paragraph, as the schema expects.
                 tableCell.AppendChild<TableCellProperties>(p);
+                tableCell.Append(p2);
                 tableRow.Append(tableCell);
             });
 
@@ -593,9 +593,8 @@ namespace VALSAVEX.Common.Infrastructure
                     };
             AppendRow(table, totalRow, false, true);
             AppendRow(table, emptyRow);
-            // A single list is reused for every payment row. Once an account row sets column 1,
-            // later rows keep that "Account: ..." text, because only columns 3 and 4 are
-            // overwritten.
+            // A single list is reused for every payment row. Non-account rows clear column 1,
+            // so the "Account: ..." text appears only on account rows.
             var paymentRow = Enumerable.Repeat("", 5).ToList();
             foreach (var transactionPaymentDetail in transaction.TransactionPaymentDetails.Where(n => n.Active))
             {
@@ -610,6 +609,7 @@ namespace VALSAVEX.Common.Infrastructure
                 }
                 else
                 {
+                    paymentRow[1] = "";
                     paymentRow[3] = transactionPaymentDetail.PaymentType.PmntType + ":";
                     paymentRow[4] = transactionPaymentDetail.PaymentAmount.ToString("C");
                     AppendRow(table, paymentRow, false, true);
@@ -635,17 +635,17 @@ namespace VALSAVEX.Common.Infrastructure
             var docFields = doc.MainDocumentPart.Document.Body.Where(n => n.InnerText == "<<ITEMTABLE>>");
             if (docFields.Any())
             {
-                // The table is built once, only when a placeholder exists. The same Table instance
-                // is then inserted after each match.
+                // The table is built once, only when a placeholder exists. A copy of it is then
+                // inserted after each match.
                 Table itemsTable = GetItemsTable(transaction);
 
-                foreach (var docField in docFields)
+                foreach (var docField in docFields.ToList())
                 {
                     Run r = docField.Elements<Run>().First();
                     // The placeholder text is blanked, not removed, so the paragraph stays and the
-                    // table goes in right after its first run.
+                    // table goes in right after that paragraph.
                     r.Elements<Text>().First().Text = "";
-                    r.InsertAfterSelf(itemsTable);
+                    docField.InsertAfterSelf((Table)itemsTable.CloneNode(true));
                 }
             }
         }
@@ -702,35 +702,35 @@ namespace VALSAVEX.Common.Infrastructure
         private void ReplaceElements(WordprocessingDocument doc, string elementPlaceholder, string replacementText)
         {
             IEnumerable<Text> docFields = doc.MainDocumentPart.Document.Body.Descendants<Text>().Where(
-                n => n.Text.Contains(elementPlaceholder));
+                n => n.Text.Contains(elementPlaceholder)).ToList();
             foreach (Text docField in docFields)
             {
                 if (replacementText == string.Empty)
                 {
                     Text t = docField;
-                    (t.Parent as Run).RemoveChild(t);
+                    t.Text = t.Text.Replace(elementPlaceholder, string.Empty);
                 }
                 else if (replacementText.Contains(Environment.NewLine))
                 {
                     Text t = docField;
                     Run r = t.Parent as Run;
-                    r.RemoveChild(t);
                     // Splitting on the characters of NewLine with RemoveEmptyEntries turns
                     // "a\r\nb" into ["a","b"] and also drops blank lines. Each piece becomes its
                     // own Text, with a Break between pieces.
-                    var replacementTextArray = replacementText.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    var replacementTextArray = t.Text.Replace(elementPlaceholder, replacementText).Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     foreach (string str in replacementTextArray)
                     {
-                        r.AppendChild(new Text(str));
+                        t.InsertBeforeSelf(new Text(str));
                         // IndexOf finds the first equal string, so when two lines are identical
                         // the earlier one decides. The break then depends on where that first copy
                         // sits, not on the current line.
                         if (Array.IndexOf(replacementTextArray, str) < replacementTextArray.Length - 1)
                         {
-                            r.AppendChild(new Break());
+                            t.InsertBeforeSelf(new Break());
                         }
 
                     }
+                    r.RemoveChild(t);
                 }
 
                 else
