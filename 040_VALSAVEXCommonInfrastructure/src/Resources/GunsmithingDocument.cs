@@ -189,7 +189,7 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                     var borders = new TableCellBorders(new TopBorder() { Val = BorderValues.Double, Size = 1 },
                         new BottomBorder() { Val = BorderValues.Double, Size = 1 });
 
-                    cellMargins.AppendChild(borders);
+                    cellMargins.PrependChild(borders);
                 }
 
                 paragraph = new Paragraph();
@@ -236,9 +236,9 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                 }
                 paragraph.Append(run);
 
-                tableCell.Append(paragraph);
-                // The properties are appended after the paragraph.
+                // The properties are appended before the paragraph.
                 tableCell.AppendChild(cellMargins);
+                tableCell.Append(paragraph);
                 tableRow.Append(tableCell);
             });
 
@@ -319,12 +319,12 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                 foreach (var element in elements)
                 {
                     // The placeholder text in the paragraph's last run is blanked, and the items
-                    // table is inserted right after that run.
+                    // table is inserted right after the paragraph.
                     Run r = element.Elements<Run>().Last();
 
                     r.Elements<Text>().First().Text = "";
 
-                    r.InsertAfterSelf(t);
+                    element.InsertAfterSelf(t.CloneNode(true));
 
                 }
 
@@ -367,14 +367,12 @@ namespace VALSAVEX.Common.Infrastructure.Resources
         {
             // A placeholder is found only if it sits wholly inside one Text element. If Word
             // splits it across runs, it is not matched and stays in the document.
-            foreach (var text in doc.MainDocumentPart.Document.Body.Descendants<Text>().Where(n => n.Text.Contains(elementPlaceholder)))
+            foreach (var text in doc.MainDocumentPart.Document.Body.Descendants<Text>().Where(n => n.Text.Contains(elementPlaceholder)).ToList())
             {
-                // An empty value removes the whole Text element, including any other text it held
-                // next to the placeholder, rather than leaving an empty string.
+                // An empty value removes only the placeholder and keeps any other text next to it.
                 if (replacementText == string.Empty)
                 {
-                    Text elementToRemove = text;
-                    (elementToRemove.Parent as Run)?.RemoveChild(elementToRemove);
+                    text.Text = text.Text.Replace(elementPlaceholder, string.Empty);
                 }
                 else if (replacementText.Contains(Environment.NewLine))
                 {
@@ -382,18 +380,23 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                     Run r = elementToReplaceWith.Parent as Run;
                     if (r != null)
                     {
-                        r.RemoveChild(elementToReplaceWith);
+                        int index = elementToReplaceWith.Text.IndexOf(elementPlaceholder, StringComparison.Ordinal);
+                        string before = elementToReplaceWith.Text.Substring(0, index);
+                        string after = elementToReplaceWith.Text.Substring(index + elementPlaceholder.Length);
+                        r.InsertBefore(new Text(before) { Space = SpaceProcessingModeValues.Preserve }, elementToReplaceWith);
                         var tmp =
                             replacementText.Split(Environment.NewLine.ToCharArray(),
                                 StringSplitOptions.RemoveEmptyEntries);
                         foreach (string line in tmp)
                         {
-                            r.AppendChild(new Text(line));
+                            r.InsertBefore(new Text(line), elementToReplaceWith);
                             if ((Array.IndexOf(tmp, line) < tmp.Length - 1))
                             {
-                                r.AppendChild(new Break());
+                                r.InsertBefore(new Break(), elementToReplaceWith);
                             }
                         }
+                        r.InsertBefore(new Text(after) { Space = SpaceProcessingModeValues.Preserve }, elementToReplaceWith);
+                        r.RemoveChild(elementToReplaceWith);
                     }
                 }
                 else
