@@ -72,8 +72,8 @@ namespace AxisBusinessService.Excel.Model
                 exceptionsByModel[model].Add("Duplicate UPC found in excel file.", -1);
             }
 
-            // The duplicate message alone does not fail the row; the result comes only from the
-            // validator, so a duplicate shows as an error only if the validator also fails.
+            // The validator counts the duplicate message already in the row's dictionary, so a
+            // duplicate UPC alone fails the row.
             var isValid = _validator.Validate(productImport, exceptionsByModel[model]);
 
             exceptions = isValid ? new KeyValuePair<object, Dictionary<string, int>>() : exceptionsByModel.First();
