@@ -47,6 +47,8 @@ namespace AxisDataService.Implementation.ReportServices
             // the first product's share is 3/10 = 0.3.
             decimal grandTotalQtySold = grandTotalsQuery.Select(x => x.QtySold).DefaultIfEmpty(0).Sum();
 
+            decimal grandTotalGPDollars = FieldCalculations.GrossProfitDollars(grandTotalSales, grandTotalCOGS);
+
             // Every product from the joins is listed, and sales figures come from the date-range
             // totals by ProductID; a product with no totals row gets zero sales, cost, quantity
             // and shares.
@@ -84,9 +86,9 @@ namespace AxisDataService.Implementation.ReportServices
 
                         PercentOfQuantitySold = (sales != null && grandTotalQtySold != 0) ? (decimal)sales.QtySold/grandTotalQtySold : 0,
 
-                        PercentOfGPDollars = (sales != null && FieldCalculations.GrossProfitDollars(grandTotalSales, grandTotalCOGS) != 0)
+                        PercentOfGPDollars = (sales != null && grandTotalGPDollars != 0)
                             ? (FieldCalculations.GrossProfitDollars(sales.Sales, sales.COGS)/
-                               FieldCalculations.GrossProfitDollars(grandTotalSales, grandTotalCOGS))
+                               grandTotalGPDollars)
                             : 0,
 
                         //Grand Totals for models
