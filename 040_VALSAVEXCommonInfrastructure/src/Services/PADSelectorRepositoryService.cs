@@ -63,21 +63,21 @@ namespace VALSAVEX.Common.Infrastructure.Services
                     // match per product wins. Only the newest adjustment dated today becomes
                     // CurrentPSA, and the product is then marked as not selected for counting.
                     // Other rows only set LastPSA if it is still empty.
-                    if (psa.DateStockTaken == DateTime.Now.Date && psa.Product.CurrentPSA == null)
+                    var product = PList.FirstOrDefault(p => p.ProductID == psa.ProductID) ?? psa.Product;
+                    if (psa.DateStockTaken == DateTime.Now.Date && product.CurrentPSA == null)
                     {
-                        psa.Product.CurrentPSA = psa;
-                        psa.Product.IsSelectedForStockTaking = false;
+                        product.CurrentPSA = psa;
+                        product.IsSelectedForStockTaking = false;
                     }
                     else
                     {
-                        if (psa.Product.LastPSA == null) psa.Product.LastPSA = psa;
+                        if (product.LastPSA == null) product.LastPSA = psa;
                     }
                 });  
 
                 // This runs after the loop and overwrites LastPSA on each product in PList with
-                // the newest active adjustment for that product, whatever its date. The loop's
-                // CurrentPSA assignments apply to the Product instances that Include loaded with
-                // the adjustments.
+                // the newest active adjustment for that product, unless that adjustment is its
+                // CurrentPSA. The loop's assignments apply to the matching products in PList.
                 AddProductStockAdjustment(psaQuery);
 
                 return PList;
@@ -139,7 +139,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
 
                 if(qry != null)
                 {
-                    item.LastPSA = qry;
+                    if (qry != item.CurrentPSA) item.LastPSA = qry;
                     // This relies on Employee having been loaded through the Include in the
                     // adjustment query.
                     item.LastCountUpdateUser = qry.Employee.EmployeeNumber;

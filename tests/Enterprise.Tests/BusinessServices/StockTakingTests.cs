@@ -2,14 +2,16 @@ using System;
 using System.Linq;
 using AxisBusinessService.Interfaces.InventoryManagement;
 using Enterprise.Tests.DataLayer;
+using FenveNor.Services.Core.Configuration;
 using TALLARIO.DataLayer;
+using VALSAVEX.Common.Infrastructure.Services;
 using Xunit;
 
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
     /// 026's inventory group product service removing a product from a stock-taking group through 031 on the store
-    /// database.
+    /// database, and 040's product list for stock taking.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class StockTakingTests
@@ -42,6 +44,27 @@ namespace Enterprise.Tests.BusinessServices
                 Assert.False(db.InventoryGroupProducts.Any(p => p.InventoryGroupProductID == groupProduct.InventoryGroupProductID));
                 Assert.False(db.InventoryGroupProductByMachines.Any(m => m.InventoryGroupProductID == groupProduct.InventoryGroupProductID));
             }
+        }
+
+        [Fact]
+        public void AProductCountedTodayIsListedWithTodaysCountAndItsLastCount()
+        {
+            var lastCount = new ProductStockAdjustment { Product = StoreRows.Product(_store, "054321098772", 9m, 4m), DateStockTaken = DateTime.Now.Date.AddDays(-7), StockVerifiedByEmployeeID = _store.Clerk.EmployeeID, QOHActual = 3 }.InStore(_store);
+            var todaysCount = new ProductStockAdjustment { DateStockTaken = DateTime.Now.Date, StockVerifiedByEmployeeID = _store.Clerk.EmployeeID, QOHActual = 5 }.InStore(_store);
+            using (var db = new TALLARIOEntities())
+            {
+                db.ProductStockAdjustments.Add(lastCount);
+                db.SaveChanges();
+                todaysCount.ProductID = lastCount.ProductID;
+                db.ProductStockAdjustments.Add(todaysCount);
+                db.SaveChanges();
+            }
+
+            var product = new PADSelectorRepositoryService(_store.Locator.GetInstance<ICompanyStoreSettings>())
+                .GetProductListForSelectedPADListWithStockExcludingCases(null).Single(p => p.ProductID == lastCount.ProductID);
+
+            Assert.Equal(todaysCount.ProductStockAdjustmentID, product.CurrentPSA?.ProductStockAdjustmentID);
+            Assert.Equal(lastCount.ProductStockAdjustmentID, product.LastPSA?.ProductStockAdjustmentID);
         }
     }
 }
