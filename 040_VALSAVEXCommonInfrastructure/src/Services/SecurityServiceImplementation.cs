@@ -65,9 +65,23 @@ namespace VALSAVEX.Common.Infrastructure.Services
 
         public VALSAVEX.Common.Infrastructure.Entities.UserInfo AuthenticateUser(string userName)
         {
-            _securityChannel.OpenChannel();
+            try
+            {
+                _securityChannel.OpenChannel();
 
-            return Mapper.Map<VALSAVEX.Services.Security.Contracts.UserInfo, VALSAVEX.Common.Infrastructure.Entities.UserInfo>(_securityChannel.Client.AuthenticateUser(userName));
+                return Mapper.Map<VALSAVEX.Services.Security.Contracts.UserInfo, VALSAVEX.Common.Infrastructure.Entities.UserInfo>(_securityChannel.Client.AuthenticateUser(userName));
+            }
+            catch (Exception ex)
+            {
+                LogManager.WriteException(ex, "Exception Occurred:");
+                _securityChannel.AbortChannel();
+
+                throw;
+            }
+            finally
+            {
+                _securityChannel.CloseChannel();
+            }
         }
 
         public bool SetPassword(int employeeId, string password)
