@@ -28,7 +28,10 @@ namespace VALSAVEX.Common.Infrastructure
 
         private static void SetVersions()
         {
-            _connectionString = new TALLARIOEntities(false).Database.Connection.ConnectionString;
+            using (var context = new TALLARIOEntities(false))
+            {
+                _connectionString = context.Database.Connection.ConnectionString;
+            }
             using (var dbConn = new SqlConnection(_connectionString))
             {
                 var version = "0.0.0.0";
@@ -223,18 +226,20 @@ namespace VALSAVEX.Common.Infrastructure
 
         public static bool IsAxisUpdaterServiceAvailable()
         {
-            var sc = new ServiceController("AxisUpdaterService");
-            try
+            using (var sc = new ServiceController("AxisUpdaterService"))
             {
-                if (sc.Status == ServiceControllerStatus.Running)
+                try
                 {
-                    return true;
+                    if (sc.Status == ServiceControllerStatus.Running)
+                    {
+                        return true;
+                    }
                 }
-            }
-            catch (Exception)
-            {
-                LogManager.WriteLog(LoggingKey.Debug, LogSeverityEnum.Error, "Software Upgrader: Axis Updater Service not Installed");
-                return false;
+                catch (Exception)
+                {
+                    LogManager.WriteLog(LoggingKey.Debug, LogSeverityEnum.Error, "Software Upgrader: Axis Updater Service not Installed");
+                    return false;
+                }
             }
             return false;
         }

@@ -42,7 +42,13 @@ namespace VALSAVEX.Common.Infrastructure.Deployment
             {
                 // Built once from a fresh entity context and then reused, so every later step
                 // talks to the same database.
-                _connectionString = _connectionString ?? new TALLARIOEntities(false).Database.Connection.ConnectionString;
+                if (_connectionString == null)
+                {
+                    using (var context = new TALLARIOEntities(false))
+                    {
+                        _connectionString = context.Database.Connection.ConnectionString;
+                    }
+                }
                 return _connectionString;
             }
         }
