@@ -20,6 +20,8 @@ namespace VALSAVEX.Common.Infrastructure
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             var param = parameter as string;
+            if (value as bool? != true)
+                return Binding.DoNothing;
             if (string.IsNullOrEmpty(param))
                 return null;
             if (param == "true")
