@@ -47,11 +47,12 @@ namespace VALSAVEX.Common.Infrastructure
             {
                 _firstName = value;
                 OnPropertyChanged(() => FirstName);
+                OnPropertyChanged(() => EmployeeName);
             }
         }
         /// <summary>
-        /// Has no backing field; the LastName and EmployeeID setters raise its change notice, but
-        /// FirstName does not, so bindings may show a stale name after only the first name changes.
+        /// Has no backing field; the FirstName, LastName and EmployeeID setters raise its change
+        /// notice.
         /// </summary>
         public string EmployeeName
         {
