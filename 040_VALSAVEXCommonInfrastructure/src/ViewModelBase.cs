@@ -227,7 +227,7 @@ namespace VALSAVEX.Common.Infrastructure
                 // Ooops, get the exception message after the work in the blocked modal was done.
                 this.ShowErrorMessageDialog(exception, false, true);
               }
-            }, this, new TimeSpan(100));
+            }, this, TimeSpan.FromMilliseconds(100));
       }
     }
 
@@ -505,12 +505,13 @@ namespace VALSAVEX.Common.Infrastructure
         Task.Factory.StartNew(DoRefreshData).ContinueWith(
           task =>
             {
-              // A faulted refresh is handled the same as a successful one here; the exception is
-              // not shown and is not rethrown, so the only visible effect is that busy clears.
+              // A faulted refresh clears busy like a successful one and then shows the error with a
+              // close button, as ShowBlockingModal does; the exception is not rethrown.
               if (task.IsFaulted)
               {
                 IsBusy = false;
                 RefreshDataCommand.RaiseCanExecuteChanged();
+                ShowErrorMessageDialog(task.Exception.GetBaseException(), false, true);
               }
               else
               {
@@ -523,11 +524,17 @@ namespace VALSAVEX.Common.Infrastructure
       }
       else
       {
-        // Synchronous path: the UI thread is held for the whole refresh, and an exception from
-        // DoRefreshData leaves IsBusy true.
-        DoRefreshData();
-        IsBusy = false;
-        RefreshDataCommand.RaiseCanExecuteChanged();
+        // Synchronous path: the UI thread is held for the whole refresh; an exception from
+        // DoRefreshData still clears IsBusy and then propagates.
+        try
+        {
+          DoRefreshData();
+        }
+        finally
+        {
+          IsBusy = false;
+          RefreshDataCommand.RaiseCanExecuteChanged();
+        }
         Application.Current.MainWindow.UpdateLayout();
       }
     }
