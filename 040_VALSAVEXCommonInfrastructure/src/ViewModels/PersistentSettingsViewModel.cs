@@ -147,7 +147,8 @@ namespace VALSAVEX.Common.Infrastructure.ViewModels
 		{
 			using (var context = new TALLARIOEntities())
 			{
-				var storedPersistence = context.PersistentSettings.FirstOrDefault(x => x.PersistenceKey == PersistenceKey && x.Description == SelectedDescription);
+				var description = SelectedDescription.Trim();
+				var storedPersistence = context.PersistentSettings.FirstOrDefault(x => x.PersistenceKey == PersistenceKey && x.Description == description);
 				if (storedPersistence == null)
 				{
 					storedPersistence = new PersistentSetting{PersistenceKey = PersistenceKey, Description = SelectedDescription.Trim(), Active = true};
