@@ -127,173 +127,177 @@ namespace VALSAVEX.Common.Infrastructure.WorkOrders.ViewModels
             // Create opens the target file for writing, overwriting any file the dialog allowed
             // the user to replace.
             var document = WordDocumentWriter.Create(savedFile);
-
-            // Maximize control over positioning of "stuff"
-            document.Unit = UnitOfMeasurement.Inch;
-
-            // Define the Headings Format
-            var headingFont = document.CreateFont();
-
-            // All content must come after StartDocument and before EndDocument.
-            document.StartDocument();
-
-            // Report Header
-            document.StartParagraph();
-            // One font object is reused for every heading, so Reset clears earlier settings before
-            // each heading style is applied.
-            headingFont.Reset();
-            headingFont.Bold = true;
-            document.AddTextRun((workOrder.WorkOrderCompleted ? "Completed " : "") + string.Format("Work Order # {0}", workOrder.WorkOrderID), headingFont);
-            document.AddNewLine();
-            // The completed date line appears only when the order is completed and a date is set.
-            // The trailing new line is written either way.
-            if (workOrder.WorkOrderCompleted)
+            try
             {
-                if (workOrder.CompletedDate.HasValue)
-                {
-                    document.AddTextRun(string.Format("Completed Date: {0}", workOrder.CompletedDate.Value.ToShortDateString()));
-                }
-            }
-            document.AddNewLine();
-            document.EndParagraph();
+                // Maximize control over positioning of "stuff"
+                document.Unit = UnitOfMeasurement.Inch;
 
+                // Define the Headings Format
+                var headingFont = document.CreateFont();
 
-            // Report Sender
-            document.StartParagraph();
-            document.AddTextRun("From:\t" + currentCompany.CompanyName);
-            document.AddNewLine();
-            // Blank address lines are skipped, but the city/state/zip line is always written, even
-            // if it is empty.
-            if (!string.IsNullOrEmpty(currentAddress.Address1))
-            {
-             document.AddTextRun("\t" + currentAddress.Address1);
-             document.AddNewLine();
-            }
-            if (!string.IsNullOrEmpty(currentAddress.Address2))
-            {
-             document.AddTextRun("\t" + currentAddress.Address2);
-             document.AddNewLine();
-            }
+                // All content must come after StartDocument and before EndDocument.
+                document.StartDocument();
 
-            document.AddTextRun("\t" + currentAddress.AddressCity + " " + currentAddress.AddressState + " " + currentAddress.AddressZip);
-            document.AddNewLine();
-            document.EndParagraph();
-
-            // Customer Information
-            document.StartParagraph();
-            document.AddTextRun("To:\t" + customer.FullName);
-            document.AddNewLine();
-            if (!string.IsNullOrEmpty(customerAddress.Address1))
-            {
-             document.AddTextRun("\t" + customerAddress.Address1);
-             document.AddNewLine();
-            }
-            if (!string.IsNullOrEmpty(customerAddress.Address2))
-            {
-             document.AddTextRun("\t" + customerAddress.Address2);
-             document.AddNewLine();
-            }
-            document.AddTextRun("\t" + customerAddress.AddressCity + " " + customerAddress.AddressState + " " + customerAddress.AddressZip);
-            document.AddNewLine();
-
-            // Phone and email appear only when a preferred one exists and is non-empty.
-            if (!string.IsNullOrEmpty(customerPhone))
-            {
-                document.AddTextRun("\t" + customerPhone);
-                document.AddNewLine();
-            }
-
-            if (!string.IsNullOrEmpty(customerEmail))
-            {
-                document.AddTextRun("\t" + customerEmail);
-                document.AddNewLine();
-            }
-
-             document.EndParagraph();
-
-            //add date
-            var timestampProps = document.CreateParagraphProperties();
-            timestampProps.Alignment =ParagraphAlignment.Right ;
-            // In inches, 0.15 is about 11 points. Bold is still set from the header, so the
-            // timestamp prints bold.
-            headingFont.Size =.15f;
-            document.StartParagraph(timestampProps);
-            // "G" gives the short date and long time in the current culture. This is print time,
-            // not the work order date.
-            document.AddTextRun(DateTime.Now.ToString("G"),headingFont);
-            document.EndParagraph();
-
-
-            // Add Underline
-            document.StartParagraph();
-            // A 7-inch line with zero height draws a horizontal rule across the page.
-            document.AddInlineShape(ShapeType.Line, new System.Windows.Size(7, 0));
-            document.EndParagraph();
-
-            // The firearm section appears only for orders linked to a gunsmith inventory record.
-            if (workOrder.GunsmithFirearmInventory != null)
-            {
-                var centerProps = document.CreateParagraphProperties();
-                centerProps.Alignment = ParagraphAlignment.Center;
-
+                // Report Header
+                document.StartParagraph();
+                // One font object is reused for every heading, so Reset clears earlier settings before
+                // each heading style is applied.
                 headingFont.Reset();
                 headingFont.Bold = true;
-                document.StartParagraph(centerProps);
-                document.AddTextRun("---------- Firearm Information ----------", headingFont);
+                document.AddTextRun((workOrder.WorkOrderCompleted ? "Completed " : "") + string.Format("Work Order # {0}", workOrder.WorkOrderID), headingFont);
+                document.AddNewLine();
+                // The completed date line appears only when the order is completed and a date is set.
+                // The trailing new line is written either way.
+                if (workOrder.WorkOrderCompleted)
+                {
+                    if (workOrder.CompletedDate.HasValue)
+                    {
+                        document.AddTextRun(string.Format("Completed Date: {0}", workOrder.CompletedDate.Value.ToShortDateString()));
+                    }
+                }
+                document.AddNewLine();
                 document.EndParagraph();
 
-                var paraProps = document.CreateParagraphProperties();
-                document.StartParagraph(paraProps);
-                document.AddTextRun("Log #:\t" + workOrder.GunsmithFirearmInventory.LogNumber);
+
+                // Report Sender
+                document.StartParagraph();
+                document.AddTextRun("From:\t" + currentCompany.CompanyName);
                 document.AddNewLine();
-                document.AddTextRun("Acquisition Date:\t" + workOrder.GunsmithFirearmInventory.DateIn.ToShortDateString());
+                // Blank address lines are skipped, but the city/state/zip line is always written, even
+                // if it is empty.
+                if (!string.IsNullOrEmpty(currentAddress.Address1))
+                {
+                 document.AddTextRun("\t" + currentAddress.Address1);
+                 document.AddNewLine();
+                }
+                if (!string.IsNullOrEmpty(currentAddress.Address2))
+                {
+                 document.AddTextRun("\t" + currentAddress.Address2);
+                 document.AddNewLine();
+                }
+
+                document.AddTextRun("\t" + currentAddress.AddressCity + " " + currentAddress.AddressState + " " + currentAddress.AddressZip);
                 document.AddNewLine();
-                document.AddTextRun("Manufacturer:\t" + workOrder.GunsmithFirearmInventory.Manufacturer);
+                document.EndParagraph();
+
+                // Customer Information
+                document.StartParagraph();
+                document.AddTextRun("To:\t" + customer.FullName);
                 document.AddNewLine();
-                document.AddTextRun("Model:\t" + workOrder.GunsmithFirearmInventory.Model);
-                document.AddNewLine();
-                document.AddTextRun("Serial:\t" + workOrder.GunsmithFirearmInventory.SerialNumber);
-                document.AddNewLine();
-                document.AddTextRun("Gauge Caliber:\t" + workOrder.GunsmithFirearmInventory.GaugeCaliber);
-                document.AddNewLine();
-                document.AddTextRun("Action:\t" + workOrder.GunsmithFirearmInventory.TypeOfAction);
+                if (!string.IsNullOrEmpty(customerAddress.Address1))
+                {
+                 document.AddTextRun("\t" + customerAddress.Address1);
+                 document.AddNewLine();
+                }
+                if (!string.IsNullOrEmpty(customerAddress.Address2))
+                {
+                 document.AddTextRun("\t" + customerAddress.Address2);
+                 document.AddNewLine();
+                }
+                document.AddTextRun("\t" + customerAddress.AddressCity + " " + customerAddress.AddressState + " " + customerAddress.AddressZip);
                 document.AddNewLine();
 
+                // Phone and email appear only when a preferred one exists and is non-empty.
+                if (!string.IsNullOrEmpty(customerPhone))
+                {
+                    document.AddTextRun("\t" + customerPhone);
+                    document.AddNewLine();
+                }
+
+                if (!string.IsNullOrEmpty(customerEmail))
+                {
+                    document.AddTextRun("\t" + customerEmail);
+                    document.AddNewLine();
+                }
+
+                 document.EndParagraph();
+
+                //add date
+                var timestampProps = document.CreateParagraphProperties();
+                timestampProps.Alignment =ParagraphAlignment.Right ;
+                // In inches, 0.15 is about 11 points. Bold is still set from the header, so the
+                // timestamp prints bold.
+                headingFont.Size =.15f;
+                document.StartParagraph(timestampProps);
+                // "G" gives the short date and long time in the current culture. This is print time,
+                // not the work order date.
+                document.AddTextRun(DateTime.Now.ToString("G"),headingFont);
                 document.EndParagraph();
+
+
+                // Add Underline
+                document.StartParagraph();
+                // A 7-inch line with zero height draws a horizontal rule across the page.
+                document.AddInlineShape(ShapeType.Line, new System.Windows.Size(7, 0));
+                document.EndParagraph();
+
+                // The firearm section appears only for orders linked to a gunsmith inventory record.
+                if (workOrder.GunsmithFirearmInventory != null)
+                {
+                    var centerProps = document.CreateParagraphProperties();
+                    centerProps.Alignment = ParagraphAlignment.Center;
+
+                    headingFont.Reset();
+                    headingFont.Bold = true;
+                    document.StartParagraph(centerProps);
+                    document.AddTextRun("---------- Firearm Information ----------", headingFont);
+                    document.EndParagraph();
+
+                    var paraProps = document.CreateParagraphProperties();
+                    document.StartParagraph(paraProps);
+                    document.AddTextRun("Log #:\t" + workOrder.GunsmithFirearmInventory.LogNumber);
+                    document.AddNewLine();
+                    document.AddTextRun("Acquisition Date:\t" + workOrder.GunsmithFirearmInventory.DateIn.ToShortDateString());
+                    document.AddNewLine();
+                    document.AddTextRun("Manufacturer:\t" + workOrder.GunsmithFirearmInventory.Manufacturer);
+                    document.AddNewLine();
+                    document.AddTextRun("Model:\t" + workOrder.GunsmithFirearmInventory.Model);
+                    document.AddNewLine();
+                    document.AddTextRun("Serial:\t" + workOrder.GunsmithFirearmInventory.SerialNumber);
+                    document.AddNewLine();
+                    document.AddTextRun("Gauge Caliber:\t" + workOrder.GunsmithFirearmInventory.GaugeCaliber);
+                    document.AddNewLine();
+                    document.AddTextRun("Action:\t" + workOrder.GunsmithFirearmInventory.TypeOfAction);
+                    document.AddNewLine();
+
+                    document.EndParagraph();
+                }
+
+
+                var centerProps2 = document.CreateParagraphProperties();
+                centerProps2.Alignment = ParagraphAlignment.Center;
+
+                // The heading font was changed to size 0.15 for the timestamp, so it is reset again
+                // here.
+                headingFont.Reset();
+                headingFont.Bold = true;
+                document.StartParagraph(centerProps2);
+                document.AddTextRun("---------- Problem Description ----------", headingFont);
+                document.EndParagraph();
+
+                document.StartParagraph();
+                document.AddTextRun(workOrder.WorkDescription);
+                document.EndParagraph();
+
+                document.StartParagraph(centerProps2);
+                document.AddTextRun("---------- Work Order Detail----------", headingFont);
+                document.EndParagraph();
+
+                // This centered paragraph only adds spacing before the table.
+                document.StartParagraph(centerProps2);
+                document.AddNewLine();
+                document.AddNewLine();
+                document.EndParagraph();
+
+                // Report Body - Detail Table
+                GenerateWorkOrderDetailTable(context, workOrder, document);
+
+                document.EndDocument();
             }
-
-
-            var centerProps2 = document.CreateParagraphProperties();
-            centerProps2.Alignment = ParagraphAlignment.Center;
-
-            // The heading font was changed to size 0.15 for the timestamp, so it is reset again
-            // here.
-            headingFont.Reset();
-            headingFont.Bold = true;
-            document.StartParagraph(centerProps2);
-            document.AddTextRun("---------- Problem Description ----------", headingFont);
-            document.EndParagraph();
-
-            document.StartParagraph();
-            document.AddTextRun(workOrder.WorkDescription);
-            document.EndParagraph();
-
-            document.StartParagraph(centerProps2);
-            document.AddTextRun("---------- Work Order Detail----------", headingFont);
-            document.EndParagraph();
-
-            // This centered paragraph only adds spacing before the table.
-            document.StartParagraph(centerProps2);
-            document.AddNewLine();
-            document.AddNewLine();
-            document.EndParagraph();
-
-            // Report Body - Detail Table
-            GenerateWorkOrderDetailTable(context, workOrder, document);
-
-            document.EndDocument();
-
-            document.Close();
+            finally
+            {
+                document.Close();
+            }
         }
 
         /// <summary>
@@ -333,8 +337,8 @@ namespace VALSAVEX.Common.Infrastructure.WorkOrders.ViewModels
             tableProps.Layout = TableLayout.AutoFit;
 
             TableRowProperties rowProps = docWriter.CreateTableRowProperties();
-            // The same row properties are used for every row, so each one is flagged as a header
-            // row.
+            // The same row properties are used for every row. Only the first row is flagged as a
+            // header row; the flag is cleared before the data rows.
             rowProps.IsHeaderRow = true;
 
             TableCellProperties cellProps = docWriter.CreateTableCellProperties();
@@ -405,9 +409,10 @@ namespace VALSAVEX.Common.Infrastructure.WorkOrders.ViewModels
             // This clears the header's rotated direction. Each data cell then sets only
             // PreferredWidth.
             cellProps.Reset();
+            rowProps.IsHeaderRow = false;
 
             // Output Labor
-            foreach (var wod in workOrder.WorkOrderDetails.Where(wod => wod.Product != null && wod.ProductID == laborProduct.ProductID && wod.Active))
+            foreach (var wod in workOrder.WorkOrderDetails.Where(wod => wod.Product != null && laborProduct != null && wod.ProductID == laborProduct.ProductID && wod.Active))
             {
                 int counter = 0;
                 docWriter.StartTableRow(rowProps);
@@ -463,7 +468,7 @@ namespace VALSAVEX.Common.Infrastructure.WorkOrders.ViewModels
             }
 
             // Output Products
-            foreach (var wod in workOrder.WorkOrderDetails.Where(wod => wod.Product != null && wod.ProductID != laborProduct.ProductID && wod.Active))
+            foreach (var wod in workOrder.WorkOrderDetails.Where(wod => wod.Product != null && (laborProduct == null || wod.ProductID != laborProduct.ProductID) && wod.Active))
             {
                 int counter = 0;
                 docWriter.StartTableRow(rowProps);
