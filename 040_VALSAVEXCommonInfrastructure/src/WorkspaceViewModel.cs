@@ -223,7 +223,7 @@ namespace VALSAVEX.Common.Infrastructure
                 return;
 
             var region = RegionManager.Regions[MainRegionName];
-            foreach (var item in region.Views)
+            foreach (var item in region.Views.ToList())
             {
                 region.Remove(item);
             }
@@ -236,7 +236,7 @@ namespace VALSAVEX.Common.Infrastructure
 
         protected object GetActiveView()
         {
-            return MainRegion.ActiveViews.FirstOrDefault();
+            return MainRegion?.ActiveViews.FirstOrDefault();
         }
 
         protected TTypeOf GetDataContextAs<TTypeOf>(Type viewType)
