@@ -108,8 +108,17 @@ namespace VALSAVEX.Services.Encryption.Client
 				Convert.FromBase64String(s);
 				return Decrypt(s, null);
 			}
-			catch (Exception)
+			catch (FormatException)
 			{
+				return s;
+			}
+			catch (ArgumentNullException)
+			{
+				return s;
+			}
+			catch (FaultException)
+			{
+				// the service could not decrypt it, so it is plain text that only looks like base64
 				return s;
 			}
 		}
