@@ -341,12 +341,12 @@ namespace Norrador.Wpf.UI.Controls.Dashboards
                 // The docking area is painted through a VisualBrush onto a new Rectangle, so the
                 // live layout is neither moved nor resized for printing.
                 VisualBrush sourceBrush = new VisualBrush(Docking);
-                // For example, a printable area of 1000 by 700 gives a rectangle 2200 wide and 700
+                // For example, a printable area of 1000 by 700 gives a rectangle 1000 wide and 700
                 // high.
                 Rectangle r = new Rectangle
                 {
                     Fill = sourceBrush,
-                    Width = pDialog.PrintableAreaWidth + 1200,
+                    Width = pDialog.PrintableAreaWidth,
                     Height = pDialog.PrintableAreaHeight
                 };
 
@@ -354,9 +354,9 @@ namespace Norrador.Wpf.UI.Controls.Dashboards
                 //VERY IMPORTANT
                 r.Measure(new Size(Double.PositiveInfinity, Double.PositiveInfinity));
                 // Measuring with infinite space yields the rectangle's fixed Width and Height as
-                // its desired size; Arrange places it at (0, 48) with 100 added to each side, so
-                // 2200 by 700 becomes 2300 by 800.
-                r.Arrange(new Rect(new Point(0, 48), new System.Windows.Vector(r.DesiredSize.Width + 100, r.DesiredSize.Height + 100)));
+                // its desired size; Arrange places it at (0, 48) with 100 added to its height, so
+                // 1000 by 700 becomes 1000 by 800.
+                r.Arrange(new Rect(new Point(0, 48), new System.Windows.Vector(r.DesiredSize.Width, r.DesiredSize.Height + 100)));
                 r.UpdateLayout();
 
                 pDialog.PrintVisual(r, $"Axis Dashboard Print");
