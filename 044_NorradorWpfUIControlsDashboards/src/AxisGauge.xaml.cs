@@ -87,11 +87,11 @@ namespace Norrador.Wpf.UI.Controls.Dashboards
 
             if(gaugeRanges.Count == 0) return;
 
-            // min is the range with the smallest Max, while max is the last range in input order.
+            // min is the range with the smallest Max, while max is the range with the largest Max.
             // Example: thresholds 0 to 50 and 50 to 100 with Value 120 give min 0 to 50 and max 50
             // to 100, whose Max is raised to 120, so the scale runs from 0 to 120.
             var min = gaugeRanges.OrderBy(range => range.Max).First();
-            var max = gaugeRanges.Last();
+            var max = gaugeRanges.OrderBy(range => range.Max).Last();
 
             //Ensure the value is between max and min
             if(min.Min > (double)Value) min.Min = (double)Value;
