@@ -30,10 +30,10 @@ namespace Norrador.Wpf.UI.Controls.Dashboards
             var tag = pane.Tag.ToString();
 
             //If the Panelsplit doesnt exist then rebuild the default panels
-            if(radDocking.SplitItems.ToList().FirstOrDefault(i => i.Control.Name.Contains(tag)) == null || tag != string.Empty)
+            if(radDocking.SplitItems.ToList().FirstOrDefault(i => i.Control.Name.Contains(tag)) == null)
             {
-                // This runs whenever the tag is non-empty as well as when no item matches, so each
-                // tagged pane adds four more split containers to the docking control.
+                // This runs only when no split item matches the tag, so the four default split
+                // containers are added when required rather than for every tagged pane.
                 radDocking = RefreshDefaultGroups(radDocking);
             }
 
