@@ -15,7 +15,7 @@ namespace DradaRex.Store.StoreMessages.Contract.Messages
         public ProductMessage Product { get; set; }
 
         /// <summary>
-        /// Product must not be null here, or the Product.ToString() call throws.
+        /// Product may be null here; it is then written as an empty value.
         /// </summary>
         public override string ToString()
         {
@@ -23,7 +23,7 @@ namespace DradaRex.Store.StoreMessages.Contract.Messages
                 ClassTypeID,
                 ClassTypeName,
                 Active,
-                Product.ToString(),
+                Product?.ToString(),
                 base.ToString());
         }
     }

@@ -30,15 +30,14 @@ namespace DradaRex.Store.StoreMessages.Contract.Messages
         public ProductMessage Product { get; set; }
 
         /// <summary>
-        /// Product must be set before this is called. Product.ToString() is called with no null
-        /// check, so a null Product throws NullReferenceException.
+        /// Product may be null here; it is then written as an empty value.
         /// </summary>
         public override string ToString()
         {
             return string.Format("Membership Id: {0}; Membership Name: {1}; Product - {2}; {3}",
                 MembershipId.ToString(), 
                 MembershipName,
-                Product.ToString(),
+                Product?.ToString(),
                 base.ToString());
         }
     }
