@@ -169,10 +169,10 @@ namespace AxisDataService.Interfaces.ReportServices
         public Int32 QoH { get; set; }
 
         /// <summary>
-        /// Column 8 Row 0 is also set on AvgCost, so both ask for the same cell.
+        /// Column 14 Row 0, the free cell above Last Received Date.
         /// </summary>
         [Display(Name = "Committed", Description = "Committed")]
-        [ColumnGenerationAttribute(AggregateType = "Sum", Column = 8, Row = 0)]
+        [ColumnGenerationAttribute(AggregateType = "Sum", Column = 14, Row = 0)]
         public Int32 QtyCommitted { get; set; }
 
         [Display(Name = "Min Qty", Description = "Current Min Quantity")]
