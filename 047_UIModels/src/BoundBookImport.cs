@@ -395,9 +395,11 @@ namespace UIModels
             get { return _dispositionMiddleName; }
             set
             {
-                // Unlike the other name setters, this one raises no notification for the related
-                // name or vendor columns.
-                SetProperty(ref _dispositionMiddleName, value.Trim());
+                // Like the other name setters, this one re-raises validation on the related
+                // name and vendor columns.
+                if (!SetProperty(ref _dispositionMiddleName, value.Trim())) return;
+                OnPropertyChanged(() => DispositionVendorName);
+                OnPropertyChanged(() => DispositionLastName);
             }
         }
 
@@ -707,7 +709,7 @@ namespace UIModels
                 {
                     // Accepts "new" or "used" in any case, with surrounding spaces, then stores
                     // the canonical spelling "New" or "Used".
-                    if (!NewUsed.Trim().Equals("New", StringComparison.OrdinalIgnoreCase) && !NewUsed.Trim().Equals("Used", StringComparison.OrdinalIgnoreCase))
+                    if (!(NewUsed ?? string.Empty).Trim().Equals("New", StringComparison.OrdinalIgnoreCase) && !(NewUsed ?? string.Empty).Trim().Equals("Used", StringComparison.OrdinalIgnoreCase))
                         message = "The only valid values are 'New' and 'Used'.";
                     else
                         NewUsed = NewUsed.Trim().Equals("New", StringComparison.OrdinalIgnoreCase) ? "New" : "Used";
@@ -749,10 +751,10 @@ namespace UIModels
                             decimal.TryParse(BarrelLength, out val) &&
                             val <= 999.9999m && val > 0)
                         {
-                            // The "#.0000" format pads to four decimals and drops a leading zero:
-                            // "16.5" becomes "16.5000" and "0.5" becomes ".5000". That output
+                            // The "0.0000" format pads to four decimals and keeps a leading zero:
+                            // "16.5" becomes "16.5000" and "0.5" becomes "0.5000". That output
                             // still matches the pattern on the next check.
-                            BarrelLength = val.ToString("#.0000");
+                            BarrelLength = val.ToString("0.0000");
                         }
                         else message = "Must be in 000.0000 format";
                     }

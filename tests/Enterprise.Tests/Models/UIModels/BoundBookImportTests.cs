@@ -36,6 +36,17 @@ namespace Enterprise.Tests.Models.UIModels
         }
 
         [Fact]
+        public void BarrelLengthBelowOneStaysValidWhenValidatedAgain()
+        {
+            var row = GoodRow();
+            row.BarrelLength = "0.5";
+
+            Assert.True(row.IsValid);
+            Assert.True(row.IsValid);
+            Assert.Equal("0.5000", row.BarrelLength);
+        }
+
+        [Fact]
         public void BadRowReportsOneMessagePerColumn()
         {
             var row = GoodRow();
