@@ -16,9 +16,8 @@ namespace UIModels
         private ReceivedItem Parent;
 
         /// <summary>
-        /// Children holds the collection instance present at construction. Replacing
-        /// ReceivedSerialItems on the parent re-runs Init, but Children still points at the
-        /// original collection.
+        /// Children holds the parent's collection instance, which the parent keeps for its whole
+        /// life: setting ReceivedSerialItems replaces its contents and re-runs Init on it.
         /// </summary>
         public CostSyncrhonizer(ReceivedItem parent)
         {
@@ -124,6 +123,7 @@ namespace UIModels
 
         public void RemoveCostSynchronizedItem(ReceivedSerialItem rsi)
         {
+            rsi.PropertyChanged -= NotifyParent;
             Children.Remove(rsi);
             ParentNotification();
         }
