@@ -37,12 +37,13 @@ namespace UIModels.ManualDataSync
             {
                 _dateStarted = value;
                 OnPropertyChanged("DateStarted");
+                OnPropertyChanged("TimeStarted");
             }
         }
 
         /// <summary>
-        /// Same stored value as DateStarted, shown only as time. It has no setter and DateStarted's
-        /// setter raises change only for DateStarted, so a bound Time column does not refresh.
+        /// Same stored value as DateStarted, shown only as time. It has no setter; DateStarted's
+        /// setter raises change for it as well, so a bound Time column refreshes.
         /// </summary>
         [Display(Name="Time Started"), DisplayFormat(DataFormatString = "{0:t}")]
         public DateTime? TimeStarted
@@ -58,11 +59,12 @@ namespace UIModels.ManualDataSync
             {
                 _dateCompleted = value;
                 OnPropertyChanged("DateCompleted");
+                OnPropertyChanged("TimeCompleted");
             }
         }
 
         /// <summary>
-        /// Same stored value as DateCompleted, with the same refresh limit as TimeStarted.
+        /// Same stored value as DateCompleted, refreshed by DateCompleted's setter like TimeStarted.
         /// </summary>
         [Display(Name="Time Completed"), DisplayFormat(DataFormatString = "{0:t}")]
         public DateTime? TimeCompleted
