@@ -10,7 +10,7 @@ namespace UIModels.ProductInventory
     /// One department's share of the last eight weeks, in whole percents, plus its safety stock
     /// percent for reordering.
     /// </summary>
-    public class DepartmentWeightUiModel : BindableBase
+    public class DepartmentWeightUiModel : BindableBase, IDataErrorInfo
     {
         private long _departmentWeightId;
         private int _companyId;
@@ -190,18 +190,22 @@ namespace UIModels.ProductInventory
         public bool IsModelValid
         {
             get {
-                // Weights must add up to exactly 100. Single values are not range checked here, so
-                // -10 and 110 still total 100 and pass this test.
+                // Weights must add up to exactly 100 and none may be negative, which with the total
+                // also keeps each one at or below 100.
                 return PeriodTotal == 100 &&
+                       Period0 >= 0 && Period1 >= 0 && Period2 >= 0 && Period3 >= 0 &&
+                       Period4 >= 0 && Period5 >= 0 && Period6 >= 0 && Period7 >= 0 &&
                        SafetyStock >= 0 && SafetyStock <= 100;
             }
         }
 
         [Display(AutoGenerateField=false)]
         public bool CanDelete { get { return _department != "Department Default"; } }
+        string IDataErrorInfo.Error { get { return null; } }
+
         /// <summary>
-        /// Not tied to an interface in the class declaration, so bindings only see these messages
-        /// if something calls the indexer directly.
+        /// Exposed through IDataErrorInfo, so bindings that validate on data errors see these
+        /// messages.
         /// </summary>
         public string this[string columnName]
         {
