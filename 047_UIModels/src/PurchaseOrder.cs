@@ -95,8 +95,8 @@ namespace UIModels
         }
         /// <summary>
         /// Read-only, derived from IsFullyInvoiced: null gives "None", false gives "Partial", true
-        /// gives "Full". IsFullyInvoiced's setter does not raise a notification for this property,
-        /// so bound views are not told it changed.
+        /// gives "Full". IsFullyInvoiced's setter raises a notification for this property,
+        /// so bound views are told it changed.
         /// </summary>
         public string InvoiceStatusDisplay
         {
@@ -374,6 +374,7 @@ namespace UIModels
             {
                 _isFullyInvoiced = value;
                 OnPropertyChanged("IsFullyInvoiced");
+                OnPropertyChanged("InvoiceStatusDisplay");
             }
         }
 
