@@ -46,6 +46,9 @@ namespace UIModels
             {
                 isSerializedItem = value;
                 OnPropertyChanged("IsSerializedItem");
+                OnPropertyChanged("IsQtyReceivedReadOnly");
+                OnPropertyChanged("CanEditQtyReceived");
+                OnPropertyChanged("IsSerializedIconVisible");
             }
         }
 
@@ -487,6 +490,7 @@ namespace UIModels
             
             OnPropertyChanged("SerialItemsHaveDifferentCost");
             OnPropertyChanged("ExtendedCost");
+            OnPropertyChanged("EstimatedExtension");
 			OnPropertyChanged("ReceivedCost");
             UpdateGrossProfit("Cost");
             OnPropertyChanged("GrossProfitPercentForUI");
