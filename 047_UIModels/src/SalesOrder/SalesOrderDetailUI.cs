@@ -167,11 +167,11 @@ namespace UIModels.SalesOrder
 			set
 			{
 				// The body also runs when the price is unchanged but GP % was edited. This
-				// re-derives GP % from the price and clears the edited flag. IsDirty still
-				// reflects only a real price change.
+				// re-derives GP % from the price and clears the edited flag. Only a real price
+				// change sets IsDirty; an equal price leaves it as it was.
 				if (_priceCharged != value || IsGpPercentChanged)
 				{
-					IsDirty = _priceCharged != value;
+					IsDirty |= _priceCharged != value;
 					_priceCharged = value;
 					OnPropertyChanged(() => PriceCharged);
 					OnPropertyChanged(() => PriceChargedExtended);
