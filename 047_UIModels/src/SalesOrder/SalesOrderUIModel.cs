@@ -399,9 +399,9 @@ namespace UIModels.SalesOrder
             get => _billToAddrCountry;
             set
             {
-                if (value.ToUpper().Trim() != _billToAddrCountry)
+                if (value?.ToUpper().Trim() != _billToAddrCountry)
                 {
-                    _billToAddrCountry = value.ToUpper().Trim();
+                    _billToAddrCountry = value?.ToUpper().Trim();
                     OnPropertyChanged(() => BillToAddrCountry);
                     IsDirty = true;
                 }
@@ -607,9 +607,9 @@ namespace UIModels.SalesOrder
             get => _shipToAddrCountry;
             set
             {
-                if (value.ToUpper().Trim() != _shipToAddrCountry)
+                if (value?.ToUpper().Trim() != _shipToAddrCountry)
                 {
-                    _shipToAddrCountry = value.ToUpper().Trim();
+                    _shipToAddrCountry = value?.ToUpper().Trim();
                     OnPropertyChanged(() => ShipToAddrCountry);
                     IsDirty = true;
                 }
