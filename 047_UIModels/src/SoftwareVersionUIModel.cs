@@ -162,17 +162,19 @@ namespace UIModels
 				// This getter also assigns MajorVersion and MinorVersion, without notification.
 				// They change only when the getter runs and gets this far.
 				MajorVersion = majorVersion;
+				short minorVersion;
+				var isMinorParsed = short.TryParse(tokens[1], out minorVersion);
 
 				// If major version is 2, check that the first minor version is at least 10
 				if (majorVersion == MinimumMajorVersionWithNotes)
 				{
-					if (!short.TryParse(tokens[1], out majorVersion) || majorVersion < MinimumMinorVersionWithNotes)
+					if (!isMinorParsed || minorVersion < MinimumMinorVersionWithNotes)
 					{
 						return string.Empty;
 					}
 				}
 
-				MinorVersion = majorVersion;
+				MinorVersion = minorVersion;
 
 				// The file name uses the trimmed token text, not the parsed numbers, so "02" stays
 				// "02".
