@@ -33,6 +33,7 @@ namespace UIModels
             {
                 _customerName = value;
                 OnPropertyChanged("CustomerName");
+                OnPropertyChanged("CustomerNameDisplay");
             }
         }
 
@@ -94,6 +95,7 @@ namespace UIModels
             {
                 _specialOrderDate = value;
                 OnPropertyChanged("SpecialOrderDate");
+                OnPropertyChanged("CustomerNameDisplay");
             }
         }
 
@@ -165,10 +167,15 @@ namespace UIModels
             var order = obj as SpecialOrderCustomer;
             if (order != null)
             {
-                // Throws if this CustomerName is null. GetHashCode is not overridden to match.
-                return (CustomerName.Equals(order.CustomerName)) ? SpecialOrderDate.Equals(order.SpecialOrderDate) : false;
+                // A null CustomerName compares equal only to another null CustomerName.
+                return (string.Equals(CustomerName, order.CustomerName)) ? SpecialOrderDate.Equals(order.SpecialOrderDate) : false;
             }
             return false;
+        }
+
+        public override int GetHashCode()
+        {
+            return (CustomerName ?? string.Empty).GetHashCode() ^ SpecialOrderDate.GetHashCode();
         }
         #endregion
     }
