@@ -109,8 +109,7 @@ namespace UIModels
         public decimal? InvoiceUnappliedDiscountAmount { get { return _invoiceUnappliedDiscountAmount; } set { _invoiceUnappliedDiscountAmount = value; AutosavedPropertyChanged("InvoiceUnappliedDiscountAmount"); } }
 
         /// <summary>
-        /// The change name sent here is "StandardTermID" with a capital D, not the property name,
-        /// so bindings keyed on "StandardTermId" see no change.
+        /// The change name sent here is the property name, "StandardTermId".
         /// </summary>
         public int? StandardTermId
         {
@@ -118,7 +117,7 @@ namespace UIModels
             set
             {
                 _standardTermId = value;
-                AutosavedPropertyChanged("StandardTermID");
+                AutosavedPropertyChanged("StandardTermId");
             }
         }
 
