@@ -30,6 +30,11 @@ namespace VALSAVEX.Services.Encryption.Client
 				this.OpenChannel();
 				return action.Invoke();
 			}
+			catch
+			{
+				this.AbortChannel();
+				throw;
+			}
 			finally
 			{
 				if (this.IsChannelOpen)
@@ -71,6 +76,7 @@ namespace VALSAVEX.Services.Encryption.Client
 			}
 			catch (Exception ex)
 			{
+				this.AbortChannel();
 				throw new Exception("Channel factory failed to create channel.", ex);
 			}
 		}

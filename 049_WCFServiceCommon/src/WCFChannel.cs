@@ -1,9 +1,10 @@
 /*
  * Manages a channel to a service endpoint named in configuration: it builds a ChannelFactory and
  * the typed Client proxy that the factory creates. Invoke opens the channel, runs the caller's
- * delegate, which should call operations on Client, and then closes the factory, so each Invoke
- * gets a fresh factory and proxy. IsChannelOpen reads the factory's state and guards opening and
- * closing, so repeated calls do nothing. Disposal closes or aborts the current Client proxy.
+ * delegate, which should call operations on Client, and then closes the factory (or aborts it when
+ * the delegate throws), so each Invoke gets a fresh factory and proxy. IsChannelOpen reads the
+ * factory's state and guards opening and closing, so repeated calls do nothing. Disposal closes or
+ * aborts the current Client proxy and then its factory.
  */
 using System;
 using System.ServiceModel;
@@ -56,10 +57,17 @@ namespace WCFServiceCommon
                 // a proxy from the new factory; its result is returned unchanged.
                 return action.Invoke();
             }
+            catch
+            {
+                // Aborting on failure leaves the factory not Opened, so the finally block skips
+                // Close and the original exception reaches the caller.
+                AbortChannel();
+                throw;
+            }
             finally
             {
-                // Runs even when the delegate throws; the check skips closing when OpenChannel
-                // failed before the factory opened.
+                // Runs even when the delegate throws; the check skips closing when the factory was
+                // aborted above or OpenChannel failed before the factory opened.
                 if (IsChannelOpen)
                     CloseChannel();
             }
@@ -97,6 +105,7 @@ namespace WCFServiceCommon
             }
             catch (Exception e)
             {
+                AbortChannel();
                 // A failure in building the factory or creating the channel is rethrown as a plain
                 // Exception, with the original kept as the inner exception.
                 throw new Exception("Channel factory failed to create channel.", e);
@@ -192,6 +201,14 @@ namespace WCFServiceCommon
                     catch (Exception)
                     {
                         ((IClientChannel)(object)Client).Abort();
+                    }
+                    try
+                    {
+                        CloseChannel();
+                    }
+                    catch (Exception)
+                    {
+                        AbortChannel();
                     }
                 }
                 // The flag is set whether Close or Abort ran, and also on the finalizer path,
