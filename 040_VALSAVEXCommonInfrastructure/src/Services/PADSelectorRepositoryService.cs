@@ -57,13 +57,14 @@ namespace VALSAVEX.Common.Infrastructure.Services
                 .ThenByDescending(psa => psa.ProductStockAdjustmentID)
                 .ToList();
 
+                var productsById = PList.ToLookup(p => p.ProductID);
                 psaQuery.ForEach(psa =>
                 {
                     // Adjustments arrive ordered by ProductID, then newest ID first, so the first
                     // match per product wins. Only the newest adjustment dated today becomes
                     // CurrentPSA, and the product is then marked as not selected for counting.
                     // Other rows only set LastPSA if it is still empty.
-                    var product = PList.FirstOrDefault(p => p.ProductID == psa.ProductID) ?? psa.Product;
+                    var product = productsById[psa.ProductID].FirstOrDefault() ?? psa.Product;
                     if (psa.DateStockTaken == DateTime.Now.Date && product.CurrentPSA == null)
                     {
                         product.CurrentPSA = psa;
