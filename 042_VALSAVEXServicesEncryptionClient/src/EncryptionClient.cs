@@ -108,17 +108,9 @@ namespace VALSAVEX.Services.Encryption.Client
 				Convert.FromBase64String(s);
 				return Decrypt(s, null);
 			}
-			catch (FormatException)
+			catch (Exception ex) when (ex is FormatException || ex is ArgumentNullException || ex is FaultException)
 			{
-				return s;
-			}
-			catch (ArgumentNullException)
-			{
-				return s;
-			}
-			catch (FaultException)
-			{
-				// the service could not decrypt it, so it is plain text that only looks like base64
+				// plain text: not base64, or only shaped like it, so the service could not decrypt it
 				return s;
 			}
 		}
