@@ -20,7 +20,7 @@ namespace Enterprise.Tests.Scheduler
             {
                 var testFolder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
                 var root = testFolder.Parent.Parent.Parent.Parent.Parent.FullName;
-                return Path.Combine(root, "050_AxisSchedulerService", "bin", testFolder.Parent.Name, testFolder.Name) + Path.DirectorySeparatorChar;
+                return Path.Combine(root, "Axis.Scheduler.Service", "bin", testFolder.Parent.Name, testFolder.Name) + Path.DirectorySeparatorChar;
             }
         }
 
