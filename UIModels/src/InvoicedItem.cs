@@ -230,8 +230,7 @@ namespace UIModels
         {
             get
             {
-                var lc = LastCost ?? 0;
-                return InvoiceCost > lc;
+                return InvoiceCost > (LastCost ?? 0);
             }
         }
 

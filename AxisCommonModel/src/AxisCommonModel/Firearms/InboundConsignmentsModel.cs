@@ -95,13 +95,11 @@ namespace AxisCommonModel.Firearms
                 else if (ConsignmentType == "P")
                 {
                     decimal n = (1 - FeePctAmt);
-                    decimal x = (n * (decimal)SoldPrice);
-                    return decimal.Round(x, 2);
+                    return decimal.Round(n * (decimal)SoldPrice, 2);
                 }
                 else
                 {
-                    decimal r = ((decimal)SoldPrice) - FeePctAmt;
-                    return r;
+                    return ((decimal)SoldPrice) - FeePctAmt;
                 }
             }
         }

@@ -37,8 +37,7 @@ namespace AxisBusinessService.Model.GearfireApi
         {
             get
             {
-                var result = string.Format("Vendor Code: {0}{1}", this.Distributor, this.FormattedWarehouse());
-                return result;
+                return string.Format("Vendor Code: {0}{1}", this.Distributor, this.FormattedWarehouse());
             }
         }
 

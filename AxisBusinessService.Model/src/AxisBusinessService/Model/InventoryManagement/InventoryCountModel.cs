@@ -103,8 +103,7 @@ namespace AxisBusinessService.Model.InventoryManagement
                 // average cost of 3.50 gives -7.00.
                 if (TotalCount == null) return null;
                 var qtyVariance = TotalCount == null ? (decimal?)null : TotalCount - PhysicalQoH;
-                var avgCost = AverageCost;
-                return qtyVariance * avgCost;
+                return qtyVariance * AverageCost;
             }
         }
 
