@@ -164,25 +164,25 @@ namespace AxisBaseDataService.Implementation
             BinaryExpression leftExpression = binaryExpression.Left as BinaryExpression;
             var @operator = Operator(binaryExpression);
 
-            object queryBuilder = null;
+            object rightValue = null;
             object leftValue = null;
             if (leftExpression != null)
             {
                 leftValue = ParseExpression(leftExpression);
-                queryBuilder = ParseExpression(binaryExpression.Right as BinaryExpression);
+                rightValue = ParseExpression(binaryExpression.Right as BinaryExpression);
             }
             else
             {
                 leftValue = ((binaryExpression.Left as UnaryExpression)?.Operand as MemberExpression ?? binaryExpression.Left as MemberExpression).Member.Name;
-                queryBuilder = GetValueFromExpression(binaryExpression.Right);
-                if ("NULL".Equals(queryBuilder))
+                rightValue = GetValueFromExpression(binaryExpression.Right);
+                if ("NULL".Equals(rightValue))
                 {
                     @operator = @operator == "=" ? "IS" : @operator == "!=" ? "IS NOT" : @operator;
                 }
 
             }
 
-            return string.Format("({0} {1} {2})", leftValue, @operator, queryBuilder);
+            return string.Format("({0} {1} {2})", leftValue, @operator, rightValue);
         }
 
         /// <summary>
