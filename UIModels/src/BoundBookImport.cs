@@ -866,11 +866,11 @@ namespace UIModels
                     else if (val > DateTime.Now.Date) message = "Disposition Date is in the future";
                     else
                     {
-                        DateTime d;
+                        DateTime soldDate;
                         // The order check runs only when SoldDate also parses. The disposition
                         // date is still normalized even when this error is set, so the error and
                         // the rewrite can happen together.
-                        if (DateTime.TryParse(SoldDate, out d) && d > val)
+                        if (DateTime.TryParse(SoldDate, out soldDate) && soldDate > val)
                             message = "Disposition date cannot be prior to Sold Date";
                         DispositionDate = val.ToShortDateString();
                     }

@@ -243,10 +243,10 @@ namespace UIModels
             get
             {
                 GetErrors();
-                var er = new StringBuilder();
+                var errorText = new StringBuilder();
                 Errors.AddRange(Warnings);
-                Errors.ForEach(e => er.Append(e).Append(" "));
-                return er.ToString();
+                Errors.ForEach(e => errorText.Append(e).Append(" "));
+                return errorText.ToString();
             }
         }
 

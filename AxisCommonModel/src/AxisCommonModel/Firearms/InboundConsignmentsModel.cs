@@ -94,8 +94,8 @@ namespace AxisCommonModel.Firearms
                 }
                 else if (ConsignmentType == "P")
                 {
-                    decimal n = (1 - FeePctAmt);
-                    return decimal.Round(n * (decimal)SoldPrice, 2);
+                    decimal consignorShare = (1 - FeePctAmt);
+                    return decimal.Round(consignorShare * (decimal)SoldPrice, 2);
                 }
                 else
                 {
