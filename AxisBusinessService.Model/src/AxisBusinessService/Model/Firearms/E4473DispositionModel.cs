@@ -117,10 +117,10 @@ namespace AxisBusinessService.Model.Firearms
     {
       // The second response wins when it is not 0, with 4 shown as "No Response"; otherwise the
       // first response is used, with 4 shown as "Delay".
-      Status = SecondResponse != 0
-        ? SecondResponse == 4 ? "No Response" :
+      Status = SecondResponse != (int)NicsResponse.None
+        ? SecondResponse == (int)NicsResponse.NoReponseDelayed ? "No Response" :
           SecondResponse.EnumParse<NicsResponse>().ToString()
-        : FirstResponse == 4 ? "Delay"
+        : FirstResponse == (int)NicsResponse.NoReponseDelayed ? "Delay"
         : FirstResponse.EnumParse<NicsResponse>().ToString();
     }
 

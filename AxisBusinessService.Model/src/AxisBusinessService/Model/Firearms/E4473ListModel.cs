@@ -57,7 +57,7 @@ namespace AxisBusinessService.Model.Firearms
       // other value takes over from it.
       get
       {
-        if (SecondResponse == 0)
+        if (SecondResponse == (int)NicsResponse.None)
         {
           return FirstResponse.EnumParse<NicsResponse>().ToString();
         }
@@ -93,8 +93,8 @@ namespace AxisBusinessService.Model.Firearms
       get
       {
         return (DateSubmitted.HasValue
-                && FirstResponse != 0
-                && FirstResponse != 1);
+                && FirstResponse != (int)NicsResponse.None
+                && FirstResponse != (int)NicsResponse.Proceed);
       }
     }
 
@@ -102,7 +102,7 @@ namespace AxisBusinessService.Model.Firearms
     public bool RecertificationEnabled
     {
       // Recertification adds to the update rule a second response of exactly 1 or 4.
-      get { return (UpdateStatusEnabled && (SecondResponse == 1 || SecondResponse == 4)); }
+      get { return (UpdateStatusEnabled && (SecondResponse == (int)NicsResponse.Proceed || SecondResponse == (int)NicsResponse.NoReponseDelayed)); }
     }
   }
 }
