@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using AxisConstantLibrary.Enums;
 
 namespace AxisCommonModel.Pricing
 {
@@ -16,7 +17,7 @@ namespace AxisCommonModel.Pricing
             {
                 // Non-zero types show currency, e.g. 1.5 shows as "$1.50" in en-US; zero shows a
                 // percent with five decimals, 0.0825 as "8.25000 %".
-                if(TaxRateType != 0)
+                if(TaxRateType != (int)TaxRateTypeEnum.Percent)
                 {
                     return string.Format("{0:C}", CurrentRate);
                 }

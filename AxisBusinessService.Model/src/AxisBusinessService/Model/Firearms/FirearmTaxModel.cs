@@ -2,6 +2,7 @@ namespace AxisBusinessService.Model.Firearms
 {
   using System.ComponentModel.DataAnnotations;
   using AxisCommonModel.Attributes;
+  using AxisConstantLibrary.Enums;
 
   /// <summary>
   /// Grid row for one firearm tax, showing the rate as a percent or as a money amount.
@@ -22,7 +23,7 @@ namespace AxisBusinessService.Model.Firearms
       // type is shown as currency, e.g. 5 as $5.00.
       get
       {
-        if (TaxRateType == 0)
+        if (TaxRateType == (int)TaxRateTypeEnum.Percent)
           return TaxRate.ToString("P5");
 
         return TaxRate.ToString("C");

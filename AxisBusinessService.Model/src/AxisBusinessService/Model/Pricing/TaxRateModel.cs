@@ -1,4 +1,5 @@
 using AxisCommonModel.Attributes;
+using AxisConstantLibrary.Enums;
 using Prism.Mvvm;
 using System;
 using System.ComponentModel.DataAnnotations;
@@ -16,7 +17,7 @@ namespace AxisBusinessService.Model.Pricing
         /// other type shows a currency amount.
         /// </summary>
         [Display(Name = "Tax Rate", Description = "Tax Rate")]
-        public string TaxRateString => (TaxRateType == 0) ? string.Format("{0:P5}", TaxRate) : string.Format("{0:C}", TaxRate);
+        public string TaxRateString => (TaxRateType == (int)TaxRateTypeEnum.Percent) ? string.Format("{0:P5}", TaxRate) : string.Format("{0:C}", TaxRate);
 
         [Display(Name = "Start Date", Description = "Start Date")]
         [DisplayFormat(DataFormatString = "{0:MM/dd/yyyy}")]

@@ -1,4 +1,5 @@
 using AxisCommonModel.Attributes;
+using AxisConstantLibrary.Enums;
 using System.ComponentModel.DataAnnotations;
 
 namespace AxisBusinessService.Model.Product
@@ -20,7 +21,7 @@ namespace AxisBusinessService.Model.Product
         /// 7.25000 %. Any other type shows a currency amount, for example 1.5 shown as $1.50.
         /// </summary>
         [Display(Name = "Tax Rate", Description = "Tax Rate")]
-        public string TaxRateString => (TaxRateType == 0) ? string.Format("{0:P5}", TaxRate) : string.Format("{0:C}", TaxRate);
+        public string TaxRateString => (TaxRateType == (int)TaxRateTypeEnum.Percent) ? string.Format("{0:P5}", TaxRate) : string.Format("{0:C}", TaxRate);
 
         [Display(AutoGenerateField = false)]
         public decimal TaxRate { get; set; }
