@@ -9,6 +9,7 @@ using Axis.Shared.Common.Enums;
 using Axis.Shared.Common.Helpers;
 using AxisCommonModel.Attributes;
 using AxisCommonModel.Interfaces;
+using AxisConstantLibrary;
 
 namespace UIModels.Firearms.E4473
 {
@@ -172,7 +173,7 @@ namespace UIModels.Firearms.E4473
             set { SetProperty(ref _reviewDate,value); }
         }
         [Display(AutoGenerateField = false)]
-        public bool IsEditEnabled => (IsStorageEnabled && ((Disposition == "DEALER APPROVED") || (Disposition == "NICS APPROVED")) && !IsPaper4473);
+        public bool IsEditEnabled => (IsStorageEnabled && ((Disposition == E4473DispositionStatus.DealerApproved) || (Disposition == E4473DispositionStatus.NicsApproved)) && !IsPaper4473);
 
         [Display(AutoGenerateField = false)]
         public bool IsStorageEnabled { get; set; }
