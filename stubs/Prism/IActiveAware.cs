@@ -1,5 +1,5 @@
 // Stand-in for Prism's Prism.IActiveAware (Prism is not served by any registry), written from its
-// implementer 040 ViewModelBase.
+// implementer VALSAVEX.Common.Infrastructure's ViewModelBase.
 using System;
 
 namespace Prism

@@ -1,5 +1,5 @@
 /*
- * Stand-in for the Axis Web API (not in the tree), which 017's ApiClient reaches at the store's
+ * Stand-in for the Axis Web API (not in the tree), which Axis.WebAPIClient's ApiClient reaches at the store's
  * AxisWebAppUrl, self-hosted through OWIN's HttpListener server. It serves only the routes the code
  * calls, answering from its data file (see WebApiData) and the request:
  *   POST token (form: username, password, grant_type=password): a bearer token for the user and

@@ -1,5 +1,5 @@
 // Stand-in for Enterprise Library's Common.Utility namespace (the library is not served here).
-// 026 imports the namespace; its argument guard is the one type it holds here.
+// AxisBusinessService.Implementation imports the namespace; its argument guard is the one type it holds here.
 using System;
 
 namespace Microsoft.Practices.EnterpriseLibrary.Common.Utility

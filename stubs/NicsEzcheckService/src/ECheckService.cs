@@ -1,8 +1,8 @@
-// Stand-in for the NICS E-Check SOAP service (the server side of 007's NicsEzcheck contract, which NicsEzcheckClient
-// calls). It keeps, in memory, the checks each dealer (FFL id) submits: a search gives the check a new transaction
-// number (NTN) and the status NEW, which its details then report; a retrieval marks it retrieved, and only a
-// retrieved check can be acknowledged. Every request must carry the dealer's FFL id, the credential that reaches the
-// wire (the certificates belong to the transport), or it faults with the client's own wording for it. The lists of
+// Stand-in for the NICS E-Check SOAP service (the server side of Axis.API.ENicsCheck.Core's NicsEzcheck contract, which
+// NicsEzcheckClient calls). It keeps, in memory, the checks each dealer (FFL id) submits: a search gives the check a
+// new transaction number (NTN) and the status NEW, which its details then report; a retrieval marks it retrieved, and
+// only a retrieved check can be acknowledged. Every request must carry the dealer's FFL id, the credential that reaches
+// the wire (the certificates belong to the transport), or it faults with the client's own wording for it. The lists of
 // NTNs and the valid codes, whose wire types hold nothing the client reads, are not served.
 using System;
 using System.Collections.Generic;

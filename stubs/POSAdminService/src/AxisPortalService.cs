@@ -1,7 +1,7 @@
 /*
- * Stand-in for the bulletin portal's WCF service (contract IAxisPortalService in 071), which is not in
- * the tree: it answers the bulletins of its data file that were updated after the date it is asked
- * with, all of them when none is given, oldest first.
+ * Stand-in for the bulletin portal's WCF service (contract IAxisPortalService in POSAdminServiceClient), which is not
+ * in the tree: it answers the bulletins of its data file that were updated after the date it is asked with, all of them
+ * when none is given, oldest first.
  */
 using System.Linq;
 using System.ServiceModel;

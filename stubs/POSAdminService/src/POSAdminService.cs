@@ -1,5 +1,5 @@
 /*
- * Stand-in for the POSAdmin WCF service (contract IService1 in 071), which is not in the tree: it
+ * Stand-in for the POSAdmin WCF service (contract IService1 in POSAdminServiceClient), which is not in the tree: it
  * answers a store's settings from its data file, by the store key (or company and store ids) it is
  * asked with. A store it doesn't know gets a store with nothing turned on: a cloud configuration
  * naming no storage account, no central database, auto-ordering off.

@@ -1,5 +1,5 @@
 /*
- * Stand-in host for the POSAdmin service and its bulletin portal (contracts in 071), which are not in
+ * Stand-in host for the POSAdmin service and its bulletin portal (contracts in POSAdminServiceClient), which are not in
  * the tree. Serves POSAdminService and AxisPortalService over BasicHttpBinding (no security) at the
  * addresses it is given, which are those of the clients' endpoints "BasicHttpBinding_IService1" and
  * "BasicHttpBinding_IAxisPortalService" in their config, answering from the data file it is given

@@ -1,6 +1,6 @@
-// Stand-in for Prism's interaction-request namespace (Prism.Interactivity.InteractionRequest);
-// Prism is not served by any registry. 040 IVendorInfoForFirearmViewModel imports the namespace and
-// names none of its types; this declares the notification content a view model hands to a view.
+// Stand-in for Prism's interaction-request namespace (Prism.Interactivity.InteractionRequest); Prism is not served by
+// any registry. VALSAVEX.Common.Infrastructure's IVendorInfoForFirearmViewModel imports the namespace and names none of
+// its types; this declares the notification content a view model hands to a view.
 namespace Prism.Interactivity.InteractionRequest
 {
     /// <summary>

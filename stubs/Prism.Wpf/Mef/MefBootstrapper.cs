@@ -1,6 +1,6 @@
 // Stand-in for Prism's MEF bootstrapper (Prism.Mef.MefBootstrapper); Prism is not served by any
-// registry. Written from its callers: 019 AssemblyBootstrapper (overrides CreateShell and
-// CreateContainer, fills AggregateCatalog) and 012 Bootstrapper (overrides
+// registry. Written from its callers: Axis.WPF.Common's AssemblyBootstrapper (overrides CreateShell and
+// CreateContainer, fills AggregateCatalog) and Axis.Scheduler.Core's Bootstrapper (overrides
 // ConfigureAggregateCatalog, calls Run, then resolves services through ServiceLocator.Current).
 using System;
 using System.ComponentModel.Composition;

@@ -1,7 +1,7 @@
-// Stand-in for Prism's navigation context and result (Prism.Regions.NavigationContext,
-// NavigationResult); Prism is not served by any registry. Written from the callers in this tree:
-// NavigationContext.Parameters (019 PrismExtensions, 040 WorkspaceViewModel) and the
-// Action<NavigationResult> callback of RequestNavigate.
+// Stand-in for Prism's navigation context and result (Prism.Regions.NavigationContext, NavigationResult); Prism is not
+// served by any registry. Written from the callers in this tree: NavigationContext.Parameters (Axis.WPF.Common's
+// PrismExtensions, VALSAVEX.Common.Infrastructure's WorkspaceViewModel) and the Action<NavigationResult> callback of
+// RequestNavigate.
 using System;
 
 namespace Prism.Regions

@@ -1,6 +1,6 @@
-// Stand-in for Prism's Prism.Regions.NavigationParameters (Prism is not served by any registry).
-// Written from the callers in this tree (019 PrismExtensions, 040 WorkspaceViewModel): look-up by
-// name, Add, and ToString giving the query part of a navigation Uri.
+// Stand-in for Prism's Prism.Regions.NavigationParameters (Prism is not served by any registry). Written from the
+// callers in this tree (Axis.WPF.Common's PrismExtensions, VALSAVEX.Common.Infrastructure's WorkspaceViewModel):
+// look-up by name, Add, and ToString giving the query part of a navigation Uri.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
-// Stand-in for Prism's regions (Prism.Regions.IRegion, IRegionCollection and their
-// implementations); Prism is not served by any registry. Written from the callers in this tree
-// (040 WorkspaceViewModel): Views, ActiveViews, Activate, Remove, ContainsRegionWithName and the
-// look-up by name.
+// Stand-in for Prism's regions (Prism.Regions.IRegion, IRegionCollection and their implementations); Prism is not
+// served by any registry. Written from the callers in this tree (VALSAVEX.Common.Infrastructure's WorkspaceViewModel):
+// Views, ActiveViews, Activate, Remove, ContainsRegionWithName and the look-up by name.
 using System;
 using System.Collections.Generic;
 using System.Linq;

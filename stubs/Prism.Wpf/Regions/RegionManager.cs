@@ -1,7 +1,7 @@
-// Stand-in for Prism's Prism.Regions.IRegionManager and RegionManager (Prism is not served by any
-// registry). Written from the callers in this tree (040 WorkspaceViewModel): Regions and the three
-// RequestNavigate forms. A view is found in the region by its type's full name or name, or else
-// resolved by that name through the service locator and added; it is then made active.
+// Stand-in for Prism's Prism.Regions.IRegionManager and RegionManager (Prism is not served by any registry). Written
+// from the callers in this tree (VALSAVEX.Common.Infrastructure's WorkspaceViewModel): Regions and the three
+// RequestNavigate forms. A view is found in the region by its type's full name or name, or else resolved by that name
+// through the service locator and added; it is then made active.
 using System;
 using System.Linq;
 using Microsoft.Practices.ServiceLocation;

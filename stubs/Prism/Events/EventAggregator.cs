@@ -1,5 +1,5 @@
 // Stand-in for Prism's Prism.Events.IEventAggregator and EventAggregator (Prism is not served by
-// any registry). Written from the callers in this tree (040 WorkspaceViewModel imports an
+// any registry). Written from the callers in this tree (VALSAVEX.Common.Infrastructure's WorkspaceViewModel imports an
 // IEventAggregator): one shared instance of each event type.
 using System;
 using System.Collections.Generic;

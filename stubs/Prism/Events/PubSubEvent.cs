@@ -1,6 +1,6 @@
 // Stand-in for Prism's publish/subscribe events (Prism.Events.EventBase, PubSubEvent<TPayload>,
 // SubscriptionToken); Prism is not served by any registry. Written from the callers in this tree
-// (040 derives RibbonButtonEvent, RibbonButtonDisabledEvent, PADSelectedFilterEvent and
+// (VALSAVEX.Common.Infrastructure derives RibbonButtonEvent, RibbonButtonDisabledEvent, PADSelectedFilterEvent and
 // WorkOrderCreatedEvent from PubSubEvent<T>). Subscribers are held by strong references and called
 // on the publishing thread.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for Prism's Prism.Mvvm.PropertySupport (Prism is not served by any registry).
-// Written from its callers (047 BaseUIModel, AutoSavedUIModel): the property name of () => Property.
+// Written from its callers (UIModels' BaseUIModel, AutoSavedUIModel): the property name of () => Property.
 using System;
 using System.Linq.Expressions;
 using System.Reflection;

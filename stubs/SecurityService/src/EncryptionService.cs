@@ -1,10 +1,9 @@
 /*
- * Stand-in for the encryption WCF service (contract IEncryptionService in 037), which is not in the
- * tree. Encrypt/Decrypt use AES with a key of this host's own, kept in a key file that it makes on
- * its first start: it decrypts only what it encrypted itself. Hash gives the provider's digest of
- * the UTF-8 text. A null or empty provider means "AesManaged" (encrypt, decrypt) or "MD5Cng" (hash),
- * the two providers the callers name; any other name, or a text it cannot decrypt, answers a
- * GenericFault.
+ * Stand-in for the encryption WCF service (contract IEncryptionService in VALSAVEX.Services.Security.Contracts), which
+ * is not in the tree. Encrypt/Decrypt use AES with a key of this host's own, kept in a key file that it makes on its
+ * first start: it decrypts only what it encrypted itself. Hash gives the provider's digest of the UTF-8 text. A null or
+ * empty provider means "AesManaged" (encrypt, decrypt) or "MD5Cng" (hash), the two providers the callers name; any
+ * other name, or a text it cannot decrypt, answers a GenericFault.
  */
 using System;
 using System.IO;

@@ -1,8 +1,8 @@
 /*
- * Stand-in for the security (sign-in) WCF service (contract ISecurityService in 037), which is not
- * in the tree: a plain one that lets the project's code run. It holds no employee database: an
- * employee is known here once SetPassword has given it a password, and the user name it signs in
- * with is its employee id; any other user name is refused as InvalidUserName. Passwords are kept as this host's hashes, in memory; roles, lock-outs,
+ * Stand-in for the security (sign-in) WCF service (contract ISecurityService in VALSAVEX.Services.Security.Contracts),
+ * which is not in the tree: a plain one that lets the project's code run. It holds no employee database: an employee is
+ * known here once SetPassword has given it a password, and the user name it signs in with is its employee id; any other
+ * user name is refused as InvalidUserName. Passwords are kept as this host's hashes, in memory; roles, lock-outs,
  * expiry and the password-history policy are not kept.
  */
 using System;

@@ -1,8 +1,8 @@
 /*
- * Stand-in host for the encryption and security WCF services (contracts in 037), which are not in
- * the tree. Serves EncryptionService and SecurityService over BasicHttpBinding (no security) at the
- * addresses it is given, which are those of the clients' endpoints "EncryptionService" and
- * "SecurityService" in their config.
+ * Stand-in host for the encryption and security WCF services (contracts in VALSAVEX.Services.Security.Contracts), which
+ * are not in the tree. Serves EncryptionService and SecurityService over BasicHttpBinding (no security) at the
+ * addresses it is given, which are those of the clients' endpoints "EncryptionService" and "SecurityService" in their
+ * config.
  *     mono SecurityService.exe http://127.0.0.1:18080/EncryptionService http://127.0.0.1:18080/SecurityService
  * The key file, made on the first start, lies beside the program.
  */

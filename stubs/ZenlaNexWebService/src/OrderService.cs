@@ -1,7 +1,8 @@
-// Stand-in for the distributor's order web service (the server side of 022's ZenlaNexWebServiceServicePortType,
-// which 021's ZenlaNexService calls). It keeps, in memory, the orders each account places and answers them back as
-// acknowledgements and ASNs: every line ordered is allocated and shipped in one carton on the day it is placed. Its
-// replies and faults use the texts the client reads (029's ZenlaNexWCF); unknown credentials fault "Invalid Username".
+// Stand-in for the distributor's order web service (the server side of AldaRio's ZenlaNexWebServiceServicePortType,
+// which AldaRio.Implementation's ZenlaNexService calls). It keeps, in memory, the orders each account places and
+// answers them back as acknowledgements and ASNs: every line ordered is allocated and shipped in one carton on the day
+// it is placed. Its replies and faults use the texts the client reads (AxisConstantLibrary's ZenlaNexWCF); unknown
+// credentials fault "Invalid Username".
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -133,7 +134,7 @@ namespace ZenlaNexWebService
         }
 
         /// <summary>
-        /// The ship methods the client knows (029's ShipMethod* codes), named after their constants.
+        /// The ship methods the client knows (AxisConstantLibrary's ShipMethod* codes), named after their constants.
         /// </summary>
         public GetCarrierCodesResponse GetCarrierCodes(GetCarrierCodesRequest request)
         {

@@ -14,8 +14,8 @@ using OrderServiceStandIn = ZenlaNexWebService.OrderService;
 namespace Enterprise.Tests.AldaRio
 {
     /// <summary>
-    /// 021's ZenlaNexService, resolved through its MEF export, against the order-service stand-in started at the
-    /// client's own QA endpoint setting (test credentials take that endpoint).
+    /// AldaRio.Implementation's ZenlaNexService, resolved through its MEF export, against the order-service stand-in
+    /// started at the client's own QA endpoint setting (test credentials take that endpoint).
     /// </summary>
     public class OrderServiceStandInTests : IDisposable
     {

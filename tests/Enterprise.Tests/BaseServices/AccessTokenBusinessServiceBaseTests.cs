@@ -6,8 +6,8 @@ using Xunit;
 namespace Enterprise.Tests.BaseServices
 {
     /// <summary>
-    /// 023's token cache as 026's MultistoreWebapiAuthentication uses it, against the Web API stand-in, whose
-    /// tokens are good for one second here.
+    /// AxisBaseBusinessService.Implementation's token cache as AxisBusinessService.Implementation's
+    /// MultistoreWebapiAuthentication uses it, against the Web API stand-in, whose tokens are good for one second here.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class AccessTokenBusinessServiceBaseTests

@@ -11,8 +11,9 @@ namespace Enterprise.Tests.BaseServices
     using IdentificationType = TALLARIO.DataLayer.IdentificationType;
 
     /// <summary>
-    /// 023's rule that a business service keeps only the active rows of the current company and store, as 026's
-    /// customer administration applies it to the identification types it lists, on the store database.
+    /// AxisBaseBusinessService.Implementation's rule that a business service keeps only the active rows of the current
+    /// company and store, as AxisBusinessService.Implementation's customer administration applies it to the
+    /// identification types it lists, on the store database.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class BusinessServiceStoreRowsTests

@@ -9,8 +9,9 @@ using Xunit;
 namespace Enterprise.Tests.BaseServices
 {
     /// <summary>
-    /// 024's data access through the unit of work the locator composes (DataServiceUnitOfWork over
-    /// DataAccessService over 006's context provider), on the store database.
+    /// AxisBaseDataService.Implementation's data access through the unit of work the locator composes
+    /// (DataServiceUnitOfWork over DataAccessService over TALLARIO.DataLayer's context provider), on the store
+    /// database.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class DataAccessServiceStoreTests

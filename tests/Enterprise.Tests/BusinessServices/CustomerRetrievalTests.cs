@@ -9,8 +9,9 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// 026's customer retrieval on the store database: all the store's active customers, in the form
-    /// the customer import takes them, through 031's customer retrieval data service.
+    /// AxisBusinessService.Implementation's customer retrieval on the store database: all the store's active customers,
+    /// in the form the customer import takes them, through AxisDataService.Implementation's customer retrieval data
+    /// service.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class CustomerRetrievalTests

@@ -9,9 +9,10 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// 013's EmailDeclinedMembershipPayments job through 026's declined-membership e-mail: the store's
-    /// template filled from the declined payments as the processing job leaves them, sent by 026's
-    /// StoreEmailService to the store's SMTP server (a listener on 127.0.0.1), logged as sent.
+    /// Axis.Scheduler.Jobs's EmailDeclinedMembershipPayments job through AxisBusinessService.Implementation's
+    /// declined-membership e-mail: the store's template filled from the declined payments as the processing job leaves
+    /// them, sent by AxisBusinessService.Implementation's StoreEmailService to the store's SMTP server (a listener on
+    /// 127.0.0.1), logged as sent.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class DeclinedMembershipEmailTests : IDisposable

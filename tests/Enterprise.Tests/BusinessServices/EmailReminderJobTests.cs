@@ -10,10 +10,11 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// 013's Customer Birthday Email, Expiring Membership Email Notification, Range Reservation Email Reminder and
-    /// Class Reservation Email Reminder jobs through the e-mail service each resolves (026): the store's template
-    /// filled for each customer due, sent by 026's StoreEmailService to the store's SMTP server (a listener on
-    /// 127.0.0.1) and logged.
+    /// Axis.Scheduler.Jobs's Customer Birthday Email, Expiring Membership Email Notification, Range Reservation Email
+    /// Reminder and Class Reservation Email Reminder jobs through the e-mail service each resolves
+    /// (AxisBusinessService.Implementation): the store's template filled for each customer due, sent by
+    /// AxisBusinessService.Implementation's StoreEmailService to the store's SMTP server (a listener on 127.0.0.1) and
+    /// logged.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class EmailReminderJobTests : IDisposable

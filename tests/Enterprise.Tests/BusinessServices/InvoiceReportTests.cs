@@ -9,9 +9,9 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// 031's invoice report provider, as the report viewer resolves it by name, given a vendor
-    /// invoice's id: the store's name, the invoice's header and its invoiced items, through 031's
-    /// report processors.
+    /// AxisDataService.Implementation's invoice report provider, as the report viewer resolves it by name, given a
+    /// vendor invoice's id: the store's name, the invoice's header and its invoiced items, through
+    /// AxisDataService.Implementation's report processors.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class InvoiceReportTests

@@ -8,11 +8,11 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// The two membership payment jobs of the scheduler (013's GenerateMembershipRecurringPayments and
-    /// ProcessMembershipPayments) through 026's recurring-payment service on the store database, the
-    /// charge through 041's terminal as the container builds it. The store has no PaymentTerminal row
-    /// (031 answers none), so the terminal takes its settings from the config file's
-    /// terminalConfiguration; the payment SDK stand-in declines every charge.
+    /// The two membership payment jobs of the scheduler (Axis.Scheduler.Jobs's GenerateMembershipRecurringPayments and
+    /// ProcessMembershipPayments) through AxisBusinessService.Implementation's recurring-payment service on the store
+    /// database, the charge through VALSAVEX.Common.Payware's terminal as the container builds it. The store has no
+    /// PaymentTerminal row (AxisDataService.Implementation answers none), so the terminal takes its settings from the
+    /// config file's terminalConfiguration; the payment SDK stand-in declines every charge.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class MembershipPaymentTests

@@ -18,11 +18,11 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// 026's calls to the Axis Web API with the multistore token (MultistoreWebapiAuthentication), through 017's
-    /// client, against the Web API stand-in at the store's AxisWebAppUrl row. The inventory lookup by UPC
-    /// (MultiStoreInformationService) asks the Web API only when 019's settings say the store is multistore,
-    /// which they read from WPF's Application (none under Mono), so that step is followed by reading; the
-    /// failed-messages service takes the same token and client.
+    /// AxisBusinessService.Implementation's calls to the Axis Web API with the multistore token
+    /// (MultistoreWebapiAuthentication), through Axis.WebAPIClient's client, against the Web API stand-in at the
+    /// store's AxisWebAppUrl row. The inventory lookup by UPC (MultiStoreInformationService) asks the Web API only when
+    /// Axis.WPF.Common's settings say the store is multistore, which they read from WPF's Application (none under
+    /// Mono), so that step is followed by reading; the failed-messages service takes the same token and client.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class MultistoreWebApiTests
@@ -39,8 +39,9 @@ namespace Enterprise.Tests.BusinessServices
         }
 
         /// <summary>
-        /// The Web API stand-in, taking AxisStoreApp with the password, at the store's AxisWebAppUrl; 026's
-        /// registrations give 017's client its HTTP client, as the program's start does.
+        /// The Web API stand-in, taking AxisStoreApp with the password, at the store's AxisWebAppUrl;
+        /// AxisBusinessService.Implementation's registrations give Axis.WebAPIClient's client its HTTP client, as the
+        /// program's start does.
         /// </summary>
         internal static AxisWebApiServer StartWebApi(StoreDatabase store, string password, int tokenLifetimeSeconds, params object[] failedMessages)
         {
@@ -66,8 +67,8 @@ namespace Enterprise.Tests.BusinessServices
         }
 
         /// <summary>
-        /// MultistoreWebapiAuthentication as 026's catalog exports it, in a container of its own: the store
-        /// database's container shares one, whose token an earlier test may hold.
+        /// MultistoreWebapiAuthentication as AxisBusinessService.Implementation's catalog exports it, in a container of
+        /// its own: the store database's container shares one, whose token an earlier test may hold.
         /// </summary>
         internal static IAccessToken NewMultistoreToken()
         {

@@ -16,10 +16,11 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// 013's Ecommerce Image Uploader and Update Bulletin jobs through 026's services, reaching POSAdmin and its
-    /// bulletin portal through 071's clients at App.config's client endpoints, where the POSAdmin stand-in answers
-    /// from a data file that knows the installed store (MS-01). The jobs build their WCF clients from config, so
-    /// each runs in a domain of its own (<see cref="OwnDomain"/>), on a store database of that domain.
+    /// Axis.Scheduler.Jobs's Ecommerce Image Uploader and Update Bulletin jobs through
+    /// AxisBusinessService.Implementation's services, reaching POSAdmin and its bulletin portal through
+    /// POSAdminServiceClient's clients at App.config's client endpoints, where the POSAdmin stand-in answers from a
+    /// data file that knows the installed store (MS-01). The jobs build their WCF clients from config, so each runs in
+    /// a domain of its own (<see cref="OwnDomain"/>), on a store database of that domain.
     /// </summary>
     public class POSAdminJobTests : IDisposable
     {

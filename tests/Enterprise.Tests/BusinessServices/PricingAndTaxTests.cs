@@ -10,9 +10,9 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// The price and tax arithmetic that 026's sales-order and work-order services apply to each line:
-    /// a kit's charged price spread over its components, and a line's tax split over its units by the
-    /// tax service (resolved from the store's container), rounded as the rate's tax type says.
+    /// The price and tax arithmetic that AxisBusinessService.Implementation's sales-order and work-order services apply
+    /// to each line: a kit's charged price spread over its components, and a line's tax split over its units by the tax
+    /// service (resolved from the store's container), rounded as the rate's tax type says.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class PricingAndTaxTests

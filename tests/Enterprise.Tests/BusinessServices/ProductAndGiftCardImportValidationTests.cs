@@ -8,8 +8,8 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// The Excel product and gift card imports' validation: 026's product import collection (import model "3")
-    /// and gift card import collection ("4") of the store's container.
+    /// The Excel product and gift card imports' validation: AxisBusinessService.Implementation's product import
+    /// collection (import model "3") and gift card import collection ("4") of the store's container.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class ProductAndGiftCardImportValidationTests

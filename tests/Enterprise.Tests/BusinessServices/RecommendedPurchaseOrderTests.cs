@@ -13,9 +13,9 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// The auto-order's purchase-order building on the store database, through the service 026's
-    /// auto-order service creates for it: replenishment recommendations grouped into one order per
-    /// vendor and order type.
+    /// The auto-order's purchase-order building on the store database, through the service
+    /// AxisBusinessService.Implementation's auto-order service creates for it: replenishment recommendations grouped
+    /// into one order per vendor and order type.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class RecommendedPurchaseOrderTests

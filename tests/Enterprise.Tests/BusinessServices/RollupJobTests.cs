@@ -8,9 +8,9 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// 013's Daily Store Rollup, Monthly Store Sales Rollup and Daily Product Rollup jobs through 026's
-    /// rollup service, as each job resolves it, over 031's rollup and report data services on the store
-    /// database.
+    /// Axis.Scheduler.Jobs's Daily Store Rollup, Monthly Store Sales Rollup and Daily Product Rollup jobs through
+    /// AxisBusinessService.Implementation's rollup service, as each job resolves it, over
+    /// AxisDataService.Implementation's rollup and report data services on the store database.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class RollupJobTests

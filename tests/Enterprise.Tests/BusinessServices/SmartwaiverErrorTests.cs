@@ -12,8 +12,8 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// 026's waiver lookup when the waiver service refuses the store's key: the service (a listener at
-    /// the address of the SmartwaiverApiUrl setting) answers 401, and the user reads its reason once,
+    /// AxisBusinessService.Implementation's waiver lookup when the waiver service refuses the store's key: the service
+    /// (a listener at the address of the SmartwaiverApiUrl setting) answers 401, and the user reads its reason once,
     /// after the business service's "Unable to communicate" text.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]

@@ -10,8 +10,9 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// 026's inventory group product service removing a product from a stock-taking group through 031 on the store
-    /// database, and 040's product list for stock taking.
+    /// AxisBusinessService.Implementation's inventory group product service removing a product from a stock-taking
+    /// group through AxisDataService.Implementation on the store database, and VALSAVEX.Common.Infrastructure's product
+    /// list for stock taking.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class StockTakingTests

@@ -9,8 +9,8 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// The Excel vendor import's validation: 026's vendor import collection (the import model "8" of the
-    /// store's container) and its validator checking each row against the store's vendors.
+    /// The Excel vendor import's validation: AxisBusinessService.Implementation's vendor import collection (the import
+    /// model "8" of the store's container) and its validator checking each row against the store's vendors.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class VendorImportValidationTests

@@ -9,10 +9,11 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// 013's Email Waiting Period Pre-Completed and Post-Completed jobs through 026's waiting-period e-mails: the
-    /// buyers of firearms still in their waiting period are told on the pre-completed template's schedule (template
-    /// 9), those whose period has ended once on the post-completed template (10), by 026's StoreEmailService to the
-    /// store's SMTP server (a listener on 127.0.0.1).
+    /// Axis.Scheduler.Jobs's Email Waiting Period Pre-Completed and Post-Completed jobs through
+    /// AxisBusinessService.Implementation's waiting-period e-mails: the buyers of firearms still in their waiting
+    /// period are told on the pre-completed template's schedule (template 9), those whose period has ended once on the
+    /// post-completed template (10), by AxisBusinessService.Implementation's StoreEmailService to the store's SMTP
+    /// server (a listener on 127.0.0.1).
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class WaitingPeriodEmailTests : IDisposable

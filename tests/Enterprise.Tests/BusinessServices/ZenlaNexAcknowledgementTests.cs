@@ -15,9 +15,10 @@ using Xunit;
 namespace Enterprise.Tests.BusinessServices
 {
     /// <summary>
-    /// An order placed at the order-service stand-in comes back through 026's web acknowledgement route: the
-    /// retrieval asks 021's client for the day's acknowledgements, 030's SOAP acknowledgement converter turns each
-    /// into the store's acknowledgement, and the purchase order is split and acknowledged on the store database.
+    /// An order placed at the order-service stand-in comes back through AxisBusinessService.Implementation's web
+    /// acknowledgement route: the retrieval asks AldaRio.Implementation's client for the day's acknowledgements,
+    /// AxisDataConversion.Implementation's SOAP acknowledgement converter turns each into the store's acknowledgement,
+    /// and the purchase order is split and acknowledged on the store database.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class ZenlaNexAcknowledgementTests

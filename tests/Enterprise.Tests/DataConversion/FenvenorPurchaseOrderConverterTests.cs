@@ -8,8 +8,9 @@ using Xunit;
 namespace Enterprise.Tests.DataConversion
 {
     /// <summary>
-    /// 030's fixed-width purchase order file for the FTP submit route, resolved by the electronic method's name as
-    /// 026's FTP submit does, with the vendor cross-reference read from the store database.
+    /// AxisDataConversion.Implementation's fixed-width purchase order file for the FTP submit route, resolved by the
+    /// electronic method's name as AxisBusinessService.Implementation's FTP submit does, with the vendor
+    /// cross-reference read from the store database.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class FenvenorPurchaseOrderConverterTests

@@ -25,13 +25,16 @@ namespace Enterprise.Tests.DataLayer
     }
 
     /// <summary>
-    /// The store database the data jobs run on: TALLARIOEntities opened through its own constructors
-    /// and App.config's metadata connection string, on Effort's in-process database built from the
-    /// shipped model; the ServiceLocator over the MEF parts of 001, 003, 006, 021, 023, 024, 026, 030, 031 and 041, as
-    /// the program's bootstrapper composes them, and 019's settings helper and 040's user context, which the
-    /// POS application's bootstrapper adds for 031's report providers (the other parts of 019 and 040 derive
-    /// from WPF types, which MEF can't scan under Mono); the rows of a company with an installed store,
-    /// another store and the clerk who is signed in.
+    /// The store database the data jobs run on: TALLARIOEntities opened through its own constructors and App.config's
+    /// metadata connection string, on Effort's in-process database built from the shipped model; the ServiceLocator
+    /// over the MEF parts of FenveNor.Services.Configuration, FenveNor.Services.Logging, TALLARIO.DataLayer,
+    /// AldaRio.Implementation, AxisBaseBusinessService.Implementation, AxisBaseDataService.Implementation,
+    /// AxisBusinessService.Implementation, AxisDataConversion.Implementation, AxisDataService.Implementation and
+    /// VALSAVEX.Common.Payware, as the program's bootstrapper composes them, and Axis.WPF.Common's settings helper and
+    /// VALSAVEX.Common.Infrastructure's user context, which the POS application's bootstrapper adds for
+    /// AxisDataService.Implementation's report providers (the other parts of Axis.WPF.Common and
+    /// VALSAVEX.Common.Infrastructure derive from WPF types, which MEF can't scan under Mono); the rows of a company
+    /// with an installed store, another store and the clerk who is signed in.
     /// </summary>
     public class StoreDatabase
     {
@@ -89,11 +92,11 @@ namespace Enterprise.Tests.DataLayer
     }
 
     /// <summary>
-    /// Three entity classes of 006 have a property typed with WPF's PresentationCore, which Mono lacks
+    /// Three entity classes of TALLARIO.DataLayer have a property typed with WPF's PresentationCore, which Mono lacks
     /// (E4473 and RangeWaiver: SignatureStrokeCollection, a StrokeCollection; OutboundFirearm:
     /// TransferButtonColor, a SolidColorBrush). Entity Framework reads the type of every public property
     /// of an entity class while it matches the model's navigation properties to the class, so under
-    /// Mono the load fails on those types. And every save of TALLARIOEntities asks 019's settings helper
+    /// Mono the load fails on those types. And every save of TALLARIOEntities asks Axis.WPF.Common's settings helper
     /// whether sync messages go out, which it reads from WPF's Application.Current (PresentationFramework).
     /// Where these assemblies do not load, this answers with assemblies that name the two types and
     /// Application, whose Current is null: a process in which no WPF application runs, so the helper

@@ -130,7 +130,8 @@ namespace Enterprise.Tests.DataLayer
         [Fact]
         public void EachEntityMapsToTheTableTheCodesOwnSqlNames()
         {
-            // As 026's vendor-catalog delete and adjustment query, 039's version query and 005's
+            // As AxisBusinessService.Implementation's vendor-catalog delete and adjustment query,
+            // Dortador.Common.Deployer.Database's version query and Dortador.Entity.Deployment.Configuration's
             // code-first configurations name them (Effort's provider shows no SQL to GetTableName).
             var named = new[] { "dbo.ProductVendor", "dbo.VendorCatalogDetail", "dbo.CompanyStore", "dbo.Department", "Accounting.AdjustmentItem", "Accounting.AccountTypeAssociation", "Accounting.GlPostingItem" };
             using (var db = new TALLARIOEntities())

@@ -4,7 +4,7 @@ using Xunit;
 namespace Enterprise.Tests.Deployment
 {
     /// <summary>
-    /// 039's change-script deployer runs each script in the batches its GO lines mark.
+    /// Dortador.Common.Deployer.Database's change-script deployer runs each script in the batches its GO lines mark.
     /// </summary>
     public class ChangeScriptBatchTests
     {

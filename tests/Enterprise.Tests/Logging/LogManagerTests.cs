@@ -12,9 +12,9 @@ using Xunit;
 namespace Enterprise.Tests.Logging
 {
     /// <summary>
-    /// The log configuration the scheduler's jobs start with (012's JobBase): the file sink settings of each key
-    /// come from the store's LogSettings rows, through the provider the container exports (026's
-    /// LogSettingsBusinessService).
+    /// The log configuration the scheduler's jobs start with (Axis.Scheduler.Core's JobBase): the file sink settings of
+    /// each key come from the store's LogSettings rows, through the provider the container exports
+    /// (AxisBusinessService.Implementation's LogSettingsBusinessService).
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class LogManagerTests

@@ -17,10 +17,11 @@ using Xunit;
 namespace Enterprise.Tests.Messaging
 {
     /// <summary>
-    /// 013's Form 3310 Notifications job: 026's form service, as the job resolves it, finds the store's customers
-    /// who took more than one handgun within five business days, one of them today; the job's desktop notice then
-    /// goes through 015's notification client, as the container exports it, to the hub stand-in and its
-    /// subscriber, each in a domain of its own as in the hub test.
+    /// Axis.Scheduler.Jobs's Form 3310 Notifications job: AxisBusinessService.Implementation's form service, as the job
+    /// resolves it, finds the store's customers who took more than one handgun within five business days, one of them
+    /// today; the job's desktop notice then goes through Axis.SignalR.Client.Implementation's notification client, as
+    /// the container exports it, to the hub stand-in and its subscriber, each in a domain of its own as in the hub
+    /// test.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class Form3310NotificationTests

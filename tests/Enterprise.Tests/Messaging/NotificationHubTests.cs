@@ -11,9 +11,9 @@ using Xunit;
 namespace Enterprise.Tests.Messaging
 {
     /// <summary>
-    /// 015's client against the notification hub stand-in at MessagingServiceUrl. The client keeps
-    /// one connection per application domain (static Instance, static connection state), as each
-    /// program that uses it does; each client of the test lives in a domain of its own.
+    /// Axis.SignalR.Client.Implementation's client against the notification hub stand-in at MessagingServiceUrl. The
+    /// client keeps one connection per application domain (static Instance, static connection state), as each program
+    /// that uses it does; each client of the test lives in a domain of its own.
     /// </summary>
     public class NotificationHubTests
     {

@@ -14,14 +14,14 @@ using Xunit;
 namespace Enterprise.Tests.MessagingScheduler
 {
     /// <summary>
-    /// 011's data-sync check as the scheduler joins it: 026's store, key-value and mail services on the
-    /// store database (ServiceLocator), 011's own registrations for the Windows services and the Web
-    /// API's access token (DorveTroLocator). Its Web API is a listener on 127.0.0.1 at the store's
-    /// AxisWebAppUrl; its mail goes to the store's SMTP server, a listener on 127.0.0.1. Under Mono the
-    /// job can't get past its first check, of the two cloud Windows services: Mono's ServiceController
-    /// throws NotImplementedException as soon as a service name is set (ServiceControllerWrapper), so
-    /// the Web API and mail steps of a store with the Web API or multistore on are followed by reading;
-    /// what runs here is the job on a store with neither.
+    /// Axis.MessagingScheduler's data-sync check as the scheduler joins it: AxisBusinessService.Implementation's store,
+    /// key-value and mail services on the store database (ServiceLocator), Axis.MessagingScheduler's own registrations
+    /// for the Windows services and the Web API's access token (DorveTroLocator). Its Web API is a listener on
+    /// 127.0.0.1 at the store's AxisWebAppUrl; its mail goes to the store's SMTP server, a listener on 127.0.0.1. Under
+    /// Mono the job can't get past its first check, of the two cloud Windows services: Mono's ServiceController throws
+    /// NotImplementedException as soon as a service name is set (ServiceControllerWrapper), so the Web API and mail
+    /// steps of a store with the Web API or multistore on are followed by reading; what runs here is the job on a store
+    /// with neither.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class DataSyncVerificationSchedulerTests : IDisposable

@@ -7,8 +7,8 @@ using Xunit;
 namespace Enterprise.Tests.NicsECheck
 {
     /// <summary>
-    /// 007's NicsEzcheckClient on its configured endpoint, against the E-Check stand-in started at that address.
-    /// The client is made and called in an application domain of its own (<see cref="OwnDomain"/>).
+    /// Axis.API.ENicsCheck.Core's NicsEzcheckClient on its configured endpoint, against the E-Check stand-in started at
+    /// that address. The client is made and called in an application domain of its own (<see cref="OwnDomain"/>).
     /// </summary>
     public class ECheckStandInTests : IDisposable
     {

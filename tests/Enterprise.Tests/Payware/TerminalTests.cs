@@ -8,9 +8,10 @@ using Xunit;
 namespace Enterprise.Tests.Payware
 {
     /// <summary>
-    /// 041's terminal as the store's container builds it (one per process): 026's terminal service
-    /// finds no PaymentTerminal row (031), so the settings come from the config file's
-    /// terminalConfiguration, a PIN pad on this machine with hosts on 127.0.0.1 (nothing is sent there).
+    /// VALSAVEX.Common.Payware's terminal as the store's container builds it (one per process):
+    /// AxisBusinessService.Implementation's terminal service finds no PaymentTerminal row
+    /// (AxisDataService.Implementation), so the settings come from the config file's terminalConfiguration, a PIN pad
+    /// on this machine with hosts on 127.0.0.1 (nothing is sent there).
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class TerminalTests

@@ -13,7 +13,7 @@ namespace Enterprise.Tests.Scheduler
 {
     public class SchedulerServiceTests
     {
-        /// <summary>050's output folder, built in the same configuration as the tests.</summary>
+        /// <summary>Axis.Scheduler.Service's output folder, built in the same configuration as the tests.</summary>
         private static string ServiceFolder
         {
             get
@@ -44,7 +44,7 @@ namespace Enterprise.Tests.Scheduler
             }
         }
 
-        /// <summary>012's configuration and bootstrapper, called inside the service's domain.</summary>
+        /// <summary>Axis.Scheduler.Core's configuration and bootstrapper, called inside the service's domain.</summary>
         public class ServiceCalls : MarshalByRefObject
         {
             /// <summary>Each schedule as RunScheduler reads it: key, job type, cron, next job, and whether the type loads as a job.</summary>
@@ -57,7 +57,7 @@ namespace Enterprise.Tests.Scheduler
                 })
                 .ToArray();
 
-            /// <summary>The jobs 013 holds, named as a config's JobType names them.</summary>
+            /// <summary>The jobs Axis.Scheduler.Jobs holds, named as a config's JobType names them.</summary>
             public string[] JobsOf013() => Assembly.Load("Axis.Scheduler.Jobs").GetTypes()
                 .Where(t => typeof(IJob).IsAssignableFrom(t) && !t.IsAbstract)
                 .Select(t => t.FullName + ", Axis.Scheduler.Jobs")
@@ -84,7 +84,8 @@ namespace Enterprise.Tests.Scheduler
             });
             var byKey = schedules.ToDictionary(s => s[0]);
 
-            // Every job of 013 and 011's data-sync check, once each, and each loads as a Quartz job.
+            // Every job of Axis.Scheduler.Jobs and Axis.MessagingScheduler's data-sync check, once each, and each loads
+            // as a Quartz job.
             var dataSync = typeof(DataSyncVerificationScheduler).FullName + ", Axis.MessagingScheduler";
             Assert.Equal(17, jobs.Length);
             Assert.Equal(jobs.Concat(new[] { dataSync }).OrderBy(t => t), schedules.Select(s => s[1]).OrderBy(t => t));

@@ -12,9 +12,9 @@ using Xunit;
 namespace Enterprise.Tests.Security
 {
     /// <summary>
-    /// 042's client and 006's connection string against the encryption service stand-in, served at the
-    /// address of App.config's client endpoints with a key made for each test. The client calls run in an
-    /// application domain of their own (<see cref="OwnDomain"/>).
+    /// VALSAVEX.Services.Encryption.Client's client and TALLARIO.DataLayer's connection string against the encryption
+    /// service stand-in, served at the address of App.config's client endpoints with a key made for each test. The
+    /// client calls run in an application domain of their own (<see cref="OwnDomain"/>).
     /// </summary>
     public class EncryptionServiceTests : IDisposable
     {

@@ -25,7 +25,7 @@ namespace Enterprise.Tests.SharedCommon
         [Fact]
         public void TryParseReadsANullableSettingThroughItsUnderlyingType()
         {
-            // As 019's settings helper reads the command timeout.
+            // As Axis.WPF.Common's settings helper reads the command timeout.
             Assert.True("30".TryParse<int?>(out var timeout));
             Assert.Equal(30, timeout);
             Assert.False("thirty".TryParse<int?>(out var unparsed));

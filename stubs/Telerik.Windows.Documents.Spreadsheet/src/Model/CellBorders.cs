@@ -1,5 +1,5 @@
 // Stand-in for Telerik's spreadsheet borders and colours (Telerik.Windows.Documents.Spreadsheet.Model;
-// the library is not served here): only the members 040's ExcelExporter calls.
+// the library is not served here): only the members VALSAVEX.Common.Infrastructure's ExcelExporter calls.
 namespace Telerik.Windows.Documents.Spreadsheet.Model
 {
     public enum CellBorderStyle

@@ -1,6 +1,6 @@
 // Stand-in for Telerik's spreadsheet model (Telerik.Windows.Documents.Spreadsheet.Model; the library
 // is not served here): a workbook of worksheets whose cells hold a value, a number format, bold and
-// borders. Only the members 040's ExcelExporter calls.
+// borders. Only the members VALSAVEX.Common.Infrastructure's ExcelExporter calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
