@@ -13,7 +13,7 @@ namespace Axis.Scheduler.Service
         [STAThread]
         public static void Main(string[] args)
         {
-            // The data-sync check (011) resolves its clients from the shared Unity container; register them before any job runs.
+            // The data-sync check (Axis.MessagingScheduler) resolves its clients from the shared Unity container; register them before any job runs.
             MessagingSchedulerDiInitialize.Instance.InitializeComponent();
 
             if (args.Length > 0 && args[0] == "--console")
