@@ -203,7 +203,7 @@ namespace AxisBusinessService.Accounting.Implementation
             var accountPayableEntry = AccountingService.AccountingPackage != AccountingPackageType.None ? new AccountPayableEntry(AccountingService.AccountingIntegration.UseDefaultAccountsPayable, isMultistore) : new AccountPayableEntry(false, isMultistore, false);
             // Posting status is read before the other fields are copied. An entry with no posting
             // record is treated as Pending.
-            SetPostingStatus((long?)accountPayable.VendorInvoiceId, (long?)accountPayable.SalesOrderID, accountPayableEntry);
+            SetPostingStatus(accountPayable.VendorInvoiceId, accountPayable.SalesOrderID, accountPayableEntry);
             accountPayableEntry.EntryDate = accountPayable.InvoiceDate;
             accountPayableEntry.DueDate = accountPayable.DueDate;
             accountPayableEntry.InvoiceNumber = accountPayable.InvoiceNumber;

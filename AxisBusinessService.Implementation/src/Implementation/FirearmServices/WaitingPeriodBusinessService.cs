@@ -36,8 +36,8 @@ namespace AxisBusinessService.Implementation.FirearmServices
             {
                 WaitingPeriodDetail wpd = c.WaitingPeriodDetails.First(x => x.WaitingPeriodDetailID == waitingPeriodDetailID);
                 //has to be in this if/else block in case the event data has changed in the middle of the time waiting period is done
-                wpd.EmailSentPostCompletedID = isWaitingPeriodOver ? (int?)emailSentID : null;
-                wpd.EmailSentPreCompletedID = !isWaitingPeriodOver ? (int?)emailSentID : null;
+                wpd.EmailSentPostCompletedID = isWaitingPeriodOver ? emailSentID : null;
+                wpd.EmailSentPreCompletedID = !isWaitingPeriodOver ? emailSentID : null;
 
                 c.SaveChanges();
             }
@@ -47,7 +47,7 @@ namespace AxisBusinessService.Implementation.FirearmServices
         {
             using (TALLARIOEntities c = new TALLARIOEntities())
             {
-                var timeSpans = ServiceLocator.Current.GetInstance<IEmailTemplateBusinessService>().GetTimeSpans(c, (Axis.Shared.Common.Enums.ReservedEmailTemplateID)Axis.Shared.Common.Enums.ReservedEmailTemplateID.NFAExpired);
+                var timeSpans = ServiceLocator.Current.GetInstance<IEmailTemplateBusinessService>().GetTimeSpans(c, Axis.Shared.Common.Enums.ReservedEmailTemplateID.NFAExpired);
 
                 //if we have a timespan that is less than the email timespan, add it to our lambda expression
                 var predicate = PredicateBuilder.False<WaitingPeriodEmailModel>();
