@@ -74,8 +74,7 @@ namespace AxisBusinessService.Implementation.CustomerNote
         public CustomerNoteTypeEnum? GetMaxNoteType(int customerID)
         {
             // Nullable result; null is passed through unchanged.
-            var maxNote = ResolveDataService<ICustomerNoteDataService>().GetMaxNoteType(customerID);
-            return maxNote;
+            return ResolveDataService<ICustomerNoteDataService>().GetMaxNoteType(customerID);
         }
     }
 }

@@ -165,8 +165,7 @@ namespace AxisBusinessService.Implementation.Education
 
 		private RangeClassType GetClassType(TALLARIOEntities context, long classTypeID)
 		{
-			var query = context.RangeClassTypes.FirstOrDefault(classType => classType.RangeClassTypeID == classTypeID);
-			return query;
+			return context.RangeClassTypes.FirstOrDefault(classType => classType.RangeClassTypeID == classTypeID);
 		}
 
 		private void UpdateClassType(RangeClassType classType, ClassTypeModel classTypeModel)
@@ -479,19 +478,17 @@ namespace AxisBusinessService.Implementation.Education
 			using (var context = new TALLARIOEntities())
 			{
 				// Definition and customer are included because the context is disposed on return.
-				var query = context.RangeClassReservations
+				return context.RangeClassReservations
 								   .Include(x => x.RangeClassDefinition)
 								   .Include(x => x.Customer)
 								   .FirstOrDefault(x => x.RangeClassReservationID == classReservationID);
-				return query;
 			}
 		}
 
 		private RangeClassReservation GetClassReservation(TALLARIOEntities context, int classReservationID)
 		{
-			var query = context.RangeClassReservations
+			return context.RangeClassReservations
 			                    .FirstOrDefault(x => x.RangeClassReservationID == classReservationID);
-			return query;
 		}
 
 		public void DeleteClassRoster(ClassRosterModel classRoster)

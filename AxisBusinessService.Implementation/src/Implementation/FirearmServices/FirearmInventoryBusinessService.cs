@@ -221,10 +221,9 @@ namespace AxisBusinessService.Implementation.FirearmServices
         /// </summary>
         public IEnumerable<InventoryWithCostUIModel> GetFirearmInventory(bool includeNFA, bool includeRental)
         {
-            var entities =
+            return
                 ResolveDataService<IFirearmInventoryDataService>()
                     .GetFirearmInventoryWithCost(includeNFA, includeRental);
-            return entities;
         }
 
 

@@ -176,8 +176,7 @@ namespace AxisBusinessService.Implementation.InvoicingServices
             using (ServiceDataAccessHandle)
             {
                 var vendorInvoicingService = DataServiceUnitOfWork.ResolveDataService<IInvoicingDataService>();
-                var vendorInvoice = vendorInvoicingService.GetVendorInvoiceById(vendorInvoiceId);
-                return vendorInvoice;
+                return vendorInvoicingService.GetVendorInvoiceById(vendorInvoiceId);
             }
 
         }
@@ -213,8 +212,7 @@ namespace AxisBusinessService.Implementation.InvoicingServices
             using (ServiceDataAccessHandle)
             {
                 var invoicedItemsDS = DataServiceUnitOfWork.ResolveDataService<IInvoicingDataService>();
-                var invoicedItemsForVendorInvoice = invoicedItemsDS.GetInvoicedItemsByVendorInvoiceId(vendorInvoiceId);
-                return invoicedItemsForVendorInvoice;
+                return invoicedItemsDS.GetInvoicedItemsByVendorInvoiceId(vendorInvoiceId);
             }
         }
 
