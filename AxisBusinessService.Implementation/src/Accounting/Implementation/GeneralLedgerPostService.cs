@@ -163,7 +163,7 @@ namespace AxisBusinessService.Accounting.Implementation
             var glEntry = DataServiceUnitOfWork.DataAccessService.GetById<GlPosting>(domainEntry.GlPostingId);
             glEntry.PostDate = DateTime.Now;
             // A status of 1 is written here to mark the posting as posted.
-            glEntry.PostStatus = 1;
+            glEntry.PostStatus = (byte)AxisConstantLibrary.Accounting.JournalEntryPostStatus.Posted;
 
             DataServiceUnitOfWork.Save();
         }

@@ -121,7 +121,7 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
                     HelperFunctions.SetCommonFields(address);
                     // Records created from sync are stamped with -100 as the update user, set
                     // after SetCommonFields so it overrides whatever user that helper assigns.
-                    address.UpdateUserID = -100;
+                    address.UpdateUserID = AxisConstantLibrary.DataSyncFiller.USER_ID;
 
                     DataServiceUnitOfWork.DataAccessService.Add(address);
 
@@ -148,7 +148,7 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
                     };
 
                     HelperFunctions.SetCommonFields(phone);
-                    phone.UpdateUserID = -100;
+                    phone.UpdateUserID = AxisConstantLibrary.DataSyncFiller.USER_ID;
 
                     DataServiceUnitOfWork.DataAccessService.Add(phone);
 
@@ -173,7 +173,7 @@ namespace AxisBusinessService.Implementation.CustomerAdminServices
                     };
 
                     HelperFunctions.SetCommonFields(email);
-                    email.UpdateUserID = -100;
+                    email.UpdateUserID = AxisConstantLibrary.DataSyncFiller.USER_ID;
 
                     DataServiceUnitOfWork.DataAccessService.Add(email);
 

@@ -104,8 +104,8 @@ namespace AxisBusinessService.Implementation.FirearmServices
 
                 // 10 and 9 are the reserved template IDs for the post-completed and pre-completed
                 // emails.
-                return isPostCompleted ? c.EmailTemplates.Any(x => x.Active && x.ReservedEmailTemplateID == 10) : //post completed
-                                           c.EmailTemplates.Any(x => x.Active && x.ReservedEmailTemplateID == 9); //pre completed
+                return isPostCompleted ? c.EmailTemplates.Any(x => x.Active && x.ReservedEmailTemplateID == (int)Axis.Shared.Common.Enums.ReservedEmailTemplateID.WaitingPeriodPostCompletedEmail) : //post completed
+                                           c.EmailTemplates.Any(x => x.Active && x.ReservedEmailTemplateID == (int)Axis.Shared.Common.Enums.ReservedEmailTemplateID.WaitingPeriodPreCompletedEmail); //pre completed
             }
         }
     }

@@ -171,7 +171,7 @@ namespace AxisBusinessService.Implementation.InvoicingServices
                 childInvoice.Active = false;
                 // Status 7 is the value given to children absorbed by a merge. Changes here are
                 // only written by the caller's SaveChanges.
-                childInvoice.InvoiceStatus = 7;
+                childInvoice.InvoiceStatus = (byte)AxisConstantLibrary.InvoiceStatus.IsValidAndDataEntryCompleteMergedIntoParent;
             }            
         }
 

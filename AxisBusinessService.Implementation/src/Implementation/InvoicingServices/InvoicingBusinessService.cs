@@ -133,7 +133,7 @@ namespace AxisBusinessService.Implementation.InvoicingServices
         {
             //   create the purchase order header
             DataLayer.PurchaseOrder newPO = new DataLayer.PurchaseOrder();
-            newPO.POType = 2;
+            newPO.POType = (short)Axis.Shared.Common.Enums.PurchaseOrderType.SystemCreatedForReceiveByInvoice;
             // The vendor id is narrowed to int, so ids above int range overflow.
             newPO.VendorID = (int)vendorId;
             newPO.PurchaseOrderDate = DateTime.Now;

@@ -183,7 +183,7 @@ namespace AxisBusinessService.Implementation.Memberships
             {
                 // First throws if no product has ReservedProductID 3, so the summary fails rather
                 // than returning partial figures.
-                var membershipFeeProduct = entities.Products.First(x => x.ReservedProductID == 3).ProductID;
+                var membershipFeeProduct = entities.Products.First(x => x.ReservedProductID == (int)Product.EnumReservedProduct.Membership).ProductID;
                 var membershipProductList = entities.Products.Where(x => x.Memberships.Any()).Select(x => x.ProductID).ToList();
                 // The fee product is counted as a membership fee even when it is linked to no
                 // membership.
