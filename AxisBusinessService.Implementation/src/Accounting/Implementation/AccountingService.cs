@@ -183,7 +183,7 @@ namespace AxisBusinessService.Accounting.Implementation
                     (from a in entities.Adjustment
                      join ai in entities.AdjustmentItem on a.AdjustmentId equals ai.AdjustmentId
                      where a.Active &&
-                     a.PostStatus == 0 &&
+                     a.PostStatus == (int)AxisConstantLibrary.Accounting.JournalEntryPostStatus.NotPosted &&
                      ai.LocalSystemId == newAccountTypeAssociation.LocalSystemId
                      select ai).ToList().Foreach(ai =>
                      {
@@ -192,7 +192,7 @@ namespace AxisBusinessService.Accounting.Implementation
 
                     (from ap in entities.ApPostings
                      join api in entities.ApPostingItems on ap.ApPostingId equals api.ApPostingId
-                     where ap.PostStatus == 0 &&
+                     where ap.PostStatus == (int)AxisConstantLibrary.Accounting.JournalEntryPostStatus.NotPosted &&
                      api.LocalSystemId == newAccountTypeAssociation.LocalSystemId
                      select api).ToList().Foreach(api =>
                      {
@@ -201,7 +201,7 @@ namespace AxisBusinessService.Accounting.Implementation
                 }
                 (from gl in entities.GlPostings
                  join gli in entities.GlPostingItems on (Guid?)gl.GlPostingId equals gli.GlPostingId
-                 where gl.PostStatus == 0 &&
+                 where gl.PostStatus == (int)AxisConstantLibrary.Accounting.JournalEntryPostStatus.NotPosted &&
                  gli.LocalSystemId == newAccountTypeAssociation.LocalSystemId &&
                  (gli.AccountTypeId == (int)accountType || gli.LocalSystemId == "5" || gli.LocalSystemId == "11")
                  select gli).ToList().Foreach(gli =>
@@ -288,7 +288,7 @@ namespace AxisBusinessService.Accounting.Implementation
                             var adj = (from a in entities.Adjustment
                                 join ai in entities.AdjustmentItem on a.AdjustmentId equals ai.AdjustmentId
                                 where  a.Active &&
-                                       a.PostStatus == 0 &&
+                                       a.PostStatus == (int)AxisConstantLibrary.Accounting.JournalEntryPostStatus.NotPosted &&
                                        ai.LocalSystemId == association.LocalSystemId
                                 select ai).ToList();
 
@@ -312,7 +312,7 @@ namespace AxisBusinessService.Accounting.Implementation
 
                             var apItems =  (from ap in entities.ApPostings
                                 join api in entities.ApPostingItems on ap.ApPostingId equals api.ApPostingId
-                                where ap.PostStatus == 0 &&
+                                where ap.PostStatus == (int)AxisConstantLibrary.Accounting.JournalEntryPostStatus.NotPosted &&
                                       api.LocalSystemId == association.LocalSystemId
                                 select api).ToList();
 
