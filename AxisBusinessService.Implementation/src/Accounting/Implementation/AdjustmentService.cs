@@ -377,7 +377,7 @@ namespace AxisBusinessService.Accounting.Implementation
         protected bool IsGiftCardPaymentTypeAsset(int paymentType)
         {
             // Payment type 5 is treated as the gift card asset type.
-            return paymentType == 5;
+            return paymentType == (int)TransactionPaymentDetail.EnumPaymentType.StoreValueCard;
         }
         #endregion
 

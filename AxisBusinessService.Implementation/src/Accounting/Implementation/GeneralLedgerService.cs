@@ -413,7 +413,7 @@ namespace AxisBusinessService.Accounting.Implementation
 
         protected bool IsGiftCardPaymentTypeAsset(int paymentType)
         { 
-            return paymentType == 5;
+            return paymentType == (int)TransactionPaymentDetail.EnumPaymentType.StoreValueCard;
         }
         #endregion
     }
