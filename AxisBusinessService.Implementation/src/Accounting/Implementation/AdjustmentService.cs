@@ -469,7 +469,7 @@ namespace AxisBusinessService.Accounting.Implementation
             decimal amount, 
             IDictionary<int, Guid?> storedAssociations = null)
         {
-            var trackedProduct = context.Products.FirstOrDefault(pad => pad.ProductID == productId);
+            var trackedProduct = context.Products.FirstOrDefault(p => p.ProductID == productId);
             if (trackedProduct != null)
             {
                 var departmentId = trackedProduct.DepartmentID;

@@ -60,7 +60,7 @@ namespace AxisBusinessService.Implementation.EmailServices
         {
             using (var context = new TALLARIOEntities())
             {
-                var customer = context.Customers.FirstOrDefault(mm => mm.CustomerID == key);
+                var customer = context.Customers.FirstOrDefault(c => c.CustomerID == key);
                 if (customer == null || customer.PreferredEmail == null) return null;
                 return new Tuple<string, int>(customer.PreferredEmail.EmailAddr, customer.CustomerID);
             }

@@ -170,14 +170,14 @@ namespace AxisBusinessService.Implementation.EmailServices
                 HelperFunctions.SetCommonFields(reservation);
                 return true;
             }
-            var laneReservation = context.RangeLaneReservations.FirstOrDefault(mm => mm.EmailSentID == previousSentID);
+            var laneReservation = context.RangeLaneReservations.FirstOrDefault(rlr => rlr.EmailSentID == previousSentID);
             if (laneReservation != null)
             {
                 laneReservation.EmailSentID = newSentID;
                 HelperFunctions.SetCommonFields(laneReservation);
                 return true;
             }
-            var workOrder = context.WorkOrders.FirstOrDefault(mm => mm.EmailSentID == previousSentID);
+            var workOrder = context.WorkOrders.FirstOrDefault(w => w.EmailSentID == previousSentID);
             if (workOrder != null)
             {
                 workOrder.EmailSentID = newSentID;

@@ -59,7 +59,7 @@ namespace AxisBusinessService.Implementation.EmailServices
         {
             using (var context = new TALLARIOEntities())
             {
-                var model = context.MembershipRecurringPayments.FirstOrDefault(mm => mm.MembershipRecurringPaymentID == key);
+                var model = context.MembershipRecurringPayments.FirstOrDefault(mrp => mrp.MembershipRecurringPaymentID == key);
                 // Keyed by recurring payment ID; a payment without a preferred email returns null.
                 return model == null || model.Customer.PreferredEmail == null ? null : new Tuple<string, int>(model.Customer.PreferredEmail.EmailAddr, model.CustomerID);
             }

@@ -53,7 +53,7 @@ namespace AxisBusinessService.Implementation.EmailServices
             {
                 // The key is a lane reservation ID; a missing row or a customer without
                 // a preferred email yields null.
-                var model = context.RangeLaneReservations.FirstOrDefault(mm => mm.RangeLaneReservationID == key);
+                var model = context.RangeLaneReservations.FirstOrDefault(rlr => rlr.RangeLaneReservationID == key);
                 return model == null || model.Customer.PreferredEmail == null ? null : new Tuple<string, int>(model.Customer.PreferredEmail.EmailAddr, model.CustomerID);
             }
         }

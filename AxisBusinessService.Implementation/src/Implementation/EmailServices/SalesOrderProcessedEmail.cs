@@ -65,7 +65,7 @@ namespace AxisBusinessService.Implementation.EmailServices
         {
             using (var context = new TALLARIOEntities())
             {
-                var model = context.SalesOrders.FirstOrDefault(mm => mm.SalesOrderID == key);
+                var model = context.SalesOrders.FirstOrDefault(so => so.SalesOrderID == key);
                 // Any missing link in order, customer or preferred email yields null rather than a
                 // partial address.
                 if(model == null || model.CustomerID == null || model.Customer.PreferredEmail == null)

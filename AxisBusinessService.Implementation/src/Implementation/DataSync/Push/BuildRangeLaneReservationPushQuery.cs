@@ -22,7 +22,7 @@ namespace AxisBusinessService.Implementation.DataSync.Push
                 // sent; the comparison uses DateTime.Now, not the start of the day.
                 return DataServiceUnitOfWork.DataAccessService.NoTracking<RangeLaneReservation>()
                     .Where(rlr => rlr.Active && rlr.StoreID == StoreId && rlr.RSVDTStamp >= DateTime.Now)
-                    .OrderBy(g => g.RangeLaneReservationID);
+                    .OrderBy(rlr => rlr.RangeLaneReservationID);
             }
         }
 

@@ -20,8 +20,8 @@ namespace AxisBusinessService.Implementation.DataSync.Push
             {
                 // All active sales orders are sent, with no store filter, ordered by id.
                 return DataServiceUnitOfWork.DataAccessService.NoTracking<SalesOrder>()
-                    .Where(rlr => rlr.Active)
-                    .OrderBy(g => g.SalesOrderID);
+                    .Where(so => so.Active)
+                    .OrderBy(so => so.SalesOrderID);
             }
         }
 
