@@ -179,7 +179,7 @@ namespace AxisBusinessService.Accounting.Implementation
         private DataSet GetAdjustmentEntries(DateTime startDate, DateTime endDate, int storeId)
         {
 
-            var table1 = new DataSet();
+            var adjustmentEntries = new DataSet();
             using (var entities = new TALLARIOEntities())
             {
                 using (var conn = new SqlConnection(entities.Database.Connection.ConnectionString))
@@ -218,13 +218,13 @@ namespace AxisBusinessService.Accounting.Implementation
                         // The timeout is set to 600 seconds to allow for large date ranges.
                         cmd.CommandTimeout = 600;
                         var da = new SqlDataAdapter(cmd);
-                        da.Fill(table1);
+                        da.Fill(adjustmentEntries);
                     }
 
                 }
             }
 
-            return table1;
+            return adjustmentEntries;
         }
 
 
@@ -235,7 +235,7 @@ namespace AxisBusinessService.Accounting.Implementation
         private DataSet GetAdjustmentEntries(Guid AdjustmentId, int storeId)
         {
 
-            var table1 = new DataSet();
+            var adjustmentEntries = new DataSet();
             using (var entities = new TALLARIOEntities())
             {
                 using (var conn = new SqlConnection(entities.Database.Connection.ConnectionString))
@@ -270,13 +270,13 @@ namespace AxisBusinessService.Accounting.Implementation
                         cmd.Parameters.Add("@AdjustmentId", SqlDbType.UniqueIdentifier).Value = AdjustmentId;
                         cmd.CommandTimeout = 600;
                         var da = new SqlDataAdapter(cmd);
-                        da.Fill(table1);
+                        da.Fill(adjustmentEntries);
                     }
 
                 }
             }
 
-            return table1;
+            return adjustmentEntries;
         }
     }
 
