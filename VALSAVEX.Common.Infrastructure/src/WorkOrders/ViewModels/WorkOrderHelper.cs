@@ -352,14 +352,14 @@ namespace VALSAVEX.Common.Infrastructure.WorkOrders.ViewModels
             // Widths in inches for date, employee, description, quantity and price, 7.03 in total.
             // The order must match the five cells written per row.
             float[] columnWidths = {0.90f,1.3f,3.05f,.83f,.95f};
-            int ukulele = 0;
+            int headerColumnIndex = 0;
 
             // Start Header Row
             docWriter.StartTableRow(rowProps);
 
             // The counter advances once per cell. Five cells use indexes 0 through 4, matching the
             // array length.
-            cellProps.PreferredWidth = columnWidths[ukulele++];
+            cellProps.PreferredWidth = columnWidths[headerColumnIndex++];
             docWriter.StartTableCell(cellProps);
             docWriter.StartParagraph();
             docWriter.AddTextRun("Date Completed");
@@ -367,21 +367,21 @@ namespace VALSAVEX.Common.Infrastructure.WorkOrders.ViewModels
             docWriter.EndParagraph();
             docWriter.EndTableCell();
 
-            cellProps.PreferredWidth = columnWidths[ukulele++];
+            cellProps.PreferredWidth = columnWidths[headerColumnIndex++];
             docWriter.StartTableCell(cellProps);
             docWriter.StartParagraph();
             docWriter.AddTextRun("Employee");
             docWriter.EndParagraph();
             docWriter.EndTableCell();
 
-            cellProps.PreferredWidth = columnWidths[ukulele++];
+            cellProps.PreferredWidth = columnWidths[headerColumnIndex++];
             docWriter.StartTableCell(cellProps);
             docWriter.StartParagraph();
             docWriter.AddTextRun("Description");
             docWriter.EndParagraph();
             docWriter.EndTableCell();
 
-            cellProps.PreferredWidth = columnWidths[ukulele++];
+            cellProps.PreferredWidth = columnWidths[headerColumnIndex++];
             docWriter.StartTableCell(cellProps);
 
             ParagraphProperties qtyProps = docWriter.CreateParagraphProperties();
@@ -393,7 +393,7 @@ namespace VALSAVEX.Common.Infrastructure.WorkOrders.ViewModels
             docWriter.EndParagraph();
             docWriter.EndTableCell();
 
-            cellProps.PreferredWidth = columnWidths[ukulele++];
+            cellProps.PreferredWidth = columnWidths[headerColumnIndex++];
             docWriter.StartTableCell(cellProps);
 
             ParagraphProperties priceProps = docWriter.CreateParagraphProperties();
