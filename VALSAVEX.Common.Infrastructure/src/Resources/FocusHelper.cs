@@ -27,10 +27,10 @@ namespace VALSAVEX.Common.Infrastructure.Resources
             // A thread-pool hop followed by a blocking Invoke back to the UI thread runs the focus
             // change in a later dispatcher turn, after the current input handling has finished.
             // The element must therefore stay alive and tied to its dispatcher until then.
-            System.Threading.ThreadPool.QueueUserWorkItem(foo => {
+            System.Threading.ThreadPool.QueueUserWorkItem(queuedElement => {
                 // Calling both methods sets logical focus and keyboard focus, as the class remarks
                 // explain.
-                UIElement elem = (UIElement)foo; elem.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new MethodInvoker(() => { elem.Focus(); System.Windows.Input.Keyboard.Focus(elem); })); }, element);
+                UIElement elem = (UIElement)queuedElement; elem.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new MethodInvoker(() => { elem.Focus(); System.Windows.Input.Keyboard.Focus(elem); })); }, element);
         }
 
         /// <summary>
@@ -39,8 +39,8 @@ namespace VALSAVEX.Common.Infrastructure.Resources
         /// </summary>
         public static void FocusAndSelectAll(UIElement element)
         {
-            System.Threading.ThreadPool.QueueUserWorkItem(foo => {
-                UIElement elem = (UIElement)foo;
+            System.Threading.ThreadPool.QueueUserWorkItem(queuedElement => {
+                UIElement elem = (UIElement)queuedElement;
                 elem.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Normal, new MethodInvoker(() => {
                     elem.Focus();
                     System.Windows.Input.Keyboard.Focus(elem);
