@@ -274,9 +274,9 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                     : string.Format("UPC {0} - {1}", wod.Product.ProductUPC, wod.Description));
                 cells.Add(wod.Cost.ToString("C"));
                 cells.Add(wod.Quantity.ToString());
-                // Cost is cast to decimal so it multiplies with Quantity. For example, 2 × 12.50
-                // shows as $25.00 under a US culture.
-                cells.Add((wod.Quantity * (decimal)wod.Cost).ToString("C"));
+                // Quantity times Cost, which is already decimal. For example, 2 × 12.50 shows as
+                // $25.00 under a US culture.
+                cells.Add((wod.Quantity * wod.Cost).ToString("C"));
                 return cells;
             }))
             {
