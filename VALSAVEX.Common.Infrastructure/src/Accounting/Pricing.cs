@@ -695,9 +695,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
                 return null;
             }
 
-            var discountInfo = new DiscountInfo { DiscountType = "OVR", DiscountReason = orderDetail.DiscountReason, NewPrice = orderDetail.PriceCharged };
-
-            return discountInfo;
+            return new DiscountInfo { DiscountType = "OVR", DiscountReason = orderDetail.DiscountReason, NewPrice = orderDetail.PriceCharged };
         }
 
         /// <summary>

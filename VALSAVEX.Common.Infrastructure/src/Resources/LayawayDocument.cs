@@ -109,8 +109,7 @@ namespace VALSAVEX.Common.Infrastructure.Resources
             // to still get a unique name for the document, we can use the time of creation instead
             var filename = string.Format("{0:yyyyMMdd}_{1}{2}_{3}_{4}.docx", layawayDateTime, layawayID != 0 ? layawayID.ToString(): layawayDateTime.ToString("HHmmss"), detailID > 0 ? "_" + detailID : "", customerFirstName.Trim(), customerLastName.Trim());
             // Only the file name is cleaned. The folder path is used as it stands.
-            var filepath = Path.Combine(FileFolder, MakeValidFileName(filename));
-            return filepath;
+            return Path.Combine(FileFolder, MakeValidFileName(filename));
         }
 
         /// <summary>
