@@ -11,6 +11,7 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using FenveNor.Services.Core.Configuration;
 using Microsoft.Practices.ServiceLocation;
+using AxisConstantLibrary.Enums;
 
 namespace VALSAVEX.Common.Infrastructure.Resources
 {
@@ -269,7 +270,7 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                 cells.Add(string.Format("{0} {1}.", wod.Employee.FirstName, new string(wod.Employee.LastName.Take(1).ToArray())));
                 // Products with ReservedProductID 1 that are active are shown as labour. All
                 // others are shown with their UPC.
-                cells.Add(wod.Product.ReservedProductID == 1 && wod.Product.Active
+                cells.Add(wod.Product.ReservedProductID == (int)ReservedProductID.Labor && wod.Product.Active
                     ? string.Format("Labor - {0}", wod.Description)
                     : string.Format("UPC {0} - {1}", wod.Product.ProductUPC, wod.Description));
                 cells.Add(wod.Cost.ToString("C"));

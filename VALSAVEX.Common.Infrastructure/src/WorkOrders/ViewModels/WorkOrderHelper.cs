@@ -7,6 +7,7 @@ using Infragistics.Documents.Word;
 using Microsoft.Practices.ServiceLocation;
 using Microsoft.Win32 ;
 using System.Text.RegularExpressions;
+using AxisConstantLibrary.Enums;
 
 namespace VALSAVEX.Common.Infrastructure.WorkOrders.ViewModels
 {
@@ -25,7 +26,7 @@ namespace VALSAVEX.Common.Infrastructure.WorkOrders.ViewModels
         public static Product GetActiveWorkOrderLaborProduct(TALLARIOEntities context)
         {
             // Seed Reserved Product Item for Non-Stock Item
-            return context.Products.FirstOrDefault(p => p.ReservedProductID == 1 && p.Active);
+            return context.Products.FirstOrDefault(p => p.ReservedProductID == (int)ReservedProductID.Labor && p.Active);
         }
         /// <summary>
         /// Old Behavior - Rarely used as we always had to create a refence to a work order labor product
@@ -35,7 +36,7 @@ namespace VALSAVEX.Common.Infrastructure.WorkOrders.ViewModels
         public static Product GetWorkOrderLaborProduct(TALLARIOEntities context)
         {
             // Seed Reserved Product Item for Non-Stock Item
-            return context.Products.FirstOrDefault(p => p.ReservedProductID == 1);
+            return context.Products.FirstOrDefault(p => p.ReservedProductID == (int)ReservedProductID.Labor);
         }
         #endregion Work Order Labor Line Method
 
