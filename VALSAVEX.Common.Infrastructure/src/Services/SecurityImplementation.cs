@@ -72,7 +72,6 @@ namespace VALSAVEX.Common.Infrastructure.Services
 
                 var passwordHashed = cryptoProvider.CreateHash(HashProvider, newPassword);
 
-                //------------------------- Code added for the AXIS-9890 ------------------- START ------
                 // Validate if new password is already used based on password policy
                 if (passwordPolicyLastUsed > 0)
                 {
@@ -91,7 +90,6 @@ namespace VALSAVEX.Common.Infrastructure.Services
                             "Unable to use previous password. Please select a different password");
                     }
                 }
-                //------------------------- Code added for the AXIS-9890 ------------------- END ------
 
                 if (!string.IsNullOrEmpty(oldPassword) && cryptoProvider.CompareHash(HashProvider,
                         oldPassword, info.PasswordHashed) == false)
