@@ -335,8 +335,7 @@ namespace Norrador.Wpf.UI.Controls.Dashboards
                 // ShowDialog returns a nullable bool, so a cancelled or null result both end here
                 // without printing.
                 var dialogResult = pDialog.ShowDialog();
-                const bool y = true;
-                if(dialogResult != y) return;
+                if(dialogResult != true) return;
 
                 // The docking area is painted through a VisualBrush onto a new Rectangle, so the
                 // live layout is neither moved nor resized for printing.
