@@ -220,11 +220,11 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                     // Splitting on the characters of NewLine with RemoveEmptyEntries drops blank
                     // lines. "A\r\n\r\nB" gives two lines joined by a single Break, with no empty
                     // line between them.
-                    var tmp = colText.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                    foreach (string line in tmp)
+                    var lines = colText.Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    foreach (string line in lines)
                     {
                         run.AppendChild(new Text(line));
-                        if ((Array.IndexOf(tmp, line) < tmp.Length - 1))
+                        if ((Array.IndexOf(lines, line) < lines.Length - 1))
                         {
                             run.AppendChild(new Break());
                         }
@@ -385,13 +385,13 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                         string before = elementToReplaceWith.Text.Substring(0, index);
                         string after = elementToReplaceWith.Text.Substring(index + elementPlaceholder.Length);
                         r.InsertBefore(new Text(before) { Space = SpaceProcessingModeValues.Preserve }, elementToReplaceWith);
-                        var tmp =
+                        var lines =
                             replacementText.Split(Environment.NewLine.ToCharArray(),
                                 StringSplitOptions.RemoveEmptyEntries);
-                        foreach (string line in tmp)
+                        foreach (string line in lines)
                         {
                             r.InsertBefore(new Text(line), elementToReplaceWith);
-                            if ((Array.IndexOf(tmp, line) < tmp.Length - 1))
+                            if ((Array.IndexOf(lines, line) < lines.Length - 1))
                             {
                                 r.InsertBefore(new Break(), elementToReplaceWith);
                             }
