@@ -16,13 +16,13 @@ namespace VALSAVEX.Common.Infrastructure.CodedUI
         /// </summary>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var result = value as DependencyObject;
+            var startElement = value as DependencyObject;
             var appendix = parameter as string;
             string prefix = null;
             
             if (!String.IsNullOrEmpty(appendix))
             {
-                var obj = result;
+                var obj = startElement;
                 while (obj != null)
                 {
                     // The start element itself is skipped; the search begins at its parent.
