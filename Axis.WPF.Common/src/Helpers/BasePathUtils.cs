@@ -28,15 +28,15 @@ namespace Axis.WPF.Common.Helpers
                 // A null basePath makes Path.Combine throw, and any failure here, including
                 // directory creation, is logged and leaves the result null, so callers must check
                 // for null.
-                string qboFolderPth = Path.Combine(basePath, folderName);
+                string subFolderPath = Path.Combine(basePath, folderName);
 
-                if (!Directory.Exists(qboFolderPth))
+                if (!Directory.Exists(subFolderPath))
                 {
                     // CreateDirectory also creates any missing parent folders.
-                    Directory.CreateDirectory(qboFolderPth);
+                    Directory.CreateDirectory(subFolderPath);
                 }
 
-                folderPath = qboFolderPth;
+                folderPath = subFolderPath;
             }
             catch (Exception ex)
             {
