@@ -208,8 +208,7 @@ namespace VALSAVEX.Common.Infrastructure
                 }
                 else
                 {
-                    var t2 = new Text() { Text = colText };
-                    contents.Append(t2);
+                    contents.Append(new Text() { Text = colText });
                 }
                 paragraph.Append(contents);
                 cell.Append(paragraph);

@@ -232,8 +232,7 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                 }
                 else
                 {
-                    Text t1 = new Text() { Text = colText };
-                    run.Append(t1);
+                    run.Append(new Text() { Text = colText });
                 }
                 paragraph.Append(run);
 
