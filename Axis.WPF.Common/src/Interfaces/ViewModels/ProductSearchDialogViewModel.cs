@@ -185,7 +185,7 @@ namespace Axis.WPF.Common.Interfaces.ViewModels
                             .SelectMany(desc => desc.ProductIDs)
                             .Distinct())
                     .Where(list => list.Any())
-                    .OrderBy(list2 => list2.Count())
+                    .OrderBy(list => list.Count())
                     .ToList();
                 // The groups are intersected, seeded with the smallest: ticked groups {1,2,3} and
                 // {2,3,4,5} give {2,3}. With no descriptor ticked anywhere, an empty sequence goes
