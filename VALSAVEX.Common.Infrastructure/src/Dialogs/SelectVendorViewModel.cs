@@ -51,8 +51,7 @@ namespace VALSAVEX.Common.Infrastructure.Dialogs
                 // _companyStoreSettings is inherited rather than declared here. ToList runs the
                 // query before the context is disposed, so later reads of SearchResults need no
                 // open context.
-                IEnumerable<Vendor> _retQuery = Context.Vendors.Where(e => e.CompanyID == _companyStoreSettings.CompanyId && e.StoreID == _companyStoreSettings.StoreId).OrderBy(v => v.VendorName).ToList();
-                SearchResults = _retQuery;
+                SearchResults = Context.Vendors.Where(e => e.CompanyID == _companyStoreSettings.CompanyId && e.StoreID == _companyStoreSettings.StoreId).OrderBy(v => v.VendorName).ToList();
             }
             SuppressLoadingDialog = true;
             // Called only after SearchResults is filled. GetData reads that list and would throw

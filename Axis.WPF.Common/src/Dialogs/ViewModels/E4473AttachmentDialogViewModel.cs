@@ -300,8 +300,7 @@ namespace Axis.WPF.Common.Dialogs.ViewModels
         }
         private static string GetJustFileName(string fullFileName)
         {
-            var fileInfo = new FileInfo(fullFileName);
-            return fileInfo.Name;
+            return new FileInfo(fullFileName).Name;
         }
         private void ExecuteClose()
         {
@@ -323,8 +322,7 @@ namespace Axis.WPF.Common.Dialogs.ViewModels
         {
             // The list comes from the store settings and the record id, and is assigned through
             // Data so the bound view refreshes.
-            var returnvalue = _businessService.GetE4473Attachments(Request.CompanyStoreSettings, Request.E4473Id).ToObservableCollection();
-            Data = returnvalue;
+            Data = _businessService.GetE4473Attachments(Request.CompanyStoreSettings, Request.E4473Id).ToObservableCollection();
         }
         /// <summary>
         /// The indexer returns null for every property, so Error below always yields an empty
