@@ -175,9 +175,8 @@ namespace Axis.WPF.Common.Dialogs.ViewModels
         {
             // The service result is wrapped in an observable collection and assigned through Data,
             // so the bound list is replaced and change notification is raised.
-            var returnvalue = _form3310BusinessService.Get3310Forms(
+            Data = _form3310BusinessService.Get3310Forms(
                 Request.FormType, Request.E4473Id, Request.CustomerId, Request.DipositionDate).ToObservableCollection();
-            Data = returnvalue;
         }
 
         /// <summary>
