@@ -64,8 +64,8 @@ namespace VALSAVEX.Common.Infrastructure.Resources
         {
             // Escaping lets the invalid characters sit literally inside the character class. With
             // the "+", a run of them becomes a single underscore, so "a<>b" becomes "a_b".
-            var invalidCharsRemovedRegex = Regex.Escape(new string(Path.GetInvalidFileNameChars()));
-            var invalidRegStr = string.Format(@"[{0}]+", invalidCharsRemovedRegex);
+            var invalidChars = Regex.Escape(new string(Path.GetInvalidFileNameChars()));
+            var invalidRegStr = string.Format(@"[{0}]+", invalidChars);
             return Regex.Replace(name, invalidRegStr, "_");
         }
 
