@@ -239,8 +239,8 @@ namespace Axis.WPF.Common.Helpers
         /// <param name="assemblyFileNamePath">Full path of assembly</param>
         protected void AddAssemblyIntoCatalog(string assemblyFileNamePath)
         {
-            Assembly assemblyFileName = GetAssembly(assemblyFileNamePath);
-            AddAssemblyIntoCatalog(assemblyFileName);
+            Assembly assembly = GetAssembly(assemblyFileNamePath);
+            AddAssemblyIntoCatalog(assembly);
         }
 
         /// <summary>
