@@ -328,11 +328,11 @@ namespace VALSAVEX.Common.Infrastructure.Services
         public Product GetProductFromUPC(string upc)
         {
             //success scenario. product found in product table
-            Product s =
+            Product product =
                 Context.Products.Where(p1 => p1.CompanyID == SelectedCompanyId && p1.StoreID == SelectedStoreId && p1.ProductUPC == upc).FirstOrDefault();
 
             //if product is not found then check the alias; if found the create a new product to return
-            if (s == null)
+            if (product == null)
             {
                 var aliasProduct = Context.AliasProducts.Where(p1 => p1.CompanyID == SelectedCompanyId && p1.StoreID == SelectedStoreId && p1.ProductUPC == upc).FirstOrDefault();
 
@@ -344,7 +344,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
 
             }
 
-            return s;
+            return product;
         }
 
         public Product GetProductFromID(long ID)
