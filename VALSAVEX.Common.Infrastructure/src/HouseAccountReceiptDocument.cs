@@ -288,7 +288,7 @@ namespace VALSAVEX.Common.Infrastructure
 
 
                 // Add table text
-                Paragraph p2 = new Paragraph();
+                Paragraph paragraph = new Paragraph();
                 if (!bold) // make sure, for non-bold, that the price and quantity columns are right-aligned
                 {
                     // Column position is found with IndexOf on the cell text, so a value equal to
@@ -297,7 +297,7 @@ namespace VALSAVEX.Common.Infrastructure
                     // price, quantity and extension (2 to 4) are meant to be right-aligned.
                     if (cells.IndexOf(colText) == 2 || cells.IndexOf(colText) == 3 || cells.IndexOf(colText) == 4)
                     {
-                        p2.ParagraphProperties = new ParagraphProperties(
+                        paragraph.ParagraphProperties = new ParagraphProperties(
                                                      new Justification { Val = JustificationValues.Right });
                     }
                 }
@@ -334,11 +334,11 @@ namespace VALSAVEX.Common.Infrastructure
                     r.Append(new Text { Text = colText });
                 }
 
-                p2.Append(r);
+                paragraph.Append(r);
 
                 // The cell properties are appended before the paragraph, as the schema expects.
                 tableCell.AppendChild<TableCellProperties>(p);
-                tableCell.Append(p2);
+                tableCell.Append(paragraph);
                 tableRow.Append(tableCell);
             });
 
