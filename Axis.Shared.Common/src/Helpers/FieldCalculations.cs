@@ -344,25 +344,25 @@ namespace Axis.Shared.Common.Helpers
 
         public static string GetHourInStringFormat(DateTime date)
         {
-            var noon = date.Hour;
+            var hour = date.Hour;
             string ampm = ":00 AM";
 
             // Hours 0 to 11 are printed as they stand with AM, e.g. 9 gives "9:00 AM".
-            if (noon < 12)
+            if (hour < 12)
             {
-                return noon + ampm;
+                return hour + ampm;
             }
             // Hour 12 keeps its number and switches to PM.
-            if (noon == 12)
+            if (hour == 12)
             {
                 ampm = ":00 PM";
-                return noon + ampm;
+                return hour + ampm;
             }
             // Afternoon hours 13 to 23 drop 12, so 15 gives "3:00 PM".
-            noon = noon - 12;
+            hour = hour - 12;
             ampm = ":00 PM";
 
-            return noon + ampm;
+            return hour + ampm;
         }
 
         public static string GetDayInStringFormat(int day)
