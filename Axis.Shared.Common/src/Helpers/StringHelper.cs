@@ -106,9 +106,9 @@ namespace Axis.Shared.Common.Helpers
 
             // Keys are ignored. Each error gets AppendLine's newline plus Environment.NewLine,
             // which leaves a blank line after every error.
-            foreach (var x in validationErrors.Select(x => x.Value))
+            foreach (var errors in validationErrors.Select(x => x.Value))
             {
-                foreach (var error in x)
+                foreach (var error in errors)
                 {
                     validationText.AppendLine(error + Environment.NewLine);
                 }
