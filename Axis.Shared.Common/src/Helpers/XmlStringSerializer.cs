@@ -12,22 +12,22 @@ namespace Axis.Shared.Common.Helpers
     {
         public static string Serialize<T>(T objectToSerialize)
         {
-            var stream = new XmlSerializer(typeof(T));
+            var serializer = new XmlSerializer(typeof(T));
             // The encoding named in the XML declaration comes from this writer's Encoding
             // property.
             using (StringWriter writer = new Utf8StringWriter())
             {
-                stream.Serialize(writer, objectToSerialize);
+                serializer.Serialize(writer, objectToSerialize);
                 return writer.ToString();
             }
         }
 
         public static T Deserialize<T>(string serializedOject)
         {
-            var stream = new XmlSerializer(typeof(T));
+            var serializer = new XmlSerializer(typeof(T));
             using (TextReader reader = new StringReader(serializedOject))
             {
-                return (T)stream.Deserialize(reader);
+                return (T)serializer.Deserialize(reader);
             }
         }
     }
