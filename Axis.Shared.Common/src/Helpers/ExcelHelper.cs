@@ -85,9 +85,9 @@ namespace Axis.Shared.Common.Helpers
 			{
 				// The package is opened over the same stream that XLWorkbook reads next, so
 				// Process runs on it before the workbook is loaded.
-				var p = Package.Open(fileStream, FileMode.OpenOrCreate);
+				var package = Package.Open(fileStream, FileMode.OpenOrCreate);
 				var preprocessor = new PreOpenXmlProcessor();
-				preprocessor.Process(p);
+				preprocessor.Process(package);
 			} 
 			this.Workbook = new XLWorkbook(fileStream, XLEventTracking.Disabled);
 		}
