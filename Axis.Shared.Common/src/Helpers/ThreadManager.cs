@@ -52,7 +52,7 @@ namespace Axis.Shared.Common.Helpers
             var sync = new object();
             lock (sync)
             {
-                registration = ThreadPool.RegisterWaitForSingleObject(waitEvent, (obj, bo) =>
+                registration = ThreadPool.RegisterWaitForSingleObject(waitEvent, (obj, timedOut) =>
                 {
                     try
                     {
