@@ -189,8 +189,7 @@ namespace Axis.Shared.Common.Helpers
 
             // With roundTo 1, 1.21 becomes 1.25 and then rounds away from zero to 1.3, while 1.20
             // becomes 1.24 and stays 1.2.
-            decimal average = Math.Round(val.Value + 0.04M, roundTo, MidpointRounding.AwayFromZero);
-            return average;
+            return Math.Round(val.Value + 0.04M, roundTo, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>

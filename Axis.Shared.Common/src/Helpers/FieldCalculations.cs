@@ -387,8 +387,7 @@ namespace Axis.Shared.Common.Helpers
             // Annualizes monthly gross profit and divides it by the average inventory value: 3000
             // over 6 months against 10000 gives 500 × 12 / 10000 = 0.6. Zero months or a zero
             // value gives 0.
-            var x = (averageValueOnHand == 0 || monthsPassed == 0) ? 0 : (gpDollar / monthsPassed) * 12 / averageValueOnHand;
-            return x;
+            return (averageValueOnHand == 0 || monthsPassed == 0) ? 0 : (gpDollar / monthsPassed) * 12 / averageValueOnHand;
         }
 
         #endregion

@@ -21,8 +21,7 @@ namespace Axis.Shared.Common.Helpers
             decimal safetyStock = leadTimeDemand*departSafetyStockInPercentile/100;
             // Safety stock is a percent of that demand, so 20 at 50 adds 10, and the sum rounds up
             // to whole units: 30.
-            int suggestedMin = (int) Math.Ceiling(safetyStock + leadTimeDemand);
-            return suggestedMin;
+            return (int) Math.Ceiling(safetyStock + leadTimeDemand);
         }
 
         public static int SuggestedMax(decimal estimatedWeeklySales, int leadTime, int departSafetyStockInPercentile)
@@ -30,8 +29,7 @@ namespace Axis.Shared.Common.Helpers
             decimal leadTimeDemand = LeadTimeDemand(estimatedWeeklySales, leadTime);
             int suggestedMin = SuggestedMin(estimatedWeeklySales, leadTime, departSafetyStockInPercentile);
             // Adds another lead-time demand on top of the rounded minimum: 20 + 30 = 50.
-            int suggestedMax = (int) Math.Ceiling(leadTimeDemand + suggestedMin);
-            return suggestedMax;
+            return (int) Math.Ceiling(leadTimeDemand + suggestedMin);
         }
     }
 }
