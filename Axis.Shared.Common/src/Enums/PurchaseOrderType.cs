@@ -12,85 +12,85 @@ namespace Axis.Shared.Common.Enums
         /// Set when a PO is created manually by user
         /// </summary>
         [Description("User Created")]
-        UserCreated = (short) 0,
+        UserCreated = 0,
 
         /// <summary>
         /// System created PO for return\RTV
         /// </summary>
         [Description("System Created - For Returns")]
-        SystemCreatedForReturns = (short) 1,
+        SystemCreatedForReturns = 1,
 
         /// <summary>
         /// System created PO for selecting PO's
         /// </summary>
         [Description("System Created - For Received By Invoice")]
-        SystemCreatedForReceiveByInvoice = (short) 2,
+        SystemCreatedForReceiveByInvoice = 2,
 
         /// <summary>
         /// System created PO for converting old system PO's
         /// </summary>
         [Description("System Created - For Old System PO")]
-        SystemCreatedForOldSystemPO = (short) 3,
+        SystemCreatedForOldSystemPO = 3,
 
         /// <summary>
         /// System created PO for creating hidden credit memo's
         /// </summary>
         [Description("System Created - For Hidden Credit Memo")]
-        SystemCreatedForHiddenCreditMemo = (short) 4,
+        SystemCreatedForHiddenCreditMemo = 4,
 
         /// <summary>
         /// System created PO for selecting packing slip
         /// </summary>
         [Description("System Created - For Received By Packing Slip")]
-        SystemCreatedForReceiveByPackingSlip = (short) 5,
+        SystemCreatedForReceiveByPackingSlip = 5,
 
         /// <summary>
         /// Set when PO was created by auto order process
         /// </summary>
         [Description("System Created - Auto Order")]
-        SystemCreatedAutoOrder = (short) 6,
+        SystemCreatedAutoOrder = 6,
 
         /// <summary>
         /// Set when PO was created by suggested order process
         /// </summary>
         [Description("System Created - Suggested Order")]
-        SystemCreatedSuggestedOrder = (short) 7,
+        SystemCreatedSuggestedOrder = 7,
 
         /// <summary>
         /// Set when PO was created from ACK when none exists
         /// </summary>
         [Description("System Created - By Acknowledgement")]
-        SystemCreatedByAcknowledgement = (short) 8,
+        SystemCreatedByAcknowledgement = 8,
 
         /// <summary>
         /// No longer used, but saved previously by order pad
         /// </summary>
         [Description("None")]
-        None = (short) 9,
+        None = 9,
 
         /// <summary>
         /// System created PO to assign Items that were not ordered but showed\received on an ACK, allows entering costs and showing where they came from 
         /// </summary>
         [Description("System Created - For Receiving Items Not Ordered")]
-        SystemCreatedForReceivingItemsNotOrdered = (short) 10,
+        SystemCreatedForReceivingItemsNotOrdered = 10,
 
         /// <summary>
         /// System Created by enter invoice to create pseudo PO\RevCode
         /// </summary>
         [Description("System Created - For Enter Invoice")]
-        SystemCreatedForEnterInvoice = (short) 11,
+        SystemCreatedForEnterInvoice = 11,
 
         /// <summary>
         /// System created for MultiStore Transfer
         /// </summary>
         [Description("MultiStore Transfer")]
-        MultiStoreTransfer = (short) 12,
+        MultiStoreTransfer = 12,
 
         /// <summary>
         /// System created PO for assigning by ASN
         /// </summary>
         [Description("System Created - By ASN")]
-        SystemCreatedByASN = (short) 13,
+        SystemCreatedByASN = 13,
 
         /// <summary>
         /// System created PO for centralized purchase order.
