@@ -899,11 +899,11 @@ namespace VALSAVEX.Common.Payware
 			// Example: at 08:30:05 on 2024-01-02, days since 2000 is 8767, seconds since midnight
 			// is 30605, and seed 1234 gives 34, so the result is "87673060534".
 			var daysFromYearTwoThousand = (int)(dateTime - (new DateTime(2000, 1, 1))).TotalDays;
-			var datetimeFromStartOfDay = (int)(dateTime - DateTime.Today).TotalSeconds;
+			var secondsFromStartOfDay = (int)(dateTime - DateTime.Today).TotalSeconds;
 			// A negative seed gives a negative remainder, which adds a minus sign inside the
 			// result.
-			var whatever = (seed % 100);
-			var invoiceNumber = string.Concat(daysFromYearTwoThousand.ToString("00"), datetimeFromStartOfDay.ToString("00000"), whatever.ToString("00"));
+			var seedLastTwoDigits = (seed % 100);
+			var invoiceNumber = string.Concat(daysFromYearTwoThousand.ToString("00"), secondsFromStartOfDay.ToString("00000"), seedLastTwoDigits.ToString("00"));
 			return invoiceNumber;
 		}
 
