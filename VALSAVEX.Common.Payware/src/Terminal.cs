@@ -637,8 +637,7 @@ namespace VALSAVEX.Common.Payware
 			// "12.50".
 			SetAmount(Math.Abs(amount).ToString("0.00"));
 			_charge.Action = IsDebitPayment((int)paymentType) ? Charge.Command.DebitVoid : Charge.Command.Void;
-			var result = RunTransaction();
-			return result;
+			return RunTransaction();
 		}
 
 		/// <summary>
