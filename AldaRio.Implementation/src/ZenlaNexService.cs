@@ -77,7 +77,7 @@ namespace AldaRio.Implementation {
         /// true with the error recorded on the credentials.
         /// </summary>
         private bool BuildTestClient(string endpointAddress, IZenlaNexCredentials zenlaNexCredentials) {
-            bool ret = true;
+            bool endpointReachable = true;
             try {
                 var endpointBinding = new BasicHttpBinding();
                 // 2147483647 is int.MaxValue, so large carrier, acknowledgement and ASN lists are
@@ -100,7 +100,7 @@ namespace AldaRio.Implementation {
                     zenlaNexCredentials.ErrorMessage = "Invalid User Name or Password";
                 }
                 else {
-                    ret = false;
+                    endpointReachable = false;
                     zenlaNexCredentials.ErrorCode = ErrorCodes.ServiceClientNotAvailable;
                     zenlaNexCredentials.ErrorMessage = "Web service client is not available.";
                 }
@@ -108,7 +108,7 @@ namespace AldaRio.Implementation {
                 // _client being null to tell that every QA attempt failed.
                 _client = null;
             }
-            return ret;
+            return endpointReachable;
         }
 
         private string GetQAEndpointFromConfig() {
