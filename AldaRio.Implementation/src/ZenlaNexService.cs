@@ -276,13 +276,13 @@ namespace AldaRio.Implementation {
         public IAcknowledgementResponse GetOrderAck(string purchaseOrderNumber, string testAckXMLFilename) {
             var deserializer = new System.Xml.Serialization.XmlSerializer(typeof(Acknowledgments[]));
             var sr = new System.IO.StreamReader(testAckXMLFilename);			
-            Acknowledgments[] acknowledgmentses = (Acknowledgments[])deserializer.Deserialize(sr);
-            acknowledgmentses.Foreach(t => t.ackOrderHeader.PONumber = purchaseOrderNumber);
+            Acknowledgments[] acknowledgements = (Acknowledgments[])deserializer.Deserialize(sr);
+            acknowledgements.Foreach(t => t.ackOrderHeader.PONumber = purchaseOrderNumber);
             // The reader is closed only after a successful deserialize; an exception above leaves
             // it open.
             sr.Close();
             return new AcknowledgementResponse {
-                Acknowledgements = acknowledgmentses
+                Acknowledgements = acknowledgements
             };
         }
 
