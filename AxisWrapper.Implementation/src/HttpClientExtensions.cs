@@ -22,10 +22,10 @@ namespace AxisWrapper.Implementation
         {
             // The extension methods from System.Net.Http.Formatting target HttpClient, so the
             // interface is cast back to reach them.
-            var xHttpClient = client as HttpClient;
+            var httpClient = client as HttpClient;
             // When the client is not an HttpClient (for example a test fake) this returns a null
             // task rather than throwing, so awaiting it raises a NullReferenceException.
-            return xHttpClient?.PostAsJsonAsync(requestUri, value);
+            return httpClient?.PostAsJsonAsync(requestUri, value);
         }
 
         /// <summary>
@@ -40,8 +40,8 @@ namespace AxisWrapper.Implementation
         {
             // Same cast as the POST helper; a client that is not an HttpClient makes this method
             // return null.
-            var xHttpClient = client as HttpClient;
-            if (xHttpClient != null)
+            var httpClient = client as HttpClient;
+            if (httpClient != null)
             {
                 // The formatter serialises the value as JSON and sets the content type header.
                 var content = new ObjectContent<T>(value, new JsonMediaTypeFormatter());
@@ -49,7 +49,7 @@ namespace AxisWrapper.Implementation
                 // from its name.
                 var request = new HttpRequestMessage(new HttpMethod("PATCH"), requestUri) { Content = content };
 
-                return xHttpClient.SendAsync(request);
+                return httpClient.SendAsync(request);
             }
             // Callers must check for null, because only a real HttpClient produces a request.
             return null;
