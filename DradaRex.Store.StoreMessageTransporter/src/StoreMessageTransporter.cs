@@ -56,7 +56,7 @@ namespace DradaRex.Store.StoreMessageTransporter
 
 		public void SendMessage<TMessageType>(TMessageType message)
 		{
-			ServiceBus.Send((object)message);
+			ServiceBus.Send(message);
 		}
 	}
 
