@@ -44,9 +44,9 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
         /// </summary>
         public void AddAckToZenlaNexAcknowledgement(Acknowledgments acknowledgementResponseAcknowledgement)
         {
-            var fenvenorAkc = ServiceLocator.GetInstance<IAcknowledgementBusinessService>();
+            var acknowledgementBusinessService = ServiceLocator.GetInstance<IAcknowledgementBusinessService>();
             AckHeader header = acknowledgementResponseAcknowledgement.ackOrderHeader;
-            fenvenorAkc.AddUpdateAcknowledgement(header);
+            acknowledgementBusinessService.AddUpdateAcknowledgement(header);
         }
 
         private OrderAcknowledgement GenerateZenlaNexAcknowledgement(Acknowledgments acknowledgementResponseAcknowledgement)
@@ -170,7 +170,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
 
         private bool IsNewAcknowledgement(Acknowledgments acknowledgment)
         {
-            var fenvenorAkc = ServiceLocator.GetInstance<IAcknowledgementBusinessService>();
+            var acknowledgementBusinessService = ServiceLocator.GetInstance<IAcknowledgementBusinessService>();
             AckHeader header = acknowledgment.ackOrderHeader;
             //it is possible to have either a ZenlaNexNumber or a PurchaseOrderNumber so we to check both.
 
@@ -185,7 +185,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
                     AccountId = header.acsAcctID
                 };
 
-                var ackList = fenvenorAkc.GetAcknowledgements(request).ToList();
+                var ackList = acknowledgementBusinessService.GetAcknowledgements(request).ToList();
 
                 if (ackList.Any())
                 {
@@ -200,7 +200,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
                 PurchaseOrderNumber = header.PONumber
             };
 
-            var PONumbersList = fenvenorAkc.GetAcknowledgements(PONumberRequest).ToList();
+            var PONumbersList = acknowledgementBusinessService.GetAcknowledgements(PONumberRequest).ToList();
 
             if (PONumbersList.Any())
             {
