@@ -36,15 +36,15 @@ namespace AxisDataConversion.Implementation.VendorCatalog
         #region public methods
 
         /// <summary>
-        /// Get catalog item list from text
+        /// Get catalog item list from the workbook file
         /// </summary>
-        /// <param name="text">text</param>
+        /// <param name="fullyQualifiedFileName">Full filename</param>
         /// <returns>catalog item list</returns>
-        public IEnumerable<CatalogItem> GetCataLogItems(string text)
+        public IEnumerable<CatalogItem> GetCataLogItems(string fullyQualifiedFileName)
         {
             List<CatalogItem> catalogItems = new List<CatalogItem>();
             // Open the document for reading.
-            using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(text, false))
+            using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(fullyQualifiedFileName, false))
             {
                 WorkbookPart wkbPart = workbook.WorkbookPart;
                 // If the workbook has no shared string table, fileStrings is null and the lookup
