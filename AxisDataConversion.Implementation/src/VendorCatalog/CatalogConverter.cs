@@ -96,62 +96,62 @@ namespace AxisDataConversion.Implementation.VendorCatalog
         /// Set specified property for catalog item
         /// </summary>
         /// <param name="catalogItem">catalog item</param>
-        /// <param name="at">attribute</param>
-        private static void SetPropertyFromAttribute(CatalogItem catalogItem, XAttribute at)
+        /// <param name="attribute">attribute</param>
+        private static void SetPropertyFromAttribute(CatalogItem catalogItem, XAttribute attribute)
         {
             // Matching uses the full attribute name, so a namespaced attribute falls to the
             // default case and is dropped.
-            switch (at.Name.ToString())
+            switch (attribute.Name.ToString())
             {
                 case pkgqty:
-                    catalogItem.PackageQuantity = at.Value;
+                    catalogItem.PackageQuantity = attribute.Value;
                     break;
 
                 case retail:
-                    catalogItem.SuggestedRetailPrice = at.Value;
+                    catalogItem.SuggestedRetailPrice = attribute.Value;
                     break;
 
                 case cost:
-                    catalogItem.Cost = at.Value;
+                    catalogItem.Cost = attribute.Value;
                     break;
 
                 case mfg:
-                    catalogItem.ManufacturerName = at.Value;
+                    catalogItem.ManufacturerName = attribute.Value;
                     break;
 
                 case item_class:
-                    catalogItem.Item_class = at.Value;
+                    catalogItem.Item_class = attribute.Value;
                     break;
 
                 case ctlgpage:
-                    catalogItem.CatalogPage = at.Value;
+                    catalogItem.CatalogPage = attribute.Value;
                     break;
 
                 case meas:
-                    catalogItem.UnitOfMeasure = at.Value;
+                    catalogItem.UnitOfMeasure = attribute.Value;
                     break;
 
                 // The XML has a single description, so it fills both the long and short
                 // description.
                 case desc1:
-                    catalogItem.LongDescription = at.Value;
-                    catalogItem.ShortDescription = at.Value;
+                    catalogItem.LongDescription = attribute.Value;
+                    catalogItem.ShortDescription = attribute.Value;
                     break;
 
                 case upccheck:
-                    catalogItem.Upccheck = at.Value;
+                    catalogItem.Upccheck = attribute.Value;
                     break;
 
                 case upc:
-                    catalogItem.Upc = at.Value;
+                    catalogItem.Upc = attribute.Value;
                     break;
 
                 case factory:
-                    catalogItem.ManufacturerPartNumber = at.Value;
+                    catalogItem.ManufacturerPartNumber = attribute.Value;
                     break;
 
                 case part:
-                    catalogItem.VendorPartNumber = at.Value;
+                    catalogItem.VendorPartNumber = attribute.Value;
                     break;
 
                 default:
