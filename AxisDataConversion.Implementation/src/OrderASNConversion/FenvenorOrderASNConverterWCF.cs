@@ -30,13 +30,13 @@ namespace AxisDataConversion.Implementation.OrderASNConversion
         /// The unit of work is disposed when conversion ends, so every lookup below must happen
         /// inside this call.
         /// </summary>
-        OrderASN IOrderASNConverterWCF.ConvertToInternalFormat(ASN ASN, Vendor vendor)
+        OrderASN IOrderASNConverterWCF.ConvertToInternalFormat(ASN asn, Vendor vendor)
         {
             using (DataServiceUnitOfWork)
             {
                 // Stored for the vendor cross-reference lookups and the header's VendorID.
                 _vendor = vendor;
-                return GenerateZenlaNexASN(ASN);
+                return GenerateZenlaNexASN(asn);
             }
         }
 
@@ -53,13 +53,13 @@ namespace AxisDataConversion.Implementation.OrderASNConversion
             foreach (ASNCartons cartons in asn.ASNCartons)
             {
                 //Loop into cartons item
-                foreach (ASNCartonItem carton in cartons.ASNCtnContents)
+                foreach (ASNCartonItem cartonItem in cartons.ASNCtnContents)
                 {
                     // Resolution runs again inside CreatProductASN, so each kept item costs
                     // repeated product lookups.
-                    if (CanAddItem(carton))
+                    if (CanAddItem(cartonItem))
                     {
-                        ProductASN productASN = CreatProductASN(carton);
+                        ProductASN productASN = CreatProductASN(cartonItem);
                         if (productASN != null)
                         {
                             internalOrderASN.ProductASNs.Add(productASN);
@@ -69,7 +69,7 @@ namespace AxisDataConversion.Implementation.OrderASNConversion
                     {
                         // acsItemID and acsItemDesc are trimmed here, so a null in either of
                         // them throws instead of logging.
-                        LogManager.WriteLog(LogSeverityEnum.Warning, string.Format("Product not in system. Can't add product UPC : {0}, Vendor Part Number: {1}, Description: {2}", carton.UPC?.Trim(), carton.acsItemID.Trim(), carton.acsItemDesc.Trim()));
+                        LogManager.WriteLog(LogSeverityEnum.Warning, string.Format("Product not in system. Can't add product UPC : {0}, Vendor Part Number: {1}, Description: {2}", cartonItem.UPC?.Trim(), cartonItem.acsItemID.Trim(), cartonItem.acsItemDesc.Trim()));
                     }
                 }
             }
@@ -96,7 +96,7 @@ namespace AxisDataConversion.Implementation.OrderASNConversion
         private ProductASN CreatProductASN(ASNCartonItem asnCartonItem)
         {
             // The UPC may come from the vendor cross-reference rather than the carton, so it can
-            // differ from carton.UPC.
+            // differ from asnCartonItem.UPC.
             ProductASN productASN = new ProductASN {UPC = GetUPC(asnCartonItem)};
             if (!string.IsNullOrEmpty(productASN.UPC))
             {
