@@ -71,8 +71,7 @@ namespace AxisDataConversion.Implementation.VendorCatalog
             using (StreamReader file = new StreamReader(filePath))
             {
                 // Jil throws on malformed JSON, and that exception reaches the caller uncaught.
-                var catalog = JSON.Deserialize<List<GearfireCatalogItem>>(file);
-                return catalog;
+                return JSON.Deserialize<List<GearfireCatalogItem>>(file);
             }
         }
 
