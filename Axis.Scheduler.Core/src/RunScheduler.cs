@@ -210,18 +210,18 @@ namespace Axis.Scheduler.Core
         {
             LogManager.WriteLog(LoggingKey.Scheduler, LogSeverityEnum.Information, "Received a message to update the schedule.");
 
-            var messageResponse = message as SchedulerUpdateMessage;
+            var updateMessage = message as SchedulerUpdateMessage;
 
-            if (messageResponse == null)
+            if (updateMessage == null)
             {
                 return;
             }
 
             LogManager.WriteLog(LoggingKey.Scheduler, LogSeverityEnum.Information, 
-                "Updating Job '" + messageResponse.JobName + "'.");
+                "Updating Job '" + updateMessage.JobName + "'.");
 
-            var service = SchedulerBusinessService.GetCronSchedule(messageResponse.JobName);
-            UpdateTrigger(messageResponse.JobName, service);
+            var service = SchedulerBusinessService.GetCronSchedule(updateMessage.JobName);
+            UpdateTrigger(updateMessage.JobName, service);
         }
 
         public static void Stop()
