@@ -194,13 +194,12 @@ namespace Axis.Scheduler.Core
         private static JobBuilder GetJobBuilder(JobKey jobKey, AxisSchedule schedule)
         {
             // Duplicate data keys in the config make ToDictionary throw.
-            var jobBuilder = JobBuilder.Create(schedule.Type)
+            return JobBuilder.Create(schedule.Type)
                 .WithIdentity(jobKey)
                 .UsingJobData(new JobDataMap(schedule.AxisScheduleJobDataCollection
                     .Cast<AxisScheduleJobData>()
                     .ToDictionary(jobData => jobData.Key,
                         jobData => jobData.Value)));
-            return jobBuilder;
         }
 
         /// <summary>
