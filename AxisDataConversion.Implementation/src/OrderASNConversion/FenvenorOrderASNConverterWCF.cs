@@ -166,7 +166,7 @@ namespace AxisDataConversion.Implementation.OrderASNConversion
 
         private OrderASN CreateOrderASN(ASN asn)
         {
-            OrderASN orderASN = new OrderASN
+            return new OrderASN
                 {
                     CustomerNumber = asn.ASNHeader.acsAcctID,
                     ShipToStore = asn.ASNHeader.acsShipID,
@@ -179,10 +179,6 @@ namespace AxisDataConversion.Implementation.OrderASNConversion
                     AckPurchaseOrderNumber = ZenlaNexPONumberHelper.BuildZenlaNexPONumber(asn.ASNHeader.PONumber, asn.ASNHeader.shipWhse, asn.ASNHeader.shipMthd), //For acknowledge which is an indentifier of who ackknowledge the Orders
                     ZenlaNexPONumber = asn.ASNHeader.PONumber
                 };
-
-
-
-            return orderASN;
         }
     }
 }

@@ -126,8 +126,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
 
         private static string GetVendorPartNumber(string externalAck)
         {
-            string vendorPartNumber = externalAck.Substring(18, 15).Trim();
-            return vendorPartNumber;
+            return externalAck.Substring(18, 15).Trim();
         }
 
         public string GetUPCByVendorPartNumber(string vendorPartNumber)
@@ -160,7 +159,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
 
         private OrderAcknowledgement CreateOrderAcknowledgement(string externalAck)
         {
-            OrderAcknowledgement orderAcknowledgement = new OrderAcknowledgement
+            return new OrderAcknowledgement
                 {
                     CustomerNumber = StringPaddingUtility.RemovePaddingFromLeft(externalAck.Substring(0, 8), '0'),
                     ShipToStore = StringPaddingUtility.RemovePaddingFromLeft(externalAck.Substring(8, 4), '0'),
@@ -168,7 +167,6 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
                     PONumber = externalAck.Substring(98, 15).Trim(),
                     VendorID = _vendor.VendorID
                 };
-            return orderAcknowledgement;
         }
 
         private DateTime ExtractOrderDate(string externalAck)

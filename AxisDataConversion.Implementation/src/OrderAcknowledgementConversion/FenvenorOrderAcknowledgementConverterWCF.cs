@@ -156,7 +156,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
             // produced.
             if(!IsNewAcknowledgement(acknowledgments))
                 return null;
-            var orderAcknowledgement = new OrderAcknowledgement
+            return new OrderAcknowledgement
                 {
                     CustomerNumber = acknowledgments.ackOrderHeader.acsAcctID,
                     ShipToStore = acknowledgments.ackOrderHeader.acsShipID,
@@ -164,8 +164,6 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
                     PONumber = acknowledgments.ackOrderHeader.PONumber,
                     VendorID = _fenvenorVendor.VendorID
                 };
-
-            return orderAcknowledgement;
         }
 
         private bool IsNewAcknowledgement(Acknowledgments acknowledgment)

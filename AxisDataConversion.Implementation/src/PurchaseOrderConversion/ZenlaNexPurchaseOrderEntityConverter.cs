@@ -68,14 +68,12 @@ namespace AxisDataConversion.Implementation.PurchaseOrderConversion
         /// <returns>Returns the updated OrderHeader as a separate object to prevent more nesting in switch.</returns>
         private OrderHeader ConverOrderHeader(PurchaseOrder purchaseOrder)
         {
-            var orderHeader = new OrderHeader
+            return new OrderHeader
             {
                 PONumber = purchaseOrder.PurchaseOrderNumber,
                 sourceCode = "CL",
                 xactType = "RE"
             };
-
-            return orderHeader;
         }
 
         /// <summary>
