@@ -223,7 +223,7 @@ namespace Axis.MessagingScheduler
         /// </summary>
         private bool EmailThrottle()
         {
-            var throttleEnabled = ServiceLocator.Current.GetInstance<IKeyValueBusinessService>().GetKeyValueLookupList("CloudNotificationEmailThrottleTime").FirstOrDefault();
+            var throttleMinutes = ServiceLocator.Current.GetInstance<IKeyValueBusinessService>().GetKeyValueLookupList("CloudNotificationEmailThrottleTime").FirstOrDefault();
             var lastSendTimeValue =
                 ServiceLocator.Current
                         .GetInstance<IKeyValueBusinessService>()
@@ -236,9 +236,9 @@ namespace Axis.MessagingScheduler
                 // Adds the throttle minutes (60 when the key is absent) to the last send time.
                 // Example: last sent 10:00 with a throttle of 30 gives 10:30, and sends are held
                 // back until then. A non-numeric value makes Convert.ToInt32 throw.
-                var lastSentTime = System.DateTime.Parse(lastSendTimeValue, CultureInfo.InvariantCulture).ToUniversalTime().AddMinutes(throttleEnabled != null ? Convert.ToInt32(throttleEnabled) : 60);
+                var throttleEndTime = System.DateTime.Parse(lastSendTimeValue, CultureInfo.InvariantCulture).ToUniversalTime().AddMinutes(throttleMinutes != null ? Convert.ToInt32(throttleMinutes) : 60);
                 // Returning true means "suppress": the caller sends nothing.
-                if (lastSentTime > System.DateTime.Now.ToUniversalTime()) return true;
+                if (throttleEndTime > System.DateTime.Now.ToUniversalTime()) return true;
             }
             // The send time is stored before the caller sends, so it is recorded even when no
             // support address is configured. Later notifications in the same run then fall inside
