@@ -16,30 +16,30 @@ namespace Axis.SignalR.Client.Implementation
     {
         static SubscriptionTracking()
         {
-            _internalDictionary=new Dictionary<Type, List<Action<IMessage>>>();
+            _handlersByMessageType=new Dictionary<Type, List<Action<IMessage>>>();
         }
         
-        private static Dictionary<Type, List<Action<IMessage>>> _internalDictionary;
+        private static Dictionary<Type, List<Action<IMessage>>> _handlersByMessageType;
         public static void Subscribe<T>(Action<IMessage> action)
         {
             LogManager.WriteLog(LogSeverityEnum.Debug, $"Subscribe Request {action} subscribed: ");
-            var t = typeof(T);
+            var messageType = typeof(T);
             // The list is created on the first subscription. Subscribing the same action twice
             // adds it twice, so it runs twice per message.
-            if(!_internalDictionary.ContainsKey(t))
-                _internalDictionary.Add(t,new List<Action<IMessage>>());
-            _internalDictionary[t].Add(action);
+            if(!_handlersByMessageType.ContainsKey(messageType))
+                _handlersByMessageType.Add(messageType,new List<Action<IMessage>>());
+            _handlersByMessageType[messageType].Add(action);
         }
 
         public static void ExecuteOnReceived(AxisMessageContainer messageEnvelope)
         {
             LogManager.WriteLog(LogSeverityEnum.Debug, $"Message {messageEnvelope.Body} Received: ");
-            if (_internalDictionary.ContainsKey(messageEnvelope.MessageType))
+            if (_handlersByMessageType.ContainsKey(messageEnvelope.MessageType))
             {
                 // Deserialized once, and the same instance is passed to each handler in
                 // subscription order.
                 var message = JsonSerializer.Deserialize<IMessage>(messageEnvelope.Body, messageEnvelope.MessageType);
-                _internalDictionary[messageEnvelope.MessageType].ForEach(action => action.Invoke(message));
+                _handlersByMessageType[messageEnvelope.MessageType].ForEach(action => action.Invoke(message));
             }
         }
 
@@ -47,7 +47,7 @@ namespace Axis.SignalR.Client.Implementation
         {
             LogManager.WriteLog(LogSeverityEnum.Debug, $"Unsubscribe Request test unsubscribe Received: ");
             // Removes every handler for T at once; a type that was never subscribed is ignored.
-            _internalDictionary.Remove(typeof(T));
+            _handlersByMessageType.Remove(typeof(T));
         }
     }
 }
