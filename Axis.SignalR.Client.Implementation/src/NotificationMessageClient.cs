@@ -133,9 +133,9 @@ namespace Axis.SignalR.Client.Implementation
             ExecuteIgnoreException(()=>SendMessage(message));
         }
 
-        public void SubscribeToMessage<T>(Action<IMessage> message) where T : IMessage
+        public void SubscribeToMessage<T>(Action<IMessage> handler) where T : IMessage
         {
-            LogManager.WriteLog(LogSeverityEnum.Info, $"Message {message} subscribed: ");
+            LogManager.WriteLog(LogSeverityEnum.Info, $"Message {handler} subscribed: ");
 
             var proxy = Proxy;
             if (_isConnected)
@@ -143,7 +143,7 @@ namespace Axis.SignalR.Client.Implementation
                 // Joins the server group for T first. The local handler is recorded only while
                 // connected, so a failed connect leaves no handler behind.
                 proxy.Invoke<IMessage>("JoinGroup", typeof(T));
-                SubscriptionTracking.Subscribe<T>(message);
+                SubscriptionTracking.Subscribe<T>(handler);
             }
         }
 

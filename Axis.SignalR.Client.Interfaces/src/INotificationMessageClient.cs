@@ -15,7 +15,7 @@ namespace Axis.SignalR.Client.Interfaces
         /// </summary>
         void TrySendMessage(IMessage message);
 
-        void SubscribeToMessage<T>(Action<IMessage> message) where T : IMessage;
+        void SubscribeToMessage<T>(Action<IMessage> handler) where T : IMessage;
 
         void UnSubscribeToMessage<T>() where T : IMessage;
 
