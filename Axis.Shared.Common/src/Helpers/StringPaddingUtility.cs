@@ -14,9 +14,9 @@ namespace Axis.Shared.Common.Helpers
         public static string RemovePaddingFromLeft(string input, char paddedChar)
         {
             var chars = new char[input.Length];
-            using (var s = new StringReader(input))
+            using (var reader = new StringReader(input))
             {
-                s.Read(chars, 0, chars.Length);
+                reader.Read(chars, 0, chars.Length);
             }
             // The loop walks a copy of the original characters while input shrinks. It stops at
             // the first non-pad character or when one character is left: "0007" with '0' gives
