@@ -12,6 +12,6 @@ namespace AxisDataConversion.Interfaces.OrderASNConversion
         /// <summary>
         /// Converts the web-service ASN.
         /// </summary>
-        OrderASN ConvertToInternalFormat(ASN ASN, Vendor vendor);
+        OrderASN ConvertToInternalFormat(ASN asn, Vendor vendor);
     }
 }
