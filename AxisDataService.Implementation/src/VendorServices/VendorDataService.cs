@@ -98,7 +98,7 @@ namespace AxisDataService.Implementation.VendorServices
         public Vendor GetGearfireVendor()
         {
             // Matches the name regardless of case using the invariant culture.
-            return DataAccessService.All<Vendor>().FirstOrDefault(n => n.Active && n.VendorName.Equals("gearfire", System.StringComparison.InvariantCultureIgnoreCase) && n.CompanyID == CompanyId && n.StoreID == StoreId);
+            return DataAccessService.All<Vendor>().FirstOrDefault(n => n.Active && n.VendorName.Equals(VendorName.GEARFIRE_COMPARE_NAME, System.StringComparison.InvariantCultureIgnoreCase) && n.CompanyID == CompanyId && n.StoreID == StoreId);
         }
 
         #endregion

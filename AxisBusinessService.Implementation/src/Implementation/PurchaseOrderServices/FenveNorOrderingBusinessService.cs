@@ -34,7 +34,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
         public FenveNorOrderingBusinessService()
         {
             var vendor = DataServiceUnitOfWork.DataAccessService.All<TALLARIO.DataLayer.Vendor>()
-                .FirstOrDefault(v => v.Active && v.StoreID == StoreId && v.CompanyID == CompanyId && v.VendorName.ToLower().StartsWith("fenvenor"));
+                .FirstOrDefault(v => v.Active && v.StoreID == StoreId && v.CompanyID == CompanyId && v.VendorName.ToLower().StartsWith(VendorName.FENVENOR_COMPARE_NAME));
             if (vendor != null)
             {
                 _vendor = vendor;

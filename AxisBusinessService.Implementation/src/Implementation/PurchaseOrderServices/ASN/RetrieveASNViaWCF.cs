@@ -88,7 +88,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.ASN
 
                 // Only vendors whose name starts with "fenvenor", in any case, are supported;
                 // others throw.
-                if (_vendor.VendorName.ToLower().StartsWith("fenvenor"))
+                if (_vendor.VendorName.ToLower().StartsWith(VendorName.FENVENOR_COMPARE_NAME))
                 {
                     _electronicMethod = DataServiceUnitOfWork
                         .ResolveDataService<IVendorDataService>()

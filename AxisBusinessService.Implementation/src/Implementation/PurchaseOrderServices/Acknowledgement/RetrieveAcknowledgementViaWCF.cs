@@ -73,7 +73,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
 
                 // Only vendors whose name starts with "fenvenor", in any case, are fetched; for all
                 // others nothing is retrieved and the empty list is returned.
-                if (_vendor.VendorName.ToLower().StartsWith("fenvenor"))
+                if (_vendor.VendorName.ToLower().StartsWith(VendorName.FENVENOR_COMPARE_NAME))
                 {
                     _electronicMethod = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>()
                                             .GetVendorElectronicMethodByInterfaceType(_vendor,

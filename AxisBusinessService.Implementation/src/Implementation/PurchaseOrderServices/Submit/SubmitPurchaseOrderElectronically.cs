@@ -224,7 +224,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
         {
             // Only vendors whose name starts with "fenvenor", in any case, require a customer
             // number.
-            if (purchaseOrder.Vendor.VendorName.ToLower().StartsWith("fenvenor") && String.IsNullOrEmpty(purchaseOrder.Vendor.CustomerNumber))
+            if (purchaseOrder.Vendor.VendorName.ToLower().StartsWith(VendorName.FENVENOR_COMPARE_NAME) && String.IsNullOrEmpty(purchaseOrder.Vendor.CustomerNumber))
             {
                 throw new BusinessServiceException("Vendor Customer Number is required to send PO Electronically.");
             }
