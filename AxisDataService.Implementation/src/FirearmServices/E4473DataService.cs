@@ -72,7 +72,7 @@ namespace AxisDataService.Implementation.FirearmServices
             // null. The BUYERSTARTTIME >= storageDate test then goes to SQL as a comparison with
             // NULL, which no row satisfies, so the method returns an empty list.
             DateTime? storageDate = null;
-            var storageDateValue = _keyValueBusinessService.GetKeyValueLookupList("E4473StorageDate").FirstOrDefault();
+            var storageDateValue = _keyValueBusinessService.GetKeyValueLookupList(AxisConstantLibrary.KeyValueLookupName.E4473StorageDate).FirstOrDefault();
             DateTime parsedDate;
             if (storageDateValue != null && DateTime.TryParse(storageDateValue, out parsedDate))
             {

@@ -145,7 +145,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
 
             // With no stored date the window starts today, so only today's acknowledgements are
             // read on the first run.
-            DateTime lastdate = keyValueLookupDataService.GetDateTimeValueByKey("ZenlaNexAcknowledgementLastDate") 
+            DateTime lastdate = keyValueLookupDataService.GetDateTimeValueByKey(KeyLookupName.ZenlaNexAcknowledgementLastDate) 
                                         ?? DateTime.Today;
 
             // Truncated to midnight, so the window overlaps the previous run; a last run at 15:30
@@ -168,8 +168,8 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
 
             // Saved even when the response is null, so a failed fetch still moves the start of the
             // next window forward.
-            keyValueLookupDataService.SetKeyValueLookup("ZenlaNexAcknowledgementLastDate", DateTime.Now, 
-                "ZenlaNex Acknowledgement Last Retrieved Date", 
+            keyValueLookupDataService.SetKeyValueLookup(KeyLookupName.ZenlaNexAcknowledgementLastDate, DateTime.Now, 
+                KeyLookupDescription.ZenlaNexAcknowledgementLastDate, 
                 false);
         }
     }
