@@ -90,14 +90,14 @@ namespace AxisDataService.Implementation.FirearmServices
                                     where e4473.StoreID == _companyStoreSettings.StoreId 
                                         && e4473.CompanyID == _companyStoreSettings.CompanyId
                                         && e4473.CurrentE4473Id == null
-                                        && (e4473.DISPOSITION == "NICS DENIED" || e4473.DISPOSITION == "DEALER DENIED" || e4473.DISPOSITION == "NICS APPROVED" || e4473.DISPOSITION == "DEALER APPROVED")
+                                        && (e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.NicsDenied || e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.DealerDenied || e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.NicsApproved || e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.DealerApproved)
                                         && e4473.BUYERSTARTTIME >= storageDate
                                     select e4473;
 
                 // Approved forms are selected by DISPOSITIONDATE inside the request window,
                 // inclusive at both ends.
                 var currentE4473sDateFilter = from e4473 in currentE4473s
-                                              where e4473.DISPOSITION == "NICS APPROVED" || e4473.DISPOSITION == "DEALER APPROVED"
+                                              where e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.NicsApproved || e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.DealerApproved
                                               where e4473.DISPOSITIONDATE >= request.StartDateTime && e4473.DISPOSITIONDATE <= request.EndDateTime
                                               select new
                                               {
@@ -138,7 +138,7 @@ namespace AxisDataService.Implementation.FirearmServices
 
                 //pending
                 var pendingE4473s = from e4473 in currentE4473s
-                                    where e4473.DISPOSITION == "NICS DENIED" || e4473.DISPOSITION == "DEALER DENIED"
+                                    where e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.NicsDenied || e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.DealerDenied
                                     where e4473.DEALERSTARTTIME >= request.StartDateTime && e4473.DEALERSTARTTIME <= request.EndDateTime
                                     select new
                                     {
@@ -221,7 +221,7 @@ namespace AxisDataService.Implementation.FirearmServices
             // lastSubmitted is the newest successful NICS request log for the form. Forms without
             // one are still returned, with no submitted date or submitter.
             var eCheckRequests = from e4473 in e4473s
-                                 where e4473.DISPOSITION == "DEALER COMPLETED" || e4473.DISPOSITION == "NICS PENDING"
+                                 where e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.DealerCompleted || e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.NicsPending
                                  let lastSubmitted = (from echecklog in e4473.NicsECheckLogs
                                                       where echecklog.RequestType == (int) NicsECheckRequestTypeEnum.Search && echecklog.Result == (int) NicsECheckResultTypeEnum.Success
                                                       orderby echecklog.DateSubmitted descending
@@ -454,7 +454,7 @@ namespace AxisDataService.Implementation.FirearmServices
                 // on every call.
                 if (!e4.DEALERSTARTTIME.HasValue) e4.DEALERSTARTTIME = DateTime.Now;
                 e4.DEALERTIMESTAMP = DateTime.Now;
-                e4.DISPOSITION = "DEALER UPDATING";
+                e4.DISPOSITION = AxisConstantLibrary.E4473DispositionStatus.DealerUpdating;
                 context.SaveChanges();
             }
         }
@@ -761,8 +761,8 @@ namespace AxisDataService.Implementation.FirearmServices
             using (var context = new TALLARIOEntities())
             {
                 var e4473FromDataBase = from e4473 in context.E4473
-                                        where (e4473.DISPOSITION == "CUSTOMER COMPLETED" ||
-                                               e4473.DISPOSITION == "DEALER UPDATING") &&
+                                        where (e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.CustomerCompleted ||
+                                               e4473.DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.DealerUpdating) &&
                                               e4473.CompanyID == _companyStoreSettings.CompanyId && e4473.StoreID == _companyStoreSettings.StoreId && (showHistorical || e4473.BUYERTIMESTAMP >= time)
                                         select new E4473ListModel()
                                         {
