@@ -25,7 +25,7 @@ namespace AxisDataService.Implementation.Product
         {
             // Returns an empty string, not null, when the product has no active MANUFACTURER
             // value.
-            return GetAttributeValueByName(productId, "MANUFACTURER");
+            return GetAttributeValueByName(productId, ProductAttributeName.MANUFACTURER);
         }
 
         /// <summary>

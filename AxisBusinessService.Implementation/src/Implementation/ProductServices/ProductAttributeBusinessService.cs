@@ -152,15 +152,15 @@ namespace AxisBusinessService.Implementation.ProductServices
             // name reads descriptors linked through active product attribute descriptors.
             switch (attributeValue)
             {
-                case "DEPARTMENT":
+                case AxisConstantLibrary.ProductAttributeName.DEPARTMENT:
                     return
                         context.Departments.Where(x => x.Active).
                             Select(x => x.Name).OrderBy(name => name).ToList();
-                case "ITEM":
+                case AxisConstantLibrary.ProductAttributeName.ITEM:
                     return
                         context.Items.Where(x => x.Active).
                             Select(x => x.Name).OrderBy(name => name).ToList();
-                case "MANUFACTURER":
+                case AxisConstantLibrary.ProductAttributeName.MANUFACTURER:
                     return
                         context.Manufacturers.Where(x => x.Active).
                             Select(x => x.Name).OrderBy(name => name).ToList();

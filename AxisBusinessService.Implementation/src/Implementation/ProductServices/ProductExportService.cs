@@ -95,9 +95,9 @@ namespace AxisBusinessService.Implementation.ProductServices
         {
             // The three built-in attributes are already exported as their own fields, so they are
             // left out here.
-            return _currentProductAttribute.Where(kvp => kvp.Key != "DEPARTMENT" 
-                                                        && kvp.Key != "ITEM" 
-                                                        && kvp.Key != "MANUFACTURER")
+            return _currentProductAttribute.Where(kvp => kvp.Key != AxisConstantLibrary.ProductAttributeName.DEPARTMENT 
+                                                        && kvp.Key != AxisConstantLibrary.ProductAttributeName.ITEM 
+                                                        && kvp.Key != AxisConstantLibrary.ProductAttributeName.MANUFACTURER)
                                         .ToDictionary(kvp =>  FormatAttributeHeader(kvp.Key), kvp => kvp.Value);
         }
 

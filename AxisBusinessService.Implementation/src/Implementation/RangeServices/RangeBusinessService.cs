@@ -380,9 +380,9 @@ namespace AxisBusinessService.Implementation.RangeServices
                     // attribute updates run on this same context, so they are saved together with
                     // the new product in one SaveChanges.
                     var systemAttributeBusinessService = ServiceLocator.Current.GetInstance<ISystemAttributeBusinessService>();
-                    systemAttributeBusinessService.UpdateProduct(context, selectedLaneProduct.Product, "MANUFACTURER", "STORE");
-                    systemAttributeBusinessService.UpdateProduct(context, selectedLaneProduct.Product, "ITEM", "RANGE PRODUCT");
-                    systemAttributeBusinessService.UpdateProduct(context, selectedLaneProduct.Product, "DEPARTMENT", "RANGE PRODUCTS");
+                    systemAttributeBusinessService.UpdateProduct(context, selectedLaneProduct.Product, AxisConstantLibrary.ProductAttributeName.MANUFACTURER, "STORE");
+                    systemAttributeBusinessService.UpdateProduct(context, selectedLaneProduct.Product, AxisConstantLibrary.ProductAttributeName.ITEM, "RANGE PRODUCT");
+                    systemAttributeBusinessService.UpdateProduct(context, selectedLaneProduct.Product, AxisConstantLibrary.ProductAttributeName.DEPARTMENT, "RANGE PRODUCTS");
                     context.SaveChanges();
                     return;
                 }
