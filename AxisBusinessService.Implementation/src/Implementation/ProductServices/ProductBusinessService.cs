@@ -81,7 +81,7 @@ namespace AxisBusinessService.Implementation.ProductServices
         {
             _autoOrderVendor = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>().GetGearfireVendor();
 
-            if (_autoOrderVendor == null) throw new BusinessServiceException("Gearfire Vendor Not Setup");
+            if (_autoOrderVendor == null) throw new BusinessServiceException(AxisConstantLibrary.Purchasing.GearfireVendorNotSetup);
 
             if (_autoOrderVendor.IsAutoOrder == true) return;
 

@@ -47,7 +47,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
                 {
                     // The test order is rejected before any vendor lookup, so nothing is sent and
                     // the order is not deleted.
-                    throw new BusinessServiceException("An Axis Test order cannot submit electronically. It should be removed from your system.");
+                    throw new BusinessServiceException(Purchasing.AxisTestCannotSubmit);
                 }
 
                 var vendor = DataServiceUnitOfWork.ResolveDataService<IVendorDataService>();
@@ -226,7 +226,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
             // number.
             if (purchaseOrder.Vendor.VendorName.ToLower().StartsWith(VendorName.FENVENOR_COMPARE_NAME) && String.IsNullOrEmpty(purchaseOrder.Vendor.CustomerNumber))
             {
-                throw new BusinessServiceException("Vendor Customer Number is required to send PO Electronically.");
+                throw new BusinessServiceException(Purchasing.VendorCustomerNumberRequired);
             }
         }
 
