@@ -126,7 +126,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             WCFElectronicMethodSetupRequest request = new WCFElectronicMethodSetupRequest()
             {
                 InterfaceType = (int) InterfaceType.AxisWebSite,
-                MethodName = "FenvenorPurchaseOrderWCF",
+                MethodName = ElectronicMethodName.FENVENOR_PURCHASEORDER_WCF,
                 MethodType = (int)ElectronicMethodType.WCF,
                 VendorId = _vendor.VendorID,
                 Test = true,

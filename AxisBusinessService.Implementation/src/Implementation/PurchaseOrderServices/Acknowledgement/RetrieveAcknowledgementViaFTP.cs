@@ -22,7 +22,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Acknowledgeme
     /// <summary>
     /// Service get all allocated allocations from zenlanex
     /// </summary>    
-    [Export("1000", typeof(IRetrieveAcknowledgementElectronically))]
+    [Export(EnumElectronicMethodType.FTP, typeof(IRetrieveAcknowledgementElectronically))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class RetrieveAcknowledgementViaFTP : BusinessServiceBase, IRetrieveAcknowledgementElectronically, IFTPAcknowledgementCleanUp
     {

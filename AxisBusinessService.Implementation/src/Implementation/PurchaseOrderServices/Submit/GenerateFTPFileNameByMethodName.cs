@@ -18,12 +18,12 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
             string fileToCreate;
             switch (methodName)
             {
-                case "FenvenorPurchaseOrderFTP":
+                case AxisConstantLibrary.ElectronicMethodName.FENVENOR_PURCHASEORDER_FTP:
                     // This skips the first character of the GUID text and keeps 20 characters,
                     // which include hyphens at fixed positions.
                     fileToCreate = Guid.NewGuid().ToString().Substring(1, 20) + ".po";
                     break;
-                case "FenvenorPurchaseOrderFTPTest":
+                case AxisConstantLibrary.ElectronicMethodName.FENVENOR_PURCHASEORDER_FTP_TEST:
                     // The test name keeps 12 characters and marks the file with _ACUTEST.
                     fileToCreate = Guid.NewGuid().ToString().Substring(1, 12) + "_ACUTEST.po";
                     break;
@@ -38,7 +38,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
         {
             string fileToCreate;
             // The spelling "Acknowlegement" must match the stored MethodName exactly.
-            if (methodName == "FenvenorPOAcknowlegement")
+            if (methodName == AxisConstantLibrary.ElectronicMethodName.FENVENOR_ACKNOWLEDGEMENT_FTP)
             {
                 if (string.IsNullOrEmpty(vendor.CustomerNumber))
                 {
