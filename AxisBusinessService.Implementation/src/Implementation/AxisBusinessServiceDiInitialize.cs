@@ -92,7 +92,7 @@ namespace AxisBusinessService.Implementation
             // must resolve it by that exact name and all of them share one token holder.
             DorveTroLocator.RegisterSingletonType<
                 AxisBaseBusinessService.Interfaces.IAccessToken,
-                Multistore.MultistoreWebapiAuthentication>("AccessTokenMultiStoreWebApi");
+                Multistore.MultistoreWebapiAuthentication>(AxisConstantLibrary.AccessTokenDependencyKey.MULTISTORE_WEBAPI);
 
             AxisBusinessService.InventoryManagement.Implementation.InventoryManagementBusinessServiceDiInitialize.Instance.InitializeComponent();
 
