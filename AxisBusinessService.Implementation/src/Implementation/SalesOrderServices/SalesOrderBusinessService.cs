@@ -296,7 +296,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                 RegularPrice = product.Price,
                 PriceCharged = detail.PriceCharged,
                 COGSAmount = ServiceLocator.GetInstance<IProductBusinessService>().CalculateCostOfGoodsSold(product, 1),
-                DiscountReason = detail.DiscountReason == "WEB"
+                DiscountReason = detail.DiscountReason == AxisConstantLibrary.DiscountConstants.TypeWeb
                     ? detail.PriceCharged != product.Price ? detail.DiscountReason : string.Empty
                     : string.Empty,
                 Active = true
@@ -319,7 +319,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
             salesOrderDetail.RegularPrice = product.Price;
             salesOrderDetail.PriceCharged = detail.PriceCharged;
             salesOrderDetail.COGSAmount = ServiceLocator.GetInstance<IProductBusinessService>().CalculateCostOfGoodsSold(product, 1);
-            salesOrderDetail.DiscountReason = detail.DiscountReason == "WEB"
+            salesOrderDetail.DiscountReason = detail.DiscountReason == AxisConstantLibrary.DiscountConstants.TypeWeb
                 ? detail.PriceCharged != product.Price ? detail.DiscountReason : string.Empty
                 : string.Empty;
             if (salesOrderDetail.QtyShipped == 0
@@ -1415,7 +1415,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                     }
                     salesOrderDetail.PriceCharged = discountInfo.NewPrice;
                     salesOrderDetail.DiscountReason = discountInfo.DiscountReason;
-                    if (discountInfo.DiscountReason == "Membership")
+                    if (discountInfo.DiscountReason == AxisConstantLibrary.DiscountConstants.TypeReplacementMembership)
                     {
                         if (discountInfo.MembershipIncentiveID.HasValue || discountInfo.MembershipID.HasValue)
                         {
@@ -1547,7 +1547,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                     {
                         salesOrderDetail.PriceCharged = discountInfo.NewPrice;
                         salesOrderDetail.DiscountReason = discountInfo.DiscountReason;
-                        if (discountInfo.DiscountReason == "Membership")
+                        if (discountInfo.DiscountReason == AxisConstantLibrary.DiscountConstants.TypeReplacementMembership)
                         {
                             if (discountInfo.MembershipIncentiveID.HasValue || discountInfo.MembershipID.HasValue)
                             {
@@ -1625,14 +1625,14 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                 || so.OrderType == (int)EnumSalesOrderType.WebOrderUnpaid)
             {
                 discountInfo.NewPrice = newPriceCharged;
-                discountInfo.DiscountReason = (sod.RegularPrice == newPriceCharged) ? string.Empty : "Web Order";
+                discountInfo.DiscountReason = (sod.RegularPrice == newPriceCharged) ? string.Empty : AxisConstantLibrary.DiscountConstants.TypeReplacementWeb;
                 return discountInfo;
             }
 
-            if (sod.DiscountReason == "Manual Override"
+            if (sod.DiscountReason == AxisConstantLibrary.DiscountConstants.TypeReplacementOverride
                 || newPriceCharged != sod.PriceCharged) // don't discount if manual override...
             {
-                discountInfo.DiscountReason = "Manual Override";
+                discountInfo.DiscountReason = AxisConstantLibrary.DiscountConstants.TypeReplacementOverride;
                 discountInfo.NewPrice = newPriceCharged;
                 return discountInfo;
             }
@@ -1642,7 +1642,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                 discountInfo = Pricing.GetProductDiscountedPrice(product, customer, null, "", null, 1);
                 discountInfo.DiscountReason = FieldCalculations.ReplaceDiscountType(discountInfo.DiscountType);
 
-                if (discountInfo.DiscountReason == "Membership" && (discountInfo.MembershipIncentiveID!=null || discountInfo.MembershipID != null))
+                if (discountInfo.DiscountReason == AxisConstantLibrary.DiscountConstants.TypeReplacementMembership && (discountInfo.MembershipIncentiveID!=null || discountInfo.MembershipID != null))
                 {
                     var dd = new DiscountDetail
                     {

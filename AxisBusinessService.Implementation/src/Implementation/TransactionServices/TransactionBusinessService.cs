@@ -70,7 +70,7 @@ namespace AxisBusinessService.Implementation.TransactionServices
                                                         ProductID = productId,
                                                         RegularPrice = regularPrice,
                                                         PriceCharged = priceCharged,
-                                                        DiscountReason = priceCharged != regularPrice ? "WEB" : string.Empty,
+                                                        DiscountReason = priceCharged != regularPrice ? AxisConstantLibrary.DiscountConstants.TypeWeb : string.Empty,
                                                         ProductDescription =  productPurchaseDescription,
                                                         UpdateDateTime = now,
                                                         UpdateUserID = -100,

@@ -104,7 +104,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
 
                 // Here the raw discount type code is compared. The other methods compare the
                 // translated reason "Membership" instead.
-                if (discountedPrice.DiscountType == "MEM" &&
+                if (discountedPrice.DiscountType == AxisConstantLibrary.DiscountConstants.TypeMembership &&
                     (discountedPrice.MembershipIncentiveID != null || discountedPrice.MembershipID != null))
                 {
                     var discountDetail = new DiscountDetail
@@ -541,7 +541,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                         workOrderDetail.Cost = discountInfo.NewPrice;
                         workOrderDetail.DiscountReason = discountInfo.DiscountReason;
 
-                        if (discountInfo.DiscountReason == "Membership" &&
+                        if (discountInfo.DiscountReason == AxisConstantLibrary.DiscountConstants.TypeReplacementMembership &&
                             (discountInfo.MembershipIncentiveID != null || discountInfo.MembershipID != null))
                         {
                             var discountDetail = new DiscountDetail
@@ -660,7 +660,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                     workOrderDetail.Cost = discountInfo.NewPrice;
                     workOrderDetail.DiscountReason = discountInfo.DiscountReason;
 
-                    if (discountInfo.DiscountReason == "Membership" &&
+                    if (discountInfo.DiscountReason == AxisConstantLibrary.DiscountConstants.TypeReplacementMembership &&
                         (discountInfo.MembershipIncentiveID != null || discountInfo.MembershipID != null))
                     {
                         var discountDetail = new DiscountDetail
@@ -1150,7 +1150,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
             // one of the work order detail prices changed manually
             if (newPriceCharged != wod.Cost)
             {
-                discountInfo.DiscountReason = "Manual Override";
+                discountInfo.DiscountReason = AxisConstantLibrary.DiscountConstants.TypeReplacementOverride;
                 discountInfo.NewPrice = newPriceCharged;
             }
             else
@@ -1161,7 +1161,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                 // "Membership" rather than the raw code.
                 discountInfo.DiscountReason = FieldCalculations.ReplaceDiscountType(discountInfo.DiscountType);
 
-                if (discountInfo.DiscountReason == "Membership" &&
+                if (discountInfo.DiscountReason == AxisConstantLibrary.DiscountConstants.TypeReplacementMembership &&
                     (discountInfo.MembershipIncentiveID != null || discountInfo.MembershipID != null))
                 {
                     var discountDetail = new DiscountDetail
