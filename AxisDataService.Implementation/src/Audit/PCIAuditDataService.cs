@@ -58,8 +58,8 @@ namespace AxisDataService.Implementation.Audit
 		{
 			// Failed username, wrong password and lockout all share the event name "Failed Login",
 			// so only the message text tells them apart.
-			string message = string.Format("Invalid Username {0}", userName);
-			return AuditManualEvent("Failed Login", message);
+			string message = string.Format(ManualAuditMessages.InvalidUserNameMessage, userName);
+			return AuditManualEvent(ManualAuditMessages.FailedLoginEvent, message);
 		}
 
 		/// <summary>
@@ -69,8 +69,8 @@ namespace AxisDataService.Implementation.Audit
 		/// <returns></returns>
 		public int AuditUserSuccessfulLogIn(string userName)
 		{
-			string message = string.Format("User name: {0}", userName);
-			return AuditManualEvent("Login Successful", message);
+			string message = string.Format(ManualAuditMessages.Username, userName);
+			return AuditManualEvent(ManualAuditMessages.LoginSuccess, message);
 		}
 
 		/// <summary>
@@ -80,8 +80,8 @@ namespace AxisDataService.Implementation.Audit
 		/// <returns></returns>
 		public int AuditInvalidUserPassword(string userName)
 		{
-			string message = string.Format("Invalid password. Username {0}", userName);
-			return AuditManualEvent("Failed Login", message);
+			string message = string.Format(ManualAuditMessages.InvalidUserNamePasswordMessage, userName);
+			return AuditManualEvent(ManualAuditMessages.FailedLoginEvent, message);
 		}
 
 		/// <summary>
@@ -91,14 +91,14 @@ namespace AxisDataService.Implementation.Audit
 		/// <returns></returns>
 		public int AuditUserLockedOut(string userName)
 		{
-			string message = string.Format("User locked out. Username {0}", userName);
-			return AuditManualEvent("Failed Login", message);
+			string message = string.Format(ManualAuditMessages.UserLockedoutMessage, userName);
+			return AuditManualEvent(ManualAuditMessages.FailedLoginEvent, message);
 		}
 
 		public int AuditUserLogout(string userName)
 		{
-			string message = string.Format("User name: {0}", userName);
-			return AuditManualEvent("Logout", message);
+			string message = string.Format(ManualAuditMessages.Username, userName);
+			return AuditManualEvent(ManualAuditMessages.Logout, message);
 		}
 		
 		/// <summary>

@@ -97,7 +97,7 @@ namespace AxisBusinessService.Implementation.SmartwaiverServices
                     // Every failure inside the try, including database save errors, is rethrown
                     // with the same "Unable to communicate" prefix, and the original exception is
                     // not kept as the inner exception.
-                    throw new Exception(string.Format("Unable to communicate with Smartwaiver. {0}", exception.Message));
+                    throw new Exception(string.Format(Axis.Shared.Common.Constants.SmartwaiverConstant.CommunicationError, exception.Message));
                 }
             }
             return result;
@@ -189,7 +189,7 @@ namespace AxisBusinessService.Implementation.SmartwaiverServices
                     }
                     catch (Exception exception)
                     {
-                        throw new Exception(string.Format("Unable to communicate with Smartwaiver. {0}", exception.Message));
+                        throw new Exception(string.Format(Axis.Shared.Common.Constants.SmartwaiverConstant.CommunicationError, exception.Message));
                     }
                 }
             }
@@ -208,7 +208,7 @@ namespace AxisBusinessService.Implementation.SmartwaiverServices
             }
             catch (Exception exception)
             {
-                throw new Exception(string.Format("Unable to communicate with Smartwaiver. {0}", exception.Message));
+                throw new Exception(string.Format(Axis.Shared.Common.Constants.SmartwaiverConstant.CommunicationError, exception.Message));
             }
 
             return participants;
@@ -227,7 +227,7 @@ namespace AxisBusinessService.Implementation.SmartwaiverServices
             }
             catch (Exception exception)
             {
-                throw new Exception(string.Format("Unable to communicate with Smartwaiver. {0}", exception.Message));
+                throw new Exception(string.Format(Axis.Shared.Common.Constants.SmartwaiverConstant.CommunicationError, exception.Message));
             }
         }
 
@@ -243,7 +243,7 @@ namespace AxisBusinessService.Implementation.SmartwaiverServices
             }
             catch (Exception exception)
             {
-                throw new Exception(string.Format("Unable to communicate with Smartwaiver. {0}", exception.Message));
+                throw new Exception(string.Format(Axis.Shared.Common.Constants.SmartwaiverConstant.CommunicationError, exception.Message));
             }
         }
         
