@@ -170,7 +170,7 @@ namespace AxisDataService.Implementation.FirearmServices
         /// <returns>A list of serial numbers that exist in the system.</returns>
         public List<string> GetAllExistingSerialNumbersForNewFirearms(string upc)
         {
-            var existingFirearms = DataAccessService.NoTracking<FirearmInventory>().Where(x => x.Active && x.UPC == upc && x.NewUsed == "New").Select(x => x.SerialNumber).ToList();
+            var existingFirearms = DataAccessService.NoTracking<FirearmInventory>().Where(x => x.Active && x.UPC == upc && x.NewUsed == FirearmUsedStatus.NEW).Select(x => x.SerialNumber).ToList();
 
             // Only received serials with no inventory number yet are included, and the Union with
             // serials already in stock removes duplicates, so a serial both received and stocked
@@ -221,7 +221,7 @@ namespace AxisDataService.Implementation.FirearmServices
                     firearm => new {firearm, inbound = firearm.InboundFirearms.FirstOrDefault(x => x.Active)})
                     .Where(x =>
                         x.firearm.Active &&
-                        x.firearm.NewUsed == "Used" &&
+                        x.firearm.NewUsed == FirearmUsedStatus.USED &&
                         x.inbound != null &&
                         x.inbound.AcquisitionDate >= startDate &&
                         x.inbound.AcquisitionDate <= endDate &&
@@ -265,7 +265,7 @@ namespace AxisDataService.Implementation.FirearmServices
             {
                 // Keys have the form "UPC|SERIAL", trimmed and upper-cased, so callers have to
                 // build their lookup keys the same way to match.
-                return GetFirearmInventoryQuery(context).Where(fi => fi.NewUsed.Equals("New", StringComparison.OrdinalIgnoreCase) && fi.UPC != null).Select(fi => fi.UPC.Trim().ToUpper() + "|" + fi.SerialNumber.Trim().ToUpper()).Distinct().ToList();
+                return GetFirearmInventoryQuery(context).Where(fi => fi.NewUsed.Equals(FirearmUsedStatus.NEW, StringComparison.OrdinalIgnoreCase) && fi.UPC != null).Select(fi => fi.UPC.Trim().ToUpper() + "|" + fi.SerialNumber.Trim().ToUpper()).Distinct().ToList();
             }
         }
 
