@@ -91,7 +91,7 @@ namespace AxisDataService.Implementation.ReportServices
                 //these are now returned as section details, we need to restyle them to salestaxreport UI models for the final output -- this is temporary
                 var webSalesTax = new SalesTaxReportUIModel
                 {
-                    TaxType = "Web Order Tax",
+                    TaxType = Axis.Shared.Common.Constants.TaxRateType.WebTaxType,
                     TaxAmt = salesTaxTempVariables.WebOrderTaxCollected
                 };
                 // Unlike the other calls this takes no context and so does not share dbContext.

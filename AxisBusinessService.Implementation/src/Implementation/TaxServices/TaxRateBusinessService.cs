@@ -23,7 +23,7 @@ namespace AxisBusinessService.Implementation.TaxServices
             using (ServiceDataAccessHandle)
             {
                 var taxRateDataService = ResolveDataService<ITaxRateDataService>();
-                return taxRateDataService.GetTaxRateByType("Web Order Tax");
+                return taxRateDataService.GetTaxRateByType(Axis.Shared.Common.Constants.TaxRateType.WebTaxType);
             }
         }
 
