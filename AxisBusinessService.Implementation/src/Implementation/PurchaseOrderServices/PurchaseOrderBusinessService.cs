@@ -478,7 +478,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
                 cloned.Terms = string.Empty;
                 cloned.StandardTermID = null;
                 cloned.AcquisitionDate = null;
-                cloned.ZenlaNexStage = 0;
+                cloned.ZenlaNexStage = (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.Unknown;
 
                 int boCounter = 0;
 
@@ -663,7 +663,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
         public bool IsExistingTransfer(string orderNumber)
         {
             return this.DataServiceUnitOfWork.DataAccessService.All<PurchaseOrder>()
-                .Any(x => x.Active && x.VendorOrderNo == orderNumber && x.POType == 12);
+                .Any(x => x.Active && x.VendorOrderNo == orderNumber && x.POType == (short)Axis.Shared.Common.Enums.PurchaseOrderType.MultiStoreTransfer);
         }
 
         public void MergePurchaseOrder(UIModels.Receiving.PurchaseOrderModel masterPo, IEnumerable<UIModels.Receiving.PurchaseOrderModel> poListToMerge, string poNumber)
@@ -681,7 +681,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
                 // stage is overwritten with 60.
                 RemoveFromFulfillmentCheck(poRecord, poNumber);
 
-                poRecord.ZenlaNexStage = 60;
+                poRecord.ZenlaNexStage = (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.MergedPurchaseOrder;
                 poRecord.PurchaseOrderNumber = poNumber;
 
                 MergePurchaseOrderDetailSiblings(poRecord, poListToMerge, context);
@@ -751,7 +751,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
         {
             switch (poRecord.ZenlaNexStage)
             {
-                case 10:
+                case (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.POSubmitted:
                    //add to acknowledgement
                     ServiceLocator.GetInstance<IAcknowledgementBusinessService>().AddAcknowledgementFromMerge(poRecord, mergedPurchaseOrderNumber);
                     break;
