@@ -162,7 +162,7 @@ namespace AxisDataService.Implementation.ReportServices
                         },
                         TaxDetails = taxDetailsSectionDetails.Select(st => new SectionDetails
                         {
-                            Description = st.RateType == 0 ? String.Format("{0}{1}", st.TaxType, st.TaxRate>0 ? " @ " + String.Format("{0:P5}", st.TaxRate) : string.Empty) : String.Format("{0}{1}", st.TaxType, st.TaxAmount > 0 ? " @ " + String.Format("{0:C}", st.TaxAmount) : String.Empty),
+                            Description = st.RateType == (int)AxisConstantLibrary.Enums.TaxRateTypeEnum.Percent ? String.Format("{0}{1}", st.TaxType, st.TaxRate>0 ? " @ " + String.Format("{0:P5}", st.TaxRate) : string.Empty) : String.Format("{0}{1}", st.TaxType, st.TaxAmount > 0 ? " @ " + String.Format("{0:C}", st.TaxAmount) : String.Empty),
                             TotalAmount = st.TaxAmt
                         }),
                         MediaDetails = mediaTotals.Where(mt => mt.Count != 0).Select(mt => new SectionDetails

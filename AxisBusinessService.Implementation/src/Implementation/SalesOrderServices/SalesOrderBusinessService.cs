@@ -1744,7 +1744,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                                 {
                                     CompanyID = CompanyId,
                                     StoreID = StoreId,
-                                    TaxAmount = tr.TaxType.TaxRateType == 0
+                                    TaxAmount = tr.TaxType.TaxRateType == (int)AxisConstantLibrary.Enums.TaxRateTypeEnum.Percent
                                         ? (ResolveBusinessService<IProductTaxBusinessService>(true).
                                             RoundTaxAmount(tr.TaxRateValue*productKitDetail.PriceCharged *
                                                            (enumSalesOrderType ==
@@ -1798,7 +1798,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                             {
                                 CompanyID = CompanyId,
                                 StoreID = StoreId,
-                                TaxAmount = tr.TaxType.TaxRateType == 0
+                                TaxAmount = tr.TaxType.TaxRateType == (int)AxisConstantLibrary.Enums.TaxRateTypeEnum.Percent
                                     ? (ResolveBusinessService<IProductTaxBusinessService>(true).
                                         RoundTaxAmount
                                         (tr.TaxRateValue*salesOrderDetail.PriceCharged *

@@ -169,7 +169,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                                 var pkdTaxAmount = new ProductKitDetailTax
                                                        {
                                                            TaxRateID = productTaxRate.TaxRateID,
-                                                           TaxAmount = productTaxRate.TaxType.TaxRateType == 0
+                                                           TaxAmount = productTaxRate.TaxType.TaxRateType == (int)AxisConstantLibrary.Enums.TaxRateTypeEnum.Percent
                                                                            ? _productTaxBusinessService
                                                                                  .RoundTaxAmount(productTaxRate.TaxRateValue *
                                                                                  pkd.PriceCharged *
@@ -205,7 +205,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                                 productTaxRate => new WorkOrderDetailTax
                                                       {
                                                           TaxRateID = productTaxRate.TaxRateID,
-                                                          TaxAmount = productTaxRate.TaxType.TaxRateType == 0
+                                                          TaxAmount = productTaxRate.TaxType.TaxRateType == (int)AxisConstantLibrary.Enums.TaxRateTypeEnum.Percent
                                                                           ? _productTaxBusinessService
                                                                                 .RoundTaxAmount(productTaxRate.TaxRateValue *
                                                                                 detail.Cost * detail.Quantity,
@@ -1210,7 +1210,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                         var pkdTaxAmount = new ProductKitDetailTax
                             {
                                 TaxRateID = productTaxRate.TaxRateID,
-                                TaxAmount = productTaxRate.TaxType.TaxRateType == 0
+                                TaxAmount = productTaxRate.TaxType.TaxRateType == (int)AxisConstantLibrary.Enums.TaxRateTypeEnum.Percent
                                                 ? _productTaxBusinessService.RoundTaxAmount(productTaxRate.TaxRateValue *
                                                 pkd.PriceCharged * workOrderDetail.Quantity,
                                                   productTaxRate.TaxRateID) : productTaxRate.TaxRateValue * workOrderDetail.Quantity
@@ -1248,7 +1248,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                                 new WorkOrderDetailTax
                                     {
                                         TaxRateID = productTaxRate.TaxRateID,
-                                        TaxAmount = productTaxRate.TaxType.TaxRateType == 0
+                                        TaxAmount = productTaxRate.TaxType.TaxRateType == (int)AxisConstantLibrary.Enums.TaxRateTypeEnum.Percent
                                                         ? _productTaxBusinessService.RoundTaxAmount(productTaxRate.TaxRateValue *
                                                         workOrderDetail.Cost * workOrderDetail.Quantity,
                                                           productTaxRate.TaxRateID) : productTaxRate.TaxRateValue * workOrderDetail.Quantity
