@@ -385,7 +385,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
         private void UpdatePOInvoice(PurchaseOrder purchaseOrder)
         {
             VendorInvoiceModel invoice = ResolveBusinessService<IInvoicingBusinessService>(true).GetVendorInvoiceFromPurchaseOrder(purchaseOrder.PurchaseOrderID);
-            invoice.InvoiceStatus = 0;
+            invoice.InvoiceStatus = (byte)AxisConstantLibrary.InvoiceStatus.IsIncomplete;
             // The invoice is updated through the first detail. This throws when the order has no
             // details.
             var purchaseOrderDetailId = purchaseOrder.PurchaseOrderDetails.First().PurchaseOrderDetailID;
