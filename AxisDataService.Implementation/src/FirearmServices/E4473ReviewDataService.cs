@@ -35,8 +35,7 @@ namespace AxisDataService.Implementation.FirearmServices
                 // The results are limited to the current company and store, and inactive reviews
                 // are filtered out. The list is materialized before the context is disposed, so
                 // callers get detached entities.
-                var allItems = context.E4473Reviews.Where(entity => entity.Active).Where(entity => entity.CompanyID == CompanyId && entity.StoreID == StoreId).ToList();
-                return allItems;
+                return context.E4473Reviews.Where(entity => entity.Active).Where(entity => entity.CompanyID == CompanyId && entity.StoreID == StoreId).ToList();
             }
         }
         /// <summary>
@@ -61,12 +60,11 @@ namespace AxisDataService.Implementation.FirearmServices
                 // nulls returns every active review for the store. Both bounds are inclusive and
                 // compare the full DateTime value. An end date at midnight therefore excludes
                 // dispositions later that same day.
-                var allItems = context.E4473Reviews.Where(entity => entity.Active)
+                return context.E4473Reviews.Where(entity => entity.Active)
                     .Where(e => startDate == null || e.E4473.DISPOSITIONDATE >= startDate)
                     .Where(e => endDate == null || e.E4473.DISPOSITIONDATE <= endDate)
                     .Where(entity => entity.CompanyID == CompanyId && entity.StoreID == StoreId)
                     .Include(e => e.E4473.E4473Items).ToList();
-                return allItems;
             }
         }
 

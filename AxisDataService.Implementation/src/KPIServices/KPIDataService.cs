@@ -115,9 +115,7 @@ namespace AxisDataService.Implementation.KPIServices
                 // part.
                 var nonTaxable = totalSales - taxable;
 
-                var sumCost = taxable + nonTaxable + taxExempt;
-
-                return sumCost;
+                return taxable + nonTaxable + taxExempt;
             }
         }
 

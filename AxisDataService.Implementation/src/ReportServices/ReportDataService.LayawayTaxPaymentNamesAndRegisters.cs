@@ -89,8 +89,7 @@ namespace AxisDataService.Implementation.ReportServices
         {
             // System tax types are left out, so only rates set up for this company and store are
             // returned.
-            var result = context.TaxRates.Include(x => x.TaxType).Where(tr => tr.CompanyID == CompanyId && tr.StoreID == StoreId && tr.TaxType.IsSystem == false).ToList();
-            return result;
+            return context.TaxRates.Include(x => x.TaxType).Where(tr => tr.CompanyID == CompanyId && tr.StoreID == StoreId && tr.TaxType.IsSystem == false).ToList();
         }
 
         private bool IsTaxActive(TALLARIOEntities context, int TaxTypeID)

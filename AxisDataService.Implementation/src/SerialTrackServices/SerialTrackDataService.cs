@@ -21,9 +21,7 @@ namespace AxisDataService.Implementation.SerialTrackServices
         {
             // Only active records for the current company and store that have not been checked out
             // (no DateOut) are listed.
-            var serialTracks = DataAccessService.All<SerialTrack>().Where(so => so.CompanyID == CompanyId && so.StoreID == StoreId && so.Active && so.DateOut == null);
-
-            return serialTracks;
+            return DataAccessService.All<SerialTrack>().Where(so => so.CompanyID == CompanyId && so.StoreID == StoreId && so.Active && so.DateOut == null);
         }
 
         public IQueryable<SerialItemModel> GetSerialItems()

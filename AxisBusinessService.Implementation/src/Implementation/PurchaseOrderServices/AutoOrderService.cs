@@ -60,8 +60,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
         public RecommendedPurchaseOrders CreateRecommendedPurchaseOrders(ICollection<ReplenishmentRecommendation> replenishmentRecommendations)
         {
             var recommendedPurchaseOrdersBusinessService = new CreateRecommendedPurchaseOrdersBusinessService();
-            var recommendedPurchaseOrders = recommendedPurchaseOrdersBusinessService.GeneratePurchaseOrders(replenishmentRecommendations);
-            return recommendedPurchaseOrders;
+            return recommendedPurchaseOrdersBusinessService.GeneratePurchaseOrders(replenishmentRecommendations);
         }
 
         /// <summary>

@@ -239,22 +239,18 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
 
         public List<ReceivedItemModel> GetReceivedItemModelsForListOfPurchaseOrders(List<long> purchaseOrderIds)
         {
-            var receivedItems = DataServiceUnitOfWork.DataAccessService.NoTracking<ReceivedItem>().Where(ri => purchaseOrderIds.Contains(ri.PurchaseOrderDetail.PurchaseOrderID)).Select(ToModel).ToList();
-
-            return receivedItems;
+            return DataServiceUnitOfWork.DataAccessService.NoTracking<ReceivedItem>().Where(ri => purchaseOrderIds.Contains(ri.PurchaseOrderDetail.PurchaseOrderID)).Select(ToModel).ToList();
         }
 
         public List<ReceivedItemModel> GetReceivedItemModelsForPurchaseOrder(long purchaseOrderID)
         {
-            var receivedItems = 
+            return
                 DataServiceUnitOfWork.DataAccessService.NoTracking<PurchaseOrderDetail>()
                 .Where(pod => pod.PurchaseOrderID == purchaseOrderID)
                 .Select(pod => pod.PurchaseOrderDetailID)
                 .ToList()
                 .SelectMany(podID => DataServiceUnitOfWork.DataAccessService.NoTracking<ReceivedItem>().Where(ri => ri.PurchaseOrderDetailID == podID).ToList())
                 .Select(ToModel).ToList();
-
-            return receivedItems;
         }        
 
         public ReceivedItemModel ConvertReceivedItemToBusnessMedel(ReceivedItem receivedItem)

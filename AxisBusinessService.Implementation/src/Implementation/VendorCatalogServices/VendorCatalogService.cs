@@ -39,9 +39,8 @@ namespace AxisBusinessService.Implementation.VendorCatalogServices
 			_vendorCatalog =  _vendor.VendorCatalogs.Select(catalogs => catalogs).FirstOrDefault();
 			if (_vendorCatalog != null)
 			{
-				var catalogDetail =  DataServiceUnitOfWork.DataAccessService.All<VendorCatalogDetail>().
+				return DataServiceUnitOfWork.DataAccessService.All<VendorCatalogDetail>().
 					FirstOrDefault(vcd => vcd.VendorCatalogID == _vendorCatalog.VendorCatalogID && vcd.UPC == UPC);
-				return catalogDetail;
 			}
 			else
 			{

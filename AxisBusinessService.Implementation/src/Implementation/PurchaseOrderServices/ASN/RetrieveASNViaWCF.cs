@@ -160,9 +160,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.ASN
                 DataServiceUnitOfWork.ResolveDataService<IPurchaseOrderDataService>();
             var requestCriteria
                 = new PurchaseOrderByVendorRequest((long)_vendor.VendorID, (short)AxisBusinessService.Model.Enums.EnumZenlaNexStage.AcknowledgementProcessed);
-            var purchaseOrderModel = PODataService.GetOpenPurchaseOrdersByVendor(requestCriteria, null);
-
-            return purchaseOrderModel;
+            return PODataService.GetOpenPurchaseOrdersByVendor(requestCriteria, null);
         }
 
         /// <summary>
