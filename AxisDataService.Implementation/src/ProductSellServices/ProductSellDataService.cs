@@ -50,7 +50,7 @@ namespace AxisDataService.Implementation.ProductSellServices
             // Non-stock items always pass; stock items pass only with physical quantity on hand
             // above zero.
             if (request.HasQuantity)
-                productSells = productSells.Where(q => (q.Product1.PhysicalQoH > 0 && (bool) q.Product1.IsStockItem) || (!(bool) q.Product1.IsStockItem));
+                productSells = productSells.Where(q => (q.Product1.PhysicalQoH > 0 && q.Product1.IsStockItem) || (!q.Product1.IsStockItem));
 
 
 

@@ -34,7 +34,6 @@ namespace AxisDataService.Implementation.ReportServices
         {
             // Inclusive day count of the range: Jan 1 to Jan 31 gives Feb 1 - Jan 1 = 31.
             var daysInRange =
-                (int)
                 ((endDate.Date.AddDays(1) - startDate.Date).Days);
 
             // Keeps rollups whose begin or end date falls inside the range, or that span the whole range, for this store only.

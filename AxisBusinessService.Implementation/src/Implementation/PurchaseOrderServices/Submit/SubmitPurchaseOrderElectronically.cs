@@ -142,7 +142,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices.Submit
                         // Changes from AdjustGearfirePurchaseOrder are saved before the
                         // post-process marks the order submitted.
                         DataServiceUnitOfWork.Save();
-                        postProcess.ProcessPOAsSubmitted(purchaseOrderId, (ElectronicMethodType)AxisConstantLibrary.ElectronicMethodType.GearfireApi);
+                        postProcess.ProcessPOAsSubmitted(purchaseOrderId, AxisConstantLibrary.ElectronicMethodType.GearfireApi);
                         break;
                     default:
                         // This path never sets _method: the order went through the Gearfire API.
