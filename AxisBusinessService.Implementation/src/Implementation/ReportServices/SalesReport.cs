@@ -160,18 +160,18 @@ namespace AxisBusinessService.Implementation.ReportServices
                         //Setup endofmonth quantities from RollupDaily table
                         if (productDaily != null)
                         {
-                            var allPries = productDaily.OrderByDescending(x => x.BeginDate).ToList();
+                            var dailiesNewestFirst = productDaily.OrderByDescending(x => x.BeginDate).ToList();
 
                             // Uses the most recent rollup that begins on or before the end of the
                             // month as that month's physical quantity on hand.
-                            var current = allPries.FirstOrDefault(x => x.BeginDate <= endofmonth);
+                            var current = dailiesNewestFirst.FirstOrDefault(x => x.BeginDate <= endofmonth);
                             if (current != null)
                                 lineItem.EoMQuantities.Months[i] = current.PhysicalQoH;
 
                             // The previous-year quantity uses the same month-end a year earlier.
-                            var curY = allPries.FirstOrDefault(x => x.BeginDate <= endOfMonthPY);
-                            if (curY != null)
-                                lineItem.PYQuantities.Months[i] = curY.PhysicalQoH;
+                            var priorYearDaily = dailiesNewestFirst.FirstOrDefault(x => x.BeginDate <= endOfMonthPY);
+                            if (priorYearDaily != null)
+                                lineItem.PYQuantities.Months[i] = priorYearDaily.PhysicalQoH;
 
                         }
 
