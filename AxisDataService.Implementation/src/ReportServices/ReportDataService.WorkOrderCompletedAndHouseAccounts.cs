@@ -22,7 +22,7 @@ namespace AxisDataService.Implementation.ReportServices
             // A work order falls in the range by the timestamp of its latest active payment, so
             // the date it was completed or created plays no part. The range is half-open:
             // startDate is included and endDate is excluded.
-            var sp = db.WorkOrders.Where  (workorder => (from workorderpayment in workorder.WorkOrderPayments where workorderpayment.Active  orderby workorderpayment.PaymentTimeStamp descending   select workorderpayment.PaymentTimeStamp).FirstOrDefault() >= startDate &&
+            var completedWorkOrders = db.WorkOrders.Where  (workorder => (from workorderpayment in workorder.WorkOrderPayments where workorderpayment.Active  orderby workorderpayment.PaymentTimeStamp descending   select workorderpayment.PaymentTimeStamp).FirstOrDefault() >= startDate &&
                        (from workorderpayment in workorder.WorkOrderPayments where workorderpayment.Active  orderby workorderpayment.PaymentTimeStamp descending   select workorderpayment.PaymentTimeStamp).FirstOrDefault() < endDate &&
                        workorder.CompanyID == CompanyId &&
                        workorder.StoreID == StoreId &&
@@ -32,7 +32,7 @@ namespace AxisDataService.Implementation.ReportServices
 
             // The same latest active payment is projected alongside its work order, so the
             // transaction checks and the tax flag below all read that one payment.
-            var spp = from workorder in sp
+            var workOrdersWithLastPayment = from workorder in completedWorkOrders
                       let lastpayment = (from ps in workorder.WorkOrderPayments
                                          where ps.Active
                                          orderby ps.PaymentTimeStamp descending
@@ -42,7 +42,7 @@ namespace AxisDataService.Implementation.ReportServices
             // Only the first transaction detail of the latest payment decides posting and
             // register. It must be active with status "C", and a null registerName accepts every
             // register.
-            var filteredData = spp.Where(h => h.lastpayment.TransactionDetails.FirstOrDefault().Transaction.Active &&
+            var filteredData = workOrdersWithLastPayment.Where(h => h.lastpayment.TransactionDetails.FirstOrDefault().Transaction.Active &&
                                               h.lastpayment.TransactionDetails.FirstOrDefault().Transaction.TransactionStatus == "C" &&
                                               (registerName == null || h.lastpayment.TransactionDetails.FirstOrDefault().Transaction.UpdateMachineName == registerName));
 
