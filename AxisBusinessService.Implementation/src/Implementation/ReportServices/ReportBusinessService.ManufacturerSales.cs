@@ -177,7 +177,7 @@ namespace AxisBusinessService.Implementation.ReportServices
                             // This is a left join, so every manufacturer with items sold is kept.
                             // If a manufacturer appears more than once in the twelve-month list,
                             // it produces more than one row here.
-                            var sd = (from man in resultOfManufacturerSales12Month
+                            var salesWithTwelveMonthTotals = (from man in resultOfManufacturerSales12Month
                                       join man2 in resultOfManufacturerSales12Month2 on man.Manufacturer equals man2.Manufacturer into joined
                                       from j in joined.DefaultIfEmpty()
                                       select
@@ -195,7 +195,7 @@ namespace AxisBusinessService.Implementation.ReportServices
                             {
                                 // When a report row's manufacturer has no items-sold row with a
                                 // Quarter, its values fall back to zero.
-                                var resultOfManufacturerSales12Month2Inner = sd.Where(rt => ims.Manufacturer == rt.Manufacturer).FirstOrDefault();
+                                var resultOfManufacturerSales12Month2Inner = salesWithTwelveMonthTotals.Where(rt => ims.Manufacturer == rt.Manufacturer).FirstOrDefault();
                                 ims.QtySold = resultOfManufacturerSales12Month2Inner?.QtySold ?? 0;               
                                 ims.Sales = resultOfManufacturerSales12Month2Inner?.Sales ?? 0;                        
                                 ims.COGS = resultOfManufacturerSales12Month2Inner?.COGS ?? 0;           
