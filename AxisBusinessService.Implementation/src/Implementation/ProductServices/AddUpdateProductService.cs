@@ -37,7 +37,7 @@ namespace AxisBusinessService.Implementation.ProductServices
         private bool _isBulkOperation;
         private int _originalQoh;
         private decimal _originalLastCost;
-        private int _originalDeptPad;
+        private int _originalDepartmentId;
 
         private IProductDataService _productDataService;
         private IProductDataService ProductDataService => _productDataService ?? (_productDataService = ResolveDataService<IProductDataService>());
@@ -90,7 +90,7 @@ namespace AxisBusinessService.Implementation.ProductServices
             SetIsNonSerializedFirearmFlagForExistingProduct();    
             // Captured before the department attribute is applied so a department change can be
             // detected afterwards.
-            _originalDeptPad = _product.DepartmentID;
+            _originalDepartmentId = _product.DepartmentID;
             var ent = DataServiceUnitOfWork.DataAccessService.DbContext as TALLARIOEntities;
             var defaultsService = ServiceLocator.GetInstance<ISystemAttributeBusinessService>();
             defaultsService.AddOrUpdateDepartment(ent, _product, _model.DepartmentAttribute);
@@ -103,7 +103,7 @@ namespace AxisBusinessService.Implementation.ProductServices
 
             // A variance is recorded only when the department is unchanged; a changed department
             // records none.
-            if (_originalDeptPad == _product.DepartmentID)
+            if (_originalDepartmentId == _product.DepartmentID)
             {
                 AddProductVariance(_product.LastCost);
             }
