@@ -27,7 +27,7 @@ namespace AxisBusinessService.Implementation.ProductServices
         private ProductPricingRequest _pricingRequest;
         private Product _itemProduct;
         private Product _unitProduct;
-        private int _uniQuantity = 1;
+        private int _unitQuantity = 1;
         private ServiceDataAccessHandle _serviceDataAccessHandle;
         #endregion
 
@@ -50,11 +50,11 @@ namespace AxisBusinessService.Implementation.ProductServices
             _itemProduct = this.DataServiceUnitOfWork.DataAccessService.GetById<Product>(_pricingRequest.ProducId);
 
             // For a case, cost and quantity are rolled down to the unit product using the case's
-            // unit quantity; otherwise _uniQuantity stays 1.
+            // unit quantity; otherwise _unitQuantity stays 1.
             if (_itemProduct.IsCase)
             {
                 CaseQuantityModel caseQuantityModel = ResolveBusinessService<ICaseQuantityBusinessService>().GetCaseQuantity(new CaseQuantitySearchRequest(_itemProduct.ProductUPC));
-                _uniQuantity = caseQuantityModel.UnitQuantity;
+                _unitQuantity = caseQuantityModel.UnitQuantity;
                 _unitProduct = this.ResolveDataService<IProductDataService>().GetProductByUPC(caseQuantityModel.UnitUpc);
             }
         }
@@ -78,7 +78,7 @@ namespace AxisBusinessService.Implementation.ProductServices
             if (_itemProduct.IsCase && _pricingRequest.NewCost.HasValue)
             {
                 // Update LastCost in UnitProduct
-                _unitProduct.LastCost = _pricingRequest.NewCost.GetValueOrDefault() / _uniQuantity;
+                _unitProduct.LastCost = _pricingRequest.NewCost.GetValueOrDefault() / _unitQuantity;
             }
 
             if (!_pricingRequest.NewCost.HasValue) return this;
@@ -112,7 +112,7 @@ namespace AxisBusinessService.Implementation.ProductServices
             }
 
             //Calculate quantity
-            int units = _pricingRequest.QtyReceived*_uniQuantity;
+            int units = _pricingRequest.QtyReceived*_unitQuantity;
 
             //Calculate new cost
             decimal costTotal = (_pricingRequest.NewCost.GetValueOrDefault()) * _pricingRequest.QtyReceived;
@@ -136,12 +136,12 @@ namespace AxisBusinessService.Implementation.ProductServices
 
             if (_itemProduct.IsCase)
             {
-                _itemProduct.AverageCost = _unitProduct.AverageCost*_uniQuantity;
+                _itemProduct.AverageCost = _unitProduct.AverageCost*_unitQuantity;
             }
 
             // Quantity is added only after the average cost is computed, because that calculation
             // reads the old PhysicalQoH.
-            UnitProduct.PhysicalQoH += _pricingRequest.QtyReceived * _uniQuantity;
+            UnitProduct.PhysicalQoH += _pricingRequest.QtyReceived * _unitQuantity;
 
             return this;
         }
@@ -178,7 +178,7 @@ namespace AxisBusinessService.Implementation.ProductServices
 
             if (_itemProduct.IsCase)
             {
-                _itemProduct.AverageCost = UnitProduct.AverageCost*_uniQuantity;
+                _itemProduct.AverageCost = UnitProduct.AverageCost*_unitQuantity;
             }
 
             return this;
