@@ -98,7 +98,7 @@ namespace AxisDataService.Implementation.FirearmServices
                      of.FirearmInventory.IsForm331012Firearm) ||
                     (documentType != FirearmDocumentType.Document33112 && validFirearmTypes.Contains(of.FirearmInventory.TypeOfAction.Trim().ToUpper())))
                 
-                && _getOutboundTransactionTypes.Contains(of.FirearmTransaction.TransactionType.Trim().ToUpper())
+                && _outboundTransactionTypes.Contains(of.FirearmTransaction.TransactionType.Trim().ToUpper())
                 && of.FirearmTransaction.CustomerID != null
                 && of.FirearmTransaction.TransferVendorID == null
                 && of.DispositionDate.Value >= startDate
@@ -485,7 +485,7 @@ namespace AxisDataService.Implementation.FirearmServices
         /// Upper-case codes compared with trimmed, upper-cased stored values; adding a type here
         /// changes which transfers appear on the forms.
         /// </summary>
-        private readonly List<string> _getOutboundTransactionTypes = new List<string>
+        private readonly List<string> _outboundTransactionTypes = new List<string>
         {
             "SALE",
             "TRADE",
