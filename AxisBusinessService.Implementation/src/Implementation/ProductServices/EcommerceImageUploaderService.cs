@@ -87,7 +87,7 @@ namespace AxisBusinessService.Implementation.ProductServices
         private void GetStorageCredentials(string storeKey)
         {
             LogManager.WriteLog(Axis.Shared.Common.Logging.LogSeverityEnum.Info, string.Format("Retrieving connection string for store key {0} from POSAdmin", storeKey));
-            var service = new WCFChannel<IService1>(strEndpointConfig: "BasicHttpBinding_IService1");
+            var service = new WCFChannel<IService1>(strEndpointConfig: AxisConstantLibrary.EndpointConfigurationName.POS_ADMIN_ALT);
             // The storage account name and key are fetched from the admin service for each run,
             // not kept in configuration.
             var cloud = service.Invoke(() => service.Client.GetCloudConfiguration(storeKey));
