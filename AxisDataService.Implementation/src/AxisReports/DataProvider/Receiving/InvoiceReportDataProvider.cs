@@ -15,7 +15,7 @@ namespace AxisReports.DataProvider.Receiving
 	/// 
 	/// </summary>
 	
-	[Export("InvoiceReportDataProvider", typeof(IAxisReportDataProvider))]
+	[Export(ReportDataProviderType.INVOICE_DATAPROVIDER, typeof(IAxisReportDataProvider))]
 	[PartCreationPolicy(CreationPolicy.NonShared)]
 	public class InvoiceReportDataProvider : BaseReportDataProvider, IAxisReportDataProvider
 	{
@@ -52,7 +52,7 @@ namespace AxisReports.DataProvider.Receiving
 		public bool IsProductCostVisible { get; set; }
 	}
 
-	[Export("PurchaseOrderReportDataProvider", typeof(IAxisReportDataProvider))]
+	[Export(ReportDataProviderType.PURCHASE_ORDER_DATAPROVIDER, typeof(IAxisReportDataProvider))]
 	[PartCreationPolicy(CreationPolicy.NonShared)]
 	public class PurchaseOrderReportDataProvider : BaseReportDataProvider, IAxisReportDataProvider
 	{
