@@ -94,11 +94,9 @@ namespace AxisDataService.Implementation
         {
             // Scoped to the current company and store. An unknown UPC yields false through
             // FirstOrDefault; if several products share the UPC, the first one returned decides.
-            bool status = DataAccessService.NoTracking<TALLARIO.DataLayer.Product>()
+            return DataAccessService.NoTracking<TALLARIO.DataLayer.Product>()
                 .Where(x => x.ProductUPC == upc && x.CompanyID == CompanyId && x.StoreID == StoreId)
                 .Select(x => x.IsFirearm).FirstOrDefault();
-
-            return status;
         }
     }
 }

@@ -29,16 +29,12 @@ namespace AxisDataService.Implementation.CentralizedPurchaseOrderServices
         {
             // Lines are not filtered by company or store here; the parent order id alone scopes
             // them.
-            var centralizedPurchaseOrderDetailQuery = DataAccessService.All<CentralizedPurchaseOrderDetail>().Where(cpod => cpod.Active && cpod.CentralizedPurchaseOrderID == parentCentralizedPurchaseOrderId);
-
-            return centralizedPurchaseOrderDetailQuery;
+            return DataAccessService.All<CentralizedPurchaseOrderDetail>().Where(cpod => cpod.Active && cpod.CentralizedPurchaseOrderID == parentCentralizedPurchaseOrderId);
         }
 
         public IQueryable<CentralizedPurchaseOrderDetailDistribution> GetCentralizedPurchaseOrderDetailDistributions(long parentCentralizedPurchaseOrderDetailId)
         {
-            var centralizedPurchaseOrderDetailDistributionQuery = DataAccessService.All<CentralizedPurchaseOrderDetailDistribution>().Where(cpodd => cpodd.Active && cpodd.CentralizedPurchaseOrderDetailID == parentCentralizedPurchaseOrderDetailId);
-
-            return centralizedPurchaseOrderDetailDistributionQuery;
+            return DataAccessService.All<CentralizedPurchaseOrderDetailDistribution>().Where(cpodd => cpodd.Active && cpodd.CentralizedPurchaseOrderDetailID == parentCentralizedPurchaseOrderDetailId);
         }
 
         /// <summary>

@@ -70,23 +70,21 @@ namespace AxisDataService.Implementation.ProductSalesServices
             // DateUtilities choosing the same week-start day used when WeeklySales rows were
             // written.
             DateTime lastWeekBeginningDate = DateUtilities.WeekStartDatePreviousByXWeeks(DateTime.Today, 1);
-            var query = DataAccessService.NoTracking<WeeklySales>()
+            return DataAccessService.NoTracking<WeeklySales>()
                     .FirstOrDefault(x => x.CompanyID == CompanyId
                                       && x.StoreID == StoreId
                                       && x.ProductID == productID
                                       && x.WeekBeginningDate == lastWeekBeginningDate);
-            return query;
         }
 
         public DateTime? GetLastWeeklySalesRunDate()
         {
             // The cast to DateTime? makes Max return null when the store has no weekly sales,
             // instead of throwing on an empty set.
-            var maxDate = DataAccessService.NoTracking<WeeklySales>()
+            return DataAccessService.NoTracking<WeeklySales>()
                 .Where(x => x.CompanyID == CompanyId
                          && x.StoreID == StoreId)
                 .Max(x => (DateTime?)x.WeekBeginningDate);
-            return maxDate;
         }
     }
 }
