@@ -969,7 +969,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                         totalPayments > 0 ? TransactionTypeEnum.Sale.ToString() : TransactionTypeEnum.Return.ToString(),
                     TransactionID = trx.TransactionID
                 };
-                if (billTo != null && salesOrder.PaymentTypeID == 6) // 6 = Account
+                if (billTo != null && salesOrder.PaymentTypeID == (int)SalesOrderEnums.EnumPaymentType.House) // 6 = Account
                 {
                     var account = billTo.Accounts.First(a => a.CustomerID == trx.CustomerID && a.Active);
                     account.CurrentBalance += totalPayments;
