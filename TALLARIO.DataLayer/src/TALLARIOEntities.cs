@@ -23,6 +23,7 @@ namespace TALLARIO.DataLayer
     using AxisBaseDataLayer;
     using System.Data.Entity.Core.Metadata.Edm;
     using Axis.Enterprise.DIContainer;
+    using Axis.Enterprise.DIContainer.Types;
     using Microsoft.Practices.Unity;
     using global::DradaRex.Common.AxisMessagingProcessor.Contract;
 
@@ -267,7 +268,7 @@ namespace TALLARIO.DataLayer
         {
             get
             {
-                return _messageTransporter ?? (_messageTransporter = DorveTroLocator.GetInstance<IMessageTransporter>("POSDesktopToStoreServer"));
+                return _messageTransporter ?? (_messageTransporter = DorveTroLocator.GetInstance<IMessageTransporter>(MessageTransporterType.POS_DESKTOP_STORE_SERVER));
             }
         }
 
