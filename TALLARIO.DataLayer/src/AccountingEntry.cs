@@ -751,9 +751,8 @@ namespace TALLARIO.DataLayer
         {
             get
             {
-                // The cast lifts the byte so it can be compared with 7 (Due); a null status skips
-                // this block and then fails at the return.
-                if ((int?)GenerationStatus == 7)
+                // A null status skips this block and then fails at the return.
+                if (GenerationStatus == (byte)GenerationStatusEnum.Due)
                 {
                     // Vendor invoices turn OverDue on the invoice due date itself, compared with
                     // today's date; with no invoice loaded or no due date, they stay Due.

@@ -15,6 +15,7 @@ namespace TALLARIO.DataLayer
     using System.Linq;
     using System.Text;
 
+    using AxisConstantLibrary.Enums;
     using TALLARIO.DataLayer.Interfaces;
 
     public class MembershipIncentive : DataLayerBase, IDataErrorInfo, INotifyPropertyChanged, IStandardFields, ICompanyStore
@@ -269,13 +270,13 @@ namespace TALLARIO.DataLayer
             var value = string.Empty;
 
             //percentage off retail
-            if (IncentiveType == 0)
+            if (IncentiveType == (int)MembershipIncentiveTypeEnum.PercentOff)
             {
                 value = String.Format("{0:P}", PercentageDiscount) + " Off Retail";
             }
 
             //dollar off retail
-            if (IncentiveType == 1)
+            if (IncentiveType == (int)MembershipIncentiveTypeEnum.DollarOff)
             {
                 // A null DollarDiscount makes String.Format insert nothing, which leaves only "
                 // Off Retail".
@@ -283,13 +284,13 @@ namespace TALLARIO.DataLayer
             }
 
             //retail PLUS percentage over average cost
-            if (IncentiveType == 2)
+            if (IncentiveType == (int)MembershipIncentiveTypeEnum.PercentOverAverage)
             {
                 value = String.Format("{0:P}", PercentageDiscount) + " Over Avg Cost";
             }
 
             //retail PLUS amount over average cost
-            if (IncentiveType == 3)
+            if (IncentiveType == (int)MembershipIncentiveTypeEnum.DollarOverAverage)
             {
                 // The same null behaviour gives just " Over Avg Cost" when DollarDiscount is null.
                 value = String.Format("{0:C}", DollarDiscount) + " Over Avg Cost";

@@ -244,7 +244,7 @@ namespace TALLARIO.DataLayer
                 // && binds tighter than ||, so this reads IsLockedByAC || (postings exist && first
                 // PostStatus is 1). ElementAt(0) takes the first posting in the collection's
                 // enumeration order, and only that posting is examined.
-                if (IsLockedByAC || this.ApPostings.Count > 0 && this.ApPostings.ElementAt(0).PostStatus == 1)
+                if (IsLockedByAC || this.ApPostings.Count > 0 && this.ApPostings.ElementAt(0).PostStatus == (int)AxisConstantLibrary.Accounting.JournalEntryPostStatus.Posted)
                 {
                     allowed = false;
                 }
