@@ -955,7 +955,7 @@ namespace TALLARIO.DataLayer
                 }
                 // A generated entry with no lines or a zero total shows this text regardless of
                 // its posting status.
-                if ((GenerationStatusEnum)GenerationStatusType == GenerationStatusEnum.GeneratedSuccessfully)
+                if (GenerationStatusType == GenerationStatusEnum.GeneratedSuccessfully)
                 {
                     if (HasNoData || HasZeroAmount)
                         return "Cannot post zeros!";

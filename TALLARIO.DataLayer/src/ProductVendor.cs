@@ -59,14 +59,13 @@ namespace TALLARIO.DataLayer
         /// </summary>
         public static ProductVendor ConvertToEntity(ProductVendorModel model)
         {
-            // VendorId is narrowed with an explicit int cast, and Active is read through a cast to
-            // BaseModel so the Active member declared on BaseModel is the one used.
+            // VendorId is narrowed with an explicit int cast.
             return new ProductVendor
             {
                 VendorID = (int)model.VendorId,
                 ProductID = model.ProductId,
                 VendorPartNumber = model.VendorPartNumber,
-                Active = ((BaseModel)model).Active,
+                Active = model.Active,
                 PackageQuantity = model.PackageQuantity,
                 PackageUnits = model.PackageUnits,
                 QuotedCost = model.QuotedCost,
@@ -82,7 +81,7 @@ namespace TALLARIO.DataLayer
         {
             // A null part number from the model replaces the empty-string default.
             VendorPartNumber = model.VendorPartNumber;
-            Active = ((BaseModel)model).Active;
+            Active = model.Active;
             PackageQuantity = model.PackageQuantity;
             PackageUnits = model.PackageUnits;
             QuotedCost = model.QuotedCost;

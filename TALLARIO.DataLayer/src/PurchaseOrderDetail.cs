@@ -92,7 +92,7 @@ namespace TALLARIO.DataLayer
         /// 2.50 gives 25.00; received 4 with an active receipt costed 2.40 and no invoice cost
         /// gives 9.60.
         /// </summary>
-        public decimal EstimatedExtension { get { return (QtyReceived != null && QtyReceived > 0 ? QtyReceived.Value : (decimal)QtyOrdered) * EstimatedCostCalc; } }
+        public decimal EstimatedExtension { get { return (QtyReceived != null && QtyReceived > 0 ? QtyReceived.Value : QtyOrdered) * EstimatedCostCalc; } }
 
         /// <summary>
         /// False when Product is null or not loaded; otherwise mirrors the product's IsFirearm

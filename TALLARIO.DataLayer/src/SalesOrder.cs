@@ -190,7 +190,7 @@ namespace TALLARIO.DataLayer
             // PaymentTypeID carries over only when OrderType equals the Gun or Vendor value of
             // EnumSalesOrderType. Example: a Vendor order with PaymentTypeID 4 gives a back order
             // with 4, and an order of any other type gives null.
-            newOrder.PaymentTypeID = (OrderType == (int)SalesOrderEnums.EnumSalesOrderType.Gun || OrderType == (int)SalesOrderEnums.EnumSalesOrderType.Vendor) ? PaymentTypeID : (int?)null;
+            newOrder.PaymentTypeID = (OrderType == (int)SalesOrderEnums.EnumSalesOrderType.Gun || OrderType == (int)SalesOrderEnums.EnumSalesOrderType.Vendor) ? PaymentTypeID : null;
             // Prepaid is copied whatever the order type.
             newOrder.Prepaid = this.Prepaid;
             return newOrder;
