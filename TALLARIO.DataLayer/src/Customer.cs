@@ -1320,8 +1320,8 @@ namespace TALLARIO.DataLayer
                 // Every link must carry its Email, because the filter reads it directly. The first
                 // email that is both preferred and active is returned; if there is none, the
                 // result is null.
-                var cxuList = CustomerXEmails.Where(cxe => cxe.Email.EmailPreferred && cxe.Email.Active).Select(cxe => cxe.Email);
-                var email = cxuList.FirstOrDefault();
+                var preferredEmails = CustomerXEmails.Where(cxe => cxe.Email.EmailPreferred && cxe.Email.Active).Select(cxe => cxe.Email);
+                var email = preferredEmails.FirstOrDefault();
                 return email;
             }
         }
@@ -1332,8 +1332,8 @@ namespace TALLARIO.DataLayer
             {
                 // Same rule as PreferredEmail: each link must have its URL loaded, and the first
                 // active preferred URL wins or null is returned.
-                var cxuList = CustomerXURLs.Where(cxu => cxu.URL.URLPreferred && cxu.URL.Active).Select(cxu => cxu.URL);
-                var url = cxuList.FirstOrDefault();
+                var preferredUrls = CustomerXURLs.Where(cxu => cxu.URL.URLPreferred && cxu.URL.Active).Select(cxu => cxu.URL);
+                var url = preferredUrls.FirstOrDefault();
                 return url;
             }
         }
