@@ -1321,8 +1321,7 @@ namespace TALLARIO.DataLayer
                 // email that is both preferred and active is returned; if there is none, the
                 // result is null.
                 var preferredEmails = CustomerXEmails.Where(cxe => cxe.Email.EmailPreferred && cxe.Email.Active).Select(cxe => cxe.Email);
-                var email = preferredEmails.FirstOrDefault();
-                return email;
+                return preferredEmails.FirstOrDefault();
             }
         }
 
@@ -1333,8 +1332,7 @@ namespace TALLARIO.DataLayer
                 // Same rule as PreferredEmail: each link must have its URL loaded, and the first
                 // active preferred URL wins or null is returned.
                 var preferredUrls = CustomerXURLs.Where(cxu => cxu.URL.URLPreferred && cxu.URL.Active).Select(cxu => cxu.URL);
-                var url = preferredUrls.FirstOrDefault();
-                return url;
+                return preferredUrls.FirstOrDefault();
             }
         }
 
@@ -1945,8 +1943,7 @@ namespace TALLARIO.DataLayer
                 }
 
                 // TotalTransactionCount and TotalSales are caller-set values shown as given.
-                var stats = "TTM Transactions    " + TotalTransactionCount + "\nTTM Sales       " + $"{TotalSales:C}" + "\nLast 3 Transactions" + lastThreeTransactions;
-                return stats;
+                return "TTM Transactions    " + TotalTransactionCount + "\nTTM Sales       " + $"{TotalSales:C}" + "\nLast 3 Transactions" + lastThreeTransactions;
             }
         }
 
@@ -1977,8 +1974,7 @@ namespace TALLARIO.DataLayer
                     }
                 }
 
-                var stats = "Last 3 Rentals" + lastThreeRentals;
-                return stats;
+                return "Last 3 Rentals" + lastThreeRentals;
             }
         }
         #endregion

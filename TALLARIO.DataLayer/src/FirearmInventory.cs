@@ -984,7 +984,7 @@ namespace TALLARIO.DataLayer
         /// </summary>
         public FirearmInventoryModel ConvertToModel()
         {
-            var model = new FirearmInventoryModel()
+            return new FirearmInventoryModel()
             {
                 Id = InventoryNumber,
                 Manufacturer = Manufacturer,
@@ -1008,7 +1008,6 @@ namespace TALLARIO.DataLayer
                 IsForm331012Firearm = IsForm331012Firearm,
                 InventoryNumber = InventoryNumber
             };
-            return model;
         }
 
         /// <summary>
@@ -1019,7 +1018,7 @@ namespace TALLARIO.DataLayer
         /// </summary>
         public static FirearmInventory ConvertToEntity(FirearmInventoryModel model)
         {
-            var entity = new FirearmInventory()
+            return new FirearmInventory()
             {
                 Manufacturer = model.Manufacturer,
                 Importer = model.Importer,
@@ -1042,7 +1041,6 @@ namespace TALLARIO.DataLayer
                 IsForm331012Firearm = model.IsForm331012Firearm
 
             };
-            return entity;
         }
         
 

@@ -180,7 +180,7 @@ namespace TALLARIO.DataLayer
         {
             // Each initializer assignment goes through a notifying setter. The new object has no
             // subscribers yet, so no handler runs.
-            var x = new PurchaseOrder
+            return new PurchaseOrder
                 {
                     Active = this.Active,
                     BillToAddr1 = this.BillToAddr1,
@@ -218,7 +218,6 @@ namespace TALLARIO.DataLayer
                     ZenlaNexPurchaseOrderNumber = this.ZenlaNexPurchaseOrderNumber,
                     GearfireRecordId = this.GearfireRecordId
                 };
-            return x;
         }
 
         /// <summary>
@@ -291,7 +290,7 @@ namespace TALLARIO.DataLayer
             }
             // POType is stored as the enum's short value. A model without a PurchaseOrderDate gets
             // the current local time, because the entity's date cannot be null.
-            var result = new PurchaseOrder
+            return new PurchaseOrder
             {
                 PurchaseOrderID = model.Id,
                 PurchaseOrderNumber = model.PurchaseOrderNumber,
@@ -330,7 +329,6 @@ namespace TALLARIO.DataLayer
                 ZenlaNexPurchaseOrderNumber = model.ZenlaNexPurchaseOrderNumber,
                 GearfireRecordId = model.GearfireRecordId
             };
-            return result;
         }
 
         /// <summary>

@@ -177,7 +177,7 @@ namespace TALLARIO.DataLayer
         {
             // Copies only five fields; company, store, audit fields, Active, IsCLXSent and
             // navigation properties are not carried to the model.
-            AxisBusinessService.Model.DataModels.VendorReturnModel retval = new AxisBusinessService.Model.DataModels.VendorReturnModel
+            return new AxisBusinessService.Model.DataModels.VendorReturnModel
             {
                 Id = VendorReturnID,
                 ReturnsPurchaseOrderId = ReturnsSystemPoID,
@@ -185,7 +185,6 @@ namespace TALLARIO.DataLayer
                 RMANumber = this.RMANumber,
                 VendorId = VendorID
             };
-            return retval;
         }
         [ExcludeFromCodeCoverage]
         public static VendorReturn ConvertFromModel(AxisBusinessService.Model.DataModels.VendorReturnModel model)
@@ -197,7 +196,7 @@ namespace TALLARIO.DataLayer
             }
             // Fields the model does not carry keep their defaults: string fields stay empty,
             // numbers zero and Active false.
-            VendorReturn retval = new VendorReturn
+            return new VendorReturn
             {
                 VendorReturnID = model.Id,
                 ReturnsSystemPoID = model.ReturnsPurchaseOrderId,
@@ -205,7 +204,6 @@ namespace TALLARIO.DataLayer
                 RMANumber = model.RMANumber,
                 VendorID = model.VendorId
             };
-            return retval;
         }
 
         #endregion
