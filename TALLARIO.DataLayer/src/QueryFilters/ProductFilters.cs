@@ -11,13 +11,13 @@ namespace TALLARIO.DataLayer.QueryFilters
         /// Products whose ReservedProductID equals this value are treated as gift cards by
         /// IsGiftCard and the Can filters.
         /// </summary>
-        public static int GiftCardReservedID = 4;
+        public static int GiftCardReservedID = (int)Product.EnumReservedProduct.GiftCard;
 
         /// <summary>
         /// Products whose ReservedProductID equals this value are treated as deposits by IsDeposit
         /// and the Can filters.
         /// </summary>
-        public static int DepsoitReservedID = 6;
+        public static int DepsoitReservedID = (int)Product.EnumReservedProduct.Deposit;
 
         public static Expression<Func<Product, Boolean>> IsFirearm
         {
