@@ -885,17 +885,17 @@ namespace TALLARIO.DataLayer
             {
                 // The context is created and disposed inside the getter, so the value returned
                 // does not depend on any context the caller already holds.
-                using (var gStoreContext = new TALLARIOEntities())
+                using (var storeContext = new TALLARIOEntities())
                 {
                     // Matches on inventory number, company and store, and keeps only active range
                     // entries. SingleOrDefault returns null when nothing matches and throws
                     // InvalidOperationException when more than one active entry matches.
-                    var gRangeFaream = gStoreContext.RangeFirearms.Where(r => r.InventoryNumber == InventoryNumber && r.CompanyID == CompanyID && r.StoreID == StoreID && r.Active).SingleOrDefault();
+                    var rangeFirearm = storeContext.RangeFirearms.Where(r => r.InventoryNumber == InventoryNumber && r.CompanyID == CompanyID && r.StoreID == StoreID && r.Active).SingleOrDefault();
                     // With no active range entry the result is 0, so callers cannot tell that case
                     // apart from a price of zero.
-                    if (gRangeFaream != null)
+                    if (rangeFirearm != null)
                     {
-                        return gRangeFaream.RentalCost;
+                        return rangeFirearm.RentalCost;
                     }
                     return decimal.Zero;
                 }

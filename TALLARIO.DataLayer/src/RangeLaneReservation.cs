@@ -131,13 +131,13 @@ namespace TALLARIO.DataLayer
             {
                 // Takes the first of the customer's RangeLanes whose LaneNumber equals this
                 // reservation's lane. When none matches, the lane name is left out below.
-                var rs = this.Customer.RangeLanes.FirstOrDefault(y=>y.LaneNumber == this.LaneNumber);
+                var rangeLane = this.Customer.RangeLanes.FirstOrDefault(y=>y.LaneNumber == this.LaneNumber);
 
                 // Builds the short date, two spaces, "Lane: ", then the lane name and a space when
                 // found, then the formatted amount. A lane named "Bay 3" with 20 paid reads
                 // "<date>  Lane: Bay 3 $20.00" under en-US, and with no match reads "<date>  Lane:
                 // $20.00".
-                return this.RSVDTStamp.ToShortDateString() +  "  Lane: "+ (rs != null ?   rs.LaneName + " " +this.AmountPaidFormatted : this.AmountPaidFormatted);
+                return this.RSVDTStamp.ToShortDateString() +  "  Lane: "+ (rangeLane != null ?   rangeLane.LaneName + " " +this.AmountPaidFormatted : this.AmountPaidFormatted);
             }
         }
 
