@@ -1659,18 +1659,18 @@ namespace TALLARIO.DataLayer
                     // The flag starts true and turns false at the first digit, so false means a
                     // digit was found. Only Char.IsDigit triggers the message; letters, spaces and
                     // punctuation pass. Example: "O'Neil" passes and "Smith2" returns the message.
-                    var lastNameHasDigits = true;
+                    var lastNameHasNoDigits = true;
                     // detect if the last Name has any numbers
                     foreach (var lnChar in this.LastName)
                     {
                         if (Char.IsDigit(lnChar) == true)
                         {
-                            lastNameHasDigits = false;
+                            lastNameHasNoDigits = false;
                             break;
                         }
                     }
 
-                    if (lastNameHasDigits == false)
+                    if (lastNameHasNoDigits == false)
                     {
                         return "Last name cannot contain digits, spaces or symbols";
                     }
@@ -1690,18 +1690,18 @@ namespace TALLARIO.DataLayer
 
                     // Same flag logic as for the last name: the flag is false once a digit has
                     // been found.
-                    var firstNameHasDigits = true;
+                    var firstNameHasNoDigits = true;
                     // detect if the first Name has any numbers
-                    foreach (var lnChar in this.FirstName)
+                    foreach (var fnChar in this.FirstName)
                     {
-                        if (Char.IsDigit(lnChar) == true)
+                        if (Char.IsDigit(fnChar) == true)
                         {
-                            firstNameHasDigits = false;
+                            firstNameHasNoDigits = false;
                             break;
                         }
                     }
 
-                    if (firstNameHasDigits == false)
+                    if (firstNameHasNoDigits == false)
                     {
                         return "First name cannot contain digits, spaces or symbols";
                     }
