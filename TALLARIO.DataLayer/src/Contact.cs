@@ -236,15 +236,15 @@ namespace TALLARIO.DataLayer
                     }
                     else
                     {
-                        bool boolChars = true;
+                        bool allLetters = true;
 
                         // After the blank check, any character for which Char.IsLetter is false
                         // fails the name; "Smith-Jones" fails on the hyphen and "Van Dyke" on the
                         // space, while accented letters pass.
                         if (LastName.Any(ch => !Char.IsLetter(ch)))
-                            boolChars = false;
+                            allLetters = false;
 
-                        if (!boolChars )
+                        if (!allLetters )
                             return "Last name cannot contain digits, spaces or symbols";
                     }
                 }
@@ -262,14 +262,14 @@ namespace TALLARIO.DataLayer
                     }
                     else
                     {
-                        bool boolChars = true;
+                        bool allLetters = true;
 
                         // Applies the same letters-only rule as the last name: "Mary Ann" fails on
                         // its space and "Jo2" on its digit.
                         if (FirstName.Any(ch => !Char.IsLetter(ch)))
-                            boolChars = false;
+                            allLetters = false;
 
-                        if (!boolChars)
+                        if (!allLetters)
                             return "First name cannot contain digits, spaces or symbols";
                     }
                 }

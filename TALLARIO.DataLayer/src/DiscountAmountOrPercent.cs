@@ -19,13 +19,13 @@ namespace TALLARIO.DataLayer
 
             if (!string.IsNullOrWhiteSpace(discountPercentOrAmount))
             {
-                bool s = decimal.TryParse(discountPercentOrAmount, out amount);
+                bool parsed = decimal.TryParse(discountPercentOrAmount, out amount);
                 // A plain number parses as an amount. "15%" gives 0.15 with isPercent true, while
                 // "150%" gives 1.5 but returns false. Blank input returns true with 0.
-                if (!s && discountPercentOrAmount.Contains("%"))
+                if (!parsed && discountPercentOrAmount.Contains("%"))
                 {
-                    s = decimal.TryParse(discountPercentOrAmount.Replace("%",""), out amount);
-                    if (s)
+                    parsed = decimal.TryParse(discountPercentOrAmount.Replace("%",""), out amount);
+                    if (parsed)
                     {
                         isPercent = true;
                         amount = amount/100.0M;
@@ -37,7 +37,7 @@ namespace TALLARIO.DataLayer
                     }
                 }
 
-                if (!s)
+                if (!parsed)
                 {
                     didParse = false;
                 }

@@ -2181,12 +2181,12 @@ namespace TALLARIO.DataLayer
             {
                 // The fallback result: a case that matches none of the three signatures, text that
                 // decodes to no bytes, and a failed decode all end with an empty collection.
-                var sc1 = new StrokeCollection();
+                var strokes = new StrokeCollection();
                 try
                 {
                     // Starts with zero length so that, when Signature matches no case, the decode
                     // step below is skipped.
-                    byte[] b = new byte[0];
+                    byte[] signatureBytes = new byte[0];
 
                     switch (Signature)
                     {
@@ -2201,7 +2201,7 @@ namespace TALLARIO.DataLayer
                             // FromBase64String ignores the line breaks the setter inserts, so text
                             // written by the setter decodes back to the same bytes. Text that is
                             // not base64 throws a FormatException, which the catch below handles.
-                            b = Convert.FromBase64String(CertificationSignature);
+                            signatureBytes = Convert.FromBase64String(CertificationSignature);
                             break;
 
                         case AxisBusinessService.Model.Enums.Signature4473.Sellers:
@@ -2209,7 +2209,7 @@ namespace TALLARIO.DataLayer
                             {
                                 return null;
                             }
-                            b = Convert.FromBase64String(SellerSignature);
+                            signatureBytes = Convert.FromBase64String(SellerSignature);
                             break;
 
                         case AxisBusinessService.Model.Enums.Signature4473.Recertification:
@@ -2217,17 +2217,17 @@ namespace TALLARIO.DataLayer
                             {
                                 return null;
                             }
-                            b = Convert.FromBase64String(RecertificationSignature);
+                            signatureBytes = Convert.FromBase64String(RecertificationSignature);
                             break;
                     }
 
                     // Zero bytes means a cleared signature, so no parse is attempted and the empty
                     // collection is returned.
-                    if (b.Length != 0)
+                    if (signatureBytes.Length != 0)
                     {
                         using (var stream = new MemoryStream())
                         {
-                            stream.Write(b, 0, b.Length);
+                            stream.Write(signatureBytes, 0, signatureBytes.Length);
                             // Writing leaves the position at the end, and the StrokeCollection
                             // constructor reads from the current position, so the stream is
                             // rewound first.
@@ -2235,7 +2235,7 @@ namespace TALLARIO.DataLayer
 
                             // Parses the bytes as Ink Serialized Format. Bytes that are valid
                             // base64 but not stroke data throw here and are handled by the catch.
-                            sc1 = new StrokeCollection(stream);
+                            strokes = new StrokeCollection(stream);
                         }
                     }
                 }
@@ -2245,10 +2245,10 @@ namespace TALLARIO.DataLayer
                     // does not throw for bad stored text. Callers see an empty collection, the
                     // same as for a cleared signature.
                     LogManager.WriteException(exc, "Exception Occurred:");
-                    sc1 = new StrokeCollection();
+                    strokes = new StrokeCollection();
                 }
 
-                return sc1;
+                return strokes;
             }
             // The value must not be null, because Count is read without a check and a null value
             // throws there. Writing goes through the public signature properties, so their setters
