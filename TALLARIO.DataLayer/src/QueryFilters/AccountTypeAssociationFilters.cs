@@ -10,8 +10,8 @@ namespace TALLARIO.DataLayer.QueryFilters
         /// These are public mutable statics, and the predicates below read them when the query is
         /// translated. Changing them affects every query built afterwards.
         /// </summary>
-        public static int SalesTaxType = 4;
-        public static int InventoryTaxType = 7;
+        public static int SalesTaxType = (int)AxisConstantLibrary.AccountingAccountType.Sales;
+        public static int InventoryTaxType = (int)AxisConstantLibrary.AccountingAccountType.Inventory;
 
         public static Expression<Func<AccountTypeAssociation, bool>> IsActive
         {
