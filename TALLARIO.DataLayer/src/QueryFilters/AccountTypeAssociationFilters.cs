@@ -10,8 +10,8 @@ namespace TALLARIO.DataLayer.QueryFilters
         /// These are public mutable statics, and the predicates below read them when the query is
         /// translated. Changing them affects every query built afterwards.
         /// </summary>
-        public static int SalesTaxType = (int)AxisConstantLibrary.AccountingAccountType.Sales;
-        public static int InventoryTaxType = (int)AxisConstantLibrary.AccountingAccountType.Inventory;
+        public static int SalesAccountType = (int)AxisConstantLibrary.AccountingAccountType.Sales;
+        public static int InventoryAccountType = (int)AxisConstantLibrary.AccountingAccountType.Inventory;
 
         public static Expression<Func<AccountTypeAssociation, bool>> IsActive
         {
@@ -20,11 +20,11 @@ namespace TALLARIO.DataLayer.QueryFilters
 
         public static Expression<Func<AccountTypeAssociation, bool>> IsSaleType
         {
-            get { return (entity) => entity.AccountTypeId == SalesTaxType; }
+            get { return (entity) => entity.AccountTypeId == SalesAccountType; }
         }
         public static Expression<Func<AccountTypeAssociation, bool>> IsInventoryType
         {
-            get { return (entity) => entity.AccountTypeId == InventoryTaxType; }
+            get { return (entity) => entity.AccountTypeId == InventoryAccountType; }
         }
         /// <summary>
         /// LinqKit's Or joins the two expressions into one predicate that Entity Framework can
