@@ -3,7 +3,7 @@ using System;
 namespace TALLARIO.DataLayer.PartialClasses
 {
     /// <summary>
-    /// A marker attribute with no members; the shown code never reads it.
+    /// A marker attribute with no members; nothing in this code base reads it.
     /// </summary>
     class ExportAttribute : Attribute
     {

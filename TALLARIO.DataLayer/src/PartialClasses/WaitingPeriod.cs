@@ -4,7 +4,7 @@ using Axis.Enterprise.DIContainer;
 namespace TALLARIO.DataLayer.PartialClasses
 {
     /// <summary>
-    /// Has only an empty constructor; the shown code gives it no behaviour.
+    /// Has only an empty constructor and no behaviour.
     /// </summary>
     public class WaitingPeriod 
     {
