@@ -16,13 +16,13 @@ namespace Dortador.Common.EntityFramework.Factory
         {
             // The connection entry must be named after the context's full type name, namespace
             // included.
-            var dortadorContext = typeof(T).FullName;
-            var dbConfigurationSection = ConfigurationManager.ConnectionStrings[dortadorContext];
+            var contextTypeName = typeof(T).FullName;
+            var dbConfigurationSection = ConfigurationManager.ConnectionStrings[contextTypeName];
             // A missing entry is reported here by name rather than left to fail later when the
             // context first connects.
             if (dbConfigurationSection == null)
             {
-                throw new NullReferenceException("There isn't a connection entry for (" + dortadorContext + ") in the configuration file");
+                throw new NullReferenceException("There isn't a connection entry for (" + contextTypeName + ") in the configuration file");
             }
             var connectionString = dbConfigurationSection.ConnectionString;
             return Create<T>(connectionString);
