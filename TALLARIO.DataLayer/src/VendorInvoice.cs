@@ -208,9 +208,9 @@ namespace TALLARIO.DataLayer
             decimal amountDue;
 
             // Items with zero quantity invoiced are excused from needing an InvoiceCost.
-            bool hasConfigMismatch = InvoicedItems.Where(n => n.Active == true && n.QtyInvoiced != 0).Any(n => !n.InvoiceCost.HasValue);
+            bool hasItemMissingCost = InvoicedItems.Where(n => n.Active == true && n.QtyInvoiced != 0).Any(n => !n.InvoiceCost.HasValue);
 
-            if (!InvoiceShippingAmount.HasValue || hasConfigMismatch)
+            if (!InvoiceShippingAmount.HasValue || hasItemMissingCost)
             {
                 return 0;
             }
