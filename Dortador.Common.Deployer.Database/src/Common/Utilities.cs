@@ -132,14 +132,14 @@ namespace Dortador.Common.Deployer.Database.Common
 
         private static StreamReader DoesCollectionContainFile(IList<string> fileNameCollection, string fileExtension, string searchFile)
         {
-            string sqlFileName;
+            string fileName;
             // Tries the bare search text first, then the text with the extension added. For
             // example, a report search for Report1 tries Report1 and then Report1.rdl.
-            if (DoesListContainString(fileNameCollection, searchFile, out sqlFileName)
-                || DoesListContainString(fileNameCollection, searchFile + fileExtension, out sqlFileName)
+            if (DoesListContainString(fileNameCollection, searchFile, out fileName)
+                || DoesListContainString(fileNameCollection, searchFile + fileExtension, out fileName)
                )
             {
-                return GetStreamFromAssembly(sqlFileName);
+                return GetStreamFromAssembly(fileName);
             }
             return null;
         }
