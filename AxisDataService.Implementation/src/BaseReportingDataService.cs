@@ -32,7 +32,7 @@ namespace AxisDataService.Implementation
             if (_giftCardID == 0)
             {
                 _giftCardID = (from n in context.Products
-                    where n.CompanyID == CompanyId && n.StoreID == StoreId && n.Active && n.ReservedProductID == 4
+                    where n.CompanyID == CompanyId && n.StoreID == StoreId && n.Active && n.ReservedProductID == (int)AxisConstantLibrary.Enums.ReservedProductID.GiftCard
                     select n.ProductID).FirstOrDefault();
             }
             return _giftCardID;
@@ -43,7 +43,7 @@ namespace AxisDataService.Implementation
             if (_depositID == 0)
             {
                 _depositID = (from n in context.Products
-                    where n.CompanyID == CompanyId && n.StoreID == StoreId && n.Active && n.ReservedProductID == 6
+                    where n.CompanyID == CompanyId && n.StoreID == StoreId && n.Active && n.ReservedProductID == (int)AxisConstantLibrary.Enums.ReservedProductID.Deposit
                     select n.ProductID).FirstOrDefault();
             }
             return _depositID;
@@ -54,7 +54,7 @@ namespace AxisDataService.Implementation
             if (_membershipPaymentId == 0)
             {
                 _membershipPaymentId = (from n in context.Products
-                    where n.CompanyID == CompanyId && n.StoreID == StoreId && n.Active && n.ReservedProductID == 3
+                    where n.CompanyID == CompanyId && n.StoreID == StoreId && n.Active && n.ReservedProductID == (int)AxisConstantLibrary.Enums.ReservedProductID.MembershipPayment
                     select n.ProductID).FirstOrDefault();
             }
             return _membershipPaymentId;

@@ -475,7 +475,7 @@ namespace AxisDataService.Implementation.Product
         {
             // The freight product is identified by its reserved role value rather than by UPC or
             // ID.
-            return DataAccessService.All<TALLARIO.DataLayer.Product>().FirstOrDefault(p => p.ReservedProductID == 8 &&
+            return DataAccessService.All<TALLARIO.DataLayer.Product>().FirstOrDefault(p => p.ReservedProductID == (int)AxisConstantLibrary.Enums.ReservedProductID.Freight &&
                                                                     p.StoreID == _companyStoreSettings.StoreId &&
                                                                     p.CompanyID == _companyStoreSettings.CompanyId);
         }

@@ -485,7 +485,7 @@ namespace AxisBusinessService.Implementation.ProductServices
                 return errorMsg.Replace("{variable}", "License");
             }
 
-            if (kitProduct.ReservedProductID == 4)
+            if (kitProduct.ReservedProductID == (int)AxisConstantLibrary.Enums.ReservedProductID.GiftCard)
             {
                 if (addingItemToKit == false)
                 {

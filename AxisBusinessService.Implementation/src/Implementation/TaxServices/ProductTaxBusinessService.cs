@@ -141,9 +141,9 @@ namespace AxisBusinessService.Implementation.TaxServices
             if (product == null)
                 return false;
 
-            return !(product.ReservedProductID == 4
-                    || product.ReservedProductID == 6
-                    || product.ReservedProductID == 8
+            return !(product.ReservedProductID == (int)AxisConstantLibrary.Enums.ReservedProductID.GiftCard
+                    || product.ReservedProductID == (int)AxisConstantLibrary.Enums.ReservedProductID.Deposit
+                    || product.ReservedProductID == (int)AxisConstantLibrary.Enums.ReservedProductID.Freight
                     || product.IsProductKit);
         }
 

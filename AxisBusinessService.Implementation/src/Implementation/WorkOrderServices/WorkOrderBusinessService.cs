@@ -64,10 +64,10 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
         /// <returns></returns>
         public static Product GetWorkOrderLaborProduct(TALLARIOEntities context)
         {
-            // Returns the first product whose ReservedProductID is 1, the same value
+            // Returns the first product whose ReservedProductID is Labor, the same value
             // GetGunsmithWorkOrderDetails uses to flag labor lines. Returns null when the store
             // has no such product, and callers must handle that.
-            return context.Products.FirstOrDefault(p => p.ReservedProductID == 1);
+            return context.Products.FirstOrDefault(p => p.ReservedProductID == (int)AxisConstantLibrary.Enums.ReservedProductID.Labor);
         }
 
         /// <summary>
@@ -299,7 +299,7 @@ namespace AxisBusinessService.Implementation.WorkOrderServices
                                            EmployeeId = (long?)wod.EmployeeID,
                                            EmployeeName =
                                                wod.Employee.FirstName.Trim() + " " + wod.Employee.LastName.Trim(),
-                                           IsLabor = wod.Product.ReservedProductID == 1,
+                                           IsLabor = wod.Product.ReservedProductID == (int)AxisConstantLibrary.Enums.ReservedProductID.Labor,
                                            IsSerializedNonFirearm = false
                                        });
 
