@@ -83,7 +83,7 @@ namespace DradaRex.Store.StoreMessageTransporter
 		{
 			// Because this is a singleton registration, the constructor and its bus creation run
 			// once per container.
-			DorveTroLocator.RegisterSingletonType<IMessageTransporter, StoreMessageTransporter>("POSDesktopToStoreServer");
+			DorveTroLocator.RegisterSingletonType<IMessageTransporter, StoreMessageTransporter>(Axis.Enterprise.DIContainer.Types.MessageTransporterType.POS_DESKTOP_STORE_SERVER);
 		}
 	}
 }

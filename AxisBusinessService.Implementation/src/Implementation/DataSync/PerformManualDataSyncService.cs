@@ -98,7 +98,7 @@ namespace AxisBusinessService.Implementation.DataSync
                 {
                     // Resolved only on first use, so a run that never sends anything never looks
                     // up the transporter.
-                    _messageTransporter = DorveTroLocator.GetInstance<IMessageTransporter>("POSDesktopToStoreServer");                    
+                    _messageTransporter = DorveTroLocator.GetInstance<IMessageTransporter>(Axis.Enterprise.DIContainer.Types.MessageTransporterType.POS_DESKTOP_STORE_SERVER);                    
                 }
 
                 return _messageTransporter;

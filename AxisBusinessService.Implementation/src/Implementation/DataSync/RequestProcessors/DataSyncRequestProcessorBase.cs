@@ -17,7 +17,7 @@ namespace AxisBusinessService.Implementation.DataSync.RequestProcessors
         protected void Send(AxisStoreMessage message)
         {
             Stamp(message);
-            DorveTroLocator.GetInstance<IMessageTransporter>("POSDesktopToStoreServer").SendMessage(message);
+            DorveTroLocator.GetInstance<IMessageTransporter>(Axis.Enterprise.DIContainer.Types.MessageTransporterType.POS_DESKTOP_STORE_SERVER).SendMessage(message);
         }
 
         /// <summary>
