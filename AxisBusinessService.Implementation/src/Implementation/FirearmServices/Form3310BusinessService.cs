@@ -22,7 +22,7 @@ namespace AxisBusinessService.Implementation.FirearmServices
         private readonly IEmployeeSettings _employeeSettings;
         private readonly ICompanyStoreSettings _companyStoreSettings;
 
-        private readonly List<string> _getOutboundTransactionTypes = new List<string>
+        private readonly List<string> _outboundTransactionTypes = new List<string>
         {
             "SALE",
             "TRADE",
@@ -195,7 +195,7 @@ namespace AxisBusinessService.Implementation.FirearmServices
                         of.StoreID == _companyStoreSettings.StoreId &&
                         of.Active &&
                         ((documentType == FirearmDocumentType.Document33112 && of.FirearmInventory.IsForm331012Firearm) || (documentType != FirearmDocumentType.Document33112 && firearmTypes.Contains(of.FirearmInventory.TypeOfAction.Trim().ToUpper()))) &&
-                        _getOutboundTransactionTypes.Contains(of.FirearmTransaction.TransactionType.Trim().ToUpper()) &&
+                        _outboundTransactionTypes.Contains(of.FirearmTransaction.TransactionType.Trim().ToUpper()) &&
                         of.FirearmTransaction.CustomerID != null &&
                         of.FirearmTransaction.TransferVendorID == null &&
                         of.DispositionDate >= startDate &&
