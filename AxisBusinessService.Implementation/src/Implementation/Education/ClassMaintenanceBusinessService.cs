@@ -237,9 +237,9 @@ namespace AxisBusinessService.Implementation.Education
 
 			// Each call sets one attribute on the product, giving every class product the same
 			// manufacturer, item and department.
-			SystemAttributeBusinessService.UpdateProduct(context, productEntity, "MANUFACTURER", "STORE");
-			SystemAttributeBusinessService.UpdateProduct(context, productEntity, "ITEM", "EDUCATIONAL CLASS");
-			SystemAttributeBusinessService.UpdateProduct(context, productEntity, "DEPARTMENT", "EDUCATIONAL CLASSES");
+			SystemAttributeBusinessService.UpdateProduct(context, productEntity, AxisConstantLibrary.ProductAttributeName.MANUFACTURER, "STORE");
+			SystemAttributeBusinessService.UpdateProduct(context, productEntity, AxisConstantLibrary.ProductAttributeName.ITEM, "EDUCATIONAL CLASS");
+			SystemAttributeBusinessService.UpdateProduct(context, productEntity, AxisConstantLibrary.ProductAttributeName.DEPARTMENT, "EDUCATIONAL CLASSES");
 
 			// The product is attached to the type rather than added on its own, so the single
 			// SaveChanges in UpdateClassType stores both rows together.

@@ -298,13 +298,13 @@ namespace AxisBusinessService.Implementation.InventoryManagement
         {
             switch (attributeName)
             {
-                case "DEPARTMENT":
+                case AxisConstantLibrary.ProductAttributeName.DEPARTMENT:
                     BulkUpdateDepartment(context, products, name);
                     break;
-                case "ITEM":
+                case AxisConstantLibrary.ProductAttributeName.ITEM:
                     BulkUpdateItem(context, products, name);
                     break;
-                case "MANUFACTURER":
+                case AxisConstantLibrary.ProductAttributeName.MANUFACTURER:
                     BulkUpdateManufacturer(context, products, name);
                     break;
             }
