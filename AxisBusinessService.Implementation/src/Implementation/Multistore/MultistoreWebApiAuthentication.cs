@@ -15,7 +15,7 @@ namespace AxisBusinessService.Implementation.Multistore
     /// Shared creation means one instance per container, so every consumer sees the same
     /// LoginResponse.
     /// </summary>
-    [Export("AccessTokenMultiStoreWebApi", typeof(IAccessToken))]
+    [Export(AxisConstantLibrary.AccessTokenDependencyKey.MULTISTORE_WEBAPI, typeof(IAccessToken))]
     [PartCreationPolicy(CreationPolicy.Shared)]
     class MultistoreWebapiAuthentication : AccessTokenBusinessServiceBase
     {

@@ -37,7 +37,7 @@ namespace AxisBusinessService.InventoryManagement.Implementation
             {
                 if (_webapiAuthenticationSvc == null)
                 {
-                    _webapiAuthenticationSvc = ServiceLocator.GetInstance<IAccessToken>("AccessTokenMultiStoreWebApi");
+                    _webapiAuthenticationSvc = ServiceLocator.GetInstance<IAccessToken>(AxisConstantLibrary.AccessTokenDependencyKey.MULTISTORE_WEBAPI);
                 }
 
                 return _webapiAuthenticationSvc;

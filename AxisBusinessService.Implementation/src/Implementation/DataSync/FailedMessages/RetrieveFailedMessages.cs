@@ -42,7 +42,7 @@ namespace AxisBusinessService.Implementation.DataSync.FailedMessages
         {
             get
             {
-                return _webapiAuthenticationSvc ?? (_webapiAuthenticationSvc = ServiceLocator.GetInstance<IAccessToken>("AccessTokenMultiStoreWebApi"));
+                return _webapiAuthenticationSvc ?? (_webapiAuthenticationSvc = ServiceLocator.GetInstance<IAccessToken>(AxisConstantLibrary.AccessTokenDependencyKey.MULTISTORE_WEBAPI));
             }
         }
 

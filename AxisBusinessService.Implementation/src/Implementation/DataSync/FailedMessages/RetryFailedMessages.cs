@@ -26,7 +26,7 @@ namespace AxisBusinessService.Implementation.DataSync.FailedMessages
         protected IAccessToken WebapiAuthenticationSvc
         {
             // Resolved lazily by name on first use, then reused.
-            get { return _webapiAuthenticationSvc ?? (_webapiAuthenticationSvc = ServiceLocator.GetInstance<IAccessToken>("AccessTokenMultiStoreWebApi")); }
+            get { return _webapiAuthenticationSvc ?? (_webapiAuthenticationSvc = ServiceLocator.GetInstance<IAccessToken>(AxisConstantLibrary.AccessTokenDependencyKey.MULTISTORE_WEBAPI)); }
         }
 
         public bool RetryAzureFailedMessages(List<string> messageIds)
