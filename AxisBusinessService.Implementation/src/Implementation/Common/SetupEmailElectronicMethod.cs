@@ -10,7 +10,7 @@ namespace AxisBusinessService.Implementation.Common
     /// The key for email method setups; a request of another type yields an empty to-address rather
     /// than an exception.
     /// </summary>
-    [Export("2000", typeof(ISetupElectronicMethod))]
+    [Export(AxisConstantLibrary.EnumElectronicMethodType.EMAIL, typeof(ISetupElectronicMethod))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class SetupEmailElectronicMethod : SetupElectronicMethodBase
     {

@@ -10,7 +10,7 @@ namespace AxisBusinessService.Implementation.Common
     /// FTP credentials and URL come from application config, not the request, so every vendor set
     /// up this way shares them; missing keys give null values.
     /// </summary>
-    [Export("1000", typeof(ISetupElectronicMethod))]
+    [Export(AxisConstantLibrary.EnumElectronicMethodType.FTP, typeof(ISetupElectronicMethod))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class SetupFTPElectronicMethod : SetupElectronicMethodBase
     {
