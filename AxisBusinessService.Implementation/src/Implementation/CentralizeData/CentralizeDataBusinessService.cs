@@ -224,7 +224,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
         {
             try
             {
-                DateTime companyDateLastRun = GetLastRun("CentralDataCompanyUpdateDateTime");
+                DateTime companyDateLastRun = GetLastRun(AxisConstantLibrary.KeyLookupName.CentralDataCompanyUpdateDateTime);
 
                 using (TALLARIOEntities context = new TALLARIOEntities())
                 {
@@ -234,7 +234,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
                     {
                         companyDateLastRun = company.UpdateDateTime;
                         var changedDate = companyDateLastRun.AddMilliseconds(1000 - companyDateLastRun.Millisecond);
-                        SetLastRun("CentralDataCompanyUpdateDateTime", "Centralize Data Company Update Date Time",
+                        SetLastRun(AxisConstantLibrary.KeyLookupName.CentralDataCompanyUpdateDateTime, AxisConstantLibrary.KeyLookupDescription.CentralDataCompanyUpdateDateTime,
                             changedDate);
                     }
                 }
@@ -277,7 +277,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
         {
             try
             {
-                DateTime storeDateLastRun = GetLastRun("CentralDataStoreUpdateDateTime");
+                DateTime storeDateLastRun = GetLastRun(AxisConstantLibrary.KeyLookupName.CentralDataStoreUpdateDateTime);
                 using (TALLARIOEntities context = new TALLARIOEntities())
                 {
                     CompanyStore companyStore = GetCompanyStore(context, storeDateLastRun);
@@ -286,7 +286,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
                     {
                         storeDateLastRun = companyStore.UpdateDateTime;
                         var changedDate = storeDateLastRun.AddMilliseconds(1000 - storeDateLastRun.Millisecond);
-                        SetLastRun("CentralDataStoreUpdateDateTime", "Centralize Data Store Update Date Time",
+                        SetLastRun(AxisConstantLibrary.KeyLookupName.CentralDataStoreUpdateDateTime, AxisConstantLibrary.KeyLookupDescription.CentralDataStoreUpdateDateTime,
                             changedDate);
                     }
                 }
@@ -343,7 +343,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
             try
             {
                 DateTime customerDateLastRun =
-                    !_centralDbAccount.CentralDbCustomerBaseline ? GetLastRun("CentralDataCustomerUpdateDateTime") : DateTime.MinValue;
+                    !_centralDbAccount.CentralDbCustomerBaseline ? GetLastRun(AxisConstantLibrary.KeyLookupName.CentralDataCustomerUpdateDateTime) : DateTime.MinValue;
                 while (true)
                 {
                     using (TALLARIOEntities context = new TALLARIOEntities())
@@ -359,13 +359,13 @@ namespace AxisBusinessService.Implementation.CentralizeData
                             if (SendCustomers(customerSubset))
                             {
                                 customerDateLastRun = lastCustomer.UpdateDateTime;
-                                SetLastRun("CentralDataCustomerUpdateDateTime", "Centralize Data Customer Update Date Time",
+                                SetLastRun(AxisConstantLibrary.KeyLookupName.CentralDataCustomerUpdateDateTime, AxisConstantLibrary.KeyLookupDescription.CentralDataCustomerUpdateDateTime,
                                     customerDateLastRun);
                             }
                             else throw new Exception("Unable to send, please check earlier log entries.");
                         }
                         customerDateLastRun = customerDateLastRun.AddMilliseconds(1000 - customerDateLastRun.Millisecond);
-                        SetLastRun("CentralDataCustomerUpdateDateTime", "Centralize Data Customer Update Date Time",
+                        SetLastRun(AxisConstantLibrary.KeyLookupName.CentralDataCustomerUpdateDateTime, AxisConstantLibrary.KeyLookupDescription.CentralDataCustomerUpdateDateTime,
                             customerDateLastRun);
                     }
                 }
@@ -459,7 +459,7 @@ namespace AxisBusinessService.Implementation.CentralizeData
             try
             {
                 DateTime productDateLastRun =
-                    !_centralDbAccount.CentralDbProductBaseline ? GetLastRun("CentralDataProductUpdateDateTime") : DateTime.MinValue;
+                    !_centralDbAccount.CentralDbProductBaseline ? GetLastRun(AxisConstantLibrary.KeyLookupName.CentralDataProductUpdateDateTime) : DateTime.MinValue;
 
                 using (TALLARIOEntities context = new TALLARIOEntities())
                 {
@@ -474,13 +474,13 @@ namespace AxisBusinessService.Implementation.CentralizeData
                         if (SendProducts(product))
                         {
                             productDateLastRun = lastProduct.UpdateDateTime;
-                            SetLastRun("CentralDataProductUpdateDateTime", "Centralize Data Product Update Date Time",
+                            SetLastRun(AxisConstantLibrary.KeyLookupName.CentralDataProductUpdateDateTime, AxisConstantLibrary.KeyLookupDescription.CentralDataProductUpdateDateTime,
                                 productDateLastRun);
                         }
                         else throw new Exception("Unable to send, please check earlier log entries.");
                     }
                     productDateLastRun = productDateLastRun.AddMilliseconds(1000 - productDateLastRun.Millisecond);
-                    SetLastRun("CentralDataProductUpdateDateTime", "Centralize Data Product Update Date Time",
+                    SetLastRun(AxisConstantLibrary.KeyLookupName.CentralDataProductUpdateDateTime, AxisConstantLibrary.KeyLookupDescription.CentralDataProductUpdateDateTime,
                                 productDateLastRun);
                 }
             }
