@@ -32,7 +32,7 @@ namespace AxisBusinessService.Implementation.Multistore
             // Uses the first value of the AxisWebAppUrl lookup list; if the list is empty, baseUrl
             // is null.
             string baseUrl = ServiceLocator.Current.GetInstance<IKeyValueBusinessService>().GetKeyValueLookupList("AxisWebAppUrl").FirstOrDefault();
-            var apiClient = ApiClient.Configure(baseUrl).SetRoute("token");
+            var apiClient = ApiClient.Configure(baseUrl).SetRoute(AxisConstantLibrary.WebApiRoutes.LOGIN);
             // Sends an OAuth-style password grant as form-encoded data to the token route.
             var result = apiClient.Post<FormUrlEncodedContent, LoginRequestResponse>(formEncodedContent);
 

@@ -86,7 +86,7 @@ namespace AxisBusinessService.InventoryManagement.Implementation
             // Uses the first AxisWebAppUrl value.
             var response = ApiClient
                 .Configure(Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IKeyValueBusinessService>().GetKeyValueLookupList("AxisWebAppUrl").FirstOrDefault())
-                .SetRoute("api/InventoryInformation", WebapiAuthenticationSvc.GetAccessToken())
+                .SetRoute(AxisConstantLibrary.WebApiRoutes.STORES_INVENTORY_INFORMATION_BY_UPC, WebapiAuthenticationSvc.GetAccessToken())
                 .Get<List<StoreInventoryInformation>>(requestParamers);
 
             if (string.IsNullOrEmpty(response.Error))

@@ -50,11 +50,11 @@ namespace AxisBusinessService.Implementation.DataSync.FailedMessages
         {
             // Store-level failures are always fetched; an HQ store also adds the company-wide list
             // after them.
-            var allFailedMessages = GetAzureFailedMessagesByStoreKey("api/FailedMessages/GetFailedMessages");
+            var allFailedMessages = GetAzureFailedMessagesByStoreKey(AxisConstantLibrary.WebApiRoutes.AZURE_FAILED_MESSAGES_RETRIEVE);
 
             if (_isHQStore)
             {
-                var hqFailedMessages = GetAzureFailedMessagesByCompanyId("api/FailedMessages/GetHQFailedMessages");
+                var hqFailedMessages = GetAzureFailedMessagesByCompanyId(AxisConstantLibrary.WebApiRoutes.AZURE_HQ_FAILED_MESSAGES_RETRIEVE);
                 // AddRange needs a non-null list, so this assumes the store-key call returned
                 // content.
                 allFailedMessages.AddRange(hqFailedMessages);
@@ -65,11 +65,11 @@ namespace AxisBusinessService.Implementation.DataSync.FailedMessages
 
         public List<FailedMessagesSummary> GetAzureArchivedFailedMessages()
         {
-            var allArchivedFailedMessages = GetAzureFailedMessagesByStoreKey("api/FailedMessages/GetArchivedFailedMessages");
+            var allArchivedFailedMessages = GetAzureFailedMessagesByStoreKey(AxisConstantLibrary.WebApiRoutes.AZURE_ARCHIVED_FAILED_MESSAGES_RETRIEVE);
 
             if (_isHQStore)
             {
-                var hqArchivedFailedMessages = GetAzureFailedMessagesByCompanyId("api/FailedMessages/GetHQArchivedFailedMessages");
+                var hqArchivedFailedMessages = GetAzureFailedMessagesByCompanyId(AxisConstantLibrary.WebApiRoutes.AZURE_HQ_ARCHIVED_FAILED_MESSAGES_RETRIEVE);
                 allArchivedFailedMessages.AddRange(hqArchivedFailedMessages);
             }
 
@@ -114,12 +114,12 @@ namespace AxisBusinessService.Implementation.DataSync.FailedMessages
         {
             // The status query string selects unresolved or archived errors from ServiceControl;
             // no access token is sent to it.
-            return GetLocalStoreFailedMessagesInternal("errors?status=unresolved");
+            return GetLocalStoreFailedMessagesInternal(AxisConstantLibrary.ServiceControlApiRoute.FAILED_MESSAGES_ROUTE);
         }
 
         public List<FailedMessagesSummary> GetLocalStoreArchivedFailedMessages()
         {
-            return GetLocalStoreFailedMessagesInternal("errors?status=archived");
+            return GetLocalStoreFailedMessagesInternal(AxisConstantLibrary.ServiceControlApiRoute.ARCHIVED_MESSAGES_ROUTE);
         }
 
         public List<FailedMessagesSummary> GetLocalStoreFailedMessagesInternal(string route)
@@ -143,7 +143,7 @@ namespace AxisBusinessService.Implementation.DataSync.FailedMessages
                 };
 
             var messageBody = ApiClient.Configure(Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IKeyValueBusinessService>().GetKeyValueLookupList("AxisWebAppUrl").FirstOrDefault())
-                                       .SetRoute("api/FailedMessages/GetMessageBody", WebapiAuthenticationSvc.GetAccessToken())
+                                       .SetRoute(AxisConstantLibrary.WebApiRoutes.RETRIEVE_MESSAGE_BODY, WebapiAuthenticationSvc.GetAccessToken())
                                        .Get<string>(request);
 
             return messageBody.Content;

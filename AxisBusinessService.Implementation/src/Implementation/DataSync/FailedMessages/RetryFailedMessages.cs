@@ -33,21 +33,21 @@ namespace AxisBusinessService.Implementation.DataSync.FailedMessages
         {
             // Cloud calls send the IDs as a POST body with a bearer token.
             return ApiClient.Configure(Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IKeyValueBusinessService>().GetKeyValueLookupList("AxisWebAppUrl").FirstOrDefault())
-                            .SetRoute("api/FailedMessages/RetryFailedMessages", WebapiAuthenticationSvc.GetAccessToken())
+                            .SetRoute(AxisConstantLibrary.WebApiRoutes.AZURE_RETRY_FAILED_MESSAGES, WebapiAuthenticationSvc.GetAccessToken())
                             .Post(messageIds);
         }
 
         public bool RetryLocalFailedMessages(List<string> messageIds)
         {
             return ApiClient.Configure(ConfigurationManager.AppSettings["ServiceControlAddress"])
-                            .SetRoute("errors/retry")
+                            .SetRoute(AxisConstantLibrary.ServiceControlApiRoute.RETRY_FAILED_MESSAGE_ROUTE)
                             .Post(messageIds);
         }
 
         public bool ArchiveAzureFailedMessages(List<string> messageIds)
         {
             return ApiClient.Configure(Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IKeyValueBusinessService>().GetKeyValueLookupList("AxisWebAppUrl").FirstOrDefault())
-                            .SetRoute("api/FailedMessages/ArchiveFailedMessages", WebapiAuthenticationSvc.GetAccessToken())
+                            .SetRoute(AxisConstantLibrary.WebApiRoutes.AZURE_ARCHIVE_FAILED_MESSAGES, WebapiAuthenticationSvc.GetAccessToken())
                             .Post(messageIds);
         }
 
@@ -56,7 +56,7 @@ namespace AxisBusinessService.Implementation.DataSync.FailedMessages
             // Local archive uses PATCH while local retry uses POST, each matching its
             // ServiceControl route.
             return ApiClient.Configure(ConfigurationManager.AppSettings["ServiceControlAddress"])
-                            .SetRoute("errors/archive")
+                            .SetRoute(AxisConstantLibrary.ServiceControlApiRoute.ARCHIVE_FAILED_MESSAGE_ROUTE)
                             .Patch(messageIds);
         }
     }
