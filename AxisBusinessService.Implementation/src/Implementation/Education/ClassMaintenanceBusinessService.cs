@@ -65,10 +65,8 @@ namespace AxisBusinessService.Implementation.Education
 		{
 			using (var context = new TALLARIOEntities())
 			{
-				var query = QueryClassTypeModels(context)
+				return QueryClassTypeModels(context)
 					.FirstOrDefault(x => x.ClassTypeID == classTypeID);
-
-				return query;
 			}
 		}
 
@@ -152,14 +150,12 @@ namespace AxisBusinessService.Implementation.Education
 			{
 				// Related product data is loaded eagerly because the context is disposed before
 				// the caller reads the entity.
-				var query = context.RangeClassTypes
+				return context.RangeClassTypes
 					.Include(x => x.Product)
 					.Include(x => x.Product.DepartmentAttribute)
 					.Include(x => x.Product.ItemAttribute)
 					.Include(x => x.Product.ManufacturerAttribute)
 					.FirstOrDefault(x => x.RangeClassTypeID == classTypeID);
-
-				return query;
 			}
 		}
 
@@ -250,10 +246,8 @@ namespace AxisBusinessService.Implementation.Education
 		{
 			using (var context = new TALLARIOEntities())
 			{
-				var query = GetClassDetailsModels(context)
+				return GetClassDetailsModels(context)
 					.FirstOrDefault(x => x.ClassDefinitionID == classID);
-
-				return query;
 			}
 		}
 
@@ -262,11 +256,9 @@ namespace AxisBusinessService.Implementation.Education
 			using (var context = new TALLARIOEntities())
 			{
 				// The class type is included because the context is disposed on return.
-				var query = context.RangeClassDefinitions
+				return context.RangeClassDefinitions
 					.Include(x => x.RangeClassType)
 					.FirstOrDefault(x => x.RangeClassDefinitionID == classID);
-
-				return query;
 			}
 		}
 
@@ -304,10 +296,8 @@ namespace AxisBusinessService.Implementation.Education
 
 		private RangeClassDefinition GetClassDetails(TALLARIOEntities context, long classDetailsID)
 		{
-			var query = context.RangeClassDefinitions
+			return context.RangeClassDefinitions
 								.FirstOrDefault(x => x.RangeClassDefinitionID == classDetailsID);
-
-			return query;
 		}
 
 		public IEnumerable<ClassDetailsModel> GetClassDetails(bool showHistorical)
