@@ -91,7 +91,7 @@ namespace AxisDataService.Implementation.FirearmServices
             // and runs inside the same database call.
             var validFirearmTypes = GetValidFirearmTypesQuery<string>(documentType);
 
-            var query = DataAccessService.NoTracking<OutboundFirearm>().Where(of =>
+            return DataAccessService.NoTracking<OutboundFirearm>().Where(of =>
                 of.StoreID == storeId
                 && of.Active
                 && ((documentType == FirearmDocumentType.Document33112 &&
@@ -103,8 +103,6 @@ namespace AxisDataService.Implementation.FirearmServices
                 && of.FirearmTransaction.TransferVendorID == null
                 && of.DispositionDate.Value >= startDate
                 && of.DispositionDate.Value < endDate);
-
-            return query;
         }
 
         private IQueryable<T> GetValidFirearmTypesQuery<T>(FirearmDocumentType documentType)
@@ -175,9 +173,7 @@ namespace AxisDataService.Implementation.FirearmServices
             // Only received serials with no inventory number yet are included, and the Union with
             // serials already in stock removes duplicates, so a serial both received and stocked
             // shows once.
-            var receivedSerial = DataAccessService.NoTracking<ReceivedSerialItem>().Where(x => x.Active && x.UPC == upc && x.InventoryNumber == null && x.Active && x.ReceivedItem.Active).Select(x => x.SerialNumber).ToList().Union(existingFirearms).Distinct().ToList();
-
-            return receivedSerial;
+            return DataAccessService.NoTracking<ReceivedSerialItem>().Where(x => x.Active && x.UPC == upc && x.InventoryNumber == null && x.Active && x.ReceivedItem.Active).Select(x => x.SerialNumber).ToList().Union(existingFirearms).Distinct().ToList();
         }
 
         /// <summary>
@@ -194,9 +190,7 @@ namespace AxisDataService.Implementation.FirearmServices
             var acceptableItems = DataAccessService.NoTracking<ReceivedSerialItem>().Where(x => x.Active && x.UPC == upc && x.ReceivedItem.Active);
             var existingSerialTracks = acceptableItems.Where(x => x.SerialTrack != null).Select(x => x.SerialTrack.SerialNumber).ToList();
             var receivedSerial = acceptableItems.Where(x => x.SerialTrackID == null).Select(x => x.SerialNumber).ToList();
-            var allApplicableSerials = existingSerialTracks.Union(receivedSerial).Distinct().ToList();
-
-            return allApplicableSerials;
+            return existingSerialTracks.Union(receivedSerial).Distinct().ToList();
         }
 
         /// <summary>

@@ -140,8 +140,7 @@ namespace AxisDataService.Implementation.KPIServices
                 previousDaysRollups.Select(x => x.NonTaxableSales).DefaultIfEmpty(decimal.Zero).Sum() + previousDaysRollups.Select(x => x.TaxExemptSales).DefaultIfEmpty(decimal.Zero).Sum();
             var cogs = data.Select(x => x.GrandTotalCOGS).DefaultIfEmpty(decimal.Zero).First() + previousDaysRollups.Select(x => x.COGS).DefaultIfEmpty(decimal.Zero).Sum();
             // Zero sales divides by 1 instead, so the result is then the negative of COGS.
-            var gpPercent = (salesAmount - cogs) / (salesAmount == decimal.Zero ? decimal.One : salesAmount);
-            return gpPercent;
+            return (salesAmount - cogs) / (salesAmount == decimal.Zero ? decimal.One : salesAmount);
         }
 
         /// <summary>

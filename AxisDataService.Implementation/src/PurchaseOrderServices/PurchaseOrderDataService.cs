@@ -44,7 +44,7 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
             var storeID = ApplicationSettingsHelper.GetStoreId();
 
             //The PoType of a PO can be Standard (UserCreated) or Direct (Generic)
-            var result = this.DataAccessService
+            return this.DataAccessService
                 .All<PurchaseOrder>()
                 .Include(i => i.PurchaseOrderDetails)
                 .Include(i => i.PurchaseOrderDetails.Select(pod => pod.InvoicedItem)) // Include related InvoicedItems
@@ -56,8 +56,6 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
                     && n.Faxed == null
                     && n.OtherTrx == null
                 ).ToList();
-
-            return result;
         }
 
         /// <summary>
@@ -71,7 +69,7 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
             var storeID = ApplicationSettingsHelper.GetStoreId();
 
 
-            var result = this.DataAccessService
+            return this.DataAccessService
                 .All<PurchaseOrderDetail>()
                 .Where(pod => pod.PurchaseOrder.Active
                     && pod.CompanyID == companyID
@@ -83,8 +81,6 @@ namespace AxisDataService.Implementation.PurchaseOrderServices
                     && (pod.PurchaseOrder.IgnoreQtyOnOrder != true ||
                         pod.PurchaseOrder.IgnoreQtyOnOrder == null)
                 ).ToList();
-
-            return result;
         }
 
         public void DeletePO(long purchaseOrderID, bool removeReceivedItems = false)

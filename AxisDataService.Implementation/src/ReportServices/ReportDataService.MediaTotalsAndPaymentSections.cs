@@ -92,7 +92,7 @@ namespace AxisDataService.Implementation.ReportServices
         /// </summary>
         public int GetTransactionCount(TALLARIOEntities db,DateTime startDate,DateTime endDate, string registerName = null)
         {
-            var transactionCount = (from transaction in db.Transactions.Where(x => registerName == null || x.UpdateMachineName == registerName)
+            return (from transaction in db.Transactions.Where(x => registerName == null || x.UpdateMachineName == registerName)
 
                                     where transaction.CompanyID == CompanyId
                                     && transaction.StoreID == StoreId
@@ -103,10 +103,6 @@ namespace AxisDataService.Implementation.ReportServices
                                     select transaction
 
                                  ).Count();
-
-
-
-            return transactionCount;
         }
 
         public SectionDetails GetLayawayPaymentsInfo(TALLARIOEntities db, DateTime startDate, DateTime endDate, string registerName = null)

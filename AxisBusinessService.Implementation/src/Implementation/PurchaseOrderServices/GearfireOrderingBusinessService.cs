@@ -288,8 +288,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             // HttpClient finally landed on after following redirects, and that URI becomes the
             // base for the next hop.
             var catalogGetFirstRedirect = GetCatalogRedirect(ApiCatalogUri, accessToken);
-            var catalogGetSecondRedirect = GetCatalogRedirect(catalogGetFirstRedirect, accessToken);
-            return catalogGetSecondRedirect;
+            return GetCatalogRedirect(catalogGetFirstRedirect, accessToken);
         }
 
         public static string GetCatalogRedirect(string baseUri, string accessToken)

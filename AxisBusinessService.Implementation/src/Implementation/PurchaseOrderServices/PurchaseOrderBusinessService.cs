@@ -151,8 +151,7 @@ namespace AxisBusinessService.Implementation.PurchaseOrderServices
             // zero-padded ID. Example: a date in 2024 on March 5 with ID 7 gives "240305-007-0",
             // and ID 12345 gives "240305-345-0". Orders whose IDs differ by a multiple of 1000 on
             // the same date get the same number.
-            string formattedPO = $"{po.PurchaseOrderDate.ToString("yyMMdd")}-{po.PurchaseOrderID.ToString("000").Substring(po.PurchaseOrderID.ToString("000").Length - 3)}-0";
-            return formattedPO;
+            return $"{po.PurchaseOrderDate.ToString("yyMMdd")}-{po.PurchaseOrderID.ToString("000").Substring(po.PurchaseOrderID.ToString("000").Length - 3)}-0";
         }
 
         private void SetPurchaseOrderInformation()

@@ -452,9 +452,8 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                 ExternalCustomerID = addExternalId ? csr.ExternalCustomerID : null,
                 ExternalSource = addExternalId ? csr.ExternalSource : null
             };
-            var customerId = ServiceLocator.GetInstance<ICustomerCreationService>()
+            return ServiceLocator.GetInstance<ICustomerCreationService>()
                 .CreateCustomer(customerModel).CustomerID;
-            return customerId;
         }
 
         private int GetShipToCustomerId()

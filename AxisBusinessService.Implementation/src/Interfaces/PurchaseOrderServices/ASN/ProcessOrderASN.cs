@@ -103,8 +103,7 @@ namespace AxisBusinessService.Interfaces.PurchaseOrderServices.ASN
 
         private PurchaseOrder GetPOByAckPONumber(string poNumber)
         {
-            var retVal = DataServiceUnitOfWork.ResolveDataService<IPurchaseOrderDataService>().GetPurchaseOrderByPONumber(poNumber);
-            return retVal;
+            return DataServiceUnitOfWork.ResolveDataService<IPurchaseOrderDataService>().GetPurchaseOrderByPONumber(poNumber);
         }
 
         private void CreatePOFromASN(PurchaseOrder purchaseOrder)
