@@ -112,7 +112,7 @@ namespace AxisBusinessService.Implementation.ReportServices
 
                     // Select runs against the same row objects, so the VoH and TurnValue set here
                     // also show up later in manufacturerSalesReportModels.
-                    var noData =  manufacturerSalesReportModels.Select((TModelType ims) =>
+                    var rowsWithTurnValues =  manufacturerSalesReportModels.Select((TModelType ims) =>
                     {
                         var manufacturerTurns = doSumFirstTest.Where(a => a.Manufacturer == ims.Manufacturer).FirstOrDefault();
                         if (manufacturerTurns != null)
@@ -195,12 +195,12 @@ namespace AxisBusinessService.Implementation.ReportServices
                             {
                                 // When a report row's manufacturer has no items-sold row with a
                                 // Quarter, its values fall back to zero.
-                                var resultOfManufacturerSales12Month2Inner = salesWithTwelveMonthTotals.Where(rt => ims.Manufacturer == rt.Manufacturer).FirstOrDefault();
-                                ims.QtySold = resultOfManufacturerSales12Month2Inner?.QtySold ?? 0;               
-                                ims.Sales = resultOfManufacturerSales12Month2Inner?.Sales ?? 0;                        
-                                ims.COGS = resultOfManufacturerSales12Month2Inner?.COGS ?? 0;           
-                                ims.TwelveMonthsSales = resultOfManufacturerSales12Month2Inner?.TwelveMonthsSales ?? 0;   
-                                ims.TwelveMonthCOGS = resultOfManufacturerSales12Month2Inner?.TwelveMonthCOGS ?? 0;      
+                                var manufacturerTotals = salesWithTwelveMonthTotals.Where(rt => ims.Manufacturer == rt.Manufacturer).FirstOrDefault();
+                                ims.QtySold = manufacturerTotals?.QtySold ?? 0;               
+                                ims.Sales = manufacturerTotals?.Sales ?? 0;                        
+                                ims.COGS = manufacturerTotals?.COGS ?? 0;           
+                                ims.TwelveMonthsSales = manufacturerTotals?.TwelveMonthsSales ?? 0;   
+                                ims.TwelveMonthCOGS = manufacturerTotals?.TwelveMonthCOGS ?? 0;      
                                 // When there are no turn values for the manufacturer, the average
                                 // value on hand falls back to zero.
                                 ims.TwelveMonthsAvgVoH = turnValues.Where(a => a.Key == ims.Manufacturer).FirstOrDefault()?.AvgValueOnHand ?? 0;
