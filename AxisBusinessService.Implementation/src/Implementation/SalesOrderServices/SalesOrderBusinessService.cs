@@ -968,7 +968,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
                         totalPayments > 0 ? TransactionTypeEnum.Sale.ToString() : TransactionTypeEnum.Return.ToString(),
                     TransactionID = trx.TransactionID
                 };
-                if (billTo != null && salesOrder.PaymentTypeID == (int)SalesOrderEnums.EnumPaymentType.House) // 6 = Account
+                if (billTo != null && salesOrder.PaymentTypeID == (int)SalesOrderEnums.EnumPaymentType.House)
                 {
                     var account = billTo.Accounts.First(a => a.CustomerID == trx.CustomerID && a.Active);
                     account.CurrentBalance += totalPayments;
