@@ -902,8 +902,7 @@ namespace VALSAVEX.Common.Payware
 			// A negative seed gives a negative remainder, which adds a minus sign inside the
 			// result.
 			var seedLastTwoDigits = (seed % 100);
-			var invoiceNumber = string.Concat(daysFromYearTwoThousand.ToString("00"), secondsFromStartOfDay.ToString("00000"), seedLastTwoDigits.ToString("00"));
-			return invoiceNumber;
+			return string.Concat(daysFromYearTwoThousand.ToString("00"), secondsFromStartOfDay.ToString("00000"), seedLastTwoDigits.ToString("00"));
 		}
 
 		/// <summary>
