@@ -248,12 +248,10 @@ namespace VALSAVEX.Common.Infrastructure.Excel
             var borderStyle = CellBorderStyle.Dotted;
             var borderColor = ThemableColor.FromArgb(255,0,0,0);
             var border = new CellBorder(borderStyle, borderColor);
-            var borders = new CellBorders
+            return new CellBorders
             {
                 Bottom = border
             };
-
-            return borders;
 
         }
         private CellBorders MediumBottomBorder()
@@ -261,12 +259,10 @@ namespace VALSAVEX.Common.Infrastructure.Excel
             var borderStyle = CellBorderStyle.Medium;
             var borderColor = ThemableColor.FromArgb(255, 0, 0, 0);
             var border = new CellBorder(borderStyle, borderColor);
-            var borders = new CellBorders
+            return new CellBorders
             {
                 Bottom = border
             };
-
-            return borders;
 
         }
         private void AutoSizeColumns(Worksheet worksheet)
