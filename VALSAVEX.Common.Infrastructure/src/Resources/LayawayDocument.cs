@@ -305,8 +305,7 @@ namespace VALSAVEX.Common.Infrastructure.Resources
                     );
                 }
 
-                Text cellText = new Text() {Text = colText};
-                run.Append(cellText);
+                run.Append(new Text() {Text = colText});
                 paragraph.Append(run);
                 tableCell.Append(paragraph);
                 tableRow.Append(tableCell);
