@@ -116,9 +116,7 @@ namespace Norrador.Wpf.UI.Controls.Dashboards
             majorTickList.AddRange(gaugeRanges.Select(range => range.Min));
             majorTickList.AddRange(gaugeRanges.Select(range => range.Max));
 
-            var finList = majorTickList.Distinct().OrderBy(x => x).ToList();
-
-            NorthScale.MajorTickList = finList;
+            NorthScale.MajorTickList = majorTickList.Distinct().OrderBy(x => x).ToList();
 
             UpdateNeedle();
         }
