@@ -38,7 +38,7 @@ namespace Axis.MessagingScheduler
         /// <summary>
         /// Gets the WebApiAuthentication.
         /// </summary>
-        protected IAccessToken WebapiAuthenticationSvc => _webApiAuthenticationSvc ?? (_webApiAuthenticationSvc = DorveTroLocator.GetInstance<IAccessToken>("AccessTokenMultiStoreWebApi"));
+        protected IAccessToken WebapiAuthenticationSvc => _webApiAuthenticationSvc ?? (_webApiAuthenticationSvc = DorveTroLocator.GetInstance<IAccessToken>(AxisConstantLibrary.AccessTokenDependencyKey.MULTISTORE_WEBAPI));
         #endregion
         #region Members
         /// <summary>
@@ -130,7 +130,7 @@ namespace Axis.MessagingScheduler
 
                 var response = ApiClient.Configure(ServiceLocator.Current.GetInstance<IKeyValueBusinessService>()
                                 .GetKeyValueLookupList("AxisWebAppUrl").FirstOrDefault())
-                    .SetRoute("api/ServiceControl/GetInactiveStores", WebapiAuthenticationSvc.GetAccessToken())
+                    .SetRoute(AxisConstantLibrary.WebApiRoutes.DATA_SYNC_INACTIVESTORES_BY_COMPANYID, WebapiAuthenticationSvc.GetAccessToken())
                     .Get<List<StoreDataSyncStatus>>();
 
                 // An API-reported error is shown to clients and logged but not e-mailed.
