@@ -189,20 +189,20 @@ namespace Axis.Shared.Common.Helpers
             // null becomes an empty string.
             switch (disctype)
             {
-                case "OVR":
-                    disctype = "Manual Override";
+                case AxisConstantLibrary.DiscountConstants.TypeOverride:
+                    disctype = AxisConstantLibrary.DiscountConstants.TypeReplacementOverride;
                     break;
-                case "MEM":
-                    disctype = "Membership";
+                case AxisConstantLibrary.DiscountConstants.TypeMembership:
+                    disctype = AxisConstantLibrary.DiscountConstants.TypeReplacementMembership;
                     break;
-                case "QTY":
-                    disctype = "Split Quantity";
+                case AxisConstantLibrary.DiscountConstants.TypeQuantity:
+                    disctype = AxisConstantLibrary.DiscountConstants.TypeReplacementQuantity;
                     break;
-                case "PRO":
-                    disctype = "Sale";
+                case AxisConstantLibrary.DiscountConstants.TypePromotion:
+                    disctype = AxisConstantLibrary.DiscountConstants.TypeReplacementSale;
                     break;
-                case "WEB":
-                    disctype = "Web Order";
+                case AxisConstantLibrary.DiscountConstants.TypeWeb:
+                    disctype = AxisConstantLibrary.DiscountConstants.TypeReplacementWeb;
                     break;
             }
 
