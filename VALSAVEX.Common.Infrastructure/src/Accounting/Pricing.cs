@@ -311,7 +311,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
                 membershipIncentiveProducts.AddRange(spiffProductAttrs);
             }
 
-            var discountInfo = new DiscountInfo { DiscountType = "MEM", NewPrice = item, RangePercentDiscount = 0, ClassPercentDiscount = 0 };
+            var discountInfo = new DiscountInfo { DiscountType = AxisConstantLibrary.DiscountConstants.TypeMembership, NewPrice = item, RangePercentDiscount = 0, ClassPercentDiscount = 0 };
 
             var membershipDiscountsQuery = context.Memberships
                 .Where(m => memberships.Contains(m.MembershipID))
@@ -508,7 +508,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
                 if (rangeTest < item)
                 {
                     discountInfo.NewPrice = rangeTest >= 0 ? Math.Round(rangeTest.Value, 2) : 0;
-                    discountInfo.DiscountReason = discountInfo.RangePercentDiscount > 0 ? "Range Percentage Discount" : "";
+                    discountInfo.DiscountReason = discountInfo.RangePercentDiscount > 0 ? AxisConstantLibrary.DiscountConstants.ReasonRangePercentage : "";
                     discountInfo.DiscountType = discountInfo.RangePercentDiscount > 0 ? discountInfo.DiscountType : "";
                     discountInfo.MembershipID = discountInfo.RangePercentMembershipId;
                     discountInfo.MembershipIncentiveID = null;
@@ -521,7 +521,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
             if (classTest < item)
             {
                 discountInfo.NewPrice = classTest >= 0 ? Math.Round(classTest.Value, 2) : 0;
-                discountInfo.DiscountReason = discountInfo.ClassPercentDiscount > 0 ? "Class Percentage Discount" : "";
+                discountInfo.DiscountReason = discountInfo.ClassPercentDiscount > 0 ? AxisConstantLibrary.DiscountConstants.ReasonClassPercentage : "";
                 discountInfo.DiscountType = discountInfo.ClassPercentDiscount > 0 ? discountInfo.DiscountType : "";
                 discountInfo.MembershipID = discountInfo.ClassPercentMembershipId;
                 discountInfo.MembershipIncentiveID = null;
@@ -574,7 +574,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
                 return null;
             }
 
-            var discountInfo = new DiscountInfo { DiscountType = "PRO" };
+            var discountInfo = new DiscountInfo { DiscountType = AxisConstantLibrary.DiscountConstants.TypePromotion };
 
             if (mostDollarDiscount != null)
             {
@@ -641,7 +641,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
                 return null;
             }
 
-            var discountInfo = new DiscountInfo { DiscountType = "QTY" };
+            var discountInfo = new DiscountInfo { DiscountType = AxisConstantLibrary.DiscountConstants.TypeQuantity };
 
             if (mostDollarDiscount != null)
             {
@@ -695,7 +695,7 @@ namespace VALSAVEX.Common.Infrastructure.Accounting
                 return null;
             }
 
-            return new DiscountInfo { DiscountType = "OVR", DiscountReason = orderDetail.DiscountReason, NewPrice = orderDetail.PriceCharged };
+            return new DiscountInfo { DiscountType = AxisConstantLibrary.DiscountConstants.TypeOverride, DiscountReason = orderDetail.DiscountReason, NewPrice = orderDetail.PriceCharged };
         }
 
         /// <summary>
