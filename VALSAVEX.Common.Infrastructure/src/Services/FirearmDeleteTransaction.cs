@@ -405,7 +405,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
                 // Only guns marked "New" change product quantity here, and only when the
                 // transaction has a linked Transaction. Used guns, and trades without one, leave
                 // the count alone.
-                if (ibfa.FirearmInventory.NewUsed == "New")
+                if (ibfa.FirearmInventory.NewUsed == AxisConstantLibrary.FirearmUsedStatus.NEW)
                 {
                     Product prod = ibfa.FirearmInventory.Product;
                     if (prod != null && ibfa.FirearmTransaction.Transaction != null)
@@ -437,7 +437,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
                                obfa.FirearmInventory.InventoryNumber, "O", "I", employeeId);
 
                 // The outbound side also touches quantity only for "New" guns.
-                if (obfa.FirearmInventory.NewUsed == "New")
+                if (obfa.FirearmInventory.NewUsed == AxisConstantLibrary.FirearmUsedStatus.NEW)
                 {
                     Product prod = obfa.FirearmInventory.Product;
                     if (prod != null)
@@ -647,7 +647,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
                                "Inactive", employeeId);
 
                 // Used consigned guns never change product quantity.
-                if (ibfa.FirearmInventory.NewUsed == "New")
+                if (ibfa.FirearmInventory.NewUsed == AxisConstantLibrary.FirearmUsedStatus.NEW)
                 {
                     Product prod = ibfa.FirearmInventory.Product;
                     if (prod != null)
@@ -744,7 +744,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
                 AddAuditRecord(context, companyId, storeId, "FirearmInventory", "Status",
                                ofa.FirearmInventory.InventoryNumber, "O", "I", employeeId);
 
-                if (ofa.FirearmInventory.NewUsed == "New")
+                if (ofa.FirearmInventory.NewUsed == AxisConstantLibrary.FirearmUsedStatus.NEW)
                 {
                     Product prod = ofa.FirearmInventory.Product;
                     if (prod != null)
@@ -936,7 +936,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
                 AddAuditRecord(context, companyId, storeId, "FirearmInventory", "Active",
                                ifa.FirearmInventory.InventoryNumber, "Active", "Inactive", employeeId);
 
-                if (ifa.FirearmInventory.NewUsed == "New")
+                if (ifa.FirearmInventory.NewUsed == AxisConstantLibrary.FirearmUsedStatus.NEW)
                 {
                     Product prod = ifa.FirearmInventory.Product;
                     if (prod != null)
@@ -1038,7 +1038,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
                 AddAuditRecord(context, companyId, storeId, "FirearmInventory", "Active",
                                ibfa.FirearmInventory.InventoryNumber, "Active", "Inactive", employeeId);
 
-                if (ibfa.FirearmInventory.NewUsed == "New")
+                if (ibfa.FirearmInventory.NewUsed == AxisConstantLibrary.FirearmUsedStatus.NEW)
                 {
                     Product prod = ibfa.FirearmInventory.Product;
                     if (prod != null)
@@ -1135,7 +1135,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
                                ibfa.FirearmInventory.InventoryNumber, "Active", "Inactive", employeeId);
 
                 // Used guns leave product quantity unchanged.
-                if (ibfa.FirearmInventory.NewUsed == "New")
+                if (ibfa.FirearmInventory.NewUsed == AxisConstantLibrary.FirearmUsedStatus.NEW)
                 {
                     Product prod = ibfa.FirearmInventory.Product;
                     if (prod != null)
