@@ -18,7 +18,7 @@ namespace AxisDataConversion.Implementation.OrderASNConversion
     /// Exported under the same contract name as the web-service acknowledgement converter, but for
     /// a different interface type, so the two resolve separately.
     /// </summary>
-    [Export("FenvenorPurchaseOrderWCF", typeof (IOrderASNConverterWCF))]
+    [Export(AxisConstantLibrary.ElectronicMethodName.FENVENOR_PURCHASEORDER_WCF, typeof (IOrderASNConverterWCF))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class FenvenorOrderASNConverterWCF : DataConversionBase, IOrderASNConverterWCF
     {

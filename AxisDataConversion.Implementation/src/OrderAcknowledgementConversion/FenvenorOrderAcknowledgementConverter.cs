@@ -17,7 +17,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
     /// <summary>
     /// Handles the fixed-width text acknowledgement; each non-empty line is one item record.
     /// </summary>
-    [Export("FenvenorPOAcknowlegement", typeof (IOrderAcknowledgementConverter))]
+    [Export(AxisConstantLibrary.ElectronicMethodName.FENVENOR_ACKNOWLEDGEMENT_FTP, typeof (IOrderAcknowledgementConverter))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class FenvenorOrderAcknowledgementConverter : DataConversionBase, IOrderAcknowledgementConverter
     {

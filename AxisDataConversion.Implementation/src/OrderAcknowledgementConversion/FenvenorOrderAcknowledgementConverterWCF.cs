@@ -23,7 +23,7 @@ namespace AxisDataConversion.Implementation.OrderAcknowledgementConversion
     /// Exported under the same name as the web-service ASN converter, but for a different
     /// interface.
     /// </summary>
-    [Export("FenvenorPurchaseOrderWCF", typeof (IOrderAcknowledgementConverterWCF))]
+    [Export(AxisConstantLibrary.ElectronicMethodName.FENVENOR_PURCHASEORDER_WCF, typeof (IOrderAcknowledgementConverterWCF))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class FenvenorOrderAcknowledgementConverterWCF : DataConversionBase, IOrderAcknowledgementConverterWCF
     {

@@ -15,7 +15,7 @@ namespace AxisDataConversion.Implementation.PurchaseOrderConversion
     /// <summary>
     /// Converts a PurchaseOrder entity into an Fenvenor specific format.
     /// </summary>
-    [Export("FenvenorPurchaseOrderFTP", typeof(IPurchaseOrderEntityConverter))]
+    [Export(AxisConstantLibrary.ElectronicMethodName.FENVENOR_PURCHASEORDER_FTP, typeof(IPurchaseOrderEntityConverter))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class FenvenorPurchaseOrderEntityConverter : DataConversionBase, IPurchaseOrderEntityConverter
     {

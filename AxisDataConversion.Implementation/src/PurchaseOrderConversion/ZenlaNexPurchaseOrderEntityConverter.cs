@@ -16,7 +16,7 @@ namespace AxisDataConversion.Implementation.PurchaseOrderConversion
     /// Converts a PurchaseOrder entity into an ZenlaNexSerice Order.
     /// This converter class is used for Fenvenor.
     /// </summary>
-    [Export("FenvenorPurchaseOrderWCF", typeof(IZenlaNexPurchaseOrderEntityConverter))]
+    [Export(AxisConstantLibrary.ElectronicMethodName.FENVENOR_PURCHASEORDER_WCF, typeof(IZenlaNexPurchaseOrderEntityConverter))]
     [PartCreationPolicy(CreationPolicy.NonShared)]
     public class ZenlaNexPurchaseOrderEntityConverter : DataConversionBase, IZenlaNexPurchaseOrderEntityConverter
     {
