@@ -95,14 +95,14 @@ namespace AldaRio.Implementation {
                 // An "Invalid Username" fault shows the endpoint is reachable, so this returns
                 // true and the remaining QA addresses are not tried. _client is still cleared, and
                 // the caller sees the credential error instead of a connection error.
-                if(ex.Message.Contains("Invalid Username")){
+                if(ex.Message.Contains(AxisConstantLibrary.ZenlaNexWCF.InvalidUsername)){
                     zenlaNexCredentials.ErrorCode = ErrorCodes.InvalidUsernameOrPassword;
-                    zenlaNexCredentials.ErrorMessage = "Invalid User Name or Password";
+                    zenlaNexCredentials.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.InvalidCredentialsMessage;
                 }
                 else {
                     endpointReachable = false;
                     zenlaNexCredentials.ErrorCode = ErrorCodes.ServiceClientNotAvailable;
-                    zenlaNexCredentials.ErrorMessage = "Web service client is not available.";
+                    zenlaNexCredentials.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.ClientNotOpenMessage;
                 }
                 // A failed probe never leaves a half-built client behind. SetupClient relies on
                 // _client being null to tell that every QA attempt failed.
@@ -164,7 +164,7 @@ namespace AldaRio.Implementation {
                 }
                 catch (Exception) {
                     orderCredentials.ErrorCode = ErrorCodes.ServiceClientNotAvailable;
-                    orderCredentials.ErrorMessage = "Web service client is not available.";
+                    orderCredentials.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.ClientNotOpenMessage;
                 }
             }
             return orderCredentials;
@@ -178,11 +178,11 @@ namespace AldaRio.Implementation {
             IZenlaNexCredentials orderCredentials = credentials;
             if (string.IsNullOrEmpty(orderCredentials.CustomerId)) {
                 orderCredentials.ErrorCode = ErrorCodes.UserNameWasNotProvided;
-                orderCredentials.ErrorMessage = "User Name was not provided.";
+                orderCredentials.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.CustIdNotPassedMessage;
             }
             else if (string.IsNullOrEmpty(orderCredentials.Password)) {
                 orderCredentials.ErrorCode = ErrorCodes.PasswordWasNotProvided;
-                orderCredentials.ErrorMessage = "Password was not provided.";
+                orderCredentials.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.PasswordNotPassedMessage;
             }
             return orderCredentials;
         }
@@ -230,12 +230,12 @@ namespace AldaRio.Implementation {
         private IPOSubmitResponse EvaluateSubmitExceptionMessage(string message, IPOSubmitResponse po) {
             IPOSubmitResponse poResponse = po;
             
-            if (message.Contains("Invalid Username")) {
-                poResponse.ErrorMessage = "Invalid User Name or Password";
+            if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.InvalidUsername)) {
+                poResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.InvalidCredentialsMessage;
                 poResponse.ErrorCode = ErrorCodes.InvalidUsernameOrPassword;
             }
-            else if(!message.Contains("Order received")) {
-                if (message.Contains("is a duplicate PO#")) {
+            else if(!message.Contains(AxisConstantLibrary.ZenlaNexWCF.OrderReceived)) {
+                if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.DuplicatePO)) {
                     poResponse.ErrorMessage = message;
                     poResponse.ErrorCode = ErrorCodes.DuplicatePO;
                 }
@@ -412,8 +412,8 @@ namespace AldaRio.Implementation {
         /// </summary>
         private IZenlaNexCredentials EvaluateRequestExceptionMessage(string message, IZenlaNexCredentials credentials) {
             IZenlaNexCredentials zenlaNexCredentials = credentials;
-            if (message.Contains("Invalid Username")) {
-                zenlaNexCredentials.ErrorMessage = "Invalid User Name or Password";
+            if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.InvalidUsername)) {
+                zenlaNexCredentials.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.InvalidCredentialsMessage;
                 zenlaNexCredentials.ErrorCode = ErrorCodes.InvalidUsernameOrPassword;
             }
             else {
@@ -430,28 +430,28 @@ namespace AldaRio.Implementation {
         /// </summary>
         private IAcknowledgementResponse EvaluateAcknowledgementExceptionMessage(string message, IAcknowledgementResponse response) {
             IAcknowledgementResponse acknowledgementResponse = response;
-            if(message.Contains("No acknowledgements found for requested time frame")) {
-                acknowledgementResponse.ErrorMessage = "No acknowledgements found for requested time frame";
+            if(message.Contains(AxisConstantLibrary.ZenlaNexWCF.NoAckForTimeframe)) {
+                acknowledgementResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.NoAckForTimeframe;
                 acknowledgementResponse.ErrorCode = ErrorCodes.NoAcknowledgementsForTimeFrame;
             }
-            else if (message.Contains("Invalid Username")) {
-                acknowledgementResponse.ErrorMessage = "Invalid User Name or Password";
+            else if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.InvalidUsername)) {
+                acknowledgementResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.InvalidCredentialsMessage;
                 acknowledgementResponse.ErrorCode = ErrorCodes.InvalidUsernameOrPassword;
             }
-            else if (message.Contains("Requested order not found")) {
-                acknowledgementResponse.ErrorMessage = "Requested order not found";
+            else if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.OrderNotFound)) {
+                acknowledgementResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.OrderNotFound;
                 acknowledgementResponse.ErrorCode = ErrorCodes.RequestedOrderNotFound;
             }
-            else if (message.Contains("The maximum message size quota for incoming messages")) {
-                acknowledgementResponse.ErrorMessage = "The maximum message size quota for incoming messages has been exceeded.";
+            else if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.MaximumMessageSizeExceeded)) {
+                acknowledgementResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.MaximumMessageSizeExceededMessage;
                 acknowledgementResponse.ErrorCode = ErrorCodes.MaxMessageSizeExceeded;
             }
-            else if (message.Contains("No acknowledgements available at this time")) {
-                acknowledgementResponse.ErrorMessage = "No acknowledgements available at this time";
+            else if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.NoAckAvailable)) {
+                acknowledgementResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.NoAckAvailable;
                 acknowledgementResponse.ErrorCode = ErrorCodes.NoAcknowledgementsAvailable;
             }
-            else if (message.Contains("The request channel timed out while waiting for a reply")) {
-                acknowledgementResponse.ErrorMessage = "The request channel timed out while waiting for a reply";
+            else if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.MaxTimeout)) {
+                acknowledgementResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.MaxTimeout;
                 acknowledgementResponse.ErrorCode = ErrorCodes.RequestChannelTimeOut;
             }
             else {
@@ -467,28 +467,28 @@ namespace AldaRio.Implementation {
         /// </summary>
         private IASNResponse EvaluateAsnExceptionMessage(string message, IASNResponse response) {
             IASNResponse asnResponse = response;
-            if (message.Contains("No ASNs found for requested time frame")) {
-                asnResponse.ErrorMessage = "No ASNs found for requested time frame";
+            if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.NoAsnForTimeframe)) {
+                asnResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.NoAsnForTimeframe;
                 asnResponse.ErrorCode = ErrorCodes.NoAsnsForTimeFrame;
             }
-            else if (message.Contains("Invalid Username")) {
-                asnResponse.ErrorMessage = "Invalid User Name or Password";
+            else if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.InvalidUsername)) {
+                asnResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.InvalidCredentialsMessage;
                 asnResponse.ErrorCode = ErrorCodes.InvalidUsernameOrPassword;
             }
-            else if (message.Contains("Requested order not found")) {
+            else if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.OrderNotFound)) {
                 asnResponse.ErrorMessage = "Requested order not found PO#: " + _requestedOrder;
                 asnResponse.ErrorCode = ErrorCodes.RequestedOrderNotFound;
             }
-            else if (message.Contains("The maximum message size quota for incoming messages")) {
-                asnResponse.ErrorMessage = "The maximum message size quota for incoming messages has been exceeded.";
+            else if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.MaximumMessageSizeExceeded)) {
+                asnResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.MaximumMessageSizeExceededMessage;
                 asnResponse.ErrorCode = ErrorCodes.MaxMessageSizeExceeded;
             }
-            else if (message.Contains("No ASNs available at this time")) {
-                asnResponse.ErrorMessage = "No ASNs available at this time";
+            else if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.NoAsnAvailable)) {
+                asnResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.NoAsnAvailable;
                 asnResponse.ErrorCode = ErrorCodes.NoAsnsAvailable;
             }
-            else if (message.Contains("The request channel timed out while waiting for a reply")) {
-                asnResponse.ErrorMessage = "The request channel timed out while waiting for a reply";
+            else if (message.Contains(AxisConstantLibrary.ZenlaNexWCF.MaxTimeout)) {
+                asnResponse.ErrorMessage = AxisConstantLibrary.ZenlaNexWCF.MaxTimeout;
                 asnResponse.ErrorCode = ErrorCodes.RequestChannelTimeOut;
             }
             else {                
