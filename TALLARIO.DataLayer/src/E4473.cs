@@ -2097,7 +2097,7 @@ namespace TALLARIO.DataLayer
         /// </summary>
         public bool IsHistory
         {
-            get { return DISPOSITION == "NICS APPROVED" || DISPOSITION == "DEALER APPROVED"; }
+            get { return DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.NicsApproved || DISPOSITION == AxisConstantLibrary.E4473DispositionStatus.DealerApproved; }
         }
 
         /// <summary>
