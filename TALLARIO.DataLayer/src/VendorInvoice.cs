@@ -236,7 +236,7 @@ namespace TALLARIO.DataLayer
             {
                 bool allowed = true;
 
-                if (InvoiceStatus == 6)
+                if (InvoiceStatus == (byte)AxisConstantLibrary.InvoiceStatus.Ignore)
                 {
                     allowed = false;
                 }
