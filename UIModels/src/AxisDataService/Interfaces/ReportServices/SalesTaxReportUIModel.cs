@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
 using UIModels;
+using AxisConstantLibrary.Enums;
 
 namespace AxisDataService.Interfaces.ReportServices
 {
@@ -157,6 +158,6 @@ namespace AxisDataService.Interfaces.ReportServices
         /// Rate type 0 shows the rate with five decimals, e.g. 0.0725 as "7.25000 %"; otherwise
         /// TaxAmount is shown as currency.
         /// </summary>
-        public string TaxRateString { get { return RateType == 0 ? $"{TaxRate:P5}" : $"{TaxAmount:C}"; } }
+        public string TaxRateString { get { return RateType == (int)TaxRateTypeEnum.Percent ? $"{TaxRate:P5}" : $"{TaxAmount:C}"; } }
     }
 }
