@@ -214,7 +214,7 @@ namespace TALLARIO.DataLayer
 
             // Id is cast explicitly to int. CompanyID, StoreID and the audit fields are not taken
             // from the model and keep their defaults of 0, DateTime.MinValue and an empty string.
-            var data = new CaseQuantity()
+            return new CaseQuantity()
             {
                 CaseQuantityID = (int)model.Id,
                 UnitUPC = model.UnitUpc,
@@ -222,15 +222,13 @@ namespace TALLARIO.DataLayer
                 UnitQuantity = model.UnitQuantity,
                 Active = model.Active
             };
-
-            return data;
         }
 
         public CaseQuantityModel ConvertToModel()
         {
             // Sends only the key, the two UPCs, the quantity and Active; company, store and audit
             // values stay on the entity.
-            var model = new CaseQuantityModel()
+            return new CaseQuantityModel()
             {
                 Id = CaseQuantityID,
                 UnitUpc = UnitUPC,
@@ -238,8 +236,6 @@ namespace TALLARIO.DataLayer
                 UnitQuantity = UnitQuantity,
                 Active = Active
             };
-
-            return model;
         }
 
         public void UpdateEntity(CaseQuantityModel model)

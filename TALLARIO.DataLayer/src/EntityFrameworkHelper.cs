@@ -209,7 +209,7 @@ namespace TALLARIO.DataLayer
                     break;
             }
 
-            var audit = new AuditableMods()
+            return new AuditableMods()
             {
                 ActionType = (int)actionType,
                 StoreId = CompanyStoreSettings.StoreId,
@@ -222,8 +222,6 @@ namespace TALLARIO.DataLayer
                 UpdateDateTime = auditTime,
                 UpdateMachineName = Environment.MachineName
             };
-
-            return audit;
         }
 
         /// <summary>

@@ -242,7 +242,7 @@ namespace TALLARIO.DataLayer
         {
             // PODetailType is stored as a short and turned into PurchaseOrderType by the EnumParse
             // helper; ConvertToEntity and UpdateEntity cast it back to short.
-            var model = new AxisBusinessService.Model.DataModels.PurchaseOrderDetailModel
+            return new AxisBusinessService.Model.DataModels.PurchaseOrderDetailModel
             {
                 Id = PurchaseOrderDetailID,
                 UPC = UPC,
@@ -268,8 +268,6 @@ namespace TALLARIO.DataLayer
                 ExtEstimatedCost = EstimatedExtension,
                 VendorId = PurchaseOrder.VendorID
             };
-
-            return model;
         }
 
         /// <summary>

@@ -27,13 +27,11 @@ namespace TALLARIO.DataLayer {
         /// </summary>
         public SalesOrderTaxTypeModel ConvertToModel()
         {
-            var model = new SalesOrderTaxTypeModel()
+            return new SalesOrderTaxTypeModel()
                             {
                                 SalesOrderID = this.SalesOrderID,
                                 TaxTypeId = this.TaxTypeID
                             };
-
-            return model;
         }
         #endregion
 

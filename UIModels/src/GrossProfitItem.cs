@@ -78,10 +78,8 @@ namespace UIModels
             get
             {
                 // This reads the unrounded _price, not the rounded Price property.
-                var gp = Math.Round(
+                return Math.Round(
                         (GrossProfitCalculator.GetGrossProfitMargin(_price, Cost) * 100), 2);
-
-                return gp;
             }
 
             set

@@ -145,7 +145,7 @@ namespace UIModels
         /// </summary>
         public SpecialOrderDetailModel ToSpecialOrderDetailModel()
         {
-            SpecialOrderDetailModel newSpecialOrderDetail = new SpecialOrderDetailModel()
+            return new SpecialOrderDetailModel()
             {
                 CustomerName = this.CustomerName,
                 IsOrdered = this.Ordered,
@@ -157,7 +157,6 @@ namespace UIModels
                 UPC = this.UPC,
                 Id = this.SpecialOrderDetailId,
             };
-            return newSpecialOrderDetail;
         }
         #endregion
 

@@ -24,7 +24,7 @@ namespace UITranslators
 
             // Field names differ between the two models (UPC casing and the description name), so
             // both directions must be kept in step.
-            CaseQuantityModel businessModel = new CaseQuantityModel
+            return new CaseQuantityModel
             {
                 Id = uiModel.Id,
                 UnitQuantity = uiModel.UnitQuantity,
@@ -33,8 +33,6 @@ namespace UITranslators
                 UnitDescription = uiModel.UnitProductDescription,
                 Active = uiModel.Active
             };
-
-            return businessModel;
         }
 
         /// <summary>
@@ -51,7 +49,7 @@ namespace UITranslators
                 return null;
             }
 
-            CaseQuantity uiModel = new CaseQuantity
+            return new CaseQuantity
             {
                 Id = model.Id,
                 UnitQuantity = model.UnitQuantity,
@@ -60,8 +58,6 @@ namespace UITranslators
                 UnitProductDescription = model.UnitDescription,
                 Active = model.Active
             };
-
-            return uiModel;
         }
     }
 }

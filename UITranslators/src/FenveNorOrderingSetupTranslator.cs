@@ -34,15 +34,13 @@ namespace UITranslators
 
             // The stored password is wrapped in a secure string for the screen model, and
             // ToBusinessModel decodes it back.
-            FenveNorOrderingSetupUIModel uiModel = new FenveNorOrderingSetupUIModel
+            return new FenveNorOrderingSetupUIModel
             {
                 Id = electronicMethodModel.ElectronicMethodID,
                 UserId = parsedInfo.UserId,
                 SecurePassword = SecureStringHelper.EncodeSecureString(parsedInfo.Password),
                 Test = parsedInfo.Test
             };
-
-            return uiModel;
         }
 
         /// <summary>
@@ -68,14 +66,12 @@ namespace UITranslators
                 Test = fenveNorOrderingSetupUi.Test
             };
 
-            ElectronicMethodModel businessModel = new ElectronicMethodModel
+            return new ElectronicMethodModel
             {
                 ElectronicMethodID = fenveNorOrderingSetupUi.Id,
                 CommunicationSettings = ElectronicMethodConnectionSettingsHelper.BuildWCFCommunicationSettingsString(
                     wcfConnectionInfo)
             };
-
-            return businessModel;
         }
 
     }

@@ -21,7 +21,7 @@ namespace UITranslators
                 return null;
             }
 
-            FirearmInventory uiModel = new FirearmInventory
+            return new FirearmInventory
             {
                 Id = model.Id,
                 InventoryNumber = model.InventoryNumber,
@@ -50,8 +50,6 @@ namespace UITranslators
                 IsForm331012Firearm = model.IsForm331012Firearm,
                 IsManufacturingBoundBook = model.IsManufacturingBoundBook
             };
-
-            return uiModel;
         }
 
         /// <summary>
@@ -69,7 +67,7 @@ namespace UITranslators
 
             // Inventory number and firearm description are not copied back, so a round trip leaves
             // them at their defaults in the business model.
-            FirearmInventoryModel model = new FirearmInventoryModel
+            return new FirearmInventoryModel
             {
                 Id = uiModel.Id,
                 Manufacturer = uiModel.Manufacturer,
@@ -96,8 +94,6 @@ namespace UITranslators
                 IsForm331012Firearm = uiModel.IsForm331012Firearm,
                 IsManufacturingBoundBook = uiModel.IsManufacturingBoundBook
             };
-
-            return model;
         }
 
         /// <summary>
@@ -113,7 +109,7 @@ namespace UITranslators
                 return null;
             }
 
-            SerialTrackModel trackModel = new SerialTrackModel
+            return new SerialTrackModel
             {
                 Id = uiModel.Id,
                 Manufacturer = uiModel.Manufacturer,
@@ -123,8 +119,6 @@ namespace UITranslators
                 ProductId = uiModel.ProductID,
                 CustomerName = uiModel.CustomerName
             };
-
-            return trackModel;
         }
     }
 }

@@ -28,7 +28,7 @@ namespace UITranslators
 
             // All five fields map one to one in both directions, so a round trip keeps them
             // unchanged.
-            FirearmProductUIModel uiModel = new FirearmProductUIModel
+            return new FirearmProductUIModel
             {
                 Id = model.Id,
                 Upc = model.Upc,
@@ -36,8 +36,6 @@ namespace UITranslators
                 Active = model.Active,
                 IsUserDefinedUPCActive = model.IsUserDefinedUPCActive
             };
-
-            return uiModel;
         }
 
         /// <summary>
@@ -53,7 +51,7 @@ namespace UITranslators
                 return null;
             }
 
-            FirearmProductModel businessModel = new FirearmProductModel
+            return new FirearmProductModel
             {
                 Id = firearm.Id,
                 Upc = firearm.Upc,
@@ -61,8 +59,6 @@ namespace UITranslators
                 Active = firearm.Active,
                 IsUserDefinedUPCActive = firearm.IsUserDefinedUPCActive
             };
-
-            return businessModel;
         }
     }
 }

@@ -25,7 +25,7 @@ namespace UITranslators
 
             // The three list properties must be non-null for ToList; a missing price becomes 0,
             // while other nullable values pass through unchanged and ExtCost is not copied back.
-            InvoicedItem uiModel = new InvoicedItem
+            return new InvoicedItem
             {
                 Id = model.InvoiceItemId,
                 PurchaseOrderDetailIdList = model.PurchaseOrderDetailIdList.ToList(),
@@ -50,8 +50,6 @@ namespace UITranslators
                 LastCost = model.LastCost,
                 Price = model.Price ?? 0
             };
-
-            return uiModel;
         }
     }
 }

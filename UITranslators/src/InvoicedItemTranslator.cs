@@ -26,7 +26,7 @@ namespace UITranslators
 
             // The purchase order detail id list is copied into a new list, so it must be non-null;
             // UPC is not copied in this direction although ToBusinessModel sets it.
-            InvoicedItem uiModel = new InvoicedItem
+            return new InvoicedItem
             {
                 Id = model.Id,
                 PurchaseOrderDetailIdList = model.PurchaseOrderDetailIdList.ToList(),
@@ -38,8 +38,6 @@ namespace UITranslators
                 Active = model.Active,
                 ShippingCost = model.ShippingCost
             };
-
-            return uiModel;
         }
 
         /// <summary>
@@ -57,7 +55,7 @@ namespace UITranslators
 
             // The id list is copied into a new list, so later edits to the UI list do not change
             // this model.
-            InvoiceItemModel model = new InvoiceItemModel
+            return new InvoiceItemModel
             {
                 Id = uiModel.Id,
                 PurchaseOrderDetailIdList = uiModel.PurchaseOrderDetailIdList.ToList(),
@@ -70,8 +68,6 @@ namespace UITranslators
                 ShippingCost = uiModel.ShippingCost,
                 UPC = uiModel.UPC
             };
-
-            return model;
         }
 
         /// <summary>
@@ -89,7 +85,7 @@ namespace UITranslators
 
             // All three list properties are copied with ToList and must be non-null;
             // ProductDescription maps to Description.
-            InvoiceItemProductInfoView model = new InvoiceItemProductInfoView
+            return new InvoiceItemProductInfoView
             {
                 VendorInvoiceId = uiModel.VendorInvoiceId,
                 InvoiceItemId = uiModel.Id,
@@ -115,8 +111,6 @@ namespace UITranslators
                 ExtCost = uiModel.ExtCost,
                 VendorOrderNumberList = uiModel.VendorOrderNumberList.ToList()
             };
-
-            return model;
         }
     }
 }

@@ -79,7 +79,7 @@ namespace UITranslators
 
             // AdditionalProperties is assigned by reference here, unlike ToBusinessModel, so the
             // spreadsheet row and the business model share one collection.
-            var model = new ProductImport
+            return new ProductImport
             {
                 Active = productImportModel.Active.ToExcelBooleanValue(),
                 IsAutoOrder = StringReplacers.ReplaceAutoOrderUI(productImportModel.IsAutoOrder),
@@ -109,8 +109,6 @@ namespace UITranslators
                 ItemAttribute = productImportModel.ItemAttribute,
                 AdditionalProperties = productImportModel.AdditionalProperties,
             };
-
-            return model;
         }
         #endregion
     }

@@ -68,7 +68,7 @@ namespace UITranslators
         public static VendorInvoiceModel ToBusinessModel(this UIModels.Receiving.PurchaseOrderInvoice uiModel)
         {
             if (uiModel == null) return null;
-            VendorInvoiceModel model = new VendorInvoiceModel
+            return new VendorInvoiceModel
             {
                 Id = uiModel.Id,
                 InvoiceReferenceNumber = uiModel.InvoiceReferenceNumber,
@@ -77,7 +77,6 @@ namespace UITranslators
                 InvoiceUnappliedDiscountAmount = uiModel.InvoiceUnappliedDiscountAmount,
                 InvoiceDueDate = uiModel.InvoiceDueDate,
             };
-            return model;
         }
 
         /// <summary>
@@ -87,7 +86,7 @@ namespace UITranslators
         public static VendorInvoice ToUIModel(this VendorInvoiceModel model)
         {
             if (model == null) return null;
-            var vendorInvoice = new VendorInvoice
+            return new VendorInvoice
             {
                 Id = model.Id,
                 VendorID = (int)model.VendorId,
@@ -112,8 +111,6 @@ namespace UITranslators
                 Children = model.Children.Select(a => a.ToUIModel()).ToList(),
                 InvoicedItems = model.InvoicedItems.Select(ii => ii.ToUIModel()).ToList()
             };
-           
-            return vendorInvoice;
         }
     }
 }

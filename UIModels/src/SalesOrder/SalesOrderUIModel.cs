@@ -1075,7 +1075,7 @@ namespace UIModels.SalesOrder
         /// </summary>
         public static SalesOrderModel ToModel(SalesOrderUIModel model)
         {
-            var orderModel = new SalesOrderModel
+            return new SalesOrderModel
             {
                 Id = model.SalesOrderID,
                 SalesOrderNumber = model.SalesOrderNumber,
@@ -1132,8 +1132,6 @@ namespace UIModels.SalesOrder
                 TransactionID = model.TransactionID,
                 Prepaid = model.Prepaid,
             };
-
-            return orderModel;
         }
 
         /// <summary>

@@ -101,7 +101,7 @@ namespace AxisReports.Translators
 
             // Model, part numbers and the firearm description are copied only in this overload;
             // the serial track overload leaves them unset.
-            SerializedItemDetailReportModel serializedItemDetailReportModel = new SerializedItemDetailReportModel()
+            return new SerializedItemDetailReportModel()
             {
                 UPC = model.UPC,
                 CustomerName = model.CustomerName,
@@ -113,8 +113,6 @@ namespace AxisReports.Translators
                 ManufacturerPartNumber = model.ManufacturerNbr,
                 VendorPartNumber = model.VendorPartNumber,
             };
-
-            return serializedItemDetailReportModel;
         }
 
         /// <summary>
@@ -132,7 +130,7 @@ namespace AxisReports.Translators
 
             // Serial tracks carry only one description, so it fills both the description and the
             // serialized description columns.
-            SerializedItemDetailReportModel serializedItemDetailReportModel = new SerializedItemDetailReportModel()
+            return new SerializedItemDetailReportModel()
             {
                 UPC = model.UPC,
                 CustomerName = model.CustomerName,
@@ -141,8 +139,6 @@ namespace AxisReports.Translators
                 SerialNumber = model.SerialNumber,
                 SerializedDescription = model.Description
             };
-
-            return serializedItemDetailReportModel;
         }
 
         /// <summary>
