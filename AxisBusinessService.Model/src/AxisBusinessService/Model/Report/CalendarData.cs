@@ -1,7 +1,8 @@
 namespace AxisBusinessService.Model.Report
 {
     /// <summary>
-    /// Holds 13 slots, allocated empty. The use of the extra slot is not shown here.
+    /// Holds 13 slots, allocated empty; the sales report fills indexes 0 (the month a year before
+    /// the report date) to 12 (the report date's month).
     /// </summary>
     public class CalendarData<T>
     {
