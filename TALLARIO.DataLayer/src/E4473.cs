@@ -1208,7 +1208,7 @@ namespace TALLARIO.DataLayer
             }
         }
         /// <summary>
-        /// IsHistory compares this text against two exact literals, so a value with different case
+        /// IsHistory compares this text against two exact disposition constants, so a value with different case
         /// or spacing counts as not approved. Setting it raises a notification for DISPOSITION
         /// only, so a view bound to IsHistory is not told that the flag may have changed.
         /// </summary>
