@@ -36,7 +36,7 @@ namespace AxisBusinessService.Implementation.DataSync.FailedMessages
         /// Read from config when the type is first used; a missing or non-boolean value makes that
         /// first use fail with a type initialisation error.
         /// </summary>
-        private static bool _isHQStore = bool.Parse(ConfigurationManager.AppSettings["IsHQStore"]);
+        private static bool _isHQStore = bool.Parse(ConfigurationManager.AppSettings[AxisConstantLibrary.ApplicationSettingName.IS_HQSTORE]);
 
         protected IAccessToken WebapiAuthenticationSvc
         {
