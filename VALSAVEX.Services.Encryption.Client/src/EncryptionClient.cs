@@ -90,8 +90,9 @@ namespace VALSAVEX.Services.Encryption.Client
 		{
 			try
 			{
-				// check to see if the string is base64.  if so, don't encrypt it
+				// check to see if the string is base64 and decrypts.  if so, it's already encrypted: don't encrypt it
 				Convert.FromBase64String(s);
+				Decrypt(s, null);
 				return s;
 			}
 			catch (Exception)

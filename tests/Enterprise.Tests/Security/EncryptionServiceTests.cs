@@ -67,6 +67,19 @@ namespace Enterprise.Tests.Security
         }
 
         [Fact]
+        public void CheckAndEncryptEncryptsPlainTextShapedLikeBase64()
+        {
+            OwnDomain.Run(() =>
+            {
+                var client = new EncryptionClient();
+                var encrypted = client.CheckAndEncrypt("abcd1234");
+
+                Assert.NotEqual("abcd1234", encrypted);
+                Assert.Equal("abcd1234", client.CheckAndDecrypt(encrypted));
+            });
+        }
+
+        [Fact]
         public void DataLayerDecryptsTheConnectionStringTheServiceEncrypted()
         {
             const string plain = "data source=127.0.0.1;initial catalog=TALLARIO;integrated security=True";
