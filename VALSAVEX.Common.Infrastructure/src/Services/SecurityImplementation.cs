@@ -5,7 +5,6 @@ using TALLARIO.DataLayer;
 using AxisExceptionTypes;
 using VALSAVEX.Common.Infrastructure.Entities;
 using VALSAVEX.Common.Infrastructure.Security;
-using VALSAVEX.Services.Encryption.Client;
 using Microsoft.Practices.EnterpriseLibrary.Common.Configuration;
 using Microsoft.Practices.EnterpriseLibrary.Security.Cryptography;
 
@@ -47,7 +46,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
                 var cryptoProvider = EnterpriseLibraryContainer.Current.GetInstance<CryptographyManager>();
 
                 info.PasswordHashed = cryptoProvider.CreateHash(HashProvider, password);
-                info.PasswordEncrypted = cryptoProvider.EncryptSymmetric(EncryptionProvider, password);
+                info.PasswordEncrypted = string.Empty;
                 info.PasswordDate = DateTime.Now;
 
                 context.SaveChanges();
@@ -58,8 +57,6 @@ namespace VALSAVEX.Common.Infrastructure.Services
 
         public bool ChangePassword(int employeeId, string oldPassword, string newPassword, int passwordPolicyLastUsed)
         {
-            var encryption = new EncryptionClient();
-
             using (TALLARIOEntities context = new TALLARIOEntities())
             {
                 var info =
@@ -110,7 +107,7 @@ namespace VALSAVEX.Common.Infrastructure.Services
                 }
 
                 info.PasswordHashed = passwordHashed;
-                info.PasswordEncrypted = encryption.Encrypt(newPassword, EncryptionProvider);
+                info.PasswordEncrypted = string.Empty;
                 info.PasswordDate = DateTime.Now;
 
                 var newPasswordSaved = new PasswordHistory()
