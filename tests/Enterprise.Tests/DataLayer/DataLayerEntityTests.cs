@@ -1,4 +1,5 @@
 using System;
+using AxisBusinessService.Model.Enums;
 using TALLARIO.DataLayer;
 using Xunit;
 
@@ -24,6 +25,15 @@ namespace Enterprise.Tests.DataLayer
             var rangeClass = new RangeClassDefinition { ContactPhone = "call me" };
 
             Assert.Equal("Invalid contact phone specified", rangeClass["ContactPhone"]);
+        }
+
+        [Fact]
+        public void VendorSalesOrderTotalsTheOrderedQuantity()
+        {
+            var order = new SalesOrder { OrderType = (byte)SalesOrderEnums.EnumSalesOrderType.Vendor };
+            order.SalesOrderDetails.Add(new SalesOrderDetail { SalesOrder = order, Active = true, PriceCharged = 10m, QtyOrdered = 3, QtyShipped = 1 });
+
+            Assert.Equal(30m, order.ConvertToModel().ProductTotal);
         }
     }
 }
