@@ -3,11 +3,11 @@
  * sale, inventory and cost-of-goods-sold accounts, and raises PropertyChanged so bound views
  * refresh. The stored properties raise a notification on every assignment. The mapping properties
  * raise one only when the value actually changes. Assigning AcBeingMapped drives the main path:
- * SetMappedToSelectedAc reads that account's type, writes its ID into the matching slot
- * (SaleAccountID, InventoryAccountID or COGSAccountID) and records it in AccountIDCatMappedTo.
- * SetMappedAc and UnMap change a slot and then run the same routine. Derived getters such as
- * QbPtAccountName, AcCatMapping and AccountMappingIsNotCompleted recompute from those slots and
- * accounts on every read.
+ * SetMappedToSelectedAc reads that account's type, sets IsMappedToSelectedAc when the matching
+ * slot (SaleAccountID, InventoryAccountID or COGSAccountID) holds its ID and records the ID in
+ * AccountIDCatMappedTo. SetMappedAc and UnMap change a slot and then run the same routine.
+ * Derived getters such as QbPtAccountName, AcCatMapping and AccountMappingIsNotCompleted
+ * recompute from those slots and accounts on every read.
  */
 using TALLARIO.DataLayer.Interfaces;
 using System;
@@ -279,11 +279,11 @@ namespace TALLARIO.DataLayer
             get { return _acBeingMapped; }
             set
             {
-                // Acts only when the reference changes. It then routes the new account's ID into
-                // the slot for its type. For example, an INCOME account with ID 7 sets
-                // SaleAccountID and AccountIDCatMappedTo to 7. It notifies QbPtAccountName but not
-                // AcBeingMapped itself. Assigning null leaves every slot and AccountIDCatMappedTo
-                // as they were.
+                // Acts only when the reference changes. It then checks the slot for the new
+                // account's type. For example, an INCOME account with ID 7 sets
+                // IsMappedToSelectedAc when SaleAccountID is 7, and AccountIDCatMappedTo to 7. It
+                // notifies QbPtAccountName but not AcBeingMapped itself. Assigning null leaves
+                // every slot, IsMappedToSelectedAc and AccountIDCatMappedTo as they were.
                 if (_acBeingMapped != value)
                 {
                     _acBeingMapped = value;
@@ -443,9 +443,10 @@ namespace TALLARIO.DataLayer
         #endregion
 
         /// <summary>
-        /// Returns without effect when no account is being mapped. Types other than INCOME,
-        /// OTHERCURRENTASSET and COSTOFGOODSSOLD change no slot but still update
-        /// AccountIDCatMappedTo. None of the boolean flags are touched.
+        /// Returns without effect when no account is being mapped. For INCOME, OTHERCURRENTASSET
+        /// and COSTOFGOODSSOLD it sets IsMappedToSelectedAc to whether the slot for that type holds
+        /// the account's ID; other types leave the flag. It writes no slot, and always updates
+        /// AccountIDCatMappedTo.
         /// </summary>
         private void SetMappedToSelectedAc()
         {
@@ -454,13 +455,13 @@ namespace TALLARIO.DataLayer
                 switch (AcBeingMapped.QbPtAccountType)
                 {
                     case AcQbPtAccount.QbPtAcTypeEnum.INCOME:
-                        SaleAccountID = AcBeingMapped.AcQbPtAccountID;
+                        IsMappedToSelectedAc = SaleAccountID == AcBeingMapped.AcQbPtAccountID;
                         break;
                     case AcQbPtAccount.QbPtAcTypeEnum.OTHERCURRENTASSET:
-                        InventoryAccountID = AcBeingMapped.AcQbPtAccountID;
+                        IsMappedToSelectedAc = InventoryAccountID == AcBeingMapped.AcQbPtAccountID;
                         break;
                     case AcQbPtAccount.QbPtAcTypeEnum.COSTOFGOODSSOLD:
-                        COGSAccountID = AcBeingMapped.AcQbPtAccountID;
+                        IsMappedToSelectedAc = COGSAccountID == AcBeingMapped.AcQbPtAccountID;
                         break;
                     default:
                         break;
@@ -515,7 +516,8 @@ namespace TALLARIO.DataLayer
                     break;
             }
 
-            // Runs the shared routing step last, which also updates AccountIDCatMappedTo.
+            // Runs the shared step last, which sets IsMappedToSelectedAc from the slot just written
+            // and updates AccountIDCatMappedTo.
             SetMappedToSelectedAc();
         }
 

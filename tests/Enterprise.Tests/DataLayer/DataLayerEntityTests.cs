@@ -35,5 +35,28 @@ namespace Enterprise.Tests.DataLayer
 
             Assert.Equal(30m, order.ConvertToModel().ProductTotal);
         }
+
+        [Fact]
+        public void AccountingCategoryUncheckedWhileAvailableIsUnmapped()
+        {
+            var income = new AcQbPtAccount { AcQbPtAccountID = 7, QbPtAccountType = AcQbPtAccount.QbPtAcTypeEnum.INCOME };
+            var category = new AccountingCategory { AcBeingMapped = income, IsAvailableForMapping = true };
+
+            category.SetMappedAc(true);
+            category.SetMappedAc(false);
+
+            Assert.Null(category.SaleAccountID);
+        }
+
+        [Fact]
+        public void AccountingCategoryMappedToTheSelectedAccountIsUnmapped()
+        {
+            var income = new AcQbPtAccount { AcQbPtAccountID = 7, QbPtAccountType = AcQbPtAccount.QbPtAcTypeEnum.INCOME };
+            var category = new AccountingCategory { SaleAccountID = 7, AcBeingMapped = income, IsMappedToSelectedAc = true };
+
+            category.UnMap();
+
+            Assert.Null(category.SaleAccountID);
+        }
     }
 }
