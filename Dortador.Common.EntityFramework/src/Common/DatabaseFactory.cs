@@ -27,9 +27,9 @@ namespace Dortador.Common.EntityFramework.Common
         /// </summary>
         public T Get(string connectionString)
         {
-            // Unlike the parameterless overload, this result is not stored, so each call without
-            // an earlier Get() yields a new context.
-            return _dataContext ?? (ContextCreator.Create<T>(connectionString));
+            // Unlike the parameterless overload, this result is not stored, so each call yields a
+            // new context on the given connection string, whether or not Get() ran before.
+            return ContextCreator.Create<T>(connectionString);
         }
 
         #endregion

@@ -2,6 +2,7 @@ using System.Data.Entity;
 using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.Entity.Infrastructure;
 using System.Linq;
+using Dortador.Common.EntityFramework.Common;
 using Dortador.Entity.Deployment.DeploymentContext;
 using Dortador.Entity.Deployment.Entities;
 using Dortador.Entity.Deployment.Extensions;
@@ -50,6 +51,19 @@ namespace Enterprise.Tests.Deployment
             Assert.Equal((byte?)7, stored.AccountTypeId);
             Assert.Equal(changes.AccountingTypeAssociationId, stored.AccountingTypeAssociationId);
             Assert.Equal(2m, stored.Amount);
+        }
+
+        [Fact]
+        public void Factory_opens_the_given_database_after_the_configured_one()
+        {
+            using (var factory = new DatabaseFactory<DeployerContext>())
+            {
+                factory.Get();
+                using (var context = factory.Get("Data Source=127.0.0.1;Initial Catalog=Accounting2;Integrated Security=True"))
+                {
+                    Assert.Equal("Accounting2", context.Database.Connection.Database);
+                }
+            }
         }
     }
 }
