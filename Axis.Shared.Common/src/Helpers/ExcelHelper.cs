@@ -625,7 +625,7 @@ namespace Axis.Shared.Common.Helpers
 				case ExcelDataType.Date:
 					return XLDataType.DateTime;
 				case ExcelDataType.DateTime:
-					return XLDataType.TimeSpan;
+					return XLDataType.DateTime;
 				case ExcelDataType.Number:
 					return XLDataType.Number;
 				case ExcelDataType.Text:

@@ -1,4 +1,7 @@
+using System;
 using Axis.Shared.Common.Helpers;
+using Axis.Shared.Interfaces.Enums;
+using ClosedXML.Excel;
 using Xunit;
 
 namespace Enterprise.Tests.SharedCommon
@@ -36,6 +39,20 @@ namespace Enterprise.Tests.SharedCommon
         public void UpcHelperAppendsTheUpcACheckDigit()
         {
             Assert.Equal("036000291452", UpcHelper.FormatUpc(" 03600029145 "));
+        }
+
+        [Fact]
+        public void ExcelHelperKeepsDatesInADateTimeColumn()
+        {
+            var when = new DateTime(2024, 3, 5, 10, 30, 0);
+            using (var excel = new ExcelHelper(new XLWorkbook(), false, false))
+            {
+                excel.Workbook.AddWorksheet("Sheet1").Cell(1, 1).Value = when;
+
+                excel.SetColumnDataType(ExcelDataType.DateTime, 1);
+
+                Assert.Equal(when, excel.GetWorksheet(1).Cell(1, 1).GetDateTime());
+            }
         }
     }
 }
