@@ -187,9 +187,10 @@ namespace Axis.Shared.Common.Helpers
         {
             if (val is null) return defaultVal;
 
-            // With roundTo 1, 1.21 becomes 1.25 and then rounds away from zero to 1.3, while 1.20
-            // becomes 1.24 and stays 1.2.
-            return Math.Round(val.Value + 0.04M, roundTo, MidpointRounding.AwayFromZero);
+            // Rounds up to roundTo decimal places: with roundTo 1, 1.21 becomes 1.3 while 1.20
+            // stays 1.2; with roundTo 2, 1.231 becomes 1.24.
+            var factor = (decimal)Math.Pow(10, roundTo);
+            return Math.Ceiling(val.Value * factor) / factor;
         }
 
         /// <summary>

@@ -54,5 +54,13 @@ namespace Enterprise.Tests.SharedCommon
                 Assert.Equal(when, excel.GetWorksheet(1).Cell(1, 1).GetDateTime());
             }
         }
+
+        [Fact]
+        public void RoundUpToDecimalRoundsUpAtTheGivenPlaces()
+        {
+            Assert.Equal(1.23m, ((decimal?)1.23m).RoundUpToDecimal(2));
+            Assert.Equal(1.24m, ((decimal?)1.231m).RoundUpToDecimal(2));
+            Assert.Equal(2m, ((decimal?)1.1m).RoundUpToDecimal(0));
+        }
     }
 }
