@@ -1,5 +1,5 @@
 /*
- * Fills a MEF AggregateCatalog with assemblies found in the process's current directory.
+ * Fills a MEF AggregateCatalog with assemblies found in the application's own folder.
  * LoadAssemblies(catalog) stores the catalog and treats each entry of _assemblyNames as a file
  * search pattern. Every match is loaded with Assembly.LoadFrom and added as an AssemblyCatalog.
  * LoadedAssemblies records what was added, so overlapping patterns add each assembly once.
@@ -89,9 +89,9 @@ namespace Axis.Shared.Common.Helpers
         /// </summary>
         protected void LoadAssemblies(string searchPattern)
         {
-            // The current directory, not the executable's folder, decides where assemblies are
-            // found.
-            var di = new DirectoryInfo(Environment.CurrentDirectory);
+            // The application's folder, not the process working directory, decides where
+            // assemblies are found.
+            var di = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
 
             var assemblyfiles = di.GetFileSystemInfos(searchPattern);
 
@@ -103,7 +103,7 @@ namespace Axis.Shared.Common.Helpers
         {
             // file.FullName is rooted, so Path.Combine returns it unchanged. A file that isn't a
             // valid assembly throws and stops the loads that follow.
-            var loadedAssembly = Assembly.LoadFrom(Path.Combine(Environment.CurrentDirectory, assemblyName));
+            var loadedAssembly = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, assemblyName));
             AddAssemblyIntoCatalog(loadedAssembly);
         }
 

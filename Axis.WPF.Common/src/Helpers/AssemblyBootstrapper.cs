@@ -31,10 +31,9 @@ namespace Axis.WPF.Common.Helpers
         /// </summary>
         public virtual string BaseDirectory
         {
-            // Environment.CurrentDirectory is the process working directory, which can differ from
-            // the executable's folder depending on how the process is started; override this
+            // The application's own folder, whatever the process working directory; override this
             // property to load from elsewhere.
-            get { return Environment.CurrentDirectory; }
+            get { return AppDomain.CurrentDomain.BaseDirectory; }
         }
 
         #region Protected

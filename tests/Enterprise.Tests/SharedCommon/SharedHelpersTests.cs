@@ -1,4 +1,7 @@
 using System;
+using System.ComponentModel.Composition.Hosting;
+using System.IO;
+using System.Linq;
 using Axis.Shared.Common.Helpers;
 using Axis.Shared.Interfaces.Enums;
 using ClosedXML.Excel;
@@ -61,6 +64,26 @@ namespace Enterprise.Tests.SharedCommon
             Assert.Equal(1.23m, ((decimal?)1.23m).RoundUpToDecimal(2));
             Assert.Equal(1.24m, ((decimal?)1.231m).RoundUpToDecimal(2));
             Assert.Equal(2m, ((decimal?)1.1m).RoundUpToDecimal(0));
+        }
+
+        [Fact]
+        public void ServiceLocatorConfigurationLoadsFromTheProgramFolderWhateverTheWorkingDirectory()
+        {
+            var workingDirectory = Environment.CurrentDirectory;
+            var elsewhere = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+            var catalog = new AggregateCatalog();
+            try
+            {
+                Environment.CurrentDirectory = elsewhere;
+                new ServiceLocatorConfiguration().LoadAssemblies(catalog);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingDirectory;
+                Directory.Delete(elsewhere);
+            }
+
+            Assert.Contains(catalog.Catalogs.OfType<AssemblyCatalog>(), c => c.Assembly.GetName().Name == "Axis.WPF.Common");
         }
     }
 }
