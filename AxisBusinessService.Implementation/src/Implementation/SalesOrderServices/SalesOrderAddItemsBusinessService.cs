@@ -96,8 +96,8 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
         {
             using (ServiceDataAccessHandle)
             {
-                // _salesOrder is set only by AddItemsToSalesOrder. Before that call it is null, so
-                // the new line's SalesOrder navigation may be null.
+                // _salesOrder is set only by AddItemsToSalesOrder, which must run first. Its context
+                // may be disposed by now, so the new line is linked to that order by its id.
                 var newSalesOrderDetail = GetNewSalesOrderDetail(salesOrderDetailInfo);
                 DataServiceUnitOfWork.DataAccessService.Add(newSalesOrderDetail);
                 SaveChanges();
@@ -127,7 +127,7 @@ namespace AxisBusinessService.Implementation.SalesOrderServices
 
             var newSalesOrderDetail = new SalesOrderDetail
             {
-                SalesOrder = _salesOrder,
+                SalesOrderID = _salesOrder.SalesOrderID,
                 ProductID = info.ProductID,
                 QtyOrdered = info.QtyOrdered,
                 QtyShipped = info.QtyShipped,
