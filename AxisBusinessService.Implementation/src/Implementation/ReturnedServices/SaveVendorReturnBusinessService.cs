@@ -68,7 +68,8 @@ namespace AxisBusinessService.Implementation.ReturnedServices
             if (vendorReturnModel.IsUpdate)
             {
                 vendorReturn = DataServiceUnitOfWork.DataAccessService.GetById<VendorReturn>(vendorReturnModel.Id);
-                
+                vendorReturn.RMANumber = vendorReturnModel.RMANumber;
+                vendorReturn.VendorID = vendorReturnModel.VendorId;
             }
             else
             {
