@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
@@ -14,7 +15,8 @@ namespace Enterprise.Tests.BusinessServices
     /// <summary>
     /// AxisBusinessService.Implementation's waiver lookup when the waiver service refuses the store's key: the service
     /// (a listener at the address of the SmartwaiverApiUrl setting) answers 401, and the user reads its reason once,
-    /// after the business service's "Unable to communicate" text.
+    /// after the business service's "Unable to communicate" text. A participant's waiver is stored for a store that has
+    /// no waiver text of its own.
     /// </summary>
     [Collection(StoreDatabaseCollection.Name)]
     public class SmartwaiverErrorTests : IDisposable
@@ -58,6 +60,25 @@ namespace Enterprise.Tests.BusinessServices
 
             Assert.Equal("Unable to communicate with Smartwaiver. 401 Invalid API key", error.Message);
             Assert.Equal("store-key", sentKey.Result);
+        }
+
+        [Fact]
+        public void AParticipantsWaiverIsStoredWithoutWaiverText()
+        {
+            var customer = StoreRows.Customer(_store, "Jordan", "jordan@example.com");
+            using (var db = new TALLARIOEntities())
+            {
+                db.Customers.Add(customer);
+                db.SaveChanges();
+            }
+
+            var waivers = _store.Locator.GetInstance<ISmartwaiverBusinessService>();
+            Assert.True(waivers.AddNewRecordIfNoneExists(new SmartwaiverParticipant { WaiverID = "W-2001", DateCreated = DateTime.Today }, customer));
+
+            using (var db = new TALLARIOEntities())
+            {
+                Assert.Equal(customer.CustomerID, db.RangeWaivers.Single(r => r.SmartwaiverID == "W-2001").CustomerID);
+            }
         }
     }
 }

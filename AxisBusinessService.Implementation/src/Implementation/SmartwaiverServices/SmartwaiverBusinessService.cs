@@ -263,7 +263,7 @@ namespace AxisBusinessService.Implementation.SmartwaiverServices
                         CustomerID = customer.CustomerID,
                         DateSigned = selectedParticipant.DateCreated ?? DateTime.Now,
                         SmartwaiverID = selectedParticipant.WaiverID,
-                        SignaturePadDataID = WaiverData.SignaturePadDataID
+                        SignaturePadDataID = WaiverData?.SignaturePadDataID
                     };
                     context.RangeWaivers.Add(newRangeWaiver);
                     HelperFunctions.SetCommonFields(newRangeWaiver);
