@@ -218,7 +218,9 @@ namespace AxisBusinessService.Implementation.ProductServices
 
         private Dictionary<string, Manufacturer> CreateDistinctManufacturers(TALLARIOEntities context, ISystemAttributeBusinessService systemAttributeBusinessService, IEnumerable<VendorCatalogDetail> vendorCatalogDetails)
         {
-            var manufacturerNames = vendorCatalogDetails.Select(x => x.ManufacturerName).Distinct();
+            // A detail with no maker name is filed under the empty name, as the catalog import
+            // stores a missing one.
+            var manufacturerNames = vendorCatalogDetails.Select(x => x.ManufacturerName ?? string.Empty).Distinct();
             var manufacturers = systemAttributeBusinessService.BulkGetOrCreateManufacturers(context, manufacturerNames);
             context.SaveChanges();
 
@@ -232,7 +234,7 @@ namespace AxisBusinessService.Implementation.ProductServices
 
         private Dictionary<string, Item> CreateDistinctItems(TALLARIOEntities context, ISystemAttributeBusinessService systemAttributeBusinessService, IEnumerable<VendorCatalogDetail> vendorCatalogDetails)
         {
-            var itemNames = vendorCatalogDetails.Select(x => x.Class).Distinct();
+            var itemNames = vendorCatalogDetails.Select(x => x.Class ?? string.Empty).Distinct();
             var items = systemAttributeBusinessService.BulkGetOrCreateItems(context, itemNames);
             context.SaveChanges();
 
@@ -280,13 +282,13 @@ namespace AxisBusinessService.Implementation.ProductServices
                     IsStockItem = true,
                     LastCost = detail.Cost.GetValueOrDefault(),
                     ItemNmbr = string.Empty,
-                    ItemID = itemIDs[detail.Class].ItemID,
-                    ManufacturerID = manufacturerIDs[detail.ManufacturerName].ManufacturerID,
+                    ItemID = itemIDs[detail.Class ?? string.Empty].ItemID,
+                    ManufacturerID = manufacturerIDs[detail.ManufacturerName ?? string.Empty].ManufacturerID,
                     ProductTaxes = GetProductTaxes(taxTypes).ToObservableCollection(),
                     DepartmentID = defaultDepartment.DepartmentID,
                     DepartmentAttribute = defaultDepartment,
-                    ItemAttribute = itemIDs[detail.Class],
-                    ManufacturerAttribute = manufacturerIDs[detail.ManufacturerName],
+                    ItemAttribute = itemIDs[detail.Class ?? string.Empty],
+                    ManufacturerAttribute = manufacturerIDs[detail.ManufacturerName ?? string.Empty],
                     OriginatingStoreId = _companyStoreSettings.StoreId
                 }).ToList();
             // The product list is bulk-inserted, then announced in batches of five. For example,
