@@ -94,7 +94,7 @@ namespace AxisDataService.Implementation.Accounting
 			if (fileInformation != null && AccountingService.AccountingPackage != AxisConstantLibrary.AccountingPackageType.None)
 				return _apPostingsInstance.FirstOrDefault(ap => ((vendorInvoiceID != null && ap.VendorInvoiceId == vendorInvoiceID) || (salesOrderID != null && ap.SalesOrderId == salesOrderID)) && (ap.ApPostingItems.Count == 0 || (ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation != null && ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation.FileInformationId == fileInformation.FileInformationId) || ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation == null));
 			else
-				return _apPostingsInstance.FirstOrDefault(ap => (vendorInvoiceID != null && ap.VendorInvoiceId == vendorInvoiceID) || (salesOrderID != null && ap.SalesOrderId == salesOrderID) && ap.ApPostingItems.FirstOrDefault().AccountTypeAssociation == null);
+				return _apPostingsInstance.FirstOrDefault(ap => ((vendorInvoiceID != null && ap.VendorInvoiceId == vendorInvoiceID) || (salesOrderID != null && ap.SalesOrderId == salesOrderID)) && ap.ApPostingItems.FirstOrDefault()?.AccountTypeAssociation == null);
 		}
 	}
 }
