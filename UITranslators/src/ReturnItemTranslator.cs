@@ -1,3 +1,4 @@
+using System.Collections.ObjectModel;
 using System.Linq;
 using AxisBusinessService.Model.DataModels;
 using UIModels;
@@ -11,8 +12,8 @@ namespace UITranslators
     public static class ReturnItemTranslator
     {
         /// <summary>
-        /// The firearm list is enumerated, so a null ReturnedFirearms throws; the purchase order
-        /// goes through its own translator.
+        /// The firearm and serialized non-firearm lists are enumerated, so a null list throws; the
+        /// purchase order goes through its own translator.
         /// </summary>
         public static ReturnedItem ToUIModel(this ReturnedItemModel model)
         {
@@ -31,7 +32,8 @@ namespace UITranslators
                 QuantityReturned = model.QuantityReturned,
                 ReturnedBy = model.ReturnedBy,
                 SelectedPO = model.AssociatedPurchaseOrder.ToUIModel(),
-                ReturnedFirearms = model.ReturnedFirearms.Select(x => x.ToUIModel()).ToList()
+                ReturnedFirearms = model.ReturnedFirearms.Select(x => x.ToUIModel()).ToList(),
+                ReturnedSerializedNonFirearms = new ObservableCollection<SerialTrack>(model.ReturnedSerializedNonFirearms.Select(x => x.ToUIModel()))
             };
         }
          
