@@ -68,8 +68,8 @@ namespace Axis.Scheduler.Core
         }
 
         /// <summary>
-        /// Catches every exception, so Quartz always sees a success and the chain listener will
-        /// start the next job even after a failed run.
+        /// Logs any exception and hands it to Quartz as a JobExecutionException, so a failed run is
+        /// recorded as failed and the chain listener does not start the next job.
         /// </summary>
         public void Execute(IJobExecutionContext context)
         {
@@ -83,6 +83,7 @@ namespace Axis.Scheduler.Core
             {
                 LogManager.WriteLog(LoggingKey.Scheduler, LogSeverityEnum.Critical, "Exception occured executing job: " + JobName);
                 LogManager.WriteException(LoggingKey.Scheduler, ex, "Exception Occurred:");
+                throw new JobExecutionException(ex);
             }
         }
 
