@@ -95,7 +95,7 @@ namespace VALSAVEX.Services.Encryption.Client
 				Decrypt(s, null);
 				return s;
 			}
-			catch (Exception)
+			catch (Exception ex) when (ex is FormatException || ex is ArgumentNullException || ex is FaultException)
 			{
 				return Encrypt(s, null);
 			}
