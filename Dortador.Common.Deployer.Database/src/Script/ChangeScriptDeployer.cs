@@ -411,8 +411,10 @@ namespace Dortador.Common.Deployer.Database.Script
                             LogSeverityEnum.Information, ErrorDatabaseColumnDoesntExist + "SQL Exception: " + sqlE);
                         return new Version();
                     }
-                    throw;
                 }
+                // Any other failure, such as an empty or unparsable value or a connection error,
+                // is not a version, so it is passed on rather than read as 0.0.
+                throw;
             }
             finally
             {
