@@ -36,6 +36,7 @@ namespace Dortador.Common.Deployer.Database.Script
         /// what UpdateSentinel polls for, and it lasts as long as the session that created it.
         /// </summary>
         public const string LockCreateTable = "Create table ##Locker (locked bit)";
+        public const string LockDropTable = "Drop table ##Locker";
 
         public const string GetDbVersion = "" +
                                        "If (Exists(Select 1 "+
@@ -164,6 +165,7 @@ namespace Dortador.Common.Deployer.Database.Script
 
             using (SqlConnection connection = new SqlConnection(_connectionString))
             {
+                bool lockCreated = false;
                 try
                 {
                     _splashScreen.SetStatus("Updating database");
@@ -172,6 +174,7 @@ namespace Dortador.Common.Deployer.Database.Script
                     // sentinels. CheckConnectionState must run first because the command needs an
                     // open connection, and creation fails if the table already exists.
                     CreateLockTable(connection);
+                    lockCreated = true;
                     if (maxVersion > _currrentDbVersion)
                     {
                         foreach (var script in _updateScriptDictionary.OrderBy(vp => vp.Key).Where(vp => vp.Key > GetCurrentDbVersion(_connectionString)))
@@ -247,6 +250,15 @@ namespace Dortador.Common.Deployer.Database.Script
                     }
                 }finally
                 {
+                    // Close only returns the session to the pool, where ##Locker would outlive this
+                    // update, so the table is dropped first. Only this updater's own table is
+                    // dropped, and not after a fatal error has closed the connection, which ends
+                    // the session and the table with it.
+                    if (lockCreated && connection.State == ConnectionState.Open)
+                    {
+                        using (SqlCommand cmd = new SqlCommand(LockDropTable, connection))
+                            cmd.ExecuteNonQuery();
+                    }
                     connection.Close();
                 }
             }
