@@ -110,7 +110,17 @@ namespace AxisBusinessService.Implementation.ReportServices
                     .GroupJoin(turnRateItemSoldData, c => c.outer.Manufacturer, c => c.Key, (c, c2) => new { outer = c, group = c2 })
                     .SelectMany(x => x.group.DefaultIfEmpty(), (x, y) => new { outer = x.outer, inner = y })
                     .GroupJoin(turnRateData, c => c.outer.outer.Manufacturer, c => c.Key, (c, c2) => new { outer = c, group = c2 })
-                    .SelectMany(x => x.group.DefaultIfEmpty(), (x, y) => x.outer.outer.outer).ToList(); //(left outer join)
+                    .SelectMany(x => x.group.DefaultIfEmpty(), (x, y) => new TModelType()
+                    {
+                        NumberOfDays = x.outer.outer.outer.NumberOfDays,
+                        Manufacturer = x.outer.outer.outer.Manufacturer,
+                        QtySold = x.outer.outer.inner == null ? 0 : x.outer.outer.inner.Sum(s => s.QtySold),
+                        Sales = x.outer.outer.inner == null ? 0 : x.outer.outer.inner.Sum(s => s.TotalSales),
+                        COGS = x.outer.outer.inner == null ? 0 : x.outer.outer.inner.Sum(s => s.COGS),
+                        TwelveMonthsSales = x.outer.inner == null ? 0 : x.outer.inner.Sum(s => s.TotalSales),
+                        TwelveMonthCOGS = y == null ? 0 : y.Sum(t => t.Cogs),
+                        TwelveMonthsAvgVoH = y == null ? 0 : y.Sum(t => t.AvgValueOnHand)
+                    }).ToList(); //(left outer join)
 
                 //When the range includes today, use the current on-hand values
                 if (isTodayInRange)
@@ -143,7 +153,7 @@ namespace AxisBusinessService.Implementation.ReportServices
                 // VoH is nullable, and Sum skips null rows, so manufacturers without figures add
                 // nothing.
                 var totalVOH = data.Sum(x => x.VoH);
-                var totalSales = data.Sum(x => x.TotalSales);
+                var totalSales = data.Sum(x => x.Sales);
 
                 // Every row gets the same totals so each manufacturer's share can be worked out
                 // per row.
