@@ -631,9 +631,12 @@ namespace AxisBusinessService.Implementation.CentralizeData
                             if (detail.ProductKitId > 0)
                             {
                                 var kitDetail = GetDetailInfoFromProductKitDetail(context, detail.ProductKitId,
-                                    eComTransactionTypeEnum.StorePurchase, detail.OrderType, detail.DetailId);
+                                    eComTransactionTypeEnum.StorePurchase, detail.OrderType, detail.LayawayDetailId ?? detail.WorkOrderDetailId ?? 0);
                                 if (kitDetail != null)
+                                {
+                                    kitDetail.Foreach(x => { x.DetailId = detail.DetailId; });
                                     details.AddRange(kitDetail);
+                                }
                             }
                             else if (detail.IsCase)
                                 GetCaseUnitProduct(detail);
