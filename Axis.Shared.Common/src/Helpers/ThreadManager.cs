@@ -7,6 +7,7 @@
 using System;
 using System.ComponentModel;
 using System.ComponentModel.Composition;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -29,10 +30,14 @@ namespace Axis.Shared.Common.Helpers
 
             // This handler runs on the context captured by RunWorkerAsync, so a caller on a UI
             // thread gets action back on that thread. action takes no arguments and runs even when
-            // task threw.
+            // task threw; the exception task threw is then rethrown on that context.
             backgroundWorker.RunWorkerCompleted += (sender, args) =>
             {
                 action();
+                if (args.Error != null)
+                {
+                    ExceptionDispatchInfo.Capture(args.Error).Throw();
+                }
             };
             backgroundWorker.RunWorkerAsync();
         }

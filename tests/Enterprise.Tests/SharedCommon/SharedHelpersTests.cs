@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel.Composition.Hosting;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Axis.Shared.Common.Helpers;
 using Axis.Shared.Interfaces.Enums;
 using ClosedXML.Excel;
@@ -15,6 +16,35 @@ namespace Enterprise.Tests.SharedCommon
         {
             public string CarrierCode { get; set; }
             public int TransitDays { get; set; }
+        }
+
+        /// <summary>
+        /// Runs posted callbacks on the thread pool, as BackgroundWorker's default context does, and
+        /// keeps what the callback threw.
+        /// </summary>
+        private class CompletionContext : SynchronizationContext
+        {
+            public readonly ManualResetEventSlim Completed = new ManualResetEventSlim();
+            public Exception Error;
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                ThreadPool.QueueUserWorkItem(_ =>
+                {
+                    try
+                    {
+                        d(state);
+                    }
+                    catch (Exception exception)
+                    {
+                        Error = exception;
+                    }
+                    finally
+                    {
+                        Completed.Set();
+                    }
+                });
+            }
         }
 
         [Fact]
@@ -84,6 +114,28 @@ namespace Enterprise.Tests.SharedCommon
             }
 
             Assert.Contains(catalog.Catalogs.OfType<AssemblyCatalog>(), c => c.Assembly.GetName().Name == "Axis.WPF.Common");
+        }
+
+        [Fact]
+        public void BackgroundWorkerRaisesTheTaskErrorAfterRunningTheAction()
+        {
+            var failure = new InvalidOperationException("load failed");
+            var context = new CompletionContext();
+            var actionRan = false;
+            var previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                new ThreadManager().CreateBackgroundWorker((sender, args) => { throw failure; }, () => actionRan = true);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+
+            Assert.True(context.Completed.Wait(TimeSpan.FromSeconds(10)));
+            Assert.True(actionRan);
+            Assert.Same(failure, context.Error);
         }
     }
 }
