@@ -247,9 +247,9 @@ namespace Axis.Shared.Common.Helpers
 					if (column.LastCellUsed() != null)
 					{
 						var lastRow = column.LastCellUsed().Address.RowNumber;
-						// The row number of the column's last used cell is passed as
-						// AdjustToContents' row argument.
-						column.AdjustToContents(lastRow);
+						// The width is fitted to rows 1 through the column's last used cell, so
+						// longer values above that row count too.
+						column.AdjustToContents(1, lastRow);
 					}
 				}
 			}

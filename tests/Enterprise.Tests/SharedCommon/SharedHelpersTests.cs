@@ -89,6 +89,22 @@ namespace Enterprise.Tests.SharedCommon
         }
 
         [Fact]
+        public void ExcelHelperAutosizesAColumnToItsLongestValueAboveTheLastRow()
+        {
+            using (var excel = new ExcelHelper(new XLWorkbook(), false, false))
+            {
+                var sheet = excel.Workbook.AddWorksheet("Sheet1");
+                sheet.Cell(1, 1).Value = "Consolidated freight invoice total";
+                sheet.Cell(2, 1).Value = "x";
+                sheet.Cell(1, 2).Value = "Consolidated freight invoice total";
+
+                excel.AutosizeColumns();
+
+                Assert.Equal(sheet.Column(2).Width, sheet.Column(1).Width);
+            }
+        }
+
+        [Fact]
         public void RoundUpToDecimalRoundsUpAtTheGivenPlaces()
         {
             Assert.Equal(1.23m, ((decimal?)1.23m).RoundUpToDecimal(2));
