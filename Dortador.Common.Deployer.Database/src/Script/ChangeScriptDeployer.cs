@@ -33,7 +33,8 @@ namespace Dortador.Common.Deployer.Database.Script
     {
         /// <summary>
         /// Creates a global temporary table in tempdb, which every session can see. Its presence is
-        /// what UpdateSentinel polls for, and it lasts as long as the session that created it.
+        /// what UpdateSentinel polls for; DeployScripts drops it when the update ends, and at the
+        /// latest it goes with the session that created it.
         /// </summary>
         public const string LockCreateTable = "Create table ##Locker (locked bit)";
         public const string LockDropTable = "Drop table ##Locker";
